@@ -1,0 +1,22 @@
+using System;
+using Autodesk.Revit.UI;
+using Autodesk.Windows;
+using RevitTools.Helpers;
+using System.Runtime.CompilerServices;
+
+namespace RevitTools.Internal
+{
+    public class ParentData
+    {
+        public EventHandler Watcher;
+        private string TabName;
+        private string PanelName;
+
+        private string GetPanelPattern()
+        {
+            // Both names are upper-cased, so tab "Tools" and panel "Views" give
+            // "ID_PT_TOOLS_VIEWS". A null name throws.
+            return "ID_PT_" + this.TabName.ToUpperInvariant() + "_" + this.PanelName.ToUpperInvariant();
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System.ComponentModel;
+using Autodesk.Windows;
+using RevitTools.Helpers;
+using RevitTools.Internal.UI;
+using ComponentManager = Autodesk.Windows.ComponentManager;
+
+namespace RevitTools.Internal;
+
+[LicenseProvider(typeof(PayLicenseProvider))]
+public class StackedButton : Button
+{
+    static StackedButton()
+    {
+        LicenseManager.Validate(typeof(StackedButton));
+    }
+
+    /// <summary>
+    /// Private and non-virtual, so it is not an override and subclasses cannot replace it.
+    /// </summary>
+    private void UpdateImage(System.Windows.Media.Imaging.BitmapImage image)
+    {
+    }
+
+    public override void UpdateImage()
+    {
+    }
+
+    /// <summary>
+    /// Overrides the base icon-set update for stacked items.
+    /// </summary>
+    public override void UpdateImage(IconSet iconSet)
+    {
+    }
+
+    public override void ChangeImage(System.Windows.Media.Imaging.BitmapImage image)
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System.Drawing;
+using Autodesk.Windows;
+using System.Runtime.CompilerServices;
+
+namespace RevitTools.Internal
+{
+    /// <summary>
+    /// Display options for a ribbon item: its size and whether its text is shown.
+    /// </summary>
+    public class Style
+    {
+        public RibbonItemSize Size;
+        public bool ShowText;
+    }
+}

@@ -1,0 +1,42 @@
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Navigation;
+
+namespace RevitTools.PanelAccount.AccountDetails
+{  
+	public partial class AccountDetailsForm : Window
+	{
+		public VM_AccountDetails VM_AccountDetails;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public AccountDetailsForm()
+		{
+			// Must run before any control is used: it builds the XAML tree and hooks the Click and
+			// RequestNavigate handlers.
+			InitializeComponent();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void SetupForm()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void btnUpdateLicense_Click(object sender, RoutedEventArgs e)
+		{
+		}
+
+		/// <summary>
+		/// A hyperlink in a plain Window navigates nowhere by itself.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void hlLicenseAck_RequestNavigate(object sender, RequestNavigateEventArgs e)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void btnClose_Click(object sender, RoutedEventArgs e)
+		{
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+
+namespace RevitTools.PanelAccount.ManageLicense
+{  
+	public class Service
+    {
+        /// <summary>
+        /// NoInlining keeps Start as its own frame in stack traces.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void Start()
+        {
+        }
+	}
+}

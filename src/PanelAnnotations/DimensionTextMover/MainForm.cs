@@ -1,0 +1,57 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace RevitTools.PanelAnnotations.DimensionTextMover
+{
+    public partial class MainForm : Window
+    {
+        /// <summary>
+        /// Must be assigned before any button is clicked, because MakeRequest reads it without a
+        /// check.
+        /// </summary>
+        public VM_DimensionTextMover VM_DimensionTextMover;
+
+        public MainForm()
+        {
+            InitializeComponent();
+        }
+
+        public void SetupForm()
+        {
+            // SCRUM-405: Onescreen window
+            this.ResizeMode = ResizeMode.CanResize;
+        }
+
+        private void btnResetTextPosition_Click(object sender, RoutedEventArgs e)
+        {
+            this.MakeRequest(RequestId.ResetTextPosition);
+        }
+
+        private void btnSelectFromView_Click(object sender, RoutedEventArgs e)
+        {
+            this.MakeRequest(RequestId.SelectDimensionsInView);
+        }
+
+        private void btnOK_Click(object sender, RoutedEventArgs e)
+        {
+            this.MakeRequest(RequestId.ChangeTextPosition);
+        }
+
+        private void btnStorno_Click(object sender, RoutedEventArgs e)
+        {
+            this.MakeRequest(RequestId.Storno);
+        }
+
+        /// <summary>
+        /// Every button ends here. The request is recorded first, then setting DialogResult closes
+        /// the dialog. DialogResult is always true, so the caller tells the buttons apart only by
+        /// the request.
+        /// </summary>
+        private void MakeRequest(RequestId request)
+        {
+            VM_DimensionTextMover.Request.Make(request);
+
+            this.DialogResult = true;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+
+namespace RevitTools.PanelDescriptionMEP.DuctDescription
+{
+    /// <summary>
+    /// Combo item for round ducts: Name is displayed and Type is the SelectedValue.
+    /// </summary>
+    public class TypKruhove
+    {
+        public ElementId Type { get; set; }
+        public string Name { get; set; }
+    }
+}

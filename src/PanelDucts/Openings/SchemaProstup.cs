@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB.ExtensibleStorage;
+using Autodesk.Revit.DB;
+
+namespace RevitTools.PanelDucts.Openings
+{
+    /// <summary>
+    /// Stores opening notes on a view as one object field in extensible storage, under a fixed
+    /// schema GUID.
+    /// </summary>
+    public class SchemaProstup
+    {
+        private string schemaGuid = "740a7366-7ca5-4c2f-9ebb-87193e8d58cf";
+
+        public void addInformation(Element fi, object pd)
+        {
+            try
+            {
+                Schema schema = getSchema(fi);
+
+                if (schema != null)
+                {
+                    Entity entity = new Entity(schema);
+                    foreach (Field field in schema.ListFields())
+                    {
+                        // Every field receives the same value, and the schema defines only
+                        // ProstupInformation.
+                        entity.Set(field.FieldName, pd);
+                    }
+
+                    fi.SetEntity(entity);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public void updateInformation(ProstupDetail pd, Document doc)
+        {
+            SchemaProstup s = new SchemaProstup();
+
+            // This cast expects ProstupDetail items, while readInformation casts to Comments. A
+            // null read throws here, and no match removes nothing before pd is added.
+            var p = (ObservableCollectionBase<ProstupDetail>)s.readInformation(doc.ActiveView);
+            var prostup = p.FirstOrDefault(pp => pp.ConstructionELement == pd.ConstructionELement);
+            p.Remove(prostup);
+            p.Add(pd);
+            SchemaProstup s1 = new SchemaProstup();
+            s1.addInformation(doc.ActiveView, p);
+
+        }
+
+        /// <summary>
+        /// Returns null when the schema, field or entity is missing or when reading fails, because
+        /// exceptions are swallowed.
+        /// </summary>
+        public object readInformation(Element el)
+        {
+            ObservableCollectionBase<Comments> tt = default(ObservableCollectionBase<Comments>);
+
+            try
+            {
+                Schema schema = getSchema(el);
+                if (schema != null)
+                {
+                    Field field = schema.GetField("ProstupInformation");
+                    if (field != null)
+                    {
+                        Entity entity = el.GetEntity(schema);
+                        tt = (ObservableCollectionBase<Comments>)entity.Get<object>("ProstupInformation", UnitTypeId.Custom);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+            return tt;
+        }
+
+        private Schema createSchema()
+        {
+            string vendorId = "";
+            SchemaBuilder schemaBuilder = new SchemaBuilder(new Guid(schemaGuid));
+            schemaBuilder.SetSchemaName("Satakunnan_schema");
+            schemaBuilder.SetReadAccessLevel(AccessLevel.Public);
+            schemaBuilder.SetWriteAccessLevel(AccessLevel.Public);
+            schemaBuilder.SetVendorId(vendorId);
+            schemaBuilder.SetApplicationGUID(new Guid(schemaGuid));
+            FieldBuilder fb = schemaBuilder.AddArrayField("ProstupInformation", typeof(object));
+
+            return schemaBuilder.Finish();
+        }
+
+        /// <summary>
+        /// Looks up the schema by GUID among those in memory and builds it if missing; building it
+        /// a second time under the same GUID would fail.
+        /// </summary>
+        private Schema getSchema(Element fi)
+        {
+            IList<Schema> schemas = Schema.ListSchemas();
+            Schema schema1 = null;
+            foreach (Schema schema in schemas)
+            {
+                if (schema.GUID == new Guid(schemaGuid))
+                {
+                    schema1 = schema;
+                    break;
+                }
+            }
+
+            if (schema1 == null)
+            {
+                schema1 = createSchema();
+                return schema1;
+            }
+            else
+            {
+                return schema1;
+            }
+
+        }
+
+    }
+}

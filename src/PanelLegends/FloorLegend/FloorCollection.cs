@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+namespace RevitTools.PanelLegends.FloorLegend
+{
+    /// <summary>
+    /// Serializable holder for the per-floor-type records described by FloorInfo.
+    /// </summary>
+    [Serializable]
+    public class FloorCollection
+    {
+        public List<FloorInfo> describedFloors;
+    }
+}

@@ -1,0 +1,613 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Interop;
+using Ixsato.Licence.Common;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Microsoft.Win32;
+
+namespace RevitTools.PanelModify.JoinGeometry;
+
+public partial class AutoJoin_Form : Window
+{
+	private int step;
+
+	public Autodesk.Revit.DB.Document document;
+
+	public ObservableCollection<AutoJoinItem> autoJoinItems;
+
+	public Autodesk.Revit.UI.Selection.Selection selection;
+
+	/// <summary>
+	/// Adds the title-bar help button. This needs the window handle, so it runs here rather than in
+	/// the constructor; SetWindowPos makes the frame redraw with the new style.
+	/// </summary>
+	protected override void OnSourceInitialized(EventArgs e)
+	{
+		const int GWL_EXSTYLE = -20;
+		const uint WS_EX_CONTEXTHELP = 0x400;
+		const uint SWP_FRAME_REFRESH = 0x27;
+		base.OnSourceInitialized(e);
+		IntPtr hwnd = new WindowInteropHelper(this).Handle;
+		uint exStyle = GetWindowLong(hwnd, GWL_EXSTYLE);
+		SetWindowLong(hwnd, GWL_EXSTYLE, exStyle | WS_EX_CONTEXTHELP);
+		SetWindowPos(hwnd, IntPtr.Zero, 0, 0, 0, 0, SWP_FRAME_REFRESH);
+		((HwndSource)PresentationSource.FromVisual(this)).AddHook(HelpHook);
+	}
+
+	private IntPtr HelpHook(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
+	{
+		const int WM_SYSCOMMAND = 0x0112;
+		const int SC_CONTEXTHELP = 0xF180;
+		// The low four bits of the command are masked off before comparing. Handling the message
+		// keeps the window out of help mode, and any failure to open help is ignored.
+		if (msg == WM_SYSCOMMAND && ((int)wParam & 0xFFF0) == SC_CONTEXTHELP)
+		{
+			handled = true;
+			try
+			{
+				ContextualHelp contextualHelp = new ContextualHelp(ContextualHelpType.ChmFile, "Proficad_CZ_chm");
+				contextualHelp.Launch();
+			}
+			catch
+			{
+			}
+		}
+		return IntPtr.Zero;
+	}
+
+	[DllImport("user32.dll", EntryPoint = "GetWindowLong")]
+	private static extern uint GetWindowLong(IntPtr hwnd, int index);
+
+	[DllImport("user32.dll", EntryPoint = "SetWindowLong")]
+	private static extern int SetWindowLong(IntPtr hwnd, int index, uint newStyle);
+
+	[DllImport("user32.dll", EntryPoint = "SetWindowPos")]
+	private static extern bool SetWindowPos(IntPtr hwnd, IntPtr hwndInsertAfter, int x, int y, int width, int height, uint flags);
+
+	public AutoJoin_Form()
+	{
+		InitializeComponent();
+		gdProgress.Visibility = System.Windows.Visibility.Hidden;
+		initForm();
+		autoJoinItems = new ObservableCollection<AutoJoinItem>();
+		DataContext = autoJoinItems;
+	}
+
+	/// <summary>
+	/// Loads only when document is set and the setting is "True". In the constructor document is
+	/// still null.
+	/// </summary>
+	public void initForm()
+	{
+		if (document != null && curd.autoJoinSaveLoadSettings == "True")
+		{
+			LoadDefaultSettingsFile();
+		}
+	}
+
+	private void btnAddRow_Click(object sender, RoutedEventArgs e)
+	{
+		F_onAdd(null, null);
+	}
+
+	private void F_onAdd(object sender, EventArgs e)
+	{
+		autoJoinItems.Add(new AutoJoinItem());
+		// Selects the new row so Up, Down, Remove and the swap button act on it.
+		dgItems.SelectedIndex = autoJoinItems.Count - 1;
+	}
+
+	private void btnRemoveRow_Click(object sender, RoutedEventArgs e)
+	{
+		// Row buttons act on the selected row, not the row they sit in; -1 does nothing.
+		int selectedIndex = dgItems.SelectedIndex;
+		if (selectedIndex >= 0)
+		{
+			autoJoinItems.RemoveAt(selectedIndex);
+		}
+	}
+
+	private void btnCancel_Click(object sender, RoutedEventArgs e)
+	{
+		Close();
+	}
+
+	private void btnJoin_Click(object sender, RoutedEventArgs e)
+	{
+		// The current list is written to the default settings file before the empty check, so an
+		// empty list is saved too.
+		if (curd.autoJoinSaveLoadSettings == "True")
+		{
+			new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).append<SaveItems>(AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings.ax", new SaveItems
+			{
+				autojoinItems = autoJoinItems,
+				onlyOverLaps = (bool)cbOnlyOverLaps.IsChecked,
+				rewriteJoins = (bool)cbOverWrite.IsChecked
+			});
+		}
+		if (autoJoinItems.Count == 0)
+		{
+			WinformsUIMSGManager.AddError(LicenceStatus.Error, Strings.NonFoundCat, 1, "");
+			return;
+		}
+		gdProgress.Visibility = System.Windows.Visibility.Visible;
+		// Runs pairs in list order; joinCategory calls itself for each next step.
+		step = 0;
+		lblCategory.Content = autoJoinItems[step].cat1Nazev + " <=> " + autoJoinItems[step].cat2Nazev;
+		joinCategory(autoJoinItems[step]);
+	}
+
+	/// <summary>
+	/// Runs in two phases. First it collects pairs from the active view where one element is in
+	/// each category, either order; same-category pairs drop out. Then it joins them inside one
+	/// transaction group.
+	/// </summary>
+	private void joinCategory(AutoJoinItem cats)
+	{
+		List<ElementPair> list = new List<ElementPair>();
+		ElementMulticategoryFilter elementType = new ElementMulticategoryFilter(new List<BuiltInCategory>
+		{
+			(BuiltInCategory)cats.cat1ID,
+			(BuiltInCategory)cats.cat2ID
+		});
+		pgProgress.Minimum = 0.0;
+		pgProgress.Value = 0.0;
+		Dispatcher.Invoke(new Action(UpdateLayout));
+		Func<double> func = delegate
+		{
+			pgProgress.Maximum = new FilteredElementCollector(document, document.ActiveView.Id).WhereElementIsNotElementType().WhereElementIsViewIndependent().WherePasses(elementType)
+				.GetElementCount();
+			pgProgress.Dispatcher.Invoke(new Action(UpdateLayout));
+			return pgProgress.Maximum;
+		};
+		Func<double> func2 = func;
+		CollectorToSolids collectorToSolids = new CollectorToSolids(document, document.ActiveView.Id, elementType, onlyOverLaps: false);
+		for (int i = 0; i < collectorToSolids.Solids.Count; i++)
+		{
+			Element element = document.GetElement(collectorToSolids.Solids[i].Item1);
+			ElementDetail item2 = new ElementDetail
+			{
+				DesignOptionID = collectorToSolids.Solids[i].Item3,
+				Element = element,
+				Solids = collectorToSolids.Solids[i].Item2
+			};
+			pgProgress.Minimum = 0.0;
+			pgProgress.Value += 1.0;
+			pgProgress.Dispatcher.Invoke(new Action(UpdateLayout));
+			// j starts at i and skips i, so each unordered pair is tested once. With 4 elements
+			// that is 6 tests.
+			for (int j = i; j < collectorToSolids.Solids.Count; j++)
+			{
+				if (i != j)
+				{
+					ElementDetail elementDetail = new ElementDetail
+					{
+						DesignOptionID = collectorToSolids.Solids[j].Item3,
+						Element = document.GetElement(collectorToSolids.Solids[j].Item1),
+						Solids = collectorToSolids.Solids[j].Item2
+					};
+					// Furniture on either side is never joined.
+					if ((int)elementDetail.Element.Category.Id.ToLong() != (int)BuiltInCategory.OST_Furniture && element.Category.Id.ToLong() != (int)BuiltInCategory.OST_Furniture)
+					{
+						try
+						{
+							// A failed intersection test drops the pair.
+							if (isIntersect(item2, elementDetail, (bool)cbOnlyOverLaps.IsChecked) && ((cats.cat1ID == (int)item2.Element.Category.Id.ToLong() && cats.cat2ID == (int)elementDetail.Element.Category.Id.ToLong()) || (cats.cat1ID == (int)elementDetail.Element.Category.Id.ToLong() && cats.cat2ID == (int)item2.Element.Category.Id.ToLong())))
+							{
+								list.Add(new ElementPair
+								{
+									elementA = item2.Element,
+									elementB = elementDetail.Element
+								});
+							}
+						}
+						catch
+						{
+						}
+					}
+				}
+			}
+		}
+		if (document != null && !document.IsReadOnly)
+		{
+			// Only runs when no transaction is already open on the document.
+			if (!document.IsModifiable)
+			{
+				int num = 0;
+				using (TransactionGroup val = new TransactionGroup(this.document))
+				{
+					val.Start("AutoJoin");
+					bool flag = true;
+					func2();
+					for (int k = 0; k < list.Count; k++)
+					{
+						pgProgress.Value += 1.0;
+						pgProgress.Dispatcher.Invoke(new Action(UpdateLayout));
+						Element elementA = this.document.GetElement(list[k].elementA.Id);
+						Element elementB = this.document.GetElement(list[k].elementB.Id);
+						bool flag2 = false;
+						// Each pair gets at most two attempts. The loop stops after one success or
+						// a cancel.
+						int num3 = 2;
+						while (!flag2 && num3 > 0)
+						{
+							try
+							{
+								// Merges what the group holds, then reopens it for this pair.
+								// Errors from Commit or Start here are ignored.
+								val.Assimilate();
+								try
+								{
+									val.Commit();
+								}
+								catch
+								{
+								}
+								try
+								{
+									val.Start("AutoJoin");
+								}
+								catch
+								{
+								}
+								using (Transaction t = new Transaction(this.document, "Set joins for JoinGeometry"))
+								{
+									t.Start();
+									// A wall pair that is already joined only has its order
+									// switched and is counted; continue leaves the retry loop
+									// because flag2 is set.
+									if (skipJoinIfWallsConnected(elementA, elementB))
+									{
+										try
+										{
+											if (JoinGeometryUtils.AreElementsJoined(this.document, elementA, elementB))
+											{
+												num++;
+												try
+												{
+													JoinGeometryUtils.SwitchJoinOrder(this.document, elementB, elementA);
+												}
+												catch
+												{
+												}
+												t.Commit();
+												flag2 = true;
+												continue;
+											}
+										}
+										catch
+										{
+										}
+									}
+									// Unjoins when B cuts A, so the join and switch below set the
+									// order this pair needs.
+									if (needSwitchOrder(cats.cat1ID, cats.cat2ID) && JoinGeometryUtils.AreElementsJoined(this.document, elementA, elementB) && JoinGeometryUtils.IsCuttingElementInJoin(this.document, elementB, elementA))
+									{
+										JoinGeometryUtils.UnjoinGeometry(this.document, elementA, elementB);
+									}
+									// Overwrite mode drops any existing join so it is rebuilt
+									// below.
+									if ((bool)cbOverWrite.IsChecked && JoinGeometryUtils.AreElementsJoined(this.document, elementA, elementB))
+									{
+										JoinGeometryUtils.UnjoinGeometry(this.document, elementA, elementB);
+									}
+									// Non-wall pairs are always joined. Wall pairs are joined only
+									// when A cuts B and B does not cut A.
+									if (!skipJoinIfWallsConnected(elementA, elementB) || (JoinGeometryUtils.IsCuttingElementInJoin(this.document, elementA, elementB) && !JoinGeometryUtils.IsCuttingElementInJoin(this.document, elementB, elementA)))
+									{
+										JoinGeometryUtils.JoinGeometry(this.document, elementA, elementB);
+									}
+									if (needSwitchOrder(cats.cat1ID, cats.cat2ID))
+									{
+										JoinGeometryUtils.SwitchJoinOrder(this.document, elementB, elementA);
+									}
+									t.Commit();
+									num++;
+									flag2 = true;
+								}
+							}
+							catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+							{
+								// A cancel skips the final commit, so disposing the group rolls
+								// back all its work.
+								flag = false;
+								flag2 = true;
+							}
+							catch
+							{
+							}
+							num3--;
+						}
+					}
+					if (flag)
+					{
+						val.Commit();
+					}
+				}
+			}
+		}
+		Dispatcher.Invoke(new Action(UpdateLayout));
+		if (++step < autoJoinItems.Count)
+		{
+			lblCategory.Content = autoJoinItems[step].cat1Nazev + " <=> " + autoJoinItems[step].cat2Nazev;
+			joinCategory(autoJoinItems[step]);
+		}
+		else
+		{
+			// Closes the dialog after the last pair. This needs the window to be shown with
+			// ShowDialog.
+			DialogResult = true;
+		}
+	}
+
+	/// <summary>
+	/// True only when both elements are walls or wall types.
+	/// </summary>
+	private bool skipJoinIfWallsConnected(Element elementA, Element elementB)
+	{
+		return (elementA is Wall || elementA is WallType) && (elementB is Wall || elementB is WallType);
+	}
+
+	/// <summary>
+	/// Depends only on cat1, so swapping a row changes it. Floors/Walls gives true, Floors/Roofs
+	/// false, Roofs/any true, Walls/Floors false. Both branches give the same result.
+	/// </summary>
+	private bool needSwitchOrder(int cat1ID, int cat2ID)
+	{
+		if (document.Application.VersionNumber == "2021")
+		{
+			return (cat1ID == (int)BuiltInCategory.OST_Floors && cat2ID != (int)BuiltInCategory.OST_Roofs) || cat1ID == (int)BuiltInCategory.OST_Roofs;
+		}
+		return ((cat1ID == (int)BuiltInCategory.OST_Floors) & (cat2ID != (int)BuiltInCategory.OST_Roofs)) || cat1ID == (int)BuiltInCategory.OST_Roofs;
+	}
+
+	/// <summary>
+	/// Needs an intersection with positive volume. Zero-volume solids and failed boolean operations
+	/// never count. Without onlyOverlaps, both elements' geometry is read again. With it, B's
+	/// collected solids are cloned.
+	/// </summary>
+	private bool isIntersect(ElementDetail elementA, ElementDetail elementB, bool onlyOverlaps)
+	{
+		if (onlyOverlaps == false)
+		{
+			List<Solid> list = getSolids(elementA.Element);
+			List<Solid> list2 = getSolids(elementB.Element);
+			foreach (Solid item in list)
+			{
+				if (item.Volume == 0.0)
+				{
+					continue;
+				}
+				foreach (Solid item2 in list2)
+				{
+					if (item2.Volume == 0.0)
+					{
+						continue;
+					}
+					try
+					{
+						if (BooleanOperationsUtils.ExecuteBooleanOperation(item, item2, BooleanOperationsType.Intersect).Volume > 0.0)
+						{
+							return true;
+						}
+					}
+					catch
+					{
+					}
+				}
+			}
+			return false;
+		}
+		List<Solid> source = getSolids(elementA.Element);
+		foreach (Solid item3 in source)
+		{
+			if (item3.Volume == 0.0)
+			{
+				continue;
+			}
+			foreach (Solid item4 in elementB.Solids.Select(SolidUtils.Clone))
+			{
+				if (item4.Volume == 0.0)
+				{
+					continue;
+				}
+				try
+				{
+					if (BooleanOperationsUtils.ExecuteBooleanOperation(item3, item4, BooleanOperationsType.Intersect).Volume > 0.0)
+					{
+						return true;
+					}
+				}
+				catch
+				{
+				}
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Expands one level of instance geometry. Null geometry gives an empty list.
+	/// </summary>
+	private List<Solid> getSolids(Element el)
+	{
+		List<Solid> lst_Solids = new List<Solid>();
+		GeometryElement geometryElement = el.get_Geometry(new Options());
+		if (geometryElement != null)
+		{
+			foreach (GeometryObject geometryObject in geometryElement)
+			{
+				if (geometryObject is Solid solid)
+				{
+					lst_Solids.Add(solid);
+				}
+				else if (geometryObject is GeometryInstance geometryInstance)
+				{
+					lst_Solids.AddRange(geometryInstance.GetInstanceGeometry().OfType<Solid>());
+				}
+			}
+		}
+		return lst_Solids;
+	}
+
+	private void btnLoad_Click(object sender, RoutedEventArgs e)
+	{
+		OpenFileDialog openFileDialog = new OpenFileDialog
+		{
+			FileName = "Document",
+			DefaultExt = ".ax",
+			Filter = "AX documents (.ax)|*.ax",
+			InitialDirectory = AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\"
+		};
+		if (openFileDialog.ShowDialog() == true)
+		{
+			string fileName = openFileDialog.FileName;
+			loadFileSettings(fileName);
+		}
+	}
+
+	private void loadFileSettings(string fileName)
+	{
+		// An empty file name loads nothing.
+		if (fileName != "")
+		{
+			string text = File.ReadAllText(fileName);
+			new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).set(text);
+			setItemsCount(fileName.Contains("Vinyls"));
+		}
+	}
+
+	private void LoadDefaultSettingsFile()
+	{
+		setItemsCount(LoadXMLFile().Contains("Vinyls"));
+	}
+
+	/// <summary>
+	/// If the default file says "False" for autoJoinAllAttached, the Basic_2021 file is loaded
+	/// instead, unless it also says "False". Returns the path used.
+	/// </summary>
+	private string LoadXMLFile()
+	{
+		string text = AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings.ax";
+		JoinItemSetting joinItemSetting = new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).get<JoinItemSetting>(text);
+		if (joinItemSetting != null && joinItemSetting.autoJoinAllAttached == "False")
+		{
+			JoinItemSetting joinItemSetting2 = new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).get<JoinItemSetting>(AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings_Basic_2021.ax");
+			if (joinItemSetting2 == null || joinItemSetting2.autoJoinAllAttached != "False")
+			{
+				new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).set(File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings_Basic_2021.ax"));
+				text = AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings_Basic_2021.ax";
+			}
+		}
+		return text;
+	}
+
+	/// <summary>
+	/// Counts cover the whole document, while joins only see the active view. Replaces the
+	/// collection and DataContext, so any reference to the old collection no longer reaches the
+	/// grid.
+	/// </summary>
+	private void setItemsCount(bool convertName)
+	{
+		SaveItems val = new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).get<SaveItems>();
+		foreach (AutoJoinItem autojoinItem in val.autojoinItems)
+		{
+			autojoinItem.cat1Count = getCategoryCount(autojoinItem.cat1ID);
+			autojoinItem.cat2Count = getCategoryCount(autojoinItem.cat2ID);
+			if (convertName)
+			{
+				autojoinItem.cat1Nazev = JoinItemSetting.convertName_2021_2024(autojoinItem.cat1Nazev);
+				autojoinItem.cat2Nazev = JoinItemSetting.convertName_2021_2024(autojoinItem.cat2Nazev);
+			}
+		}
+		autoJoinItems = new ObservableCollection<AutoJoinItem>(val.autojoinItems);
+		DataContext = autoJoinItems;
+		cbOnlyOverLaps.IsChecked = val.onlyOverLaps;
+		cbOverWrite.IsChecked = val.rewriteJoins;
+	}
+
+	private int getCategoryCount(int catID)
+	{
+		return new FilteredElementCollector(document).OfCategory((BuiltInCategory)catID).Count();
+	}
+
+	private void btnSave_Click(object sender, RoutedEventArgs e)
+	{
+		XmlHelper xmlHelper = new XmlHelper(AppDomain.CurrentDomain.BaseDirectory);
+		SaveFileDialog val = new SaveFileDialog
+		{
+			InitialDirectory = AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\"
+		};
+		if (val.ShowDialog() == true)
+		{
+			xmlHelper.save(val.FileName, new SaveItems
+			{
+				autojoinItems = autoJoinItems,
+				onlyOverLaps = (bool)cbOnlyOverLaps.IsChecked,
+				rewriteJoins = (bool)cbOverWrite.IsChecked
+			});
+		}
+	}
+
+	private void btnDown_Click(object sender, RoutedEventArgs e)
+	{
+		int selectedIndex = dgItems.SelectedIndex;
+		if (selectedIndex != -1 && selectedIndex != autoJoinItems.Count - 1)
+		{
+			int num = selectedIndex + 1;
+			AutoJoinItem item = autoJoinItems[selectedIndex];
+			AutoJoinItem value = autoJoinItems[num];
+			// Swapping through the indexer raises Replace, so the grid updates. Reselecting keeps
+			// the moved row selected for repeated clicks.
+			autoJoinItems[num] = item;
+			autoJoinItems[selectedIndex] = value;
+			dgItems.SelectedIndex = num;
+		}
+	}
+
+	private void btnUp_Click(object sender, RoutedEventArgs e)
+	{
+		int selectedIndex = dgItems.SelectedIndex;
+		if (selectedIndex != -1 && selectedIndex != 0)
+		{
+			int num = selectedIndex - 1;
+			AutoJoinItem item = autoJoinItems[selectedIndex];
+			AutoJoinItem value = autoJoinItems[num];
+			autoJoinItems[num] = item;
+			autoJoinItems[selectedIndex] = value;
+			dgItems.SelectedIndex = num;
+		}
+	}
+
+	private void btnRemoveAll_Click(object sender, RoutedEventArgs e)
+	{
+		autoJoinItems.Clear();
+	}
+
+	private void btnSwitch_Click(object sender, RoutedEventArgs e)
+	{
+		int selectedIndex = dgItems.SelectedIndex;
+		if (selectedIndex >= 0)
+		{
+			// Swaps names, ids and counts together so each row stays consistent.
+			string cat1Nazev = autoJoinItems[selectedIndex].cat2Nazev;
+			string cat2Nazev = autoJoinItems[selectedIndex].cat1Nazev;
+			int cat1ID = autoJoinItems[selectedIndex].cat2ID;
+			int cat2ID = autoJoinItems[selectedIndex].cat1ID;
+			int cat2Count = autoJoinItems[selectedIndex].cat1Count;
+			int cat1Count = autoJoinItems[selectedIndex].cat2Count;
+			autoJoinItems[selectedIndex].cat1Nazev = cat1Nazev;
+			autoJoinItems[selectedIndex].cat2Nazev = cat2Nazev;
+			autoJoinItems[selectedIndex].cat1ID = cat1ID;
+			autoJoinItems[selectedIndex].cat2ID = cat2ID;
+			autoJoinItems[selectedIndex].cat1Count = cat1Count;
+			autoJoinItems[selectedIndex].cat2Count = cat2Count;
+		}
+	}
+}

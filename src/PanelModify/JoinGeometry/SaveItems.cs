@@ -1,0 +1,17 @@
+using System;
+using System.Collections.ObjectModel;
+
+namespace RevitTools.PanelModify.JoinGeometry;
+
+[Serializable]
+public class SaveItems
+{
+	public ObservableCollection<AutoJoinItem> autojoinItems { get; set; }
+
+	/// <summary>
+	/// Both modes are on for any newly created instance.
+	/// </summary>
+	public bool rewriteJoins { get; set; } = true;
+
+	public bool onlyOverLaps { get; set; } = true;
+}

@@ -1,0 +1,267 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.DB;
+using System.Windows.Shapes;
+using Path = System.IO.Path;
+using Button = System.Windows.Controls.Button;
+
+
+namespace RevitTools.PanelOpenings.Openings
+{
+  /// <summary>
+  /// Interakční logika pro Prostupy_Form.xaml
+  /// </summary>
+  public partial class Prostupy_Form : Page, IDockablePaneProvider
+  {
+    /// <summary>
+    /// Must be assigned before init() is called, because init reads the active document from it.
+    /// </summary>
+    public UIDocument UIDocument;
+    public Document document;
+    /// <summary>
+    /// Seznam typů materiálů, podstatné jméno v Setup_Form
+    /// </summary>
+    public List<int> materialsTypeIDChecked = null;
+    public List<string> materialsType = null;
+
+    public ProstupStatus prostupStatus;
+
+    public Prostupy_Form()
+    {
+      // Runs before InitializeComponent, so it has finished before any child control in the XAML
+      // is created.
+      SetupSimpleDbf.init();
+      InitializeComponent();
+    }
+
+    private void UcNoveProstupy_onUnMerge(object sender, EventArgs e)
+    {
+    }
+
+    private void UcPozadavkyTop_onCreateAll(object sender, EventArgs e)
+    {
+    }
+
+    private void UcNoveProstupy_onValidate(object sender, EventArgs e)
+    {
+    }
+
+    private void UcMultiLineEdit_onMerge(object sender, EventArgs e)
+    {
+    }
+
+    private void UcNoveProstupy_onMerge(object sender, EventArgs e)
+    {
+    }
+
+    private void UcNoveProstupy_onExport(object sender, EventArgs e)
+    {
+    }
+
+    private void UcNoveProstupy_onImport(object sender, EventArgs e)
+    {
+    }
+
+    private void UcNoveProstupy_onCreateRequestAll(object sender, EventArgs e)
+    {
+    }
+
+    private void UcNoveProstupy_onCreateAll(object sender, EventArgs e)
+    {
+    }
+
+    private void UcNoveProstupy_onSearch(object sender, EventArgs e)
+    {
+    }
+
+    /// <summary>
+    /// Call after UIDocument is set. The order of setRevit, BeginInit and the data list init comes
+    /// before anything reads the document.
+    /// </summary>
+    public void init()
+    {
+      LCSetup.setRevit(SetupApp.App);
+      
+      SetupSimpleDbf.BeginInit();
+      SetupDataList.init();
+
+      this.document = UIDocument.Document;
+
+      varLogger.varPath = Path.GetTempPath();
+
+      // Shared parameters are built only while the array is empty, so repeated init calls reuse
+      // the first result.
+      if (SetupRevit.SharedParams.Length == 0)
+        SetupRevit.SharedParams = Prostup.setSharedParameters();
+      
+      initUcpavkaNames();
+
+      setCountProstupy();
+
+      Ohlasy ohlasy = new Ohlasy(PozadavkyList.list);
+
+      ProgressBar progBar = new ProgressBar();
+      // The merge button's content is replaced by a progress bar, so its original caption is no
+      // longer shown.
+      this.ucMultiLineEdit.BtnMerge.Content = progBar;
+    }
+
+    private void initUcpavkaNames()
+    {
+    }
+
+    private void findNewOpening(Categorie category)
+    {
+      this.ucNoveProstupy.btnAdd_Click(category);
+    }
+
+    /// <summary>
+    /// Greys the four main tab buttons and hides every content control and progress label. btnZmeny
+    /// is not reset here; setNeutralColor resets it.
+    /// </summary>
+    public void hideAllTopMenu()
+    {
+
+      this.btnNoveProstupy.Background = System.Windows.Media.Brushes.LightGray;
+      this.btnPozadavky.Background = System.Windows.Media.Brushes.LightGray;
+      this.btnVytvoreneProstupy.Background = System.Windows.Media.Brushes.LightGray;
+      this.btnAktualizace.Background = System.Windows.Media.Brushes.LightGray;
+
+      this.ucNoveProstupy.Visibility = Visibility.Hidden;
+      this.ucMultiLineEdit.Visibility = Visibility.Hidden;
+      this.ucPozadavkyTop.Visibility = Visibility.Hidden;
+      this.ucProstupyGrid.Visibility = Visibility.Hidden;
+      this.gdProgress.Visibility = Visibility.Hidden;
+      this.lblBarDocument.Visibility = Visibility.Hidden;
+      this.lblBarMain.Visibility = Visibility.Hidden;
+
+      this.ucFiltr.Visibility = Visibility.Hidden;
+    }
+
+
+    /// <summary>
+    /// Revit calls this when the pane is registered. On its first show the page docks on the right.
+    /// </summary>
+    public void SetupDockablePane(DockablePaneProviderData data)
+    {
+      data.FrameworkElement = this as System.Windows.FrameworkElement;
+      data.InitialState = new DockablePaneState();
+      data.InitialState.DockPosition = DockPosition.Right;
+    }
+
+    /// <summary>
+    /// Disables the whole Revit main window, not just this pane. Each call needs a matching
+    /// enableForm.
+    /// </summary>
+    public void disableForm()
+    {
+      System.Windows.Application.Current.MainWindow.IsEnabled = false;
+    }
+    public void enableForm()
+    {
+      System.Windows.Application.Current.MainWindow.IsEnabled = true;
+    }
+
+    public void setCountProstupy()
+    {
+    }
+
+
+    /// <summary>
+    /// Opens as a modal dialog owned by the Revit window, so this handler blocks until the dialog
+    /// is closed.
+    /// </summary>
+    private void btnSetupOdsazeni_Click(object sender, RoutedEventArgs e)
+    {
+      Setup_Form form = new Setup_Form();
+      form.Owner = System.Windows.Application.Current.MainWindow;
+      form.ShowDialog();
+    }
+
+    private void btnAktualizace_Click(object sender, RoutedEventArgs e)
+    {
+      this.setNeutralColor();
+
+      this.btnAktualizace.Background = System.Windows.Media.Brushes.LightGray;
+      Update_Form form = new Update_Form(this);
+      form.Owner = System.Windows.Application.Current.MainWindow;
+
+      // The update runs straight away without showing the form. Update_Form gets this page so it
+      // can act on it.
+      form.btnUpdateDbf_Click(null, null);
+    }
+
+    private void btnVytvoreneProstupy_Click(object sender, RoutedEventArgs e)
+    {
+      this.setNeutralColor();
+    }
+
+    private void btnPozadavky_Click(object sender, RoutedEventArgs e)
+    {
+      this.setNeutralColor();
+      this.ucPozadavkyTop.lbRqs.Focus();
+    }
+
+    private void btnNoveProstupy_Click(object sender, RoutedEventArgs e)
+    {
+    }
+
+    private void setNeutralColor()
+    {
+      this.btnNoveProstupy.Background = System.Windows.Media.Brushes.LightGray;
+      this.btnPozadavky.Background = System.Windows.Media.Brushes.LightGray;
+      this.btnVytvoreneProstupy.Background = System.Windows.Media.Brushes.LightGray;
+      this.btnAktualizace.Background = System.Windows.Media.Brushes.LightGray;
+      this.btnZmeny.Background = System.Windows.Media.Brushes.LightGray;
+    }
+
+    private void btnZmeny_Click(object sender, RoutedEventArgs e)
+    {
+      this.setNeutralColor();
+    }
+
+    /// <summary>
+    /// Zmena výběru v elementu a zjištění prostupu
+    /// </summary>
+    /// <param name="elIDs"></param>
+    public void selectChange(List<ElementId> elIDs)
+    {
+      this.setNeutralColor();
+
+      // Marks the new-openings tab as the active one.
+      this.btnNoveProstupy.Background = System.Windows.Media.Brushes.Bisque;
+
+      // Clears any selected request before the element is looked up.
+      ucNoveProstupy.setPozadavek(null);
+
+      Element el = document.GetElement(elIDs[0]);
+
+      ProstupDetail find = ProstupsList.getProstup(el);
+
+      // An existing opening is wrapped in a one-item list. Otherwise the category combo box is
+      // searched.
+      if (find != null)
+      {
+        List<ProstupDetail> list = new List<ProstupDetail>() {find};
+        
+        ProstupsList list1 = new ProstupsList(list);
+      }
+      else
+      {
+        ucNoveProstupy.searchComboBoxCategory();
+      }
+    }
+
+
+    private void Page_SizeChanged(object sender, SizeChangedEventArgs e)
+    {}
+
+    private void Page_Loaded(object sender, RoutedEventArgs e)
+    {}
+  }
+}

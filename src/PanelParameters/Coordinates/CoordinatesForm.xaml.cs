@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows;
+using Autodesk.Revit.DB;
+
+namespace RevitTools.PanelParameters.Coordinates;
+
+[LicenseProvider(typeof(AddinLicenseProvider))]
+public partial class CoordinatesForm
+{
+    /// <summary>
+    /// Null until SetupForm runs.
+    /// </summary>
+    public VM_Coordinates VM_Coordinates;
+
+    static CoordinatesForm()
+    {
+        LicenseManager.Validate(typeof(CoordinatesForm));
+    }
+
+    public CoordinatesForm()
+    {
+        InitializeComponent();
+    }
+
+    public void SetupForm()
+    {
+        VM_Coordinates = new VM_Coordinates();
+    }
+
+    void btnConfirm_Click(object sender, RoutedEventArgs e)
+    {
+        // Confirm selection
+        DialogResult = true;
+        Close();
+    }
+
+    void btnStorno_Click(object sender, RoutedEventArgs e)
+    {
+        // Cancel the selection
+        DialogResult = null;
+        Close();
+    }
+
+    /// <summary>
+    /// A successful pick becomes the active Revit selection and the dialog closes without setting
+    /// DialogResult; a cancelled or empty pick sets it to false.
+    /// </summary>
+    void btnSelectFromView_Click(object sender, RoutedEventArgs e)
+    {
+        List<ElementId> selectedElements = new List<ElementId>();
+        // select new elements from view
+        if (Utils.GetSelectionButton(ref selectedElements))
+        {
+            // The collection is passed directly, since it is already an ICollection<ElementId>.
+            ElementCollection elementCollection = new ElementCollection(selectedElements);
+
+            // Highlight selected elements
+            ActiveUIDocument.Selection.SetElementIds(elementCollection);
+        }
+        else DialogResult = false;
+
+        Close();
+    }
+
+}

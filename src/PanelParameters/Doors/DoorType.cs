@@ -1,0 +1,12 @@
+namespace RevitTools.PanelParameters.Doors
+{
+    /// <summary>
+    /// Single is 0, so an unset value is Single rather than Invalid.
+    /// </summary>
+    public enum DoorType
+    {
+        Single,
+        Double,
+        Invalid
+    }
+}

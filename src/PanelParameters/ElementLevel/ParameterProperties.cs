@@ -1,0 +1,45 @@
+using Autodesk.Revit.DB;
+
+namespace RevitTools.PanelParameters.ElementLevel
+{
+    /// <summary>
+    /// Information about the parameter.
+    /// </summary>
+    public class ParameterProperties
+    {
+        // ******************************************************************************* //
+        // PRIVATE FIELDS
+        // ******************************************************************************* //
+        private Definition Definition;
+        private string Name;
+
+        // ******************************************************************************* //
+        // PUBLIC PROPERTIES
+        // ******************************************************************************* //
+
+        public string ParameterName => Name;
+        /// <summary>
+        /// Needs a Definition, so this throws for instances built from a name alone.
+        /// </summary>
+        public ForgeTypeId ParameterType => Definition.GetDataType();
+        /// <summary>
+        /// Also requires the Definition to be an InternalDefinition, or the cast throws.
+        /// </summary>
+        public BuiltInParameterGroup ParameterGroup => ((InternalDefinition)Definition).ParameterGroup;
+
+        // ******************************************************************************* //
+        // CONSTRUCTOR
+        // ******************************************************************************* //
+
+        public ParameterProperties(Definition definition)
+        {
+            Definition = definition;
+            Name = definition.Name;
+        }
+
+        public ParameterProperties(string parameterName)
+        {
+            Name = parameterName;
+        }
+    }
+}

@@ -1,0 +1,156 @@
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+
+namespace RevitTools.PanelParameters.FloorPerimeter
+{
+    /// <summary>
+    /// View Model class for linking View and ViewModel with MVVM.
+    /// </summary>
+    public class VM_FloorPerimeter : Common.DataContext
+    {
+        /// <summary>
+        /// Public field, so it is set and read directly by callers.
+        /// </summary>
+        public Common.Selection Selection;
+
+        #region Data Bindings
+        /// <summary>
+        /// Get the validity of the selection, depending on the selected floors option.
+        /// </summary>
+        private bool IsSelectionValid => true;
+
+        /// <summary>
+        /// Get and set the list of available parameters.
+        /// </summary>
+        public List<string> Parameters { get; set; }
+
+        /// <summary>
+        /// Get and set the state of AllFloors radio button, depending on user selection.
+        /// </summary>
+        public bool AllFloorsChecked { get; set; }
+
+        /// <summary>
+        /// Get and set the state of AllActiveFloors checkbox, depending on user selection.
+        /// </summary>
+        public bool AllFloorsInActualViewsChecked { get; set; }
+
+        /// <summary>
+        /// Get and set the state of SelectedFloors radio button, depending on user selection.
+        /// </summary>
+        public bool OnlySelectedFloorsChecked { get; set; }
+
+        /// <summary>
+        /// Get and set the state of SelectedFloors button, depending on user selection.
+        /// </summary>
+        public bool IsSelectionButtonEnabled { get; set; }
+
+        /// <summary>
+        /// Get and set the state of UseExisting checkbox, depending on user selection.
+        /// </summary>
+        public bool ExistingParameterChecked { get; set; }
+
+        /// <summary>
+        /// Get and set the state of Parameters Combobox, depending on user selection.
+        /// </summary>
+        public bool IsParametersBoxEnabled { get; set; }
+
+        /// <summary>
+        /// Get and set the value of the selected parameter.
+        /// </summary>
+        public string SelectedParameter { get; set; }
+
+        /// <summary>
+        /// Get and set the state of CreateNew checkbox, depending on user selection.
+        /// </summary>
+        public bool NewParameterChecked { get; set; }
+
+        /// <summary>
+        /// Get and set the state of ExistingParameters Combobox, depending on user selection.
+        /// </summary>
+        public bool IsNewParameterEnabled { get; set; }
+
+        /// <summary>
+        /// Get and set the value of the new parameter.
+        /// </summary>
+        public string NewParameterText { get; set; }
+
+        /// <summary>
+        /// Get and set the state of the OK button.
+        /// </summary>
+        public bool IsOKButtonEnabled { get; set; }
+        #endregion
+
+        #region Constructors
+        /// <summary>
+        /// Properties are filled during construction, so the view model is complete before the form
+        /// binds to it.
+        /// </summary>
+        public VM_FloorPerimeter(UIDocument uiDocument)
+        {
+            InitializeProperties(uiDocument);
+        }
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Initialize properties of view model.
+        /// </summary>
+        /// <param name="uiDocument">Actual UIDocument</param>
+        private void InitializeProperties(UIDocument uiDocument)
+        {
+            // The parameter list is loaded before the option defaults are set, so it is already in
+            // place when they are assigned.
+            GetParameters();
+            SetSelectedOptions();
+        }
+
+        /// <summary>
+        /// Initialize variables for Selected radiobuttons.
+        /// </summary>
+        private void SetSelectedOptions()
+        {
+        }
+
+        /// <summary>
+        /// Get the shared parameters currently available for the elements.
+        /// </summary>
+        private void GetParameters()
+        {
+        }
+
+        /// <summary>
+        /// Check if a parameter option has been selected.
+        /// </summary>
+        /// <returns>Validity of selection.</returns>
+        private bool IsParameterSelected() => true;
+
+        /// <summary>
+        /// Check if an element has been selected.
+        /// </summary>
+        /// <returns>Validity of selection.</returns>
+        private bool AreElementsSelected() => true;
+
+        /// <summary>
+        /// Get the selected elements.
+        /// </summary>
+        /// <returns>List of selected elements.</returns>
+        public List<Element> GetElements()
+        {
+            // Callers get null here and must check for it before iterating.
+            return null;
+        }
+
+        /// <summary>
+        /// Get the selected parameter.
+        /// </summary>
+        /// <returns>Name of the selected parameter.</returns>
+        public string GetParameter()
+        {
+            // Callers get null here and must check for it before using the name.
+            return null;
+        }
+        #endregion
+    }
+}

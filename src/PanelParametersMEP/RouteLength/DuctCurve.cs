@@ -1,0 +1,24 @@
+using RevitTools.Helpers;
+using RevitTools.Licensing;
+using System.ComponentModel;
+
+namespace RevitTools.PanelParametersMEP.RouteLength
+{
+    [LicenseProvider(typeof(ToolsLicenseProvider))]
+    internal class DuctCurve : BasicSegment
+    {
+        static DuctCurve() =>
+            LicenseManager.Validate(typeof(DuctCurve));
+
+        /// <summary>
+        /// Straight ducts go through the MEPCurve path, not the MEPModel path used by fittings and
+        /// accessories.
+        /// </summary>
+        internal bool IsValidElement() => 
+            GetMEPCurve() &&
+            GetConnectorsByMepCurve() &&
+            GetMEPSystemByMepCurve() &&
+            GetPoints() &&
+            GetLengthTwooPoints();
+    }
+}

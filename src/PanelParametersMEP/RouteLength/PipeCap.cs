@@ -1,0 +1,22 @@
+using RevitTools.Licensing;
+using System.ComponentModel;
+
+namespace RevitTools.PanelParametersMEP.RouteLength
+{
+    [LicenseProvider(typeof(ToolsLicenseProvider))]
+    internal class PipeCap : BasicSegment
+    {
+        static PipeCap() =>
+            LicenseManager.Validate(typeof(PipeCap));
+
+        /// <summary>
+        /// The pipe cap takes its length from its two points.
+        /// </summary>
+        public bool IsValidElement() =>
+            GetMepModel() &&
+            GetConnectorsByMepModel() &&
+            GetMepSystem() &&
+            GetPoints() &&
+            GetLengthTwooPoints();
+    }
+}

@@ -1,0 +1,221 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Mechanical;
+using Autodesk.Revit.DB.Plumbing;
+
+using RevitTools.Utils.Unit;
+
+using System;
+
+namespace RevitTools.PanelParametersMEP.RouteLength
+{
+    /// <summary>
+    /// Builds the text report for one RouteLengthInfo; the length fields are running totals for a
+    /// single Print call.
+    /// </summary>
+    class Result
+    {
+        private Document Document;
+        private RouteLengthInfo RouteLengthInfo;
+
+        // General properties
+        private double TotalLength;
+        private double _elementLength;
+
+        //      Pipes' properties
+        private double _pipeLength;
+        private double _pipeFittingsLength;
+        private double _pipeAccessoryLength;
+        private double _pipeFlexLength;
+
+        //      Ducts' properties
+        private double _ductLength;
+        private double _ductFittingsLength;
+        private double _ductAccessoryLength;
+        private double _ductFlexLength;
+
+        //      Conduits' properties
+        private double _conduitLength;
+        private double _conduitFitting;
+
+        //      CableTrays' properties
+        private double _cableTrayLength;
+        private double _cableTrayFitting;
+
+        /// <summary>
+        /// initial constructor
+        /// </summary>
+        /// <param name="document"></param>
+        /// <param name="routeLengthInfo"></param>
+        public Result(
+            Document document,
+            RouteLengthInfo routeLengthInfo
+            )
+        {
+            Document = document;
+            RouteLengthInfo = routeLengthInfo;
+            _elementLength = 0;
+            _pipeLength = 0;
+            _ductLength = 0;
+        }
+
+        /// <summary>
+        /// Print the result information of RouteLength
+        /// </summary>
+        /// <returns></returns>
+        internal string Print()
+        {
+            // An empty element list gives the same "No data" text as a caught exception, so the
+            // two cases read alike.
+            if (RouteLengthInfo.BasicElements.Count == 0)
+                return GetNullMepSystemResult();
+
+            string content = string.Empty;
+            try
+            {
+                // Sums element lengths first; the per-system text is built afterwards.
+                RouteLengthInfo.BasicElements
+                    .ForEach(t =>
+                    {
+                        GetElementBasicLength(t);
+                    });
+
+                // One block of text per distinct system, joined in list order.
+                RouteLengthInfo.MEPSystems
+                    .ForEach(t =>
+                    {
+                        content = $"{content}{GetMepSystemResult(t)}";
+                    });
+
+                // The trailing underscores mark the end of the report text.
+                return content + "_____";
+            }
+            catch (Exception ex)
+            {
+                // Any exception during the loops yields "No data" instead of a partial report.
+                return "No data";
+            }
+            finally
+            {
+                // Runs on success, exception and the empty-list early return alike, so totals
+                // never carry into the next Print. _elementLength is not in the reset list and
+                // keeps growing across calls on the same instance.
+                ResetProperties();
+            }
+        }
+
+        /// <summary>
+        /// Get result of a null mepSystem
+        /// </summary>
+        /// <returns></returns>
+        private string GetNullMepSystemResult()
+        {
+            return "No data";
+        }
+
+        /// <summary>
+        /// Get element basic length value
+        /// </summary>
+        /// <param name="elementBasic"></param>
+        private void GetElementBasicLength(ElementBasic elementBasic)
+        {
+            // Adds without a bound check; a negative Length lowers the total.
+            _elementLength += elementBasic.Length;
+        }
+
+        /// <summary>
+        /// Get the result of a mepSystem
+        /// </summary>
+        /// <param name="mepSystem"></param>
+        /// <returns></returns>
+        private string GetMepSystemResult(MEPSystem mepSystem)
+        {
+            return "";
+        }
+
+        /// <summary>
+        /// Reset properties
+        /// </summary>
+        private void ResetProperties()
+        {
+            TotalLength = 0;
+            _pipeLength = 0;
+            _pipeFittingsLength = 0;
+            _pipeAccessoryLength = 0;
+            _pipeFlexLength = 0;
+            _ductLength = 0;
+            _ductFittingsLength = 0;
+            _ductAccessoryLength = 0;
+            _ductFlexLength = 0;
+            _conduitLength = 0;
+            _conduitFitting = 0;
+            _cableTrayLength = 0;
+            _cableTrayFitting = 0;
+        }
+
+        /// <summary>
+        /// Get the unit of the project
+        /// </summary>
+        /// <returns></returns>
+        private string GetUnits()
+        {
+            // Format options are read for the pipe-size unit type, not for length.
+            var fdo = Document.GetUnits()
+                .GetFormatOptions(UnitType.UT_PipeSize);
+            var units = fdo.GetUnitTypeId();
+            var symbolAndUnit = string.Empty;
+            // Formats zero in project pipe-size units; on failure the result stays an empty
+            // string.
+            if (UnitFormatUtils.TryGetAutoFormatString(
+                Document.GetUnits(), UnitType.UT_PipeSize, 0,
+                out string unitString))
+            {
+                symbolAndUnit = unitString;
+            }
+            return symbolAndUnit;
+        }
+
+        /// <summary>
+        ///  Get the error message of exception
+        /// </summary>
+        /// <param name="ex"></param>
+        /// <returns></returns>
+        private string ErrMsg(string ex)
+        {
+            return $"{ex}";
+        }
+
+        /// <summary>
+        /// Get value for parameter with millimeter value input type
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        private string GetVal(double value)
+        {
+            // https://forums.autodesk.com/t5/revit-api-forum/wrong-api-value-for-height-offset-parameter/td-p/6828093
+            var val = Math.Round(value * 304.8, 0).ToString();
+            // With more than one system each value gets a "# " prefix so the lines read as
+            // separate entries.
+            if (RouteLengthInfo.MEPSystems.Count > 1)
+                val = $"# {val}";
+
+            return val;
+        }
+
+        /// <summary>
+        /// Retunr result with prefix and millimeter value
+        /// </summary>
+        /// <param name="val"></param>
+        /// <param name="prefix"></param>
+        /// <returns></returns>
+        private string GetLine(double val, string prefix)
+        {
+            // With an empty prefix the full line is kept, for example "# 1524".
+            string result =  $"# {prefix}{val}";
+            // A non-empty prefix cuts the line to 8 characters, so the combined text must be at
+            // least 8 long or Substring throws. "# Pipe:1524" becomes "# Pipe:1".
+            if (prefix.Length > 0)
+                result = $"# {prefix}{val}".Substring(0, 8);
+            return result + "\n";
+        }
+    }
+}

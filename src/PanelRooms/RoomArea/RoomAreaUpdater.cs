@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Architecture;
+using Autodesk.Revit.UI;
+
+namespace RevitTools.PanelRooms.RoomArea
+{
+    /// <summary>
+    /// Dynamic updater: a modified room gets its area recalculated, and any other modified element
+    /// has the work openings touching its host face retiled.
+    /// </summary>
+    public class RoomAreaUpdater : IUpdater
+    {
+        private UpdaterId updaterID;
+
+        public RoomAreaUpdater(AddInId id)
+        {
+            // Revit identifies the updater by this GUID together with the add-in id, so changing
+            // it makes a different updater.
+            this.updaterID = new UpdaterId(id, new Guid("D7A57718-3F9A-437B-8407-57A83A42B497"));
+        }
+
+        public void Execute(UpdaterData data)
+        {
+            foreach (ElementId elementId in data.GetModifiedElementIds())
+            {
+                Element element = data.GetDocument().GetElement(elementId);
+                Room a = element as Room;
+                if (a != null)
+                {
+                    IList<XYZ> region = RoomDataHandler.ReadRoom(element as Room);
+                    // Stored area before recalculation. ReadRoomArea yields 0 when no entity is
+                    // found.
+                    double num = RoomDataHandler.ReadRoomArea(element);
+                    // Needs the active view to have a level, since that level's elevation is
+                    // passed in.
+                    RoomArea.FoundRoomArea(element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve, region, element.Document.ActiveView.GenLevel.Elevation, element.Document, element as Room);
+                    if ((element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve).Document.GetElement(RoomDataHandler.ReadModelCurve(element)) == null)
+                    {
+                        TaskDialog.Show("Вы удалили модельную линию!", "Восстановите модельную линию или удалите помещение вручную!");
+                    }
+                    else
+                    {
+                        double num2 = RoomDataHandler.ReadRoomArea(element);
+                        if (num == num2)
+                        {
+                            return;
+                        }
+                        // A non-positive earlier value means no area had been stored for the room.
+                        if (num <= 0.0)
+                        {
+                            TaskDialog.Show("Area of room was not calculated", "Please calculate, or the value in Area will be wrong!");
+                        }
+                    }
+                }
+                else
+                {
+                    HoleTile holeTile = new HoleTile();
+                    Document document = data.GetDocument();
+                    // The element's level must carry a "План" element-id parameter. Only openings
+                    // with at least one of their four corners on the host face are kept.
+                    foreach (KeyValuePair<ElementId, FoundHole> item in (from i in WorkPlaneHoleArea.FoundWorkPlaneHoleArea(element.Document.GetElement(data.GetDocument().GetElement(elementId).LevelId).LookupParameter("План").AsElementId(), data.GetDocument())
+                                                                         where RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point1) || RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point2) || RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point3) || RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point4)
+                                                                         select i).ToDictionary((KeyValuePair<ElementId, FoundHole> i) => i.Key, (KeyValuePair<ElementId, FoundHole> i) => i.Value))
+                    {
+                        // Parent area is read before and after TileArea to detect whether retiling
+                        // changed it.
+                        double num3 = WorkPlaneHoleArea.ReadHoleArea(document.GetElement(item.Key).LookupParameter("Рабочие отверстия_Площадь Родителя"));
+                        holeTile.TileArea(document.GetElement(item.Key).LookupParameter("Рабочие отверстия_Площадь Родителя"), item.Key, item.Value.Area, document);
+                        double num4 = WorkPlaneHoleArea.ReadHoleArea(document.GetElement(item.Key).LookupParameter("Рабочие отверстия_Площадь Родителя"));
+                        if (num3 == num4)
+                        {
+                            return;
+                        }
+                        if (num3 <= 0.0)
+                        {
+                            TaskDialog.Show("Area of hole was not calculated", "Please calculate, or the value of base area in parameter will be wrong!");
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// True only for a hosted family instance whose host face resolves to a Face and onto which
+        /// the point projects within 1e-6 feet.
+        /// </summary>
+        private static bool LiesOnHostFace(Element element, XYZ point)
+        {
+            FamilyInstance instance = element as FamilyInstance;
+            if (instance == null || instance.HostFace == null || instance.Host == null || point == null)
+            {
+                return false;
+            }
+            Face face = instance.Host.GetGeometryObjectFromReference(instance.HostFace) as Face;
+            if (face == null)
+            {
+                return false;
+            }
+            IntersectionResult projection = face.Project(point);
+            return projection != null && projection.Distance < 1E-06;
+        }
+
+        public string GetAdditionalInformation()
+        {
+            return "Area will be recalculated";
+        }
+
+        public ChangePriority GetChangePriority()
+        {
+            return ChangePriority.FloorsRoofsStructuralWalls;
+        }
+
+        public UpdaterId GetUpdaterId()
+        {
+            return this.updaterID;
+        }
+
+        public string GetUpdaterName()
+        {
+            return "Room";
+        }
+    }
+}

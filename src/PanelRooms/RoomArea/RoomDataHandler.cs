@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Architecture;
+using Autodesk.Revit.DB.ExtensibleStorage;
+
+namespace RevitTools.PanelRooms.RoomArea
+{
+    /// <summary>
+    /// Extensible-storage helpers. The readers scan every schema loaded in the session, not only
+    /// the ones built here, so any valid entity on the element is read.
+    /// </summary>
+    public static class RoomDataHandler
+    {
+        public static void StoreDataInModelCurve(ElementId id, Element el)
+        {
+            // Becomes true when the element has a parameter named "UpdId". Only then is the
+            // schema-building branch skipped.
+            bool flag = false;
+            // The outer loop runs once per schema in memory, so a matching parameter is handled
+            // once for each schema.
+            IList<Schema> list = Schema.ListSchemas();
+            foreach (Schema schema in list)
+            {
+                foreach (Parameter parameter in el.Parameters)
+                {
+                    bool flag2 = parameter.Definition.Name.Equals("UpdId");
+                    if (flag2)
+                    {
+                        flag = true;
+                        Entity entity = new Entity(schema);
+                        entity.Set<int>("id", id.IntegerValue);
+                    }
+                }
+            }
+
+            bool flag3 = !flag;
+            if (flag3)
+            {
+                // Fixed schema GUID. Readers never look it up by GUID; they scan all schemas.
+                SchemaBuilder schemaBuilder = new SchemaBuilder(new Guid("431c9b7c-8b2a-4818-95f8-a0d8386e4b21")).SetReadAccessLevel(AccessLevel.Public).SetWriteAccessLevel(AccessLevel.Public).SetSchemaName("UpdId");
+                schemaBuilder.AddSimpleField("Id", typeof(int));
+                Schema result = schemaBuilder.Finish();
+                Entity entity2 = new Entity(result);
+                entity2.Set<int>("id", id.IntegerValue);
+            }
+        }
+
+        /// <summary>
+        /// Returns the value of the last field of the last schema with a valid entity on the
+        /// element, or null if there is none. Every such field is read as an int.
+        /// </summary>
+        public static ElementId ReadModelCurve(Element el)
+        {
+            ElementId result = null;
+            foreach (Schema schema in Schema.ListSchemas())
+            {
+                Entity entity = el.GetEntity(schema);
+                // GetEntity gives an invalid entity when the element holds no data for that
+                // schema.
+                bool flag = !entity.IsValid();
+                if (!flag)
+                {
+                    for (int i = 0; i < entity.Schema.ListFields().Count; i++)
+                    {
+                        result = new ElementId(entity.Get<int>(schema.ListFields()[i]));
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Only point[0] to point[3] are read, and fewer than four points throws.
+        /// </summary>
+        public static void StoreDataInRoom(IList<XYZ> point, Room g)
+        {
+            bool flag = false;
+            IList<Schema> list = Schema.ListSchemas();
+            foreach (Schema schema in list)
+            {
+                foreach (Parameter parameter in g.Parameters)
+                {
+                    bool flag2 = parameter.Definition.Name.Equals("UpdPoint");
+                    if (flag2)
+                    {
+                        flag = true;
+                        Entity entity = new Entity(schema);
+                        entity.Set<double>("x1", point[0].X, UnitTypeId.Meters);
+                        entity.Set<double>("y1", point[0].Y, UnitTypeId.Meters);
+                        entity.Set<double>("z1", point[0].Z, UnitTypeId.Centimeters);
+                        entity.Set<double>("x2", point[1].X, UnitTypeId.Meters);
+                        entity.Set<double>("y2", point[1].Y, UnitTypeId.Meters);
+                        entity.Set<double>("z2", point[1].Z, UnitTypeId.Centimeters);
+                        entity.Set<double>("x3", point[2].X, UnitTypeId.Meters);
+                        entity.Set<double>("y3", point[2].Y, UnitTypeId.Meters);
+                        entity.Set<double>("z3", point[2].Z, UnitTypeId.Centimeters);
+                        entity.Set<double>("x4", point[3].X, UnitTypeId.Meters);
+                        entity.Set<double>("y4", point[3].Y, UnitTypeId.Meters);
+                        entity.Set<double>("z4", point[3].Z, UnitTypeId.Centimeters);
+                    }
+                }
+            }
+
+            bool flag3 = !flag;
+            if (flag3)
+            {
+                SchemaBuilder schemaBuilder = new SchemaBuilder(new Guid("f0c9c326-bd44-41a7-9ea6-c50f4758d9c8")).SetReadAccessLevel(AccessLevel.Public).SetWriteAccessLevel(AccessLevel.Public).SetSchemaName("UpdPoint");
+                // Twelve fields ordered X, Y, Z per point for points 1 to 4. ReadRoom depends on
+                // this triple grouping.
+                schemaBuilder.AddSimpleField("Point1X", typeof(double)).SetUnitType(UnitType.UT_Length);
+                schemaBuilder.AddSimpleField("Point1Y", typeof(double)).SetUnitType(UnitType.UT_Length);
+                schemaBuilder.AddSimpleField("Point1Z", typeof(double)).SetUnitType(UnitType.UT_Length);
+                schemaBuilder.AddSimpleField("Point2X", typeof(double)).SetUnitType(UnitType.UT_Length);
+                schemaBuilder.AddSimpleField("Point2Y", typeof(double)).SetUnitType(UnitType.UT_Length);
+                schemaBuilder.AddSimpleField("Point2Z", typeof(double)).SetUnitType(UnitType.UT_Length);
+                schemaBuilder.AddSimpleField("Point3X", typeof(double)).SetUnitType(UnitType.UT_Length);
+                schemaBuilder.AddSimpleField("Point3Y", typeof(double)).SetUnitType(UnitType.UT_Length);
+                schemaBuilder.AddSimpleField("Point3Z", typeof(double)).SetUnitType(UnitType.UT_Length);
+                schemaBuilder.AddSimpleField("Point4X", typeof(double)).SetUnitType(UnitType.UT_Length);
+                schemaBuilder.AddSimpleField("Point4Y", typeof(double)).SetUnitType(UnitType.UT_Length);
+                schemaBuilder.AddSimpleField("Point4Z", typeof(double)).SetUnitType(UnitType.UT_Length);
+                Schema result = schemaBuilder.Finish();
+                Entity entity2 = new Entity(result);
+                entity2.Set<double>("x1", point[0].X);
+                entity2.Set<double>("y1", point[0].Y);
+                entity2.Set<double>("z1", point[0].Z);
+                entity2.Set<double>("x2", point[1].X);
+                entity2.Set<double>("y2", point[1].Y);
+                entity2.Set<double>("z2", point[1].Z);
+                entity2.Set<double>("x3", point[2].X);
+                entity2.Set<double>("y3", point[2].Y);
+                entity2.Set<double>("z3", point[2].Z);
+                entity2.Set<double>("x4", point[3].X);
+                entity2.Set<double>("y4", point[3].Y);
+                entity2.Set<double>("z4", point[3].Z);
+            }
+        }
+
+        /// <summary>
+        /// Turns each consecutive triple of double fields into a point, for every valid entity on
+        /// the room. Example: 12 fields give four points from fields 0–2, 3–5, 6–8 and 9–11. A
+        /// field count not divisible by three throws on the missing index.
+        /// </summary>
+        public static List<XYZ> ReadRoom(Room g)
+        {
+            List<XYZ> list = new List<XYZ>();
+            foreach (Schema schema in Schema.ListSchemas())
+            {
+                Entity entity = g.GetEntity(schema);
+                bool flag = !entity.IsValid();
+                if (!flag)
+                {
+                    for (int i = 0; i < entity.Schema.ListFields().Count; i += 3)
+                    {
+                        list.Add(new XYZ(entity.Get<double>(schema.ListFields()[i]), entity.Get<double>(schema.ListFields()[i + 1]), entity.Get<double>(schema.ListFields()[i + 2])));
+                    }
+                }
+            }
+
+            return list;
+        }
+
+        /// <summary>
+        /// Follows the same pattern as StoreDataInModelCurve, keyed on a parameter named "UpdArea".
+        /// </summary>
+        public static void StoreAreaInRoom(double area, Room g)
+        {
+            bool flag = false;
+            IList<Schema> list = Schema.ListSchemas();
+            foreach (Schema schema in list)
+            {
+                foreach (Parameter parameter in g.Parameters)
+                {
+                    bool flag2 = parameter.Definition.Name.Equals("UpdArea");
+                    if (flag2)
+                    {
+                        flag = true;
+                        Entity entity = new Entity(schema);
+                        entity.Set<double>("Area", area, UnitTypeId.SquareMeters);
+                    }
+                }
+            }
+
+            bool flag3 = !flag;
+            if (flag3)
+            {
+                SchemaBuilder schemaBuilder = new SchemaBuilder(new Guid("98210fdc-0e43-4b84-88c1-22324f22c520")).SetReadAccessLevel(AccessLevel.Public).SetWriteAccessLevel(AccessLevel.Public).SetSchemaName("UpdArea");
+                schemaBuilder.AddSimpleField("Area", typeof(double)).SetUnitType(UnitType.UT_Area);
+                Schema result = schemaBuilder.Finish();
+                Entity entity2 = new Entity(result);
+                entity2.Set<double>("Area", area);
+            }
+        }
+
+        /// <summary>
+        /// Returns the last field of the last valid entity as a double, or 0 when the element holds
+        /// none. Callers treat a non-positive value as not yet calculated.
+        /// </summary>
+        public static double ReadRoomArea(Element el)
+        {
+            double result = 0.0;
+            foreach (Schema schema in Schema.ListSchemas())
+            {
+                Entity entity = el.GetEntity(schema);
+                bool flag = !entity.IsValid();
+                if (!flag)
+                {
+                    for (int i = 0; i < entity.Schema.ListFields().Count; i++)
+                    {
+                        result = entity.Get<double>(schema.ListFields()[i]);
+                    }
+                }
+            }
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Windows;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.UI;
+using Ixsato.Licence.UI.WPF;
+using RevitTools.Common;
+using RevitTools.Internal;
+using RevitTools.Properties;
+
+namespace RevitTools.PanelSchedules.CopyColumns
+{
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// Manual transaction mode means the command must start and commit its own transactions; Revit
+    /// opens none for it.
+    /// </summary>
+    [Regeneration(RegenerationOption.Manual)]
+    [Transaction(TransactionMode.Manual)]
+    public class Command : CommandProxy, IExternalCommand
+    {
+    }
+}

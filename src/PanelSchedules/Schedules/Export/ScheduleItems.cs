@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+using Autodesk.Revit.DB;
+
+using Autodesk.Revit.DB.ExtensibleStorage;
+
+namespace RevitTools.PanelSchedules.Schedules.Export
+{
+    public class ScheduleItems
+    {
+        private ScheduleData ScheduleData;
+
+        private List<ScheduleItem> Items;
+
+        public ScheduleItems (ScheduleData scheduleData)
+        {
+            InitializeProperties(scheduleData);
+        }
+
+        private void InitializeProperties(ScheduleData scheduleData)
+        {
+            this.ScheduleData = scheduleData;
+            Items = new List<ScheduleItem>();
+        }
+
+        public void InitializeItems()
+        {
+            foreach(var element in ScheduleData.Elements)
+            {
+                Items.Add(new ScheduleItem(element));
+            }
+        }
+
+        // Ordena los campos acorde a una jerarquía establecida para crear una lista de circuitos
+        public void InitializeSortFields(ScheduleFields scheduleFields, int firstDataRow)
+        {
+            // Scans rows from firstDataRow to Items.Count, comparing each item with every indexed
+            // field in every row, so the work grows as rows times items times fields.
+            for (int row = firstDataRow; row < Items.Count + 1; row++)
+            {
+                foreach(var item in Items)
+                {
+                    foreach(var idField in ScheduleData.Definition.GetFieldOrder()) {
+                        int fieldIndex = scheduleFields.GetFieldIndex(idField);
+                        if (fieldIndex < 0)
+                        {
+                            continue;
+                        }
+
+                        if (item.GetString(fieldIndex) == ScheduleData.GetCellText(row, fieldIndex))
+                        {
+                            // Guarda los datos de ordenación en cada posición
+                            int groupNumber = item.GroupNumber;
+                            // SetSort sets GroupNumber, which picks the slot SetString writes
+                            // into, so the pair fills slots 1 to 4 with the values of the 4 fields
+                            // to the left of the match; GroupNumber is then restored.
+                            for (int indexSort = 1; indexSort <= 4; indexSort++)
+                            {
+                                item.SetSort(indexSort);
+                                // fieldIndex minus indexSort can go below zero; GetString then
+                                // returns null for any slot index outside 1 to 4.
+                                item.SetString(item.GetString(fieldIndex - indexSort));
+                            }
+                            item.SetSort(groupNumber);
+                        }
+                    }
+                }
+            }
+            
+            // Orders items by the joined sort text; a null IdText sorts first.
+            Items = Items.OrderBy(x => x.IdText).ToList();
+        }
+
+        // Inicializa los grupos de los elementos
+        public void InitializeGroups()
+        {
+            bool isNull;
+            int groupNumber = 0;
+
+            // Starts at index 1, so the first item keeps group 0.
+            for(int index = 1; index < Items.Count; index ++)
+            {
+                ScheduleItem item = Items[index];
+                ScheduleItem previousItem = Items[index-1];
+
+                isNull = true;
+                for (int indexSortData = 1; indexSortData <= 4; indexSortData++)
+                {
+                    if (item.GetString(indexSortData) != null)
+                    {
+                        isNull = false;
+                    }
+                }
+
+                if (isNull == false)
+                {
+                    // Only items whose four sort slots are all null are grouped; any item with
+                    // sort data keeps its current group.
+                    continue;
+                }
+                else if (item.Equals(previousItem) == false)
+                {
+                    // A new group starts whenever the sort data differs from the previous item's;
+                    // otherwise the item joins the current group.
+                    groupNumber++;
+                    item.GroupNumber = groupNumber;
+                    continue;
+                }
+
+                item.GroupNumber = groupNumber;
+            }
+        }
+
+        public ScheduleItem GetBasedOn(ElementId idElement)
+        {
+
+            foreach(var item in Items)
+            {
+                if(item.Element.Id == idElement)
+                {
+                    // Returns the first item with that element id, or null.
+                    return item;
+                }
+            }
+
+            return null;
+        }
+        public ScheduleItem GetBasedOn(int groupNumber)
+        {
+
+            foreach (var item in Items)
+            {
+                if (item.GroupNumber == groupNumber)
+                {
+                    // Returns the first item in the group, or null when no item has that number.
+                    return item;
+                }
+            }
+
+            return null;
+        }
+    }
+}

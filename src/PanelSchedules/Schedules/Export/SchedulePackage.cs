@@ -1,0 +1,79 @@
+using System;
+using System.Windows;
+using OfficeOpenXml;
+using Autodesk.Revit.DB;
+using RevitTools.Common;
+using System.ComponentModel;
+
+namespace RevitTools.PanelSchedules.Schedules.Export
+{
+    [LicenseProvider(typeof(ExtendedLicProvider))]
+    public class SchedulePackage : DataContext
+    {
+        #region Public fields
+        public ScheduleBody Body;
+        public ScheduleData ScheduleData;
+
+        #endregion
+
+        #region Private fields
+        #endregion
+
+        #region Constructor
+        public SchedulePackage(ViewSchedule viewSchedule)
+        {
+            // Rejects null up front, so ViewSchedule is never null afterwards.
+            if (viewSchedule == null)
+            {
+                throw new ArgumentNullException(nameof(viewSchedule));
+            }
+            InitializeProperties(viewSchedule);
+        }
+
+        private void InitializeProperties(ViewSchedule viewSchedule)
+        { 
+            ViewSchedule = viewSchedule;
+
+        }
+        #endregion
+
+        #region PublicMethods
+        /// <summary>
+        /// Replaces any earlier Body, so call it again whenever importExpected changes.
+        /// </summary>
+        public void InitializeBody(bool importExpected)
+        {
+            Body =  new ScheduleBody(ViewSchedule, importExpected);
+        }
+
+        /// <summary>
+        /// Requires InitializeBody to have run first, because Body stays null until then; rows come
+        /// from ScheduleData, which this class never sets.
+        /// </summary>
+        public void AddRows(ExcelWorksheet workSheet, ExportOptions options)
+        {
+            Body.AddRows(workSheet, ScheduleData, options);
+        }
+
+        public void AdjustColumns(ExcelWorksheet workSheet, bool importExpected)
+        {
+            Body.AdjustColumns(workSheet, Name, importExpected);
+        }
+        #endregion
+
+        #region Mapping of fields
+
+        public string Name { get; }
+
+        private ViewSchedule ViewSchedule;
+        public ElementId Id { get; }
+
+        /// <summary>
+        /// Defaults to true, so every schedule starts selected for export until the user unchecks
+        /// it.
+        /// </summary>
+        public bool IsChecked { get; set; } = true;
+
+        #endregion
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.ComponentModel;
+
+namespace RevitTools.PanelSchedules.Schedules.Export
+{
+    public partial class SchedulesForm : Window
+    {
+        public VM_Schedules VM_Schedules;
+
+        public SchedulesForm()
+        {
+            InitializeComponent();
+        }
+
+        public void SetupForm()
+        {
+        }
+
+        private void btnExport_Click(object sender, RoutedEventArgs e)
+        {
+        }
+
+        private void btnClose_Click(object sender, RoutedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Raised by the header check box, whose IsChecked is also bound to AllSchedulesChecked on
+        /// the window's DataContext.
+        /// </summary>
+        private void cbAllChecked_Checked(object sender, RoutedEventArgs e)
+        {
+        }
+
+        private void cbAllChecked_Unchecked(object sender, RoutedEventArgs e)
+        {
+        }
+
+        private void OnRowClicked(object sender, SelectionChangedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Second OnRowClicked overload: the other handles the grid's SelectionChanged, this one
+        /// each row's PreviewMouseLeftButtonUp set in the row style.
+        /// </summary>
+        private void OnRowClicked(Object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+        }
+
+        private void SchedulesWindow_Closing(object sender, CancelEventArgs e)
+        {
+        }
+    }
+}

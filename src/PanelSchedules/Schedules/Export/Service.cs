@@ -1,0 +1,14 @@
+using Autodesk.Revit.UI;
+
+namespace RevitTools.PanelSchedules.Schedules.Export
+{
+    public class Service
+    {
+        /// <summary>
+        /// Called by Command.Execute with the UIApplication it was given.
+        /// </summary>
+        public static void Start(UIApplication uiApplication)
+        {
+        }
+    }
+}

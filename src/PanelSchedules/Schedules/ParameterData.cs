@@ -1,0 +1,238 @@
+using System;
+using System.CodeDom;
+using System.Reflection.Emit;
+using System.Windows.Media.TextFormatting;
+using Ixsato.Licence.ClientServices.REST;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using OfficeOpenXml;
+using OfficeOpenXml.Style;
+using RevitTools.Core.Common;
+using RevitTools.Internal;
+using RevitTools.Internal.Extensions;
+using RevitTools.Internal.Repositories;
+using RevitTools.PanelSchedules.Schedules.Import;
+using RevitTools.Properties;
+using Color = System.Drawing.Color;
+using Element = Autodesk.Revit.DB.Element;
+using MessageBox = LanraTec.WPFMessage.MessageBox;
+using RevitTools.Core.Services;
+
+namespace RevitTools.PanelSchedules.Schedules
+{
+    /// <summary>
+    /// Wraps a parameter found either on the element or on its type. ElementType is set only when
+    /// the lookup fell back to the type.
+    /// </summary>
+    public class ParameterData
+    {
+        public Parameter Parameter;
+        public ElementType ElementType;
+        public bool ValidParameter => Parameter != null || ElementType != null;
+        /// <summary>
+        /// True only when the type was found but the parameter was not on it.
+        /// </summary>
+        public bool TypeParameter => ElementType != null && Parameter == null;
+        public bool IsImageParameter => Parameter != null && Parameter.Definition.ParameterType == ParameterType.Image;
+
+        /// <summary>
+        /// Editable when an instance or type parameter is writable, or when only a type is known.
+        /// </summary>
+        public bool IsEditable => Parameter != null && !Parameter.IsReadOnly ||
+                                   ElementType != null && Parameter == null;
+
+        /// <summary>
+        /// Writable parameters get NonTypeColor and read-only ones get TypeColor. Both are
+        /// "fill:font" pairs.
+        /// </summary>
+        public string Color
+        {
+            get
+            {
+                string color = string.Empty;
+                // si no hay filtros prioritarios de tipo, se hace este filtro para aplicar mismo filtro a los que son editables
+                if (!Parameter.IsReadOnly || color.Contains(Dataset.NonTypeColor)) return Dataset.NonTypeColor;
+                else color = Dataset.TypeColor ;
+
+                return color;
+            }
+        }
+
+        private string GetAsString(object value)
+        {
+            switch (TypeParameter ? ElementType.LookupParameter(Parameter.Definition.Name)?.AsDouble() : Parameter.AsDouble())
+            {
+                case double d when Parameter.Definition.ParameterType == ParameterType.Number ||
+                                   Parameter.Definition.ParameterType == ParameterType.Length ||
+                                   Parameter.Definition.ParameterType == ParameterType.Area ||
+                                   Parameter.Definition.ParameterType == ParameterType.Volume ||
+                                   Parameter.Definition.ParameterType == ParameterType.Angle ||
+                                   Parameter.Definition.ParameterType == ParameterType.Currency ||
+                                   Parameter.Definition.ParameterType == ParameterType.Speed:
+                    value = d.ToString(Dataset.GeneralAccuracy);
+                    break;
+            }
+
+            return value?.ToString();
+        }
+
+        /// <summary>
+        /// For double storage, a null or empty value becomes "0" before parsing. Other storage
+        /// types return the value unchanged.
+        /// </summary>
+        private object GetAsDouble(object value)
+        {
+            switch (Parameter.StorageType)
+            {
+                case StorageType.Double:
+                    if (value == null || value == "") value = "0";
+                    value = value.ToString().GetADouble();
+                    break;
+            }
+
+            return value;
+        }
+
+        private object GetAsInteger(object value)
+        {
+            switch (Parameter.Definition.ParameterType)
+            {
+                case ParameterType.YesNo:
+                {
+                    value = value.ToString().ConvertYesNoToInt();
+                    break;
+                }
+            }
+
+            return value;
+        }
+
+        /// <summary>
+        /// A null value is treated as 0.
+        /// </summary>
+        private ImportResultItem SetAsDouble(object value)
+        {
+            if (value == null) value = "0";
+            double num = value.ToString().GetADouble();
+            // Text that does not parse (NaN) is reported as NotValid, and the parameter is left
+            // untouched.
+            if (double.IsNaN(num)) return new ImportResultItem()
+                            {
+                                Result = $"{Settings.Default.KeyNotValidNumber}: {value}",
+                                ResultType = ImportResultType.NotValid
+            };
+            Parameter.Set(num);
+
+            return new ImportResultItem() { ResultType = ImportResultType.NoData};
+        }
+
+        /// <summary>
+        /// Tries an actual int first, then integer text, then "true"/"false" as 1/0. Anything else
+        /// becomes 0, so "12" gives 12, "True" gives 1 and "x" gives 0.
+        /// </summary>
+        private ImportResultItem SetAsInteger(object value)
+        {
+            if (value == null) value = "0";
+            bool flag = value is int;
+            int num1;
+            int num2;
+            if (flag) num2 = (int) value;
+            else if (int.TryParse(value.ToString(), out num1))
+                num2 = num1;
+            else
+            {
+                bool.TryParse(value.ToString(), out flag);
+                num2 = flag ? 1 : 0;
+            }
+
+            Parameter.Set(num2);
+
+            return new ImportResultItem() {ResultType = ImportResultType.NoData};
+
+        }
+
+        /// <summary>
+        /// A null value becomes 0, which means false.
+        /// </summary>
+        private ImportResultItem SetAsBoolean(object value)
+        {
+            if (value == null) value = 0;
+            bool flag;
+            switch (value)
+            {
+                case bool flag1:
+                    flag = flag1;
+                    break;
+                // Only 0 and 1 map directly. Other ints, such as 2, go to the string conversion
+                // below.
+                case int num when num == 0:
+                    flag = false;
+                    break;
+                case int num when num == 1:
+                    flag = true;
+                    break;
+                default:
+                    flag = value.ToString().ConvertStringToYesNo();
+                    break;
+            }
+
+            Parameter.Set(flag ? 1 : 0);
+
+            return new ImportResultItem() { ResultType = ImportResultType.NoData };
+        }
+
+        /// <summary>
+        /// When Set returns false, the result is NotAssignable with the value cut to 250
+        /// characters.
+        /// </summary>
+        private ImportResultItem SetAsString(object value)
+        {
+            return Parameter.Set(value.ToString())?new ImportResultItem(){ResultType = ImportResultType.NoData}:new ImportResultItem() {ResultType = ImportResultType.NotAssignable, Result = $"{Settings.Default.KeyNotAssignable} \"{value.ToString().Truncate(250)}\"" };
+        }
+
+        /// <summary>
+        /// A null parameter or null value gives NoData and changes nothing. Parameter.Set needs an
+        /// open transaction, so this must be called inside one.
+        /// </summary>
+        public ImportResultItem SetParameter(object value)
+        {
+            if (Parameter == null || value == null)
+            {
+                return new ImportResultItem() { ResultType = ImportResultType.NoData };
+            }
+
+            ImportResultItem result;
+
+            switch (Parameter.StorageType)
+            {
+                case StorageType.Double:
+                    result = SetAsDouble(value);
+                    break;
+                case StorageType.Integer:
+                    result = SetAsInteger(value);
+                    break;
+                case StorageType.ElementId:
+                case StorageType.None:
+                    // Id text that does not parse leaves the parameter unchanged and is reported
+                    // as NoData, not as an error.
+                    result = value.ToString().Parse(out ElementId elementId)
+                        ? Parameter.Set(elementId)?new ImportResultItem() {ResultType = ImportResultType.NoData}:new ImportResultItem(){ResultType = ImportResultType.Exception, Result = $"{Settings.Default.KeyParameterException} {Parameter.Id} {Parameter.Definition.Name}"}
+                        : new ImportResultItem() { ResultType = ImportResultType.NoData };
+                    break;
+                case StorageType.String:
+                    // YesNo definitions stored as strings go through the boolean path.
+                    if (Parameter.Definition.ParameterType == ParameterType.YesNo)
+                    {
+                        result = SetAsBoolean(value);
+                    }
+                    else result = SetAsString(value);
+                    break;
+                default:
+                    result = new ImportResultItem() { ResultType = ImportResultType.NoData };
+                    break;
+            }
+            return result;
+        }
+
+    }
+}

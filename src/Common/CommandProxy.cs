@@ -1,0 +1,33 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using System;
+
+namespace RevitTools.Common
+{
+    /// <summary>
+    /// Base of the commands: holds the application and document the command works on, and turns
+    /// an exception from the command's work into its result.
+    /// </summary>
+    public class CommandProxy
+    {
+        public UIApplication UIApplication { get; set; }
+        public UIDocument UIDocument { get; set; }
+        public Document Document { get; set; }
+
+        /// <summary>
+        /// A cancelled pick or selection cancels the command; any other exception is shown to the
+        /// user and fails it.
+        /// </summary>
+        /// <param name="document"></param>
+        /// <param name="exception"></param>
+        /// <returns></returns>
+        public Result LogException(Document document, Exception exception)
+        {
+            if (exception is Autodesk.Revit.Exceptions.OperationCanceledException)
+                return Result.Cancelled;
+
+            TaskDialog.Show(document?.Title ?? GetType().Namespace, exception.Message);
+            return Result.Failed;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using Autodesk.Revit.DB;
+using System;
+using System.Collections.Generic;
+
+namespace RevitTools
+{
+    public static class Extensions
+    {
+        /// <summary>
+        /// Elements of the document that are no element types, of the given class when one is given.
+        /// </summary>
+        /// <param name="document"></param>
+        /// <param name="type"></param>
+        /// <returns></returns>
+        public static IList<Element> GetCol(this Document document, Type type = null)
+        {
+            var collector = new FilteredElementCollector(document);
+            return type == null
+                ? collector.WhereElementIsNotElementType().ToElements()
+                : collector.OfClass(type).ToElements();
+        }
+    }
+}

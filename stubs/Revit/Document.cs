@@ -1,0 +1,271 @@
+// Stand-in for Revit's API (Document, elements, parameters, transactions), written from this project's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+    {
+        public static readonly ElementId InvalidElementId = new ElementId(-1L);
+
+        public ElementId(int id) { Value = id; }
+        public ElementId(long id) { Value = id; }
+        public ElementId(BuiltInCategory category) { Value = (long)category; }
+        public ElementId(BuiltInParameter parameter) { Value = (long)parameter; }
+
+        public long Value { get; }
+        public int IntegerValue => (int)Value;
+
+        public bool Equals(ElementId other) => !(other is null) && other.Value == Value;
+        public override bool Equals(object obj) => Equals(obj as ElementId);
+        public override int GetHashCode() => Value.GetHashCode();
+        public int CompareTo(ElementId other) => Value.CompareTo(other.Value);
+        public static bool operator ==(ElementId a, ElementId b) => a is null ? b is null : a.Equals(b);
+        public static bool operator !=(ElementId a, ElementId b) => !(a == b);
+        public override string ToString() => Value.ToString();
+    }
+
+    /// <summary>An open model: its elements by id, its active view and the transaction open on it.</summary>
+    public class Document : IDisposable
+    {
+        readonly Dictionary<ElementId, Element> elements = new Dictionary<ElementId, Element>();
+        long nextId = 1000;
+
+        public string Title { get; set; } = "Project";
+        public string PathName { get; set; } = "";
+        public bool IsFamilyDocument { get; set; }
+        public bool IsModifiable => OpenTransaction != null;
+        public View ActiveView { get; set; }
+        internal Transaction OpenTransaction { get; set; }
+
+        /// <summary>Stand-in only: puts an element into the model and gives it an id.</summary>
+        public T AddElement<T>(T element) where T : Element
+        {
+            element.Id = new ElementId(nextId++);
+            element.Document = this;
+            elements[element.Id] = element;
+            return element;
+        }
+
+        public Element GetElement(ElementId id) => id != null && elements.TryGetValue(id, out var e) ? e : null;
+
+        public ICollection<ElementId> Delete(ElementId id)
+        {
+            CheckModifiable();
+            return elements.Remove(id) ? new List<ElementId> { id } : new List<ElementId>();
+        }
+
+        internal IEnumerable<Element> Elements => elements.Values;
+
+        internal void CheckModifiable()
+        {
+            if (!IsModifiable)
+                throw new Exceptions.ModificationOutsideTransactionException();
+        }
+
+        public void Dispose() { }
+    }
+
+    public class Category
+    {
+        public Category(BuiltInCategory builtInCategory, string name)
+        {
+            BuiltInCategory = builtInCategory;
+            Name = name;
+            Id = new ElementId(builtInCategory);
+        }
+        public ElementId Id { get; }
+        public string Name { get; }
+        public BuiltInCategory BuiltInCategory { get; }
+    }
+
+    public enum BuiltInCategory : long
+    {
+        INVALID = -1,
+        OST_Walls = -2000011,
+        OST_Doors = -2000023,
+        OST_Rooms = -2000160,
+        OST_Levels = -2000240,
+        OST_Views = -2000279,
+    }
+
+    public class Element
+    {
+        readonly List<Parameter> parameters = new List<Parameter>();
+
+        public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
+        public Document Document { get; internal set; }
+        public virtual string Name { get; set; } = "";
+        public Category Category { get; set; }
+
+        /// <summary>Stand-in only: gives the element a parameter.</summary>
+        public Parameter AddParameter(Parameter parameter)
+        {
+            parameter.Element = this;
+            parameters.Add(parameter);
+            return parameter;
+        }
+
+        public ParameterSet Parameters => new ParameterSet(parameters);
+        public Parameter LookupParameter(string name) => parameters.FirstOrDefault(p => p.Definition.Name == name);
+        public IList<Parameter> GetParameters(string name) => parameters.Where(p => p.Definition.Name == name).ToList();
+        public Parameter get_Parameter(BuiltInParameter parameter) => parameters.FirstOrDefault(p => p.Definition.BuiltInParameter == parameter);
+        public Parameter get_Parameter(Definition definition) => parameters.FirstOrDefault(p => p.Definition == definition);
+
+        public bool IsHidden(View view) => view.IsHidden(Id);
+    }
+
+    public class ElementType : Element { }
+
+    public enum BuiltInParameter : long
+    {
+        INVALID = -1,
+        ALL_MODEL_MARK = -1001203,
+        ALL_MODEL_INSTANCE_COMMENTS = -1010106,
+    }
+
+    public enum StorageType { None, Integer, Double, String, ElementId }
+
+    public class Definition
+    {
+        public Definition(string name, BuiltInParameter builtInParameter = BuiltInParameter.INVALID)
+        {
+            Name = name;
+            BuiltInParameter = builtInParameter;
+        }
+        public string Name { get; }
+        public BuiltInParameter BuiltInParameter { get; }
+    }
+
+    public class Parameter
+    {
+        object value;
+
+        public Parameter(Definition definition, StorageType storageType, object value = null)
+        {
+            Definition = definition;
+            StorageType = storageType;
+            this.value = value;
+        }
+
+        public Definition Definition { get; }
+        public StorageType StorageType { get; }
+        public Element Element { get; internal set; }
+        public bool IsReadOnly { get; set; }
+        public bool HasValue => value != null;
+        public ElementId Id => new ElementId(Definition.BuiltInParameter);
+
+        public string AsString() => value as string;
+        public double AsDouble() => value is double d ? d : 0;
+        public int AsInteger() => value is int i ? i : 0;
+        public ElementId AsElementId() => value as ElementId ?? ElementId.InvalidElementId;
+        public string AsValueString() => value is ElementId id ? Element?.Document?.GetElement(id)?.Name : value?.ToString();
+
+        public bool Set(string v) => Store(StorageType.String, v);
+        public bool Set(double v) => Store(StorageType.Double, v);
+        public bool Set(int v) => Store(StorageType.Integer, v);
+        public bool Set(ElementId v) => Store(StorageType.ElementId, v);
+
+        bool Store(StorageType type, object v)
+        {
+            if (IsReadOnly || StorageType != type)
+                return false;
+            Element?.Document?.CheckModifiable();
+            value = v;
+            return true;
+        }
+    }
+
+    public class ParameterSet : IEnumerable<Parameter>
+    {
+        readonly List<Parameter> items;
+        internal ParameterSet(IEnumerable<Parameter> parameters) { items = parameters.ToList(); }
+        public int Size => items.Count;
+        public bool IsEmpty => items.Count == 0;
+        public IEnumerator<Parameter> GetEnumerator() => items.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class ElementSet : IEnumerable<Element>
+    {
+        readonly List<Element> items = new List<Element>();
+        public int Size => items.Count;
+        public bool IsEmpty => items.Count == 0;
+        public void Insert(Element element) => items.Add(element);
+        public IEnumerator<Element> GetEnumerator() => items.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public enum TransactionStatus { Uninitialized, Started, RolledBack, Committed, Pending, Error, Proceed }
+
+    /// <summary>One open transaction a document; it keeps its status. A rollback keeps the changes (no undo here).</summary>
+    public class Transaction : IDisposable
+    {
+        readonly Document document;
+        TransactionStatus status = TransactionStatus.Uninitialized;
+
+        public Transaction(Document document, string name = null)
+        {
+            this.document = document;
+            Name = name;
+        }
+
+        public string Name { get; set; }
+        public string GetName() => Name;
+        public TransactionStatus GetStatus() => status;
+        public bool HasStarted() => status == TransactionStatus.Started;
+        public bool HasEnded() => status == TransactionStatus.Committed || status == TransactionStatus.RolledBack;
+
+        public TransactionStatus Start()
+        {
+            if (document.OpenTransaction != null)
+                throw new Exceptions.InvalidOperationException("A transaction is already open in the document.");
+            document.OpenTransaction = this;
+            return status = TransactionStatus.Started;
+        }
+
+        public TransactionStatus Start(string name) { Name = name; return Start(); }
+        public TransactionStatus Commit() => End(TransactionStatus.Committed);
+        public TransactionStatus RollBack() => End(TransactionStatus.RolledBack);
+
+        TransactionStatus End(TransactionStatus end)
+        {
+            if (status != TransactionStatus.Started)
+                throw new Exceptions.InvalidOperationException("The transaction has not been started.");
+            document.OpenTransaction = null;
+            return status = end;
+        }
+
+        public void Dispose()
+        {
+            if (status == TransactionStatus.Started)
+                RollBack();
+        }
+    }
+
+    /// <summary>Filters the document's elements with the filters that are called.</summary>
+    public class FilteredElementCollector : IEnumerable<Element>
+    {
+        IEnumerable<Element> elements;
+
+        public FilteredElementCollector(Document document) { elements = document.Elements.ToList(); }
+        public FilteredElementCollector(Document document, ElementId viewId) : this(document)
+        {
+            var view = document.GetElement(viewId) as View;
+            elements = elements.Where(e => !(e is ElementType) && !(e is View) && (view == null || !view.IsHidden(e.Id)));
+        }
+
+        public FilteredElementCollector OfClass(Type type) { elements = elements.Where(type.IsInstanceOfType); return this; }
+        public FilteredElementCollector OfCategory(BuiltInCategory category) { elements = elements.Where(e => e.Category?.BuiltInCategory == category); return this; }
+        public FilteredElementCollector WhereElementIsNotElementType() { elements = elements.Where(e => !(e is ElementType)); return this; }
+        public FilteredElementCollector WhereElementIsElementType() { elements = elements.Where(e => e is ElementType); return this; }
+        public IList<Element> ToElements() => elements.ToList();
+        public ICollection<ElementId> ToElementIds() => elements.Select(e => e.Id).ToList();
+        public Element FirstElement() => elements.FirstOrDefault();
+        public int GetElementCount() => elements.Count();
+        public IEnumerator<Element> GetEnumerator() => elements.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using RevitCommands.Properties;
 using RevitTools.Internal;
 using RevitTools.Internal.Data;
-using RevitTools.Interop;
 using RevitTools.PanelDimensions.DimensionTextMover;
 
 namespace RevitTools.PanelDimensions
@@ -82,8 +80,7 @@ namespace RevitTools.PanelDimensions
         };
 
         /// <summary>
-        /// Needs the Full license, unlike the other tools. It is kept out of Features, so users
-        /// never get a button for it.
+        /// Needs the Full license, unlike the other tools.
         /// </summary>
         public static FeatureData DimensionTextMover = new FeatureData
         {
@@ -101,8 +98,8 @@ namespace RevitTools.PanelDimensions
 
 
         /// <summary>
-        /// Only the duct and wall tools are listed, in this order; a new list is built on every
-        /// read, so callers can change it without affecting the panel.
+        /// The duct and wall tools and the text mover are listed, in this order; a new list is built
+        /// on every read, so callers can change it without affecting the panel.
         /// </summary>
         public override List<FeatureData> Features
         {
@@ -111,7 +108,8 @@ namespace RevitTools.PanelDimensions
                 return new List<FeatureData>
                 {
                     DuctDimension,
-                    WallDimension
+                    WallDimension,
+                    DimensionTextMover
                 };
             }
         }

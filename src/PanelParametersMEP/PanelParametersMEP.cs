@@ -20,7 +20,7 @@ namespace RevitTools.PanelParametersMEP
        
         public static PanelParametersMEP Instance
         {
-            get { return null; }
+            get { return _Instance; }
         }
 
         static PanelParametersMEP()
@@ -84,7 +84,7 @@ namespace RevitTools.PanelParametersMEP
 
         public override List<FeatureData> Features
         {
-            get { return null; }
+            get { return new List<FeatureData> { Units, RouteLength, Leveler, DuctThickness }; }
         }
 
         public PanelParametersMEP()

@@ -32,7 +32,7 @@ namespace RevitTools.PanelSchedules
         public static FeatureData ExportSchedules = new FeatureData()
         {
             ID = 38,
-            Name = Name.ExportSchedules,
+            Name = "ExportSchedules",
             Text = Settings.Default.KeyExportSchedules,
             ToolTip = Settings.Default.KeyExportSchedulesInfo,
             Description = Settings.Default.KeyExportSchedulesDescription,
@@ -46,7 +46,7 @@ namespace RevitTools.PanelSchedules
         public static FeatureData ImportSchedules = new FeatureData()
         {
             ID = 39,
-            Name = Name.ImportSchedules,
+            Name = "ImportSchedules",
             Text = Settings.Default.KeyImportSchedules,
             ToolTip = Settings.Default.KeyImportSchedulesInfo,
             Description = Settings.Default.KeyImportSchedulesDescription,
@@ -60,7 +60,7 @@ namespace RevitTools.PanelSchedules
         public static FeatureData CopyColumns = new FeatureData()
         {
             ID = 16,
-            Name = Name.CopyColumns,
+            Name = "CopyColumns",
             Text = Settings.Default.KeyCopyColumns,
             ToolTip = Settings.Default.KeyCopyColumnsInfo,
             Description = Settings.Default.KeyCopyColumnDescription,
@@ -81,7 +81,8 @@ namespace RevitTools.PanelSchedules
             get {
                 return new List<FeatureData> {
                         ExportSchedules,
-                        ImportSchedules
+                        ImportSchedules,
+                        CopyColumns
                  };
             }
         }
@@ -90,7 +91,7 @@ namespace RevitTools.PanelSchedules
 
         #region Constructor
 
-        public PanelSchedules() : base(Name.Schedules, 7) { }
+        public PanelSchedules() : base(Internal.Panels.Localization.Schedules, 7) { }
 
         static PanelSchedules()
         {
@@ -106,7 +107,7 @@ namespace RevitTools.PanelSchedules
         /// </summary>
         public override void Create(CreationData creationData)
         {
-            RevitTools.Instance.UiControlledApplication.CreateRibbonTab(Name.Schedules);
+            Core.Services.RevitTools.Instance.UiControlledApplication.CreateRibbonTab(Internal.Panels.Localization.Schedules);
         }
 
         #endregion

@@ -25,7 +25,8 @@ namespace RevitTools.Internal.Data {
         /// </summary>
         public static List<PanelData> PanelsMEP = new List<PanelData> {
             PanelModifyMEP.PanelModifyMEP.Instance, PanelConnect.PanelConnect.Instance, PanelDescriptionMEP.PanelDescriptionMEP.Instance,
-            PanelInsulation.PanelInsulation.Instance, PanelParametersMEP.PanelParametersMEP.Instance, PanelSettings.PanelSettings.Instance,
+            PanelInsulation.PanelInsulation.Instance, PanelParametersMEP.PanelParametersMEP.Instance, PanelOpenings.PanelOpenings.Instance,
+            PanelSettings.PanelSettings.Instance,
             PanelFeedback.PanelFeedback.Instance
         };
 

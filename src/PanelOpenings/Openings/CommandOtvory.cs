@@ -22,7 +22,7 @@ namespace RevitTools.PanelOpenings.Openings
     [LicenseProvider(typeof(Licensing.AppLicenseProvider))]
     [Transaction(TransactionMode.Manual)]
     [Regeneration(RegenerationOption.Manual)]
-    internal class CommandOtvory : CommandProxy, IExternalCommand
+    public class CommandOtvory : CommandProxy, IExternalCommand
     {
         #region Variables
 

@@ -1,5 +1,6 @@
 using Autodesk.Revit.UI;
 using System;
+using System.Collections.Concurrent;
 
 namespace RevitTools.Internal
 {
@@ -11,6 +12,7 @@ namespace RevitTools.Internal
     {
         Events Events;
         public Request Request;
+        readonly ConcurrentQueue<Action> Actions = new ConcurrentQueue<Action>();
 
         public LicenseHandler(Events events)
         {
@@ -23,12 +25,28 @@ namespace RevitTools.Internal
             return "License Handle Events";
         }
 
+        /// <summary>
+        /// Runs the actions queued since the last call, then fires the event the request names.
+        /// </summary>
         public void Execute(UIApplication uiApplication)
         {
+            while (Actions.TryDequeue(out var action))
+                action();
+
+            switch (Request.Take())
+            {
+                case RequestId.AccountChanged:
+                    Events.AccountChanged?.Invoke();
+                    break;
+                case RequestId.LicenseChanged:
+                    Events.LicenseChanged?.Invoke();
+                    break;
+            }
         }
 
         public void AddEvent(Action action)
         {
+            Actions.Enqueue(action);
         }
 
     }

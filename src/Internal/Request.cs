@@ -7,13 +7,17 @@ namespace RevitTools.Internal
         /// </summary>
         int m_reguest = (int)RequestId.None;
 
+        /// <summary>
+        /// Hands back the pending request and leaves None in its place.
+        /// </summary>
         public RequestId Take()
         {
-            return default(RequestId);
+            return (RequestId)System.Threading.Interlocked.Exchange(ref m_reguest, (int)RequestId.None);
         }
 
         public void Make(RequestId request)
         {
+            System.Threading.Interlocked.Exchange(ref m_reguest, (int)request);
         }
     }
 }

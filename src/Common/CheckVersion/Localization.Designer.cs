@@ -24,7 +24,9 @@ namespace RevitTools.Common.CheckVersion
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				if (resourceMan == null)
+					resourceMan = new global::System.Resources.ResourceManager("RevitTools.Common.CheckVersion.Localization", typeof(Localization).Assembly);
+				return resourceMan;
 			}
 		}
 
@@ -34,11 +36,12 @@ namespace RevitTools.Common.CheckVersion
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return resourceCulture;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				resourceCulture = value;
 			}
 		}
 
@@ -47,7 +50,7 @@ namespace RevitTools.Common.CheckVersion
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ResourceManager.GetString("IgnoreVersion", resourceCulture);
 			}
 		}
 
@@ -56,7 +59,7 @@ namespace RevitTools.Common.CheckVersion
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ResourceManager.GetString("NewVersionAvailable", resourceCulture);
 			}
 		}
 
@@ -65,7 +68,7 @@ namespace RevitTools.Common.CheckVersion
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ResourceManager.GetString("ToolTitle", resourceCulture);
 			}
 		}
 	}

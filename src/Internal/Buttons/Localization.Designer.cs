@@ -25,7 +25,11 @@ namespace RevitTools.Internal.Buttons {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("RevitTools.Internal.Buttons.Localization", typeof(Localization).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
             }
         }
         
@@ -36,9 +40,10 @@ namespace RevitTools.Internal.Buttons {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
             }
         }
         
@@ -47,7 +52,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnArrowInStairs {
             get {
-                return null;
+                return ResourceManager.GetString("BtnArrowInStairs", resourceCulture);
             }
         }
         
@@ -56,7 +61,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnBIMSign {
             get {
-                return null;
+                return ResourceManager.GetString("BtnBIMSign", resourceCulture);
             }
         }
         
@@ -65,7 +70,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnBulkUpgrade {
             get {
-                return null;
+                return ResourceManager.GetString("BtnBulkUpgrade", resourceCulture);
             }
         }
         
@@ -74,7 +79,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnCommandLine {
             get {
-                return null;
+                return ResourceManager.GetString("BtnCommandLine", resourceCulture);
             }
         }
         
@@ -83,7 +88,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnCoordinates {
             get {
-                return null;
+                return ResourceManager.GetString("BtnCoordinates", resourceCulture);
             }
         }
         
@@ -92,7 +97,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnCopyColumns {
             get {
-                return null;
+                return ResourceManager.GetString("BtnCopyColumns", resourceCulture);
             }
         }
         
@@ -101,7 +106,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnCopySheets {
             get {
-                return null;
+                return ResourceManager.GetString("BtnCopySheets", resourceCulture);
             }
         }
         
@@ -110,7 +115,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDataFromSchedule {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDataFromSchedule", resourceCulture);
             }
         }
         
@@ -119,7 +124,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDeleteFittings {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDeleteFittings", resourceCulture);
             }
         }
         
@@ -128,7 +133,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDimensionTextMover {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDimensionTextMover", resourceCulture);
             }
         }
         
@@ -137,7 +142,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDoors {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDoors", resourceCulture);
             }
         }
         
@@ -146,7 +151,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDuctAnnotation {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDuctAnnotation", resourceCulture);
             }
         }
         
@@ -155,7 +160,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDuctDescription {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDuctDescription", resourceCulture);
             }
         }
         
@@ -164,7 +169,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDuctDimension {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDuctDimension", resourceCulture);
             }
         }
         
@@ -173,7 +178,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDuctDirection {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDuctDirection", resourceCulture);
             }
         }
         
@@ -182,7 +187,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDuctInsulation {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDuctInsulation", resourceCulture);
             }
         }
         
@@ -191,7 +196,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDuctRenumber {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDuctRenumber", resourceCulture);
             }
         }
         
@@ -200,7 +205,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDuctSplitter {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDuctSplitter", resourceCulture);
             }
         }
         
@@ -209,7 +214,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnDuctThickness {
             get {
-                return null;
+                return ResourceManager.GetString("BtnDuctThickness", resourceCulture);
             }
         }
         
@@ -218,7 +223,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnElementConnector {
             get {
-                return null;
+                return ResourceManager.GetString("BtnElementConnector", resourceCulture);
             }
         }
         
@@ -227,7 +232,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnElementID {
             get {
-                return null;
+                return ResourceManager.GetString("BtnElementID", resourceCulture);
             }
         }
         
@@ -236,7 +241,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnElementLegend {
             get {
-                return null;
+                return ResourceManager.GetString("BtnElementLegend", resourceCulture);
             }
         }
         
@@ -245,7 +250,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnElementLevel {
             get {
-                return null;
+                return ResourceManager.GetString("BtnElementLevel", resourceCulture);
             }
         }
         
@@ -254,7 +259,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnExportSchedules {
             get {
-                return null;
+                return ResourceManager.GetString("BtnExportSchedules", resourceCulture);
             }
         }
         
@@ -263,7 +268,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnExtendedFilter {
             get {
-                return null;
+                return ResourceManager.GetString("BtnExtendedFilter", resourceCulture);
             }
         }
         
@@ -272,7 +277,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnFamilyParameterManager {
             get {
-                return null;
+                return ResourceManager.GetString("BtnFamilyParameterManager", resourceCulture);
             }
         }
         
@@ -281,7 +286,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnFloorLegend {
             get {
-                return null;
+                return ResourceManager.GetString("BtnFloorLegend", resourceCulture);
             }
         }
         
@@ -290,7 +295,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnFocusOnItem {
             get {
-                return null;
+                return ResourceManager.GetString("BtnFocusOnItem", resourceCulture);
             }
         }
         
@@ -299,7 +304,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnGeometryExport {
             get {
-                return null;
+                return ResourceManager.GetString("BtnGeometryExport", resourceCulture);
             }
         }
         
@@ -308,7 +313,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnHelp {
             get {
-                return null;
+                return ResourceManager.GetString("BtnHelp", resourceCulture);
             }
         }
         
@@ -317,7 +322,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnImportDTM {
             get {
-                return null;
+                return ResourceManager.GetString("BtnImportDTM", resourceCulture);
             }
         }
         
@@ -326,7 +331,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnImportSchedules {
             get {
-                return null;
+                return ResourceManager.GetString("BtnImportSchedules", resourceCulture);
             }
         }
         
@@ -335,7 +340,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnInsulationArea {
             get {
-                return null;
+                return ResourceManager.GetString("BtnInsulationArea", resourceCulture);
             }
         }
         
@@ -344,7 +349,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnItemPlacement {
             get {
-                return null;
+                return ResourceManager.GetString("BtnItemPlacement", resourceCulture);
             }
         }
         
@@ -353,7 +358,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnJoinGeometry {
             get {
-                return null;
+                return ResourceManager.GetString("BtnJoinGeometry", resourceCulture);
             }
         }
         
@@ -362,7 +367,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnLeveler {
             get {
-                return null;
+                return ResourceManager.GetString("BtnLeveler", resourceCulture);
             }
         }
         
@@ -371,7 +376,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnLevelManager {
             get {
-                return null;
+                return ResourceManager.GetString("BtnLevelManager", resourceCulture);
             }
         }
         
@@ -380,7 +385,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnLineDimension {
             get {
-                return null;
+                return ResourceManager.GetString("BtnLineDimension", resourceCulture);
             }
         }
         
@@ -389,7 +394,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnLinkChecker {
             get {
-                return null;
+                return ResourceManager.GetString("BtnLinkChecker", resourceCulture);
             }
         }
         
@@ -398,7 +403,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnOpenings {
             get {
-                return null;
+                return ResourceManager.GetString("BtnOpenings", resourceCulture);
             }
         }
         
@@ -407,7 +412,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnParameterManager {
             get {
-                return null;
+                return ResourceManager.GetString("BtnParameterManager", resourceCulture);
             }
         }
         
@@ -416,7 +421,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnProjectCleaner {
             get {
-                return null;
+                return ResourceManager.GetString("BtnProjectCleaner", resourceCulture);
             }
         }
         
@@ -425,7 +430,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnQuickCropView {
             get {
-                return null;
+                return ResourceManager.GetString("BtnQuickCropView", resourceCulture);
             }
         }
         
@@ -434,7 +439,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnReferencesList {
             get {
-                return null;
+                return ResourceManager.GetString("BtnReferencesList", resourceCulture);
             }
         }
         
@@ -443,7 +448,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnResetGraphicsOverride {
             get {
-                return null;
+                return ResourceManager.GetString("BtnResetGraphicsOverride", resourceCulture);
             }
         }
         
@@ -452,7 +457,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnRoomArea {
             get {
-                return null;
+                return ResourceManager.GetString("BtnRoomArea", resourceCulture);
             }
         }
         
@@ -461,7 +466,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnRoomFinishes {
             get {
-                return null;
+                return ResourceManager.GetString("BtnRoomFinishes", resourceCulture);
             }
         }
         
@@ -470,7 +475,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnRoomFloors {
             get {
-                return null;
+                return ResourceManager.GetString("BtnRoomFloors", resourceCulture);
             }
         }
         
@@ -479,7 +484,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnRoomHeight {
             get {
-                return null;
+                return ResourceManager.GetString("BtnRoomHeight", resourceCulture);
             }
         }
         
@@ -488,7 +493,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnRoomsList {
             get {
-                return null;
+                return ResourceManager.GetString("BtnRoomsList", resourceCulture);
             }
         }
         
@@ -497,7 +502,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnRoomsRenumber {
             get {
-                return null;
+                return ResourceManager.GetString("BtnRoomsRenumber", resourceCulture);
             }
         }
         
@@ -506,7 +511,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnRoomToFloor {
             get {
-                return null;
+                return ResourceManager.GetString("BtnRoomToFloor", resourceCulture);
             }
         }
         
@@ -515,7 +520,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnRouteLength {
             get {
-                return null;
+                return ResourceManager.GetString("BtnRouteLength", resourceCulture);
             }
         }
         
@@ -524,7 +529,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnSetup {
             get {
-                return null;
+                return ResourceManager.GetString("BtnSetup", resourceCulture);
             }
         }
         
@@ -533,7 +538,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnShareFeedback {
             get {
-                return null;
+                return ResourceManager.GetString("BtnShareFeedback", resourceCulture);
             }
         }
         
@@ -542,7 +547,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnSheets {
             get {
-                return null;
+                return ResourceManager.GetString("BtnSheets", resourceCulture);
             }
         }
         
@@ -551,7 +556,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnSheetsFormats {
             get {
-                return null;
+                return ResourceManager.GetString("BtnSheetsFormats", resourceCulture);
             }
         }
         
@@ -560,7 +565,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnSheetsScales {
             get {
-                return null;
+                return ResourceManager.GetString("BtnSheetsScales", resourceCulture);
             }
         }
         
@@ -569,7 +574,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnStructureDescription {
             get {
-                return null;
+                return ResourceManager.GetString("BtnStructureDescription", resourceCulture);
             }
         }
         
@@ -578,7 +583,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnTextAlignment {
             get {
-                return null;
+                return ResourceManager.GetString("BtnTextAlignment", resourceCulture);
             }
         }
         
@@ -587,7 +592,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnTextReplace {
             get {
-                return null;
+                return ResourceManager.GetString("BtnTextReplace", resourceCulture);
             }
         }
         
@@ -596,7 +601,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnTimeTracker {
             get {
-                return null;
+                return ResourceManager.GetString("BtnTimeTracker", resourceCulture);
             }
         }
         
@@ -605,7 +610,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnTimeTrackerSetup {
             get {
-                return null;
+                return ResourceManager.GetString("BtnTimeTrackerSetup", resourceCulture);
             }
         }
         
@@ -614,7 +619,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnTypeLegend {
             get {
-                return null;
+                return ResourceManager.GetString("BtnTypeLegend", resourceCulture);
             }
         }
         
@@ -623,7 +628,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnUnhideElementsInView {
             get {
-                return null;
+                return ResourceManager.GetString("BtnUnhideElementsInView", resourceCulture);
             }
         }
         
@@ -632,7 +637,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnUnits {
             get {
-                return null;
+                return ResourceManager.GetString("BtnUnits", resourceCulture);
             }
         }
         
@@ -641,7 +646,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnUpdate {
             get {
-                return null;
+                return ResourceManager.GetString("BtnUpdate", resourceCulture);
             }
         }
         
@@ -650,7 +655,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnViewsDuplicate {
             get {
-                return null;
+                return ResourceManager.GetString("BtnViewsDuplicate", resourceCulture);
             }
         }
         
@@ -659,7 +664,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnWallDimension {
             get {
-                return null;
+                return ResourceManager.GetString("BtnWallDimension", resourceCulture);
             }
         }
         
@@ -668,7 +673,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnWallLegend {
             get {
-                return null;
+                return ResourceManager.GetString("BtnWallLegend", resourceCulture);
             }
         }
         
@@ -677,7 +682,7 @@ namespace RevitTools.Internal.Buttons {
         /// </summary>
         public static string BtnWhoDidThat {
             get {
-                return null;
+                return ResourceManager.GetString("BtnWhoDidThat", resourceCulture);
             }
         }
     }

@@ -40,7 +40,11 @@ namespace RevitTools.Internal.Descriptions
             // its body into a caller. Every accessor in this class carries the same attribute.
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("RevitTools.Internal.Descriptions.Localization", typeof(Localization).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
             }
         }
         
@@ -51,10 +55,11 @@ namespace RevitTools.Internal.Descriptions
         public static global::System.Globalization.CultureInfo Culture {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return resourceCulture;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
+                resourceCulture = value;
             }
         }
         
@@ -67,364 +72,364 @@ namespace RevitTools.Internal.Descriptions
         public static string ArrowInStairsLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ArrowInStairsLong", resourceCulture);
             }
         }
         
         public static string ArrowInStairsShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ArrowInStairsShort", resourceCulture);
             }
         }
         
         public static string BIMSignLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BIMSignLong", resourceCulture);
             }
         }
         
         public static string BIMSignShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BIMSignShort", resourceCulture);
             }
         }
         
         public static string BulkUpgradeLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BulkUpgradeLong", resourceCulture);
             }
         }
         
         public static string BulkUpgradeShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BulkUpgradeShort", resourceCulture);
             }
         }
         
         public static string CommandLineLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("CommandLineLong", resourceCulture);
             }
         }
         
         public static string CommandLineShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("CommandLineShort", resourceCulture);
             }
         }
         
         public static string CoordinatesLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("CoordinatesLong", resourceCulture);
             }
         }
         
         public static string CoordinatesShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("CoordinatesShort", resourceCulture);
             }
         }
         
         public static string CopyColumnsLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("CopyColumnsLong", resourceCulture);
             }
         }
         
         public static string CopyColumnsShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("CopyColumnsShort", resourceCulture);
             }
         }
         
         public static string DataFromScheduleLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DataFromScheduleLong", resourceCulture);
             }
         }
         
         public static string DataFromScheduleShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DataFromScheduleShort", resourceCulture);
             }
         }
         
         public static string DeleteFittingsLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DeleteFittingsLong", resourceCulture);
             }
         }
         
         public static string DeleteFittingsShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DeleteFittingsShort", resourceCulture);
             }
         }
         
         public static string DoorsLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DoorsLong", resourceCulture);
             }
         }
         
         public static string DoorsShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DoorsShort", resourceCulture);
             }
         }
         
         public static string DuctAnnotateLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctAnnotateLong", resourceCulture);
             }
         }
         
         public static string DuctAnnotateShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctAnnotateShort", resourceCulture);
             }
         }
         
         public static string DuctDescriptionLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctDescriptionLong", resourceCulture);
             }
         }
         
         public static string DuctDescriptionShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctDescriptionShort", resourceCulture);
             }
         }
         
         public static string DuctDimensionLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctDimensionLong", resourceCulture);
             }
         }
         
         public static string DuctDimensionShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctDimensionShort", resourceCulture);
             }
         }
         
         public static string DuctDirectionLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctDirectionLong", resourceCulture);
             }
         }
         
         public static string DuctDirectionShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctDirectionShort", resourceCulture);
             }
         }
         
         public static string DuctInsulationLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctInsulationLong", resourceCulture);
             }
         }
         
         public static string DuctInsulationShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctInsulationShort", resourceCulture);
             }
         }
         
         public static string DuctRenumberLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctRenumberLong", resourceCulture);
             }
         }
         
         public static string DuctRenumberShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctRenumberShort", resourceCulture);
             }
         }
         
         public static string DuctSplitterLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctSplitterLong", resourceCulture);
             }
         }
         
         public static string DuctSplitterShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("DuctSplitterShort", resourceCulture);
             }
         }
         
         public static string ElementConnectorLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ElementConnectorLong", resourceCulture);
             }
         }
         
         public static string ElementConnectorShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ElementConnectorShort", resourceCulture);
             }
         }
         
         public static string ElementIDLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ElementIDLong", resourceCulture);
             }
         }
         
         public static string ElementIDShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ElementIDShort", resourceCulture);
             }
         }
         
         public static string ElementLegendLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ElementLegendLong", resourceCulture);
             }
         }
         
         public static string ElementLegendShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ElementLegendShort", resourceCulture);
             }
         }
         
         public static string ElementLevelLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ElementLevelLong", resourceCulture);
             }
         }
         
         public static string ElementLevelShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ElementLevelShort", resourceCulture);
             }
         }
         
         public static string ExportSchedulesLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ExportSchedulesLong", resourceCulture);
             }
         }
         
         public static string ExportSchedulesShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ExportSchedulesShort", resourceCulture);
             }
         }
         
         public static string ExtendedFilterLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ExtendedFilterLong", resourceCulture);
             }
         }
         
         public static string ExtendedFilterShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ExtendedFilterShort", resourceCulture);
             }
         }
         
         public static string FamilyParameterManagerLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("FamilyParameterManagerLong", resourceCulture);
             }
         }
         
         public static string FamilyParameterManagerShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("FamilyParameterManagerShort", resourceCulture);
             }
         }
         
         public static string FloorLegendLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("FloorLegendLong", resourceCulture);
             }
         }
         
         public static string FloorLegendShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("FloorLegendShort", resourceCulture);
             }
         }
         
         public static string FocusOnItemLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("FocusOnItemLong", resourceCulture);
             }
         }
         
         public static string FocusOnItemShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("FocusOnItemShort", resourceCulture);
             }
         }
         
         public static string GeometryExportLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("GeometryExportLong", resourceCulture);
             }
         }
         
         public static string GeometryExportShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("GeometryExportShort", resourceCulture);
             }
         }
         
@@ -435,84 +440,84 @@ namespace RevitTools.Internal.Descriptions
         public static string HelpLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("HelpLong", resourceCulture);
             }
         }
         
         public static string HelpShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("HelpShort", resourceCulture);
             }
         }
         
         public static string ImportDTMLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ImportDTMLong", resourceCulture);
             }
         }
         
         public static string ImportDTMShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ImportDTMShort", resourceCulture);
             }
         }
         
         public static string ImportSchedulesLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ImportSchedulesLong", resourceCulture);
             }
         }
         
         public static string ImportSchedulesShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ImportSchedulesShort", resourceCulture);
             }
         }
         
         public static string InsulationAreaOfFittingsLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("InsulationAreaOfFittingsLong", resourceCulture);
             }
         }
         
         public static string InsulationAreaOfFittingsShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("InsulationAreaOfFittingsShort", resourceCulture);
             }
         }
         
         public static string ItemPlacementLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ItemPlacementLong", resourceCulture);
             }
         }
         
         public static string ItemPlacementShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ItemPlacementShort", resourceCulture);
             }
         }
         
         public static string JoinGeometryLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("JoinGeometryLong", resourceCulture);
             }
         }
         
         public static string JoinGeometryShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("JoinGeometryShort", resourceCulture);
             }
         }
         
@@ -524,196 +529,196 @@ namespace RevitTools.Internal.Descriptions
         public static string LevelerLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("LevelerLong", resourceCulture);
             }
         }
         
         public static string LevelerShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("LevelerShort", resourceCulture);
             }
         }
         
         public static string LevelManagerLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("LevelManagerLong", resourceCulture);
             }
         }
         
         public static string LevelManagerShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("LevelManagerShort", resourceCulture);
             }
         }
         
         public static string LineDimensionLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("LineDimensionLong", resourceCulture);
             }
         }
         
         public static string LineDimensionShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("LineDimensionShort", resourceCulture);
             }
         }
         
         public static string LinkCheckerLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("LinkCheckerLong", resourceCulture);
             }
         }
         
         public static string LinkCheckerShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("LinkCheckerShort", resourceCulture);
             }
         }
         
         public static string OpeningsLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("OpeningsLong", resourceCulture);
             }
         }
         
         public static string OpeningsShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("OpeningsShort", resourceCulture);
             }
         }
         
         public static string ParameterManagerLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ParameterManagerLong", resourceCulture);
             }
         }
         
         public static string ParameterManagerShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ParameterManagerShort", resourceCulture);
             }
         }
         
         public static string ProjectClearLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ProjectClearLong", resourceCulture);
             }
         }
         
         public static string ProjectClearShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ProjectClearShort", resourceCulture);
             }
         }
         
         public static string QuickCropViewLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("QuickCropViewLong", resourceCulture);
             }
         }
         
         public static string QuickCropViewShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("QuickCropViewShort", resourceCulture);
             }
         }
         
         public static string ReferenceListLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ReferenceListLong", resourceCulture);
             }
         }
         
         public static string ReferenceListShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ReferenceListShort", resourceCulture);
             }
         }
         
         public static string ResetGraphicsOverrideLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ResetGraphicsOverrideLong", resourceCulture);
             }
         }
         
         public static string ResetGraphicsOverrideShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ResetGraphicsOverrideShort", resourceCulture);
             }
         }
         
         public static string RoomAreaLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomAreaLong", resourceCulture);
             }
         }
         
         public static string RoomAreaShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomAreaShort", resourceCulture);
             }
         }
         
         public static string RoomFinishesLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomFinishesLong", resourceCulture);
             }
         }
         
         public static string RoomFinishesShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomFinishesShort", resourceCulture);
             }
         }
         
         public static string RoomFloorLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomFloorLong", resourceCulture);
             }
         }
         
         public static string RoomFloorShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomFloorShort", resourceCulture);
             }
         }
         
         public static string RoomHeightLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomHeightLong", resourceCulture);
             }
         }
         
         public static string RoomHeightShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomHeightShort", resourceCulture);
             }
         }
         
@@ -724,7 +729,7 @@ namespace RevitTools.Internal.Descriptions
         public static string RoomListShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomListShort", resourceCulture);
             }
         }
         
@@ -735,49 +740,49 @@ namespace RevitTools.Internal.Descriptions
         public static string RoomRenumberShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomRenumberShort", resourceCulture);
             }
         }
         
         public static string RoomToFloorLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomToFloorLong", resourceCulture);
             }
         }
         
         public static string RoomToFloorShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RoomToFloorShort", resourceCulture);
             }
         }
         
         public static string RouteLengthLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RouteLengthLong", resourceCulture);
             }
         }
         
         public static string RouteLengthShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("RouteLengthShort", resourceCulture);
             }
         }
         
         public static string ScaleMinerLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ScaleMinerLong", resourceCulture);
             }
         }
         
         public static string ScaleMinerShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ScaleMinerShort", resourceCulture);
             }
         }
         
@@ -788,112 +793,112 @@ namespace RevitTools.Internal.Descriptions
         public static string SetupLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("SetupLong", resourceCulture);
             }
         }
         
         public static string SetupShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("SetupShort", resourceCulture);
             }
         }
         
         public static string ShareFeedbackLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ShareFeedbackLong", resourceCulture);
             }
         }
         
         public static string ShareFeedbackShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ShareFeedbackShort", resourceCulture);
             }
         }
         
         public static string SheetCopyLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("SheetCopyLong", resourceCulture);
             }
         }
         
         public static string SheetCopyShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("SheetCopyShort", resourceCulture);
             }
         }
         
         public static string SheetFormatsLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("SheetFormatsLong", resourceCulture);
             }
         }
         
         public static string SheetFormatsShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("SheetFormatsShort", resourceCulture);
             }
         }
         
         public static string StructureDescriptionLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("StructureDescriptionLong", resourceCulture);
             }
         }
         
         public static string StructureDescriptionShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("StructureDescriptionShort", resourceCulture);
             }
         }
         
         public static string TextAlignmentLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TextAlignmentLong", resourceCulture);
             }
         }
         
         public static string TextAlignmentShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TextAlignmentShort", resourceCulture);
             }
         }
         
         public static string TextMoverLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TextMoverLong", resourceCulture);
             }
         }
         
         public static string TextMoverShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TextMoverShort", resourceCulture);
             }
         }
         
         public static string TextReplaceLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TextReplaceLong", resourceCulture);
             }
         }
         
         public static string TextReplaceShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TextReplaceShort", resourceCulture);
             }
         }
         
@@ -907,7 +912,7 @@ namespace RevitTools.Internal.Descriptions
         public static string TimeTrackerLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TimeTrackerLong", resourceCulture);
             }
         }
         
@@ -918,133 +923,133 @@ namespace RevitTools.Internal.Descriptions
         public static string TimeTrackerSetupLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TimeTrackerSetupLong", resourceCulture);
             }
         }
         
         public static string TimeTrackerSetupShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TimeTrackerSetupShort", resourceCulture);
             }
         }
         
         public static string TimeTrackerShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TimeTrackerShort", resourceCulture);
             }
         }
         
         public static string TypeLegendLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TypeLegendLong", resourceCulture);
             }
         }
         
         public static string TypeLegendShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("TypeLegendShort", resourceCulture);
             }
         }
         
         public static string UnhideElementsInViewLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UnhideElementsInViewLong", resourceCulture);
             }
         }
         
         public static string UnhideElementsInViewShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UnhideElementsInViewShort", resourceCulture);
             }
         }
         
         public static string UnitsLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UnitsLong", resourceCulture);
             }
         }
         
         public static string UnitsShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UnitsShort", resourceCulture);
             }
         }
         
         public static string UpdateLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UpdateLong", resourceCulture);
             }
         }
         
         public static string UpdateShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UpdateShort", resourceCulture);
             }
         }
         
         public static string ViewDuplicateLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ViewDuplicateLong", resourceCulture);
             }
         }
         
         public static string ViewDuplicateShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("ViewDuplicateShort", resourceCulture);
             }
         }
         
         public static string WallDimensionLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("WallDimensionLong", resourceCulture);
             }
         }
         
         public static string WallDimensionShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("WallDimensionShort", resourceCulture);
             }
         }
         
         public static string WallLegendLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("WallLegendLong", resourceCulture);
             }
         }
         
         public static string WallLegendShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("WallLegendShort", resourceCulture);
             }
         }
         
         public static string WhoDidThatLong {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("WhoDidThatLong", resourceCulture);
             }
         }
         
         public static string WhoDidThatShort {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("WhoDidThatShort", resourceCulture);
             }
         }
         

@@ -24,7 +24,9 @@ namespace RevitTools.PanelAccount.AccountDetails
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				if (resourceMan == null)
+					resourceMan = new global::System.Resources.ResourceManager("RevitTools.PanelAccount.AccountDetails.Localization", typeof(Localization).Assembly);
+				return resourceMan;
 			}
 		}
 
@@ -34,11 +36,12 @@ namespace RevitTools.PanelAccount.AccountDetails
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return resourceCulture;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				resourceCulture = value;
 			}
 		}
 
@@ -47,7 +50,7 @@ namespace RevitTools.PanelAccount.AccountDetails
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ResourceManager.GetString("BtnClose", resourceCulture);
 			}
 		}
 
@@ -56,7 +59,7 @@ namespace RevitTools.PanelAccount.AccountDetails
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ResourceManager.GetString("TbLicenseAck", resourceCulture);
 			}
 		}
 
@@ -65,7 +68,7 @@ namespace RevitTools.PanelAccount.AccountDetails
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ResourceManager.GetString("TbLicenseRemainingDays", resourceCulture);
 			}
 		}
 
@@ -74,7 +77,7 @@ namespace RevitTools.PanelAccount.AccountDetails
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ResourceManager.GetString("TbLicenseType", resourceCulture);
 			}
 		}
 
@@ -83,7 +86,7 @@ namespace RevitTools.PanelAccount.AccountDetails
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ResourceManager.GetString("ToolTitle", resourceCulture);
 			}
 		}
 
@@ -92,7 +95,7 @@ namespace RevitTools.PanelAccount.AccountDetails
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ResourceManager.GetString("TbUser", resourceCulture);
 			}
 		}
 	}

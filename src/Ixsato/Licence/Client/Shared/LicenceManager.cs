@@ -37,9 +37,10 @@ namespace Ixsato.Licence.Client.Shared
         private DateTime _lastCheckLicence;
         private TimeSpan _timeBetweenCheckLicence;
         private System.Threading.SemaphoreSlim _registerHardwareLock = new System.Threading.SemaphoreSlim(initialCount: 1, maxCount: 1);
-        private static readonly LicenceManager _instance = new LicenceManager();
+        private static readonly LicenceManager _instance;
         private LicenceType[]     _accessibleLicenceTypes;
         private LicenceState     _licenseState;
+        private readonly System.Threading.SynchronizationContext _synchronizationContext;
 
         #endregion
 
@@ -48,10 +49,11 @@ namespace Ixsato.Licence.Client.Shared
         [MethodImpl(MethodImplOptions.NoInlining)]
         static LicenceManager()
         {
-            _sourceDirectoryPath = null;
-            _tokenFilePath       = null;
-            _licenceFilePath     = null;
-            _apiKeyFilePath      = null;
+            _sourceDirectoryPath = LicenceSettings.DirectoryPath;
+            _tokenFilePath       = LicenceSettings.TokenFilePath;
+            _licenceFilePath     = LicenceSettings.LicenceFilePath;
+            _apiKeyFilePath      = LicenceSettings.ApiKeyFilePath;
+            _instance            = new LicenceManager(); // after the paths, which it reads
         }
 
         static string SourceDirectoryPath
@@ -170,6 +172,17 @@ namespace Ixsato.Licence.Client.Shared
                 }
             }
         }
+        public Ixsato.Licence.Database.Models.Licence Licence
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                lock (_lock)
+                {
+                    return _licenceFile?.Licence;
+                }
+            }
+        }
         public LicenceType LicenceType
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -177,7 +190,7 @@ namespace Ixsato.Licence.Client.Shared
             {
                 lock (_lock)
                 {
-                    return (LicenceType)(_licenceFile?.Licence?.LicenceType);
+                    return _licenceFile?.Licence?.LicenceType ?? default(LicenceType);
                 }
             }
         }
@@ -345,11 +358,16 @@ namespace Ixsato.Licence.Client.Shared
         [MethodImpl(MethodImplOptions.NoInlining)]
         private LicenceManager()
         {
+            _synchronizationContext = System.Threading.SynchronizationContext.Current;
             _tokenFile          = new TokenFile();
             _licenceFile        = new LicenceFile();
             _apiKeyFile         = new ApiKeyFile();
             _timeBetweenCheckLicence = new TimeSpan(0, 14, 59);
             _lastCheckLicence   = new DateTime(1900, 1, 1, 0, 0, 0, 0);
+            _tokenFile.LoadFromFile(TokenFilePath);
+            _licenceFile.LoadFromFile(LicenceFilePath);
+            _apiKeyFile.LoadFromFile(ApiKeyFilePath);
+            _licenseState       = _updateLicenceState(ChangeOrigin.SetupAssembly);
         }
 
         #endregion
@@ -538,6 +556,11 @@ namespace Ixsato.Licence.Client.Shared
                     break;
             }
 
+            lock (_lock) // the state the switch left: invalidated, or refreshed
+            {
+                tokenState = _tokenFile.TokenState;
+            }
+
             if (tokenState != TokenState.Valid)
             {
                 try
@@ -691,6 +714,11 @@ namespace Ixsato.Licence.Client.Shared
                 default:
                     _invalidateToken(ChangeOrigin.AutoConnection);
                     break;
+            }
+
+            lock (_lock) // the state the switch left: invalidated, or refreshed
+            {
+                tokenState = _tokenFile.TokenState;
             }
 
             if (tokenState != TokenState.Valid)
@@ -1327,7 +1355,7 @@ namespace Ixsato.Licence.Client.Shared
                 if (mother != null)
                 {
                     mother.RefreshSerialNumber();
-                    if (!String.IsNullOrEmpty(mother.SerialNumber) && mother.SerialNumber != bios.SerialNumber)
+                    if (!String.IsNullOrEmpty(mother.SerialNumber) && mother.SerialNumber != bios?.SerialNumber)
                     {
                         guid_MachineT = mother.SerialNumber;
                     }
@@ -1631,7 +1659,7 @@ namespace Ixsato.Licence.Client.Shared
                                                         else if (o.Product.Name != Order.BACKUP_ORDER)
                                                         //pas de rechercje d'hardware sur les commandes backup :) 
                                                         {
-                                                            var result = _updateLicenceAsync(changeOrigin).Result; // attention boucle infinite si self call 
+                                                            var result = _updateLicenceAsync(changeOrigin).Result; // does not search the orders again (_registerHardwareLock)
                                                             switch (result)
                                                             {
                                                                 case UpdateLicenceAswer.Success:
@@ -1678,7 +1706,20 @@ namespace Ixsato.Licence.Client.Shared
                                                 return;
                                             }
 
-                                            SearchInOrders(true);
+                                            // one search at a time: updateOrdersLicence calls _updateLicenceAsync, which comes back here
+                                            if (!_registerHardwareLock.Wait(0))
+                                                return Task.FromResult(UpdateLicenceAswer.NoLicence);
+                                            var licenceBeforeSearch = _licenceFile.Licence;
+                                            try
+                                            {
+                                                SearchInOrders(true);
+                                            }
+                                            finally
+                                            {
+                                                _registerHardwareLock.Release();
+                                            }
+                                            if (_licenceFile.Licence != null && _licenceFile.Licence != licenceBeforeSearch)
+                                                return Task.FromResult(UpdateLicenceAswer.Success); // an order gave this machine a licence
 
                                             _invalidateLicence(ChangeOrigin.AutoConnection, caller: "_updateLicenceAsync5");
 
@@ -1763,10 +1804,10 @@ namespace Ixsato.Licence.Client.Shared
             var ApiClientResult = new ApiClientResult(_apiKeyFile);
             try
             {
-                var file = File.Open(filepath, FileMode.Open, FileAccess.Read, System.IO.FileShare.Read);
+                using (var file = File.Open(filepath, FileMode.Open, FileAccess.Read, System.IO.FileShare.Read))
                 lock (_lock)
                 {
-                    _apiKeyFile.LoadFromOpenFile(file);
+                    ApiClientResult = _apiKeyFile.LoadFromOpenFile(file);
                     _apiKeyFile.SaveToFile(_apiKeyFilePath);
                 }
             }
@@ -1914,6 +1955,7 @@ namespace Ixsato.Licence.Client.Shared
                                 _licenceFile.Licence = null;
                                 if (AutomaticSaveFile)
                                     _licenceFile.SaveToFile(LicenceFilePath);
+                                state = _updateLicenceState(changeOrigin); // the state without the licence
                                 break;
                         }
                         _licenseState = state;
@@ -1999,6 +2041,7 @@ namespace Ixsato.Licence.Client.Shared
                         case false:
                             return LicenceState.NotMatchingHardware;
                         default:
+                            _licenceFile.Licence = null; // dropped before _invalidateLicence, which would come back here
                             _invalidateLicence(changeOrigin);
                             return LicenceState.LicenceNullOrEmpty;
                     }
@@ -2069,7 +2112,7 @@ namespace Ixsato.Licence.Client.Shared
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool _expirationMatch()
         {
-            return (_licenceFile.Licence.ExpirationDate > DateTime.Now);
+            return (_licenceFile.Licence.ExpirationDate > DateTime.UtcNow);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2109,13 +2152,23 @@ namespace Ixsato.Licence.Client.Shared
 
 #region event management
 
+        // Events are posted to the synchronization context the manager was made on (the host's UI thread),
+        // or raised at once when there is none; no WPF type is needed (Revit has no WPF Application).
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void _raiseEvent(Action raise)
+        {
+            if (_synchronizationContext != null)
+                _synchronizationContext.Post(_ => raise(), null);
+            else
+                raise();
+        }
+
         public event EventHandler<ConnectionEventArgs>           ConnectionEvent;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnConnectionEventAsync(ConnectionEventArgs connectionEventArgs)
         {
-            if (System.Windows.Application.Current?.Dispatcher != null)
-                System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(()=> 
+            _raiseEvent(new Action(()=> 
                     { 
                     var handler = ConnectionEvent; 
                     handler?.Invoke(this, connectionEventArgs);
@@ -2127,8 +2180,7 @@ namespace Ixsato.Licence.Client.Shared
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnDisconnectionEventAsync(DisconnectionEventArgs disconnectionEventArgs)
         {
-            if (System.Windows.Application.Current?.Dispatcher != null)
-                System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(
+            _raiseEvent(new Action(
                     () =>
                 { 
                     var handler = DisconnectionEvent; 
@@ -2141,8 +2193,7 @@ namespace Ixsato.Licence.Client.Shared
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnAccessibleLicenceTypesChangedAsync(AccessibleLicenceTypesEventArgs accessibleLicenceTypesEventArgs)
         {
-            if (System.Windows.Application.Current?.Dispatcher != null)
-                System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() => 
+            _raiseEvent(new Action(() => 
                     { 
                     var handler = AccessibleLicenceTypesChanged; 
                     handler?.Invoke(this, accessibleLicenceTypesEventArgs);
@@ -2154,8 +2205,7 @@ namespace Ixsato.Licence.Client.Shared
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnTokenChangedAsync(TokenChangedEventArgs tokenChangedEventArgs)
         {
-            if (System.Windows.Application.Current?.Dispatcher != null)
-                System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() => 
+            _raiseEvent(new Action(() => 
                     { 
                     var handler = TokenChanged; 
                     handler?.Invoke(this, tokenChangedEventArgs);
@@ -2168,8 +2218,7 @@ namespace Ixsato.Licence.Client.Shared
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnLicenceChangedAsync(LicenceChangedEventArgs licenceChangedEventArgs)
         {
-            if (System.Windows.Application.Current?.Dispatcher != null)
-                System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() => 
+            _raiseEvent(new Action(() => 
                     { 
                     var handler = LicenceChanged; 
                     handler?.Invoke(this, licenceChangedEventArgs);
@@ -2185,7 +2234,7 @@ namespace Ixsato.Licence.Client.Shared
                 _invalidateToken(ChangeOrigin.ClickDisconnectButton);
             }
 
-            AuthenticateWithApiKeyAsync(null).Wait();
+            AuthenticateWithApiKeyAsync(_apiKeyFile.ApiKey).Wait();
 
             _updateLicenceAsync(ChangeOrigin.NoChange).Wait();
         }

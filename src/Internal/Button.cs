@@ -1,7 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using Autodesk.Revit.UI;
-using RevitTools.Helpers;
 using RevitTools.Internal.UI;
 using Brushes = System.Windows.Media.Brushes;
 
@@ -28,6 +28,34 @@ public class Button : IStructure
     }
 
     public string Name { get; }
+
+    public List<IStructure> Structures => null;
+
+    public RibbonItemData RibbonItemData { get; protected set; }
+
+    public bool Visible
+    {
+        get => Item.IsVisible;
+        set => Item.IsVisible = value;
+    }
+
+    public bool Enabled
+    {
+        get => Item.IsEnabled;
+        set => Item.IsEnabled = value;
+    }
+
+    public object Image
+    {
+        get => Item.Image;
+        set => Item.Image = value;
+    }
+
+    public object LargeImage
+    {
+        get => Item.LargeImage;
+        set => Item.LargeImage = value;
+    }
 
     /// <summary>
     /// Visible by default; subclasses override this to hide themselves.
@@ -64,11 +92,11 @@ public class Button : IStructure
     {
     }
 
-    public virtual void UpdateImage()
+    public virtual void UpdateImages()
     {
     }
 
-    public virtual void UpdateImage(IconSet iconSet)
+    public virtual void UpdateImages(IconSet iconSet)
     {
     }
 

@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace RevitTools.Internal;
 
 public enum Language
@@ -17,10 +19,22 @@ public enum Theme
     Invalid
 }
 
+/// <summary>
+/// The ribbon tabs. BIMTools, AllElements and RevitTools are the names other parts use for the
+/// standard and the MEP tab.
+/// </summary>
 public enum Tab
 {
+    [Description("RevitTools")]
     Standard,
-    MEP
+    [Description("RevitTools MEP")]
+    MEP,
+    [Description("Add-Ins")]
+    AddIns,
+    AllPanels,
+    BIMTools = Standard,
+    AllElements = MEP,
+    RevitTools = Standard
 }
 
 /// <summary>

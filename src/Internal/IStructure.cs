@@ -1,4 +1,5 @@
-using System.Windows.Controls;
+using System.Collections.Generic;
+using Autodesk.Revit.UI;
 using RevitTools.Internal.UI;
 
 namespace RevitTools.Internal;
@@ -8,7 +9,10 @@ namespace RevitTools.Internal;
 /// </summary>
 public interface IStructure
 {
-    void UpdateImage();
-    void UpdateImage(IconSet iconSet);
+    string Name { get; }
+    List<IStructure> Structures { get; }
+    RibbonItemData RibbonItemData { get; }
+    void UpdateImages();
+    void UpdateImages(IconSet iconSet);
     void UpdateLocalization();
 }

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using RevitTools.Helpers;
 using Brushes = System.Windows.Media.Brushes;
 
 namespace RevitTools.Internal;

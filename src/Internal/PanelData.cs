@@ -3,12 +3,6 @@ using System.Linq;
 using Autodesk.Revit.UI;
 using System.Windows.Media;
 using RevitTools.Common;
-#if (REVIT2024 || REVIT2025 || REVIT2026)
-using Ixsato.Licence.UI.WPF.Classes;
-using System.Windows.Media.Effects;
-#endif
-using Ixsato.Licence.Common.Enums;
-using Ixsato.Licence.Services.Common.Helpers;
 using RevitTools.Properties;
 
 namespace RevitTools.Internal
@@ -17,7 +11,37 @@ namespace RevitTools.Internal
     {
         protected CreationData CreationData;
         protected string Color;
-        protected string Name;
+        public string Name;
+        public int ID;
+        public bool Disabled;
+        public bool IsPulldown;
+        public string Icon;
+        public object ToolTip;
+        public bool Visible = true;
+        public List<FeatureData> Structures = new List<FeatureData>();
+
+        /// <summary>
+        /// A panel's title is its class name's text in the panels' localization, unless it gives its own.
+        /// </summary>
+        public PanelData()
+        {
+            Name = Panels.Localization.ResourceManager.GetString(GetType().Name.Replace("Panel", ""));
+        }
+
+        public PanelData(string name, int id)
+        {
+            Name = name;
+            ID = id;
+        }
+
+        public List<FeatureData> Items => Features ?? new List<FeatureData>();
+
+        public List<UI.Toolbars.RibbonButton> ListFeatures => Items.Select(item => new UI.Toolbars.RibbonButton(item)).ToList();
+
+        /// <summary>
+        /// A panel is licence protected when any of its features needs more than the free licence.
+        /// </summary>
+        public bool LicenseProtected => Items.Any(item => item.RequiredLicenseType != LicenseType.Free);
 
         public virtual List<FeatureData> Features
         {
@@ -43,42 +67,24 @@ namespace RevitTools.Internal
             }
         }
 
-        public Color? TitleBackground
-        {
-            get
-            {
-                return IdentifierPalette.ToColor(Color);
-            }
-        }
-
         protected void AddStackedMenu(StackedFeatures features)
         {
-            new StackedMenu(features, CreationData.ParentData).Add(CreationData.RibbonPanel);
+            var first = new UI.Toolbars.RibbonButton(features.FirstItem).RibbonItemData;
+            var second = new UI.Toolbars.RibbonButton(features.SecondItem).RibbonItemData;
+            if (features.TripleMenu)
+                CreationData.RibbonPanel.AddStackedItems(first, second, new UI.Toolbars.RibbonButton(features.ThirdItem).RibbonItemData);
+            else
+                CreationData.RibbonPanel.AddStackedItems(first, second);
         }
 
         protected void AddPushButton(FeatureData feature)
         {
-            new SimpleItem(feature, CreationData.ParentData).Add(CreationData.RibbonPanel);
+            CreationData.RibbonPanel.AddItem(new UI.Toolbars.RibbonButton(feature).RibbonItemData);
         }
 
         public virtual void Create(CreationData creationData)
         {
 			CreationData = creationData;
-		}
-
-		public void SetStyle()
-		{
-			IEnumerable<FeatureData> features;
-			if (FeatureCatalog.Current == null)
-			{
-				features = null;
-			}
-			else
-			{
-				features = FeatureCatalog.Current.GetFeatures();
-			}
-			List<FeatureData> features2 = (features is null) ? null : features.ToList();
-			SetStyle(features2);
 		}
     }
 }

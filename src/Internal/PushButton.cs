@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Autodesk.Revit.UI;
-using RevitTools.Helpers;
 using RevitTools.Internal.UI;
 
 namespace RevitTools.Internal;

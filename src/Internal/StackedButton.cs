@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Autodesk.Windows;
-using RevitTools.Helpers;
 using RevitTools.Internal.UI;
 using ComponentManager = Autodesk.Windows.ComponentManager;
 
@@ -21,14 +20,14 @@ public class StackedButton : Button
     {
     }
 
-    public override void UpdateImage()
+    public override void UpdateImages()
     {
     }
 
     /// <summary>
     /// Overrides the base icon-set update for stacked items.
     /// </summary>
-    public override void UpdateImage(IconSet iconSet)
+    public override void UpdateImages(IconSet iconSet)
     {
     }
 

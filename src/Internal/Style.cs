@@ -11,5 +11,11 @@ namespace RevitTools.Internal
     {
         public RibbonItemSize Size;
         public bool ShowText;
+
+        public Style(RibbonItemSize size, bool showText)
+        {
+            Size = size;
+            ShowText = showText;
+        }
     }
 }

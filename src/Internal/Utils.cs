@@ -2,7 +2,6 @@ using System;
 using System.Resources;
 using System.Windows;
 using Autodesk.Windows;
-using RevitTools.Helpers;
 using Media = System.Windows.Media;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;

@@ -27,8 +27,8 @@ namespace RevitTools.PanelCivil3D
 		/// Static instances shared by every caller. IDs 12 and 13 must stay distinct from the other
 		/// panels' feature IDs if the framework looks features up by ID.
 		/// </summary>
-		public static FeatureData ImportDTM				= new FeatureData() { ID = 12, Name = Localization.ImportDTM_FirstSet, Text = Localization.ImportDTMName, ToolTip = Localization.ImportDTMToolTip, Description = Localization.ImportDTMDescription, CommandPath = "RevitTools.PanelCivil3D.ImportDTM.Command", HashTag = Localization.HashImportDTM, ImageName = Localization.ImImportDTM, RequiredLicenseType = LicenseType.Full, Style = ButtonStyle.Stacked };
-		public static FeatureData GeometryExport		= new FeatureData() { ID = 13, Name = Localization.GeometryExport_FirstSet, Text = Localization.GeometryExportName, ToolTip = Localization.GeometryExportToolTip, Description = Localization.GeometryExportDescription, CommandPath = "RevitTools.PanelCivil3D.GeometryExport.Command", HashTag = Localization.HashGeometryExport, ImageName = Localization.ImGeometryExport, RequiredLicenseType = LicenseType.Full, Style = ButtonStyle.Stacked };
+		public static FeatureData ImportDTM				= new FeatureData() { ID = 12, Name = "ImportDTM", Text = Internal.Buttons.Localization.BtnImportDTM, ToolTip = "Geländemodell importieren", Description = "Importiert ein digitales Geländemodell (DGM) als Topographie.", CommandPath = "RevitTools.PanelCivil3D.ImportDTM.Command", HashTag = "#ImportDTM", ImageName = "ImportDTM.png", RequiredLicenseType = LicenseType.Full, Style = ButtonStyle.Stacked };
+		public static FeatureData GeometryExport		= new FeatureData() { ID = 13, Name = "GeometryExport", Text = Internal.Buttons.Localization.BtnGeometryExport, ToolTip = "Geometrie exportieren", Description = "Exportiert die Geometrie der gewählten Elemente für Civil 3D.", CommandPath = "RevitTools.PanelCivil3D.GeometryExport.Command", HashTag = "#GeometryExport", ImageName = "GeometryExport.png", RequiredLicenseType = LicenseType.Full, Style = ButtonStyle.Stacked };
 		#endregion
 
 
@@ -48,12 +48,7 @@ namespace RevitTools.PanelCivil3D
         #region Create
         public override void Create(CreationData creationData)
 		{
-            // Sets the culture before the buttons are created, so resource lookups made while
-            // creating them use it.
-            Localization.ConfigureCultureInfo(creationData.UiApplication);
-
-			// Create buttons for this panel itself!
-			PanelData.CreateButtons(creationData);
+			base.Create(creationData);
 		}
         #endregion
     }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using RevitTools.Internal;
 using RevitTools.Internal.Data;
-using RevitTools.PanelDimensions.DimensionTextMover;
 
 namespace RevitTools.PanelDimensions
 {

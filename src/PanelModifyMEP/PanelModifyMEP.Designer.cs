@@ -1,9 +1,7 @@
 namespace RevitTools.PanelModifyMEP
 {
     using System.Collections.Generic;
-    using RevitTools.Core.Localization;
     using RevitTools.Internal;
-    using SRF = RevitTools.Core.SharedResources.Features.Localization;
 
     public class PanelModifyMEP : PanelData
     {
@@ -12,10 +10,10 @@ namespace RevitTools.PanelModifyMEP
         public static FeatureData DuctSplitter = new FeatureData()
         {
             ID = 62,
-            Name = RevitTools.Core.Features.Localization.DuctSplitterName,
-            Text = RevitTools.Core.Features.Localization.DuctSplitterText,
-            ToolTip = RevitTools.Core.Features.Localization.DuctSplitterToolTip,
-            Description = RevitTools.Core.Features.Localization.DuctSplitterLongText,
+            Name = nameof(DuctSplitter),
+            Text = Internal.Buttons.Localization.BtnDuctSplitter,
+            ToolTip = "Luftkanäle teilen",
+            Description = "Teilt die gewählten Luftkanäle in Abschnitte der eingestellten Länge.",
             CommandPath = $"{nameof(RevitTools)}.{nameof(PanelModifyMEP)}.{nameof(DuctSplitter)}.Command",
             HashTag = $"#{nameof(RevitTools)}-{nameof(PanelModifyMEP)}-{nameof(DuctSplitter)}",
             RequiredLicenseType = LicenseType.Full,
@@ -25,10 +23,10 @@ namespace RevitTools.PanelModifyMEP
         public static FeatureData DuctRenumber = new FeatureData()
         {
             ID = 63,
-            Name = SRF.PanelModifyMEPDuctRenumberName,
-            Text = SRF.PanelModifyMEPDuctRenumberText,
-            ToolTip = SRF.PanelModifyMEPDuctRenumberToolTip,
-            Description = SRF.PanelModifyMEPDuctRenumberLongText,
+            Name = nameof(DuctRenumber),
+            Text = Internal.Buttons.Localization.BtnDuctRenumber,
+            ToolTip = "Luftkanäle neu nummerieren",
+            Description = "Nummeriert die gewählten Luftkanäle fortlaufend entlang des Strangs.",
             CommandPath = $"{nameof(RevitTools)}.{nameof(PanelModifyMEP)}.{nameof(DuctRenumber)}.DuctRenumberCommand",
             HashTag = $"#{nameof(RevitTools)}-{nameof(PanelModifyMEP)}-{nameof(DuctRenumber)}",
             RequiredLicenseType = LicenseType.Full,
@@ -38,10 +36,10 @@ namespace RevitTools.PanelModifyMEP
         public static FeatureData DeleteFittings = new FeatureData()
         {
             ID = 64,
-            Name = SRF.PanelModifyMEPDeleteFittingsName,
-            Text = SRF.PanelModifyMEPDeleteFittingsText,
-            ToolTip = SRF.PanelModifyMEPDeleteFittingsToolTip,
-            Description = SRF.PanelModifyMEPDeleteFittingsLongText,
+            Name = nameof(DeleteFittings),
+            Text = Internal.Buttons.Localization.BtnDeleteFittings,
+            ToolTip = "Formteile löschen",
+            Description = "Löscht die Formteile der gewählten Luftkanäle und Rohre.",
             CommandPath = $"{nameof(RevitTools)}.{nameof(PanelModifyMEP)}.{nameof(DeleteFittings)}.DeleteFittingCommand",
             HashTag = $"#{nameof(RevitTools)}-{nameof(PanelModifyMEP)}-{nameof(DeleteFittings)}",
             RequiredLicenseType = LicenseType.Full,

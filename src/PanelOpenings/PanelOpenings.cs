@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using RevitTools.Internal;
-using RevitTools.PanelOpenings.Openings;
 using System.ComponentModel;
 
 namespace RevitTools.PanelOpenings

@@ -1,7 +1,5 @@
 using RevitTools.Internal;
 using RevitTools.Internal.UI.Toolbars;
-using RevitTools.PanelSchedules.Schedules;
-using RevitTools.PanelSchedules.CopyColumns;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using RevitTools.Properties;
@@ -107,7 +105,7 @@ namespace RevitTools.PanelSchedules
         /// </summary>
         public override void Create(CreationData creationData)
         {
-            Core.Services.RevitTools.Instance.UiControlledApplication.CreateRibbonTab(Internal.Panels.Localization.Schedules);
+            Internal.RevitTools.Instance.UiControlledApplication.CreateRibbonTab(Internal.Panels.Localization.Schedules);
         }
 
         #endregion

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using RevitTools.Helpers;
 using RevitTools.Internal;
 using RevitTools.Internal.Data;
-using RevitTools.UI;
-using RevitTools.UI.Controls;
 
 namespace RevitTools.PanelViews
 {

@@ -35,6 +35,10 @@ namespace Autodesk.Revit.Exceptions
     {
         public ArgumentException(string message) : base(message) { }
     }
+    public class ArgumentNullException : ArgumentException
+    {
+        public ArgumentNullException(string parameter) : base($"The input argument {parameter} is null.") { }
+    }
     /// <summary>The user cancelled a pick (Esc).</summary>
     public class OperationCanceledException : ApplicationException
     {

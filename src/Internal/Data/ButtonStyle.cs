@@ -1,5 +1,4 @@
 using Autodesk.Windows;
-using RevitTools.UI;
 
 namespace RevitTools.Internal.Data {
     public static class ButtonStyle {

@@ -19,11 +19,20 @@ namespace RevitTools.PanelAccount.AccountDetails
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetupForm()
 		{
+			VM_AccountDetails = new VM_AccountDetails();
+			DataContext = VM_AccountDetails;
+			Title = Localization.ToolTitle;
+			btnClose.Content = Localization.BtnClose;
+			hlLicenseAck.Inlines.Add(Localization.TbLicenseAck);
+			var shopUrl = Ixsato.Licence.Client.Shared.LicenceManager.Instance.ShopURL;
+			if (!string.IsNullOrEmpty(shopUrl))
+				hlLicenseAck.NavigateUri = new System.Uri(shopUrl);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnUpdateLicense_Click(object sender, RoutedEventArgs e)
 		{
+			VM_AccountDetails.UpdateLicense();
 		}
 
 		/// <summary>
@@ -32,11 +41,14 @@ namespace RevitTools.PanelAccount.AccountDetails
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void hlLicenseAck_RequestNavigate(object sender, RequestNavigateEventArgs e)
 		{
+			System.Diagnostics.Process.Start(e.Uri.AbsoluteUri);
+			e.Handled = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnClose_Click(object sender, RoutedEventArgs e)
 		{
+			Close();
 		}
 	}
 }

@@ -10,6 +10,9 @@ namespace RevitTools.PanelAccount.AccountDetails
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Start()
         {
+            var form = new AccountDetailsForm();
+            form.SetupForm();
+            form.ShowDialog();
         }
 	}
 }

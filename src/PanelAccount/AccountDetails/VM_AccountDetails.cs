@@ -11,7 +11,7 @@ namespace RevitTools.PanelAccount.AccountDetails
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(RevitTools.Internal.Account);
+				return RevitTools.Internal.Licensing.AccountManager.ActiveAccount;
 			}
 		}
 
@@ -23,7 +23,8 @@ namespace RevitTools.PanelAccount.AccountDetails
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				// Without a licence no day is left.
+				return Account.ExpiresIn ?? "0";
 			}
 		}
 
@@ -35,13 +36,17 @@ namespace RevitTools.PanelAccount.AccountDetails
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(Visibility);
+				return Account.LicenseType == RevitTools.Internal.LicenseType.Invalid ? Visibility.Collapsed : Visibility.Visible;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void UpdateLicense()
 		{
+			Account.UpdateLicense();
+			NotifyPropertyChanged(nameof(Account));
+			NotifyPropertyChanged(nameof(RemainingDays));
+			NotifyPropertyChanged(nameof(IsLicenseTypeVisible));
 		}
 	}
 }

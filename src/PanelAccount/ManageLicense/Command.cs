@@ -17,7 +17,8 @@ namespace RevitTools.PanelAccount.ManageLicense
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
 		{
-			return default(Result);
+			Service.Start();
+			return Result.Succeeded;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

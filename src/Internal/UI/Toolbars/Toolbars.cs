@@ -1,4 +1,3 @@
-using Ixsato.Licence.UI.WPF.Parameters;
 using Autodesk.Revit.UI;
 using RevitTools.Core.Common;
 using RevitTools.Internal.Data;

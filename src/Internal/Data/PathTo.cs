@@ -6,5 +6,6 @@ namespace RevitTools.Internal.Data {
     public static class PathTo {
         public static string Styles = "Styles";
         public static string Icons = "Icons";
+        public static string Pages = "Pages";
     }
 }

@@ -7,12 +7,10 @@ using System.Windows.Forms;
 using Ixsato.Licence;
 using Ixsato.Licence.UI;
 using Ixsato.Licence.UI.WPF;
-using Ixsato.Licence.UI.WPF.MessageBoxes;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.UI;
-using System.ServiceModel.Configuration;
 using CommandProxy = RevitTools.Common.CommandProxy;
 
 namespace RevitTools.PanelViews.FocusOnItem

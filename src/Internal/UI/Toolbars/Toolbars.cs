@@ -76,21 +76,13 @@ namespace RevitTools.Internal.UI.Toolbars
             if (Properties.Settings.Default.Version != RevitTools.Instance.Version)
             {
                 MessageBox.Show(Properties.Settings.Default.KeyNewVersion2 + "\n " + RevitTools.Instance.Version);
-                var defaults = Properties.Settings.Default.PropertyValues;
+                // The licence and user settings survive the reset; the new version is stored so
+                // the notice shows once.
+                var kept = new[] { "LicenseNumber", "IxsatoUser", "Id" }.ToDictionary(name => name, name => Properties.Settings.Default[name]);
                 Properties.Settings.Default.Reset();
-                foreach (System.Configuration.SettingsPropertyValue sp in defaults)
-                {
-                    try
-                    {
-                        if (sp.Property.Name == "Version" || sp.Property.Name == "LicenseNumber" ||
-                            sp.Property.Name == "IxsatoUser" || sp.Property.Name == "Id") continue;
-                        Properties.Settings.Default[sp.Property.Name] = sp.Property.DefaultValue;
-                    }
-                    catch
-                    {
-                        System.Diagnostics.Debug.WriteLine("Settings Default:" + sp.Property.Name);
-                    }
-                }
+                foreach (var setting in kept)
+                    Properties.Settings.Default[setting.Key] = setting.Value;
+                Properties.Settings.Default.Version = RevitTools.Instance.Version;
                 Properties.Settings.Default.Save();
             }
         }
@@ -112,12 +104,17 @@ namespace RevitTools.Internal.UI.Toolbars
             RibbonTabs.ForEach(ribbonTab => Helper.UpdateImageResolution(ribbonTab, iconSet));
         }
 
+        /// <summary>
+        /// The buttons' images show whether their features are licensed.
+        /// </summary>
         public void LicenseTypeChanged(object sender, LicenseType e)
         {
+            RibbonTabs.ForEach(ribbonTab => ribbonTab.UpdateImages());
         }
 
         public void AccountChanged(object sender, Account account)
         {
+            RibbonTabs.ForEach(ribbonTab => ribbonTab.UpdateLocalization());
         }
     }
 }

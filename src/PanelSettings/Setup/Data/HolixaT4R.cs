@@ -1,4 +1,5 @@
 using System;
+using RevitTools.Internal.Data;
 
 namespace RevitTools.PanelSettings.Setup.Data
 {

@@ -34,8 +34,6 @@ namespace Autodesk.Revit.DB
         long nextId = 1000;
 
         public string Title { get; set; } = "Project";
-        public string PathName { get; set; } = "";
-        public bool IsFamilyDocument { get; set; }
         public bool IsModifiable => OpenTransaction != null;
         public View ActiveView { get; set; }
         internal Transaction OpenTransaction { get; set; }
@@ -50,12 +48,6 @@ namespace Autodesk.Revit.DB
         }
 
         public Element GetElement(ElementId id) => id != null && elements.TryGetValue(id, out var e) ? e : null;
-
-        public ICollection<ElementId> Delete(ElementId id)
-        {
-            CheckModifiable();
-            return elements.Remove(id) ? new List<ElementId> { id } : new List<ElementId>();
-        }
 
         internal IEnumerable<Element> Elements => elements.Values;
 
@@ -191,9 +183,6 @@ namespace Autodesk.Revit.DB
     public class ElementSet : IEnumerable<Element>
     {
         readonly List<Element> items = new List<Element>();
-        public int Size => items.Count;
-        public bool IsEmpty => items.Count == 0;
-        public void Insert(Element element) => items.Add(element);
         public IEnumerator<Element> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -212,11 +201,8 @@ namespace Autodesk.Revit.DB
             Name = name;
         }
 
-        public string Name { get; set; }
-        public string GetName() => Name;
+        public string Name { get; }
         public TransactionStatus GetStatus() => status;
-        public bool HasStarted() => status == TransactionStatus.Started;
-        public bool HasEnded() => status == TransactionStatus.Committed || status == TransactionStatus.RolledBack;
 
         public TransactionStatus Start()
         {
@@ -226,7 +212,6 @@ namespace Autodesk.Revit.DB
             return status = TransactionStatus.Started;
         }
 
-        public TransactionStatus Start(string name) { Name = name; return Start(); }
         public TransactionStatus Commit() => End(TransactionStatus.Committed);
         public TransactionStatus RollBack() => End(TransactionStatus.RolledBack);
 
@@ -251,20 +236,9 @@ namespace Autodesk.Revit.DB
         IEnumerable<Element> elements;
 
         public FilteredElementCollector(Document document) { elements = document.Elements.ToList(); }
-        public FilteredElementCollector(Document document, ElementId viewId) : this(document)
-        {
-            var view = document.GetElement(viewId) as View;
-            elements = elements.Where(e => !(e is ElementType) && !(e is View) && (view == null || !view.IsHidden(e.Id)));
-        }
-
         public FilteredElementCollector OfClass(Type type) { elements = elements.Where(type.IsInstanceOfType); return this; }
-        public FilteredElementCollector OfCategory(BuiltInCategory category) { elements = elements.Where(e => e.Category?.BuiltInCategory == category); return this; }
         public FilteredElementCollector WhereElementIsNotElementType() { elements = elements.Where(e => !(e is ElementType)); return this; }
-        public FilteredElementCollector WhereElementIsElementType() { elements = elements.Where(e => e is ElementType); return this; }
         public IList<Element> ToElements() => elements.ToList();
-        public ICollection<ElementId> ToElementIds() => elements.Select(e => e.Id).ToList();
-        public Element FirstElement() => elements.FirstOrDefault();
-        public int GetElementCount() => elements.Count();
         public IEnumerator<Element> GetEnumerator() => elements.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

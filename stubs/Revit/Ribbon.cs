@@ -26,14 +26,13 @@ namespace Autodesk.Revit.UI
         public UIControlledApplication() { Windows.ComponentManager.Ribbon = new Windows.RibbonControl(); }
 
         public ControlledApplication ControlledApplication { get; } = new ControlledApplication();
-        public LanguageType LanguageType => ControlledApplication.Language;
         public event EventHandler<ViewActivatedEventArgs> ViewActivated;
 
         public void CreateRibbonTab(string tabName)
         {
             if (Windows.ComponentManager.Ribbon.Tabs.Any(t => t.Title == tabName))
                 throw new Exceptions.ArgumentException($"Tab {tabName} already exists.");
-            Windows.ComponentManager.Ribbon.Tabs.Add(new Windows.RibbonTab { Id = tabName, Title = tabName });
+            Windows.ComponentManager.Ribbon.Tabs.Add(new Windows.RibbonTab { Title = tabName });
         }
 
         public RibbonPanel CreateRibbonPanel(string panelName) => CreateRibbonPanel(AddInsTab, panelName);
@@ -53,9 +52,6 @@ namespace Autodesk.Revit.UI
 
         public List<RibbonPanel> GetRibbonPanels(string tabName) => panels.Where(p => p.tab == tabName).Select(p => p.panel).ToList();
         public List<RibbonPanel> GetRibbonPanels() => GetRibbonPanels(AddInsTab);
-
-        /// <summary>Stand-in only: Revit activates a view.</summary>
-        public void RaiseViewActivated() => ViewActivated?.Invoke(this, new ViewActivatedEventArgs());
     }
 
     public class RibbonPanel
@@ -66,7 +62,6 @@ namespace Autodesk.Revit.UI
         public string Name { get; }
         public string Title { get; set; }
         public bool Visible { get; set; } = true;
-        public bool Enabled { get; set; } = true;
         public object Image { get; set; }
         public object LargeImage { get; set; }
 
@@ -100,7 +95,6 @@ namespace Autodesk.Revit.UI
         public string Text { get; set; }
         public object Image { get; set; }
         public object LargeImage { get; set; }
-        public void SetContextualHelp(ContextualHelp help) { }
     }
 
     public class PushButtonData : ButtonData
@@ -174,15 +168,6 @@ namespace Autodesk.Revit.UI
             return button;
         }
     }
-
-    public enum ContextualHelpType { None, Url, ContextId, ChmFile }
-
-    public class ContextualHelp
-    {
-        public ContextualHelp(ContextualHelpType type, string helpPath) { HelpType = type; HelpPath = helpPath; }
-        public ContextualHelpType HelpType { get; }
-        public string HelpPath { get; }
-    }
 }
 
 namespace Autodesk.Revit.UI.Events
@@ -192,19 +177,11 @@ namespace Autodesk.Revit.UI.Events
 
 namespace Autodesk.Revit.ApplicationServices
 {
-    public enum LanguageType { Unknown = -1, English_USA = 0, German = 1, Spanish = 2, French = 3, Italian = 4, Dutch = 5, Chinese_Simplified = 6, Chinese_Traditional = 7, Japanese = 8, Korean = 9, Russian = 10, Czech = 11, Polish = 12, Hungarian = 13, Brazilian_Portuguese = 14, English_GB = 15 }
-
     public class ControlledApplication
     {
-        public LanguageType Language { get; set; } = LanguageType.English_USA;
         public event EventHandler<ApplicationInitializedEventArgs> ApplicationInitialized;
         public event EventHandler<DocumentOpenedEventArgs> DocumentOpened;
         public event EventHandler<DocumentClosedEventArgs> DocumentClosed;
-
-        /// <summary>Stand-in only: Revit finishes starting, opens or closes a document.</summary>
-        public void RaiseApplicationInitialized() => ApplicationInitialized?.Invoke(this, new ApplicationInitializedEventArgs());
-        public void RaiseDocumentOpened(Document document) => DocumentOpened?.Invoke(this, new DocumentOpenedEventArgs(document));
-        public void RaiseDocumentClosed() => DocumentClosed?.Invoke(this, new DocumentClosedEventArgs());
     }
 
     public class ApplicationInitializedEventArgs : EventArgs { }
@@ -212,38 +189,8 @@ namespace Autodesk.Revit.ApplicationServices
 
 namespace Autodesk.Revit.DB.Events
 {
-    public class RevitAPIEventArgs : EventArgs { }
-    public class RevitAPIPreDocEventArgs : RevitAPIEventArgs
-    {
-        public RevitAPIPreDocEventArgs(Document document) { Document = document; }
-        public Document Document { get; }
-    }
-    public class DocumentOpenedEventArgs : RevitAPIEventArgs
-    {
-        public DocumentOpenedEventArgs(Document document) { Document = document; }
-        public Document Document { get; }
-    }
-    public class DocumentClosedEventArgs : RevitAPIEventArgs { }
-    public class DocumentClosingEventArgs : RevitAPIPreDocEventArgs
-    {
-        public DocumentClosingEventArgs(Document document) : base(document) { }
-    }
-    public class DocumentChangedEventArgs : RevitAPIEventArgs
-    {
-        public DocumentChangedEventArgs(Document document) { Document = document; }
-        public Document GetDocument() => Document;
-        Document Document { get; }
-    }
-}
-
-namespace Autodesk.Revit.DB
-{
-    public class AddInId
-    {
-        public AddInId(Guid guid) { Guid = guid; }
-        public Guid Guid { get; }
-        public Guid GetGUID() => Guid;
-    }
+    public class DocumentOpenedEventArgs : EventArgs { }
+    public class DocumentClosedEventArgs : EventArgs { }
 }
 
 namespace Autodesk.Windows
@@ -252,25 +199,18 @@ namespace Autodesk.Windows
 
     public class RibbonItem
     {
-        public string Id { get; set; }
-        public string Text { get; set; }
         public bool IsVisible { get; set; } = true;
         public bool IsEnabled { get; set; } = true;
-        public bool ShowText { get; set; } = true;
-        public RibbonItemSize Size { get; set; }
         public object Image { get; set; }
         public object LargeImage { get; set; }
     }
 
     public class RibbonPanel
     {
-        public string Id { get; set; }
-        public bool IsVisible { get; set; } = true;
     }
 
     public class RibbonTab
     {
-        public string Id { get; set; }
         public string Title { get; set; }
         public bool IsVisible { get; set; } = true;
     }

@@ -17,7 +17,6 @@ namespace Autodesk.Revit.UI
     {
         public ExternalCommandData(UIApplication application) { Application = application; }
         public UIApplication Application { get; set; }
-        public IDictionary<string, string> JournalData { get; } = new Dictionary<string, string>();
     }
 
     public class UIApplication

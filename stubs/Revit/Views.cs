@@ -25,7 +25,6 @@ namespace Autodesk.Revit.DB
         SketchPlane sketchPlane;
 
         public ViewType ViewType { get; set; }
-        public bool IsTemplate { get; set; }
         public XYZ ViewDirection { get; set; } = XYZ.BasisZ;
         public XYZ Origin { get; set; } = XYZ.Zero;
         public Level GenLevel { get; set; }

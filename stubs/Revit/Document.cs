@@ -198,11 +198,8 @@ namespace Autodesk.Revit.DB
         public Transaction(Document document, string name = null)
         {
             this.document = document;
-            Name = name;
         }
 
-        public string Name { get; }
-        public TransactionStatus GetStatus() => status;
 
         public TransactionStatus Start()
         {

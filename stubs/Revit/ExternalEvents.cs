@@ -25,7 +25,5 @@ namespace Autodesk.Revit.UI
             handler.Execute(Application);
             return ExternalEventRequest.Accepted;
         }
-
-        public void Dispose() { }
     }
 }

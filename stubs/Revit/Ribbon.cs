@@ -86,7 +86,6 @@ namespace Autodesk.Revit.UI
         public string Name { get; }
         public string ToolTip { get; set; }
         public string LongDescription { get; set; }
-        public object ToolTipImage { get; set; }
     }
 
     public abstract class ButtonData : RibbonItemData

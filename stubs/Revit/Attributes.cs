@@ -7,14 +7,14 @@ namespace Autodesk.Revit.Attributes
     public enum RegenerationOption { Automatic, Manual }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public class TransactionAttribute : Attribute
+    public partial class TransactionAttribute : Attribute
     {
         public TransactionAttribute(TransactionMode mode) { Mode = mode; }
         public TransactionMode Mode { get; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public class RegenerationAttribute : Attribute
+    public partial class RegenerationAttribute : Attribute
     {
         public RegenerationAttribute(RegenerationOption option) { Option = option; }
         public RegenerationOption Option { get; }
@@ -23,29 +23,29 @@ namespace Autodesk.Revit.Attributes
 
 namespace Autodesk.Revit.Exceptions
 {
-    public class ApplicationException : System.ApplicationException
+    public partial class ApplicationException : System.ApplicationException
     {
         public ApplicationException(string message) : base(message) { }
     }
-    public class InvalidOperationException : ApplicationException
+    public partial class InvalidOperationException : ApplicationException
     {
         public InvalidOperationException(string message) : base(message) { }
     }
-    public class ArgumentException : ApplicationException
+    public partial class ArgumentException : ApplicationException
     {
         public ArgumentException(string message) : base(message) { }
     }
-    public class ArgumentNullException : ArgumentException
+    public partial class ArgumentNullException : ArgumentException
     {
         public ArgumentNullException(string parameter) : base($"The input argument {parameter} is null.") { }
     }
     /// <summary>The user cancelled a pick (Esc).</summary>
-    public class OperationCanceledException : ApplicationException
+    public partial class OperationCanceledException : ApplicationException
     {
         public OperationCanceledException(string message) : base(message) { }
     }
     /// <summary>The model was changed with no transaction open.</summary>
-    public class ModificationOutsideTransactionException : InvalidOperationException
+    public partial class ModificationOutsideTransactionException : InvalidOperationException
     {
         public ModificationOutsideTransactionException() : base("Attempt to modify the model outside of transaction.") { }
     }

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+    public partial class ElementId : IEquatable<ElementId>, IComparable<ElementId>
     {
         public static readonly ElementId InvalidElementId = new ElementId(-1L);
 
@@ -28,7 +28,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>An open model: its elements by id, its active view and the transaction open on it.</summary>
-    public class Document : IDisposable
+    public partial class Document : IDisposable
     {
         readonly Dictionary<ElementId, Element> elements = new Dictionary<ElementId, Element>();
         long nextId = 1000;
@@ -60,7 +60,7 @@ namespace Autodesk.Revit.DB
         public void Dispose() { }
     }
 
-    public class Category
+    public partial class Category
     {
         public Category(BuiltInCategory builtInCategory, string name)
         {
@@ -83,7 +83,7 @@ namespace Autodesk.Revit.DB
         OST_Views = -2000279,
     }
 
-    public class Element
+    public partial class Element
     {
         readonly List<Parameter> parameters = new List<Parameter>();
 
@@ -109,7 +109,7 @@ namespace Autodesk.Revit.DB
         public bool IsHidden(View view) => view.IsHidden(Id);
     }
 
-    public class ElementType : Element { }
+    public partial class ElementType : Element { }
 
     public enum BuiltInParameter : long
     {
@@ -120,7 +120,7 @@ namespace Autodesk.Revit.DB
 
     public enum StorageType { None, Integer, Double, String, ElementId }
 
-    public class Definition
+    public partial class Definition
     {
         public Definition(string name, BuiltInParameter builtInParameter = BuiltInParameter.INVALID)
         {
@@ -131,7 +131,7 @@ namespace Autodesk.Revit.DB
         public BuiltInParameter BuiltInParameter { get; }
     }
 
-    public class Parameter
+    public partial class Parameter
     {
         object value;
 
@@ -170,7 +170,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class ParameterSet : IEnumerable<Parameter>
+    public partial class ParameterSet : IEnumerable<Parameter>
     {
         readonly List<Parameter> items;
         internal ParameterSet(IEnumerable<Parameter> parameters) { items = parameters.ToList(); }
@@ -180,7 +180,7 @@ namespace Autodesk.Revit.DB
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class ElementSet : IEnumerable<Element>
+    public partial class ElementSet : IEnumerable<Element>
     {
         readonly List<Element> items = new List<Element>();
         public IEnumerator<Element> GetEnumerator() => items.GetEnumerator();
@@ -190,7 +190,7 @@ namespace Autodesk.Revit.DB
     public enum TransactionStatus { Uninitialized, Started, RolledBack, Committed, Pending, Error, Proceed }
 
     /// <summary>One open transaction a document; it keeps its status. A rollback keeps the changes (no undo here).</summary>
-    public class Transaction : IDisposable
+    public partial class Transaction : IDisposable
     {
         readonly Document document;
         TransactionStatus status = TransactionStatus.Uninitialized;
@@ -228,7 +228,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>Filters the document's elements with the filters that are called.</summary>
-    public class FilteredElementCollector : IEnumerable<Element>
+    public partial class FilteredElementCollector : IEnumerable<Element>
     {
         IEnumerable<Element> elements;
 

@@ -10,7 +10,7 @@ namespace Autodesk.Revit.UI
     public enum ExternalEventRequest { Accepted, Pending, Denied, TimedOut }
 
     /// <summary>Raise runs the handler's Execute at once, as Revit does when it is next idle.</summary>
-    public class ExternalEvent
+    public partial class ExternalEvent
     {
         readonly IExternalEventHandler handler;
         ExternalEvent(IExternalEventHandler handler) { this.handler = handler; }

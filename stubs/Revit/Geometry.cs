@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public class XYZ
+    public partial class XYZ
     {
         public static readonly XYZ Zero = new XYZ(0, 0, 0);
         public static readonly XYZ BasisX = new XYZ(1, 0, 0);
@@ -28,7 +28,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>An orthonormal frame: a point maps to Origin + x*BasisX + y*BasisY + z*BasisZ.</summary>
-    public class Transform
+    public partial class Transform
     {
         Transform() { }
 
@@ -57,14 +57,14 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class BoundingBoxXYZ
+    public partial class BoundingBoxXYZ
     {
         public XYZ Min { get; set; } = XYZ.Zero;
         public XYZ Max { get; set; } = XYZ.Zero;
         public Transform Transform { get; set; } = Transform.Identity;
     }
 
-    public class Plane
+    public partial class Plane
     {
         public XYZ Normal { get; private set; }
         public XYZ Origin { get; private set; }

@@ -16,7 +16,7 @@ namespace Autodesk.Revit.UI
         Result OnShutdown(UIControlledApplication application);
     }
 
-    public class UIControlledApplication
+    public partial class UIControlledApplication
     {
         readonly List<(string tab, RibbonPanel panel)> panels = new List<(string, RibbonPanel)>();
 
@@ -54,7 +54,7 @@ namespace Autodesk.Revit.UI
         public List<RibbonPanel> GetRibbonPanels() => GetRibbonPanels(AddInsTab);
     }
 
-    public class RibbonPanel
+    public partial class RibbonPanel
     {
         readonly List<RibbonItem> items = new List<RibbonItem>();
         internal RibbonPanel(string name) { Name = name; Title = name; }
@@ -80,7 +80,7 @@ namespace Autodesk.Revit.UI
         public IList<RibbonItem> AddStackedItems(RibbonItemData first, RibbonItemData second, RibbonItemData third) => new[] { AddItem(first), AddItem(second), AddItem(third) };
     }
 
-    public abstract class RibbonItemData
+    public abstract partial class RibbonItemData
     {
         protected RibbonItemData(string name) { Name = name; }
         public string Name { get; }
@@ -88,7 +88,7 @@ namespace Autodesk.Revit.UI
         public string LongDescription { get; set; }
     }
 
-    public abstract class ButtonData : RibbonItemData
+    public abstract partial class ButtonData : RibbonItemData
     {
         protected ButtonData(string name, string text) : base(name) { Text = text; }
         public string Text { get; set; }
@@ -96,7 +96,7 @@ namespace Autodesk.Revit.UI
         public object LargeImage { get; set; }
     }
 
-    public class PushButtonData : ButtonData
+    public partial class PushButtonData : ButtonData
     {
         public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text)
         {
@@ -108,12 +108,12 @@ namespace Autodesk.Revit.UI
         public string AvailabilityClassName { get; set; }
     }
 
-    public class PulldownButtonData : ButtonData
+    public partial class PulldownButtonData : ButtonData
     {
         public PulldownButtonData(string name, string text) : base(name, text) { }
     }
 
-    public class RibbonItem
+    public partial class RibbonItem
     {
         public string Name { get; internal set; }
         public string ItemText { get; set; }
@@ -144,19 +144,19 @@ namespace Autodesk.Revit.UI
         }
     }
 
-    public class RibbonButton : RibbonItem
+    public partial class RibbonButton : RibbonItem
     {
         public object Image { get; set; }
         public object LargeImage { get; set; }
     }
 
-    public class PushButton : RibbonButton
+    public partial class PushButton : RibbonButton
     {
         public string ClassName { get; internal set; }
         public string AssemblyName { get; internal set; }
     }
 
-    public class PulldownButton : RibbonButton
+    public partial class PulldownButton : RibbonButton
     {
         readonly List<PushButton> items = new List<PushButton>();
         public IList<PushButton> GetItems() => items.ToList();
@@ -171,32 +171,32 @@ namespace Autodesk.Revit.UI
 
 namespace Autodesk.Revit.UI.Events
 {
-    public class ViewActivatedEventArgs : EventArgs { }
+    public partial class ViewActivatedEventArgs : EventArgs { }
 }
 
 namespace Autodesk.Revit.ApplicationServices
 {
-    public class ControlledApplication
+    public partial class ControlledApplication
     {
         public event EventHandler<ApplicationInitializedEventArgs> ApplicationInitialized;
         public event EventHandler<DocumentOpenedEventArgs> DocumentOpened;
         public event EventHandler<DocumentClosedEventArgs> DocumentClosed;
     }
 
-    public class ApplicationInitializedEventArgs : EventArgs { }
+    public partial class ApplicationInitializedEventArgs : EventArgs { }
 }
 
 namespace Autodesk.Revit.DB.Events
 {
-    public class DocumentOpenedEventArgs : EventArgs { }
-    public class DocumentClosedEventArgs : EventArgs { }
+    public partial class DocumentOpenedEventArgs : EventArgs { }
+    public partial class DocumentClosedEventArgs : EventArgs { }
 }
 
 namespace Autodesk.Windows
 {
     public enum RibbonItemSize { Standard, Large }
 
-    public class RibbonItem
+    public partial class RibbonItem
     {
         public bool IsVisible { get; set; } = true;
         public bool IsEnabled { get; set; } = true;
@@ -204,23 +204,23 @@ namespace Autodesk.Windows
         public object LargeImage { get; set; }
     }
 
-    public class RibbonPanel
+    public partial class RibbonPanel
     {
     }
 
-    public class RibbonTab
+    public partial class RibbonTab
     {
         public string Title { get; set; }
         public bool IsVisible { get; set; } = true;
     }
 
-    public class RibbonControl
+    public partial class RibbonControl
     {
         public List<RibbonTab> Tabs { get; } = new List<RibbonTab>();
     }
 
     /// <summary>Revit's ribbon control: the tabs created through the API.</summary>
-    public static class ComponentManager
+    public static partial class ComponentManager
     {
         public static RibbonControl Ribbon { get; set; } = new RibbonControl();
     }

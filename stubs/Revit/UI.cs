@@ -13,13 +13,13 @@ namespace Autodesk.Revit.UI
         Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements);
     }
 
-    public class ExternalCommandData
+    public partial class ExternalCommandData
     {
         public ExternalCommandData(UIApplication application) { Application = application; }
         public UIApplication Application { get; set; }
     }
 
-    public class UIApplication
+    public partial class UIApplication
     {
         public UIApplication(Document document = null)
         {
@@ -29,7 +29,7 @@ namespace Autodesk.Revit.UI
         public UIDocument ActiveUIDocument { get; set; }
     }
 
-    public class UIDocument
+    public partial class UIDocument
     {
         public UIDocument(Document document) { Document = document; }
         public Document Document { get; }
@@ -40,7 +40,7 @@ namespace Autodesk.Revit.UI
     public enum TaskDialogResult { None = 0, Ok = 1, Cancel = 2, Retry = 4, Yes = 6, No = 7, Close = 8 }
 
     /// <summary>Writes its text to standard output and returns the default button.</summary>
-    public class TaskDialog
+    public partial class TaskDialog
     {
         public static TaskDialogResult Show(string title, string mainInstruction)
         {
@@ -53,7 +53,7 @@ namespace Autodesk.Revit.UI
 namespace Autodesk.Revit.UI.Selection
 {
     /// <summary>The selection and picks: they return what a test or the example set.</summary>
-    public class Selection
+    public partial class Selection
     {
         List<ElementId> selected = new List<ElementId>();
 

@@ -16,7 +16,7 @@ namespace Autodesk.Revit.DB
         CeilingPlan, AreaPlan, Legend, Sheet, Detail
     }
 
-    public class View : Element
+    public partial class View : Element
     {
         readonly HashSet<ElementId> hidden = new HashSet<ElementId>();
         readonly Dictionary<ElementId, OverrideGraphicSettings> overrides = new Dictionary<ElementId, OverrideGraphicSettings>();
@@ -74,35 +74,35 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class ViewPlan : View
+    public partial class ViewPlan : View
     {
         PlanViewRange viewRange = new PlanViewRange();
         public PlanViewRange GetViewRange() => viewRange;
         public void SetViewRange(PlanViewRange range) => viewRange = range;
     }
 
-    public class ViewSection : View { }
+    public partial class ViewSection : View { }
 
-    public class ViewFamilyType : ElementType
+    public partial class ViewFamilyType : ElementType
     {
         public ViewFamily ViewFamily { get; set; }
     }
 
     public enum PlanViewPlane { TopClipPlane, CutPlane, BottomClipPlane, UnderlayBottom, ViewDepthPlane }
 
-    public class PlanViewRange
+    public partial class PlanViewRange
     {
         readonly Dictionary<PlanViewPlane, ElementId> levels = new Dictionary<PlanViewPlane, ElementId>();
         public ElementId GetLevelId(PlanViewPlane plane) => levels.TryGetValue(plane, out var id) ? id : ElementId.InvalidElementId;
         public void SetLevelId(PlanViewPlane plane, ElementId id) => levels[plane] = id;
     }
 
-    public class Level : Element
+    public partial class Level : Element
     {
         public double Elevation { get; set; }
     }
 
-    public class SketchPlane : Element
+    public partial class SketchPlane : Element
     {
         Plane plane;
 
@@ -122,7 +122,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>Graphic overrides of one element in a view. A new instance holds none.</summary>
-    public class OverrideGraphicSettings
+    public partial class OverrideGraphicSettings
     {
         public bool Halftone { get; private set; }
         public int Transparency { get; private set; }

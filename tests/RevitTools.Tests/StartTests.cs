@@ -40,7 +40,7 @@ namespace RevitTools.Tests
             Assert.Same(Dataset.Panels, Internal.Data.Settings.GetSettings(Tab.BIMTools));
             Assert.Same(Dataset.PanelsMEP, Internal.Data.Settings.GetSettings(Tab.AllElements));
             Assert.Empty(Internal.Data.Settings.GetSettings(Tab.AddIns));
-            Assert.Equal(new[] { "Zeiterfassung", "Projekt", "Filter" }, Dataset.Panels.Take(3).Select(panel => panel.Name));
+            Assert.Equal(new[] { "Tracker", "Project", "Filter" }, Dataset.Panels.Take(3).Select(panel => panel.Name));
         }
 
         /// <summary>

@@ -30,4 +30,25 @@ namespace RevitTools.Common
             return Result.Failed;
         }
     }
+
+    public static class CommandProxyExtensions
+    {
+        /// <summary>
+        /// True while the licence client holds a valid licence; otherwise false, with its reason.
+        /// </summary>
+        public static bool CheckLicence(this CommandProxy command, out string error)
+        {
+            error = null;
+            try
+            {
+                Ixsato.Licence.Client.Shared.LicenceManager.Instance.ThrowIfInvalidLicence();
+                return true;
+            }
+            catch (Exception exception)
+            {
+                error = exception.Message;
+                return false;
+            }
+        }
+    }
 }

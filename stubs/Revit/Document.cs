@@ -116,6 +116,7 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         ALL_MODEL_MARK = -1001203,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
+        ROOF_UNDERSIDE_ELEV = -1007109,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -147,7 +148,7 @@ namespace Autodesk.Revit.DB
         public Element Element { get; internal set; }
         public bool IsReadOnly { get; set; }
         public bool HasValue => value != null;
-        public ElementId Id => new ElementId(Definition.BuiltInParameter);
+        public ElementId Id => Definition is InternalDefinition d ? d.Id : new ElementId(Definition.BuiltInParameter);
 
         public string AsString() => value as string;
         public double AsDouble() => value is double d ? d : 0;

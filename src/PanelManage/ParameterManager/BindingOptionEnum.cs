@@ -7,6 +7,7 @@ namespace RevitTools.PanelManage.ParameterManager
     {
         Instance,
         Type,
-        Invalid
+        Invalid,
+        None
     }
 }

@@ -24,19 +24,18 @@ namespace RevitTools.PanelManage.ParameterManager
     }
 
     /// <summary>
-    /// Rebuilds the list from scratch on every call. Values are checked only on the Project
-    /// Information element.
+    /// Rebuilds the list from scratch on every call. Values are checked on every instance element.
     /// </summary>
     private void GetEmptyDefinitions()
     {
       EmptyDefinitions = new List<Definition>();
       DefinitionBindingMap parameterBindings = Document.ParameterBindings;
-      List<Element> list = new FilteredElementCollector(Document).OfCategory(BuiltInCategory.OST_ProjectInformation).ToList();
+      List<Element> list = Document.GetElements();
       DefinitionBindingMapIterator definitionBindingMapIterator = parameterBindings.ForwardIterator();
       while (definitionBindingMapIterator.MoveNext())
       {
         Definition key = definitionBindingMapIterator.Key;
-        // Candidate when no Project Information parameter carries this name. Built-in definitions
+        // Candidate when no element carries a parameter of this name. Built-in definitions
         // qualify only if they are ROOF_UNDERSIDE_ELEV.
         if (list.GetNotNullElement(key) == null)
         {
@@ -57,10 +56,11 @@ namespace RevitTools.PanelManage.ParameterManager
                     foreach (object obj in element.Parameters)
                     {
                         Parameter parameter = (Parameter)obj;
-                        // Shared parameters with no value are added once. Shared parameters with
+                        // Shared parameters that no element gives a value are added once. Shared parameters with
                         // an invalid id, or a null id, are collected and added afterwards, also
                         // once.
-                        if (!parameter.HasValue && parameter.IsShared && !EmptyDefinitions.Contains(parameter.Definition))
+                        if (!parameter.HasValue && parameter.IsShared && !EmptyDefinitions.Contains(parameter.Definition)
+                            && list.All(other => other.LookupParameter(parameter.Definition.Name)?.HasValue != true))
                             EmptyDefinitions.Add(parameter.Definition);
                         else if ((parameter.IsShared && parameter.Id == ElementId.InvalidElementId) || parameter.Id == null)
                             list2.Add(parameter);
@@ -128,9 +128,15 @@ namespace RevitTools.PanelManage.ParameterManager
       }
     }
 
+    /// <summary>
+    /// Removes the bindings of the unused parameters; true when there was one to remove.
+    /// </summary>
     public static bool Clean(Document document)
     {
-      return true;
+      Cleaner cleaner = new Cleaner(document);
+      cleaner.GetEmptyDefinitions();
+      cleaner.DeleteEmptyDefinitions();
+      return cleaner.EmptyDefinitions.Count > 0;
     }
   }
 }

@@ -35,8 +35,8 @@ namespace RevitTools.PanelManage.ParameterManager
         }
 
         /// <summary>
-        /// All definitions count when grouped by parameter type; otherwise only those whose
-        /// ParameterType equals this row's ParameterType count. Under the All name filter the row
+        /// All definitions count in a group row; in a data type row only those whose ParameterType
+        /// equals this row's ParameterType count. Under the All name filter the row
         /// is checked only if every counted definition is checked, and under any other name filter
         /// it is checked if any one is. For example, with 3 counted and 2 checked, All gives false
         /// and any other filter gives true.
@@ -45,7 +45,7 @@ namespace RevitTools.PanelManage.ParameterManager
         {
             get
             {
-                if (this.FilterBy == FilterByEnum.ParameterType)
+                if (this.FilterBy == FilterByEnum.ParameterGroup)
                 {
                     foreach (DefinitionContainer definition in this.Definitions)
                     {
@@ -149,7 +149,7 @@ namespace RevitTools.PanelManage.ParameterManager
 
         private void WalkThroughDefinitions(bool value)
         {
-            if (this.FilterBy == FilterByEnum.ParameterType)
+            if (this.FilterBy == FilterByEnum.ParameterGroup)
             {
                 foreach (DefinitionContainer definition in this.Definitions)
                 {

@@ -7,6 +7,7 @@ namespace RevitTools.PanelManage.ParameterManager
     {
         SharedParameter,
         ProjectParameter,
-        Invalid
+        Invalid,
+        Parameter
     }
 }

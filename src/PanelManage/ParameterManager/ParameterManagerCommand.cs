@@ -2,8 +2,6 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using RevitTools.Common;
-using RevitTools.Common.Constants;
-using RevitTools.Common.Interfaces;
 using RevitTools.Common.Logging;
 using RevitTools.Services;
 using System;
@@ -32,7 +30,7 @@ namespace RevitTools.PanelManage.ParameterManager
 
         try
       {
-        ParameterManager parameterManager = new ParameterManager(commandData.Application);
+        OpeningForm parameterManager = new OpeningForm(commandData.Application);
         // Succeeded only when the dialog returns true. Cancel, close or any exception logged
         // through RLogger give Failed.
         if (parameterManager.ShowDialog() == true)

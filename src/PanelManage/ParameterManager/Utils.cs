@@ -1,4 +1,5 @@
 using Autodesk.Revit.DB;
+using RevitTools.Common.ExtensionMethods;
 using RevitTools.Services;
 using System;
 using System.Collections.Generic;
@@ -24,23 +25,45 @@ namespace RevitTools.PanelManage.ParameterManager
       return null;
     }
 
+    /// <summary>
+    /// The group whose name is shown as value; PG_DATA when none is.
+    /// </summary>
     public static BuiltInParameterGroup ConvertStringToParameterGroup(string value)
     {
-            return default;
+            return Enum.GetValues(typeof(BuiltInParameterGroup)).Cast<BuiltInParameterGroup>()
+                .Where(group => group.GetName() == value).DefaultIfEmpty(BuiltInParameterGroup.PG_DATA).First();
         }
 
     public static void AddCategoriesToParameter(string parameterName, CategorySet categorySet)
     {
     }
 
+    /// <summary>
+    /// Binds the shared definition to the categories as an instance or type parameter, or binds it
+    /// anew when the document already has it. Instance parameters may vary between group
+    /// instances when allowed.
+    /// </summary>
     public static bool CreateProjectParameter(ExternalDefinition externalDefinition, CategorySet cats, BuiltInParameterGroup group, BindingOptionEnum bindingOption, bool allowVaryBetweenGroups)
     {
-      return true;
+      Document document = SharedParameterServices.Instance.Document;
+      Autodesk.Revit.Creation.Application create = SharedParameterServices.Instance.Application.Create;
+      ElementBinding binding = bindingOption == BindingOptionEnum.Type ? (ElementBinding)create.NewTypeBinding(cats) : create.NewInstanceBinding(cats);
+      using (Transaction transaction = new Transaction(document, "Add project parameter"))
+      {
+        transaction.Start();
+        bool created = IsParamaterCreated(externalDefinition.Name)
+          ? document.ParameterBindings.ReInsert(externalDefinition, binding, group)
+          : document.ParameterBindings.Insert(externalDefinition, binding, group);
+        if (created && bindingOption == BindingOptionEnum.Instance && GetDefinition(externalDefinition.Name) is InternalDefinition internalDefinition)
+          internalDefinition.SetAllowVaryBetweenGroups(document, allowVaryBetweenGroups);
+        transaction.Commit();
+        return created;
+      }
     }
 
     public static bool IsParamaterCreated(string parameterName)
     {
-            return default;
+            return GetDefinition(parameterName) != null;
         }
 
     /// <summary>

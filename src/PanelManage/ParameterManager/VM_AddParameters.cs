@@ -1,13 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Autodesk.Revit;
+using System.Linq;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
-using System.CodeDom.Compiler;
 using System.ComponentModel;
-using System.Windows.Markup;
-using System.ComponentModel.DataAnnotations;
 using System.Runtime.CompilerServices;
+using RevitTools.Common.ExtensionMethods;
+using RevitTools.Services;
 
 namespace RevitTools.PanelManage.ParameterManager
 {
@@ -37,12 +36,16 @@ namespace RevitTools.PanelManage.ParameterManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this._SharedParametersFile;
             }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
             {
+                this._SharedParametersFile = value;
+                SharedParameterServices.Instance.Application.SharedParametersFilename = value;
+                this.GetDefinitionsBy();
+                this.NotifyPropertyChanged();
             }
         }
 
@@ -55,12 +58,15 @@ namespace RevitTools.PanelManage.ParameterManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this._FilterString;
             }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
             {
+                this._FilterString = value;
+                this.FilterByString(value);
+                this.NotifyPropertyChanged();
             }
         }
 
@@ -69,12 +75,14 @@ namespace RevitTools.PanelManage.ParameterManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this._Categories;
             }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
             {
+                this._Categories = value;
+                this.NotifyPropertyChanged();
             }
         }
 
@@ -87,12 +95,14 @@ namespace RevitTools.PanelManage.ParameterManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this._Definitions;
             }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
             {
+                this._Definitions = value;
+                this.NotifyPropertyChanged();
             }
         }
 
@@ -105,12 +115,13 @@ namespace RevitTools.PanelManage.ParameterManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this._SelectedBuiltInParameterGroup.GetName();
             }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
             {
+                this.SelectedBuiltInParameterGroup = Utils.ConvertStringToParameterGroup(value);
             }
         }
 
@@ -119,12 +130,14 @@ namespace RevitTools.PanelManage.ParameterManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(BuiltInParameterGroup);
+                return this._SelectedBuiltInParameterGroup;
             }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
             {
+                this._SelectedBuiltInParameterGroup = value;
+                this.NotifyPropertyChanged();
             }
         }
 
@@ -133,12 +146,14 @@ namespace RevitTools.PanelManage.ParameterManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(FilterByEnum);
+                return this._FilterBy;
             }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
             {
+                this._FilterBy = value;
+                this.GetDefinitionsBy();
             }
         }
 
@@ -147,12 +162,13 @@ namespace RevitTools.PanelManage.ParameterManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(BindingOptionEnum);
+                return this._BindingOption;
             }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
             {
+                this._BindingOption = value;
             }
         }
 
@@ -165,7 +181,7 @@ namespace RevitTools.PanelManage.ParameterManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return Enum.GetValues(typeof(BuiltInParameterGroup)).Cast<BuiltInParameterGroup>().Where(group => group != BuiltInParameterGroup.INVALID).Select(group => group.GetName()).ToList();
             }
         }
 
@@ -174,12 +190,13 @@ namespace RevitTools.PanelManage.ParameterManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(bool);
+                return this._AllowVaryBetweenGroups;
             }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
             {
+                this._AllowVaryBetweenGroups = value;
             }
         }
 
@@ -200,48 +217,89 @@ namespace RevitTools.PanelManage.ParameterManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeProperties()
         {
+            this._SharedParametersFile = SharedParameterServices.Instance.Application.SharedParametersFilename;
+            this._FilterBy = FilterByEnum.ParameterGroup;
+            this._BindingOption = BindingOptionEnum.Instance;
+            this._SelectedBuiltInParameterGroup = BuiltInParameterGroup.PG_DATA;
+            this._FilterString = "";
+            this.GetCategories();
+            this.GetDefinitionsBy();
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void GetDefinitionsBy()
         {
+            this._Definitions = new ObservableCollection<DefinitionByContainer>();
+            DefinitionFile sharedParamsFile = SharedParameterServices.Instance.Application.OpenSharedParameterFile();
+            if (sharedParamsFile != null)
+            {
+                if (this.FilterBy == FilterByEnum.ParameterType)
+                    this.GetDefinitionsByDataType(sharedParamsFile);
+                else
+                    this.GetDefinitionsByGroups(sharedParamsFile);
+            }
+            this.NotifyPropertyChanged(nameof(DefinitionsBy));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void GetDefinitionsByGroups(DefinitionFile sharedParamsFile)
         {
+            foreach (DefinitionGroup group in sharedParamsFile.Groups)
+            {
+                DefinitionByContainer container = new DefinitionByContainer(group);
+                foreach (Definition definition in group.Definitions)
+                    container.AddItemToDefinitions(new DefinitionContainer(definition));
+                this._Definitions.Add(container);
+            }
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void GetDefinitionsByDataType(DefinitionFile sharedParamsFile)
         {
+            foreach (var definitions in sharedParamsFile.Groups.SelectMany(group => group.Definitions).GroupBy(definition => definition.GetDataType()))
+            {
+                DefinitionByContainer container = new DefinitionByContainer(definitions.Key);
+                foreach (Definition definition in definitions)
+                    container.AddItemToDefinitions(new DefinitionContainer(definition));
+                this._Definitions.Add(container);
+            }
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void GetCategories()
         {
+            this._Categories = new ObservableCollection<CategoryContainer>(SharedParameterServices.Instance.Document.Settings.Categories.Cast<Category>()
+                .Where(category => category.AllowsBoundParameters).Select(category => new CategoryContainer(category)).OrderBy(category => category.Name));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private List<DefinitionContainer> GetSelectedDefinitions()
         {
-            return null;
+            return this._Definitions.SelectMany(group => group.Definitions).Where(definition => definition.IsChecked)
+                .GroupBy(definition => definition.Name).Select(definitions => definitions.First()).ToList();
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private CategorySet GetSelectedCategories()
         {
-            return null;
+            CategorySet categories = SharedParameterServices.Instance.Application.Create.NewCategorySet();
+            foreach (CategoryContainer category in this._Categories.Where(category => category.IsChecked))
+                categories.Insert(category.Category);
+            return categories;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void CheckAllGroups(bool value)
         {
+            foreach (DefinitionByContainer group in this._Definitions)
+                group.IsChecked = value;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void CheckAllCategories(bool value)
         {
+            foreach (CategoryContainer category in this._Categories)
+                category.IsChecked = value;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -252,24 +310,38 @@ namespace RevitTools.PanelManage.ParameterManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool IsAnyDefinitionChecked()
         {
-            return default(bool);
+            return this._Definitions.Any(group => group.Definitions.Any(definition => definition.IsChecked));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool IsAnyCategoryChecked()
         {
-            return default(bool);
+            return this._Categories.Any(category => category.IsChecked);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void FilterByString(string text)
         {
+            foreach (DefinitionContainer definition in this._Definitions.SelectMany(group => group.Definitions))
+                definition.IsVisible = string.IsNullOrEmpty(text) || definition.Name.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ProcessProperties GetProcessProperties()
         {
-            return null;
+            // Nothing to add unless a definition and a category are ticked.
+            if (!this.IsAnyDefinitionChecked() || !this.IsAnyCategoryChecked())
+                return null;
+            List<DefinitionContainer> definitions = this.GetSelectedDefinitions();
+            return new ProcessProperties
+            {
+                Definitions = definitions,
+                Categories = this.GetSelectedCategories(),
+                BindingOption = this.BindingOption,
+                Group = this.SelectedBuiltInParameterGroup,
+                AllowVaryBetweenGroups = this.AllowVaryBetweenGroups,
+                DefinitionsCount = definitions.Count
+            };
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -281,6 +353,7 @@ namespace RevitTools.PanelManage.ParameterManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void NotifyPropertyChanged([CallerMemberName] string propertyName = "")
         {
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }

@@ -18,5 +18,10 @@ namespace RevitTools.Common
         {
             Trace.WriteLine($"{DateTime.Now:s} {method.DeclaringType?.FullName}.{method.Name}: {exception}");
         }
+
+        public static void Finish(Exception exception, string message)
+        {
+            Trace.WriteLine($"{DateTime.Now:s} {message}: {exception}");
+        }
     }
 }

@@ -364,6 +364,15 @@ namespace Autodesk.Revit.UI
 
     public partial class TaskDialog
     {
+        public TaskDialog(string title) { Title = title; }
+        public string Title { get; }
+        public string MainContent { get; set; }
+        public bool TitleAutoPrefix { get; set; }
+        public string FooterText { get; set; }
+        public TaskDialogCommonButtons CommonButtons { get; set; }
+
+        public TaskDialogResult Show() => Show(Title, MainContent, CommonButtons);
+
         /// <summary>Writes its text to standard output and answers with the first of the buttons.</summary>
         public static TaskDialogResult Show(string title, string mainInstruction, TaskDialogCommonButtons buttons)
         {
@@ -372,6 +381,168 @@ namespace Autodesk.Revit.UI
             if (buttons.HasFlag(TaskDialogCommonButtons.Yes)) return TaskDialogResult.Yes;
             if (buttons.HasFlag(TaskDialogCommonButtons.No)) return TaskDialogResult.No;
             return TaskDialogResult.Cancel;
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>A family's parameter; its values are kept per family type.</summary>
+    public partial class FamilyParameter
+    {
+        public FamilyParameter(Definition definition, StorageType storageType, bool isInstance, Guid? guid = null)
+        {
+            Definition = definition;
+            StorageType = storageType;
+            IsInstance = isInstance;
+            shared = guid;
+        }
+        readonly Guid? shared;
+        public Definition Definition { get; }
+        public StorageType StorageType { get; }
+        public bool IsInstance { get; internal set; }
+        public bool IsShared => shared.HasValue;
+        public Guid GUID => shared ?? throw new Exceptions.InvalidOperationException("The parameter is not shared.");
+        public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
+        public string Formula { get; internal set; }
+        public bool IsDeterminedByFormula => !string.IsNullOrEmpty(Formula);
+        public bool IsReporting { get; set; }
+        public Element Element { get; internal set; }
+    }
+
+    public partial class FamilyParameterSet : IEnumerable
+    {
+        internal readonly List<FamilyParameter> items = new List<FamilyParameter>();
+        public int Size => items.Count;
+        public bool Contains(FamilyParameter parameter) => parameter != null && items.Contains(parameter);
+        public IEnumerator GetEnumerator() => items.GetEnumerator();
+    }
+
+    public partial class FamilyType
+    {
+        internal readonly Dictionary<FamilyParameter, object> values = new Dictionary<FamilyParameter, object>();
+        public FamilyType(string name) { Name = name; }
+        public string Name { get; }
+        public bool HasValue(FamilyParameter parameter) => values.ContainsKey(parameter);
+        public string AsString(FamilyParameter parameter) => values.TryGetValue(parameter, out var v) ? v as string : null;
+        public double? AsDouble(FamilyParameter parameter) => values.TryGetValue(parameter, out var v) && v is double d ? d : (double?)null;
+        public int? AsInteger(FamilyParameter parameter) => values.TryGetValue(parameter, out var v) && v is int i ? i : (int?)null;
+        public ElementId AsElementId(FamilyParameter parameter) => values.TryGetValue(parameter, out var v) ? v as ElementId : null;
+        public string AsValueString(FamilyParameter parameter) =>
+            values.TryGetValue(parameter, out var v) && v != null ? Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) : null;
+    }
+
+    public partial class FamilyTypeSet : IEnumerable
+    {
+        internal readonly List<FamilyType> items = new List<FamilyType>();
+        public int Size => items.Count;
+        public IEnumerator GetEnumerator() => items.GetEnumerator();
+    }
+
+    /// <summary>A family document's parameters and types; values are set on the current type.</summary>
+    public partial class FamilyManager
+    {
+        readonly Document document;
+        internal FamilyManager(Document document) { this.document = document; }
+
+        public FamilyParameterSet Parameters { get; } = new FamilyParameterSet();
+        public FamilyTypeSet Types { get; } = new FamilyTypeSet();
+        public FamilyType CurrentType { get; set; }
+
+        /// <summary>Stand-in only: gives the family a type, which becomes the current one when there is none.</summary>
+        public FamilyType NewType(string name)
+        {
+            var type = new FamilyType(name);
+            Types.items.Add(type);
+            CurrentType = CurrentType ?? type;
+            return type;
+        }
+
+        public FamilyParameter get_Parameter(string name) => Parameters.items.FirstOrDefault(p => p.Definition.Name == name);
+        public FamilyParameter get_Parameter(Guid guid) => Parameters.items.FirstOrDefault(p => p.IsShared && p.GUID == guid);
+
+        /// <summary>Stand-in only: gives the family a parameter.</summary>
+        public FamilyParameter AddParameter(FamilyParameter parameter)
+        {
+            parameter.Element = new Element { Name = parameter.Definition.Name };
+            document.AddElement(parameter.Element);
+            parameter.Id = parameter.Element.Id;
+            Parameters.items.Add(parameter);
+            return parameter;
+        }
+
+        public FamilyParameter AddParameter(ExternalDefinition definition, BuiltInParameterGroup parameterGroup, bool isInstance)
+        {
+            document.CheckModifiable();
+            if (definition == null)
+                throw new Exceptions.ArgumentNullException("familyDefinition");
+            if (get_Parameter(definition.Name) != null)
+                throw new Exceptions.InvalidOperationException("The family already has a parameter of this name.");
+            var familyDefinition = new InternalDefinition(definition.Name) { ParameterGroup = parameterGroup };
+            familyDefinition.SetDataType(definition.GetDataType());
+            var storage = definition.GetDataType().TypeId == "TEXT" ? StorageType.String : StorageType.Double;
+            return AddParameter(new FamilyParameter(familyDefinition, storage, isInstance, definition.GUID));
+        }
+
+        public void RemoveParameter(FamilyParameter parameter)
+        {
+            document.CheckModifiable();
+            Parameters.items.Remove(parameter);
+            foreach (FamilyType type in Types)
+                type.values.Remove(parameter);
+        }
+
+        public void MakeInstance(FamilyParameter parameter) { document.CheckModifiable(); parameter.IsInstance = true; }
+        public void MakeType(FamilyParameter parameter) { document.CheckModifiable(); parameter.IsInstance = false; }
+        public void SetFormula(FamilyParameter parameter, string formula) { document.CheckModifiable(); parameter.Formula = formula; }
+
+        public void Set(FamilyParameter parameter, string value) => SetValue(parameter, StorageType.String, value);
+        public void Set(FamilyParameter parameter, double value) => SetValue(parameter, StorageType.Double, value);
+        public void Set(FamilyParameter parameter, int value) => SetValue(parameter, StorageType.Integer, value);
+
+        /// <summary>Numbers are read from the text in the invariant culture, as the stand-in keeps no units.</summary>
+        public void SetValueString(FamilyParameter parameter, string value)
+        {
+            if (parameter.StorageType == StorageType.Double)
+                Set(parameter, double.Parse(value, System.Globalization.CultureInfo.InvariantCulture));
+            else if (parameter.StorageType == StorageType.Integer)
+                Set(parameter, int.Parse(value, System.Globalization.CultureInfo.InvariantCulture));
+            else
+                throw new Exceptions.InvalidOperationException("The parameter has no units.");
+        }
+
+        void SetValue(FamilyParameter parameter, StorageType storageType, object value)
+        {
+            document.CheckModifiable();
+            if (parameter.StorageType != storageType)
+                throw new Exceptions.ArgumentException("The value does not fit the parameter's storage type.");
+            CurrentType.values[parameter] = value;
+        }
+    }
+
+    public partial class Document
+    {
+        FamilyManager familyManager;
+        public FamilyManager FamilyManager => IsFamilyDocument ? familyManager ?? (familyManager = new FamilyManager(this)) : null;
+        public string PathName { get; set; } = "";
+        public int SaveCount { get; private set; }
+        public void Regenerate() { }
+        /// <summary>Stand-in: counts the saves; the model is not written to disk.</summary>
+        public void Save() { SaveCount++; }
+    }
+
+    public partial class ExternalDefinition
+    {
+        public bool UserModifiable { get; set; } = true;
+    }
+
+    public partial class DefinitionGroups
+    {
+        public DefinitionGroup Create(string name)
+        {
+            var group = new DefinitionGroup(name);
+            items.Add(group);
+            return group;
         }
     }
 }

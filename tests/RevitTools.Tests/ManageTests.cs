@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
 using RevitTools.Common;
+using RevitTools.PanelManage.FamilyParameters;
 using RevitTools.PanelManage.ParameterManager;
 using RevitTools.Services;
 using Xunit;
@@ -54,6 +56,8 @@ namespace RevitTools.Tests
             Assert.False(string.IsNullOrEmpty(error));
             var refusal = Assert.Throws<TypeInitializationException>(() => RuntimeHelpers.RunClassConstructor(typeof(VM_AddParameters).TypeHandle));
             Assert.IsType<System.ComponentModel.LicenseException>(refusal.InnerException);
+            refusal = Assert.Throws<TypeInitializationException>(() => RuntimeHelpers.RunClassConstructor(typeof(ParamsForReplace).TypeHandle));
+            Assert.IsType<System.ComponentModel.LicenseException>(refusal.InnerException);
         }
 
         [Fact]
@@ -98,6 +102,31 @@ namespace RevitTools.Tests
 
             Assert.True(Cleaner.Clean(document));
             Assert.Equal(new[] { "FireClass", "FireRating" }, Bound(document));
+        }
+
+        [Fact]
+        public void Family_parameter_is_replaced_by_the_shared_one_or_added()
+        {
+            var project = Project(out _);
+            var family = new Document { IsFamilyDocument = true };
+            family.Application.SharedParametersFilename = project.Application.SharedParametersFilename;
+            MyApplication.SetPlugin(new UIApplication(family));
+            var manager = family.FamilyManager;
+            manager.NewType("60 min");
+            var old = manager.AddParameter(new FamilyParameter(new InternalDefinition("Fire"), StorageType.String, false));
+            var shared = family.Application.OpenSharedParameterFile().Groups.SelectMany(g => g.Definitions).Cast<ExternalDefinition>().ToList();
+
+            Model.Change(family, () =>
+            {
+                Assert.True(Parameters.replaceParameter(family, old, shared[0], BuiltInParameterGroup.PG_IDENTITY_DATA, true));
+                Assert.True(Parameters.replaceParameter(family, null, shared[2], BuiltInParameterGroup.PG_DATA, true));
+            });
+
+            Assert.Null(manager.get_Parameter("Fire"));
+            var replaced = manager.get_Parameter(shared[0].GUID);
+            Assert.False(replaced.IsInstance);
+            Assert.Equal(BuiltInParameterGroup.PG_IDENTITY_DATA, replaced.Definition.ParameterGroup);
+            Assert.True(manager.get_Parameter(shared[2].GUID).IsInstance);
         }
     }
 }

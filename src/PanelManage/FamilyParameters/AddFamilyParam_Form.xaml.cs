@@ -11,9 +11,6 @@ using System.IO;
 using System.Windows.Threading;
 using ComponentManager = Autodesk.Windows.ComponentManager;
 using System.Windows.Input;
-using Ixsato.Licence.ClientServices.REST;
-using RevitTools.PanelManage.Homepage;
-using RevitTools.PanelManage.License;
 using Application = Autodesk.Revit.ApplicationServices.Application;
 using MessageBox = System.Windows.MessageBox;
 using Cursor = System.Windows.Input.Cursor;
@@ -36,9 +33,9 @@ namespace RevitTools.PanelManage.FamilyParameters
     public AddFamilyParam_Form()
     {
       InitializeComponent();
-      if (selectShareFile() == false) this.Close();
-      else if (openSharedParameterFile() == false) this.Close();
-      else fillList();
+      // Without a file the list stays unbound and the command does not show the window.
+      if (selectShareFile() && openSharedParameterFile())
+        fillList();
 
 
     }
@@ -94,33 +91,13 @@ namespace RevitTools.PanelManage.FamilyParameters
       {
         foreach (DefinitionGroup g in definitionFile.Groups)
         {
-          TaskDialog.Show(g.Name.ToString(), g.Definitions.ToString());
-
           foreach (ExternalDefinition df in g.Definitions)
           {
             ParamsForReplace myParamsForReplace = default(ParamsForReplace);
             myParamsForReplace = new ParamsForReplace();
 
 
-            // A definition whose name equals a BuiltInParameter enum name takes that parameter's
-            // group from NamePGroup. Otherwise ParameterGroup keeps its initial value.
-            foreach (string param in Enum.GetNames(typeof(BuiltInParameter)))
-            {
-              Debug.Print(param);
-              Debug.Print(df.Name);
-
-              if (param.Equals(df.Name))
-              {
-                BuiltInParameter paramBuiltInParam;
-                Enum.TryParse(param, out paramBuiltInParam);
-                TaskDialog.Show(paramBuiltInParam.ToString(), LabelUtils.GetLabelFor(paramBuiltInParam));
-                RevitParameter.NamePGroup.TryGetValue(paramBuiltInParam, out BuiltInParameterGroup p);
-                TaskDialog.Show(null, p.ToString());
-                myParamsForReplace.Parameter.ParameterGroup = p;
-              }
-              Debug.Print(myParamsForReplace.Parameter.ParameterGroup.ToString());
-
-            }
+            myParamsForReplace.Parameter.ParameterGroup = df.ParameterGroup;
             myParamsForReplace.Parameter.Name = df.Name;
             myParamsForReplace.Parameter.UserModifiable = df.UserModifiable;
             myParamsForReplace.Parameter.Visible = df.Visible;
@@ -204,7 +181,7 @@ namespace RevitTools.PanelManage.FamilyParameters
 
     private void btnAdd_Click(object sender, RoutedEventArgs e)
     {
-      var definition = definitions.First();
+      var definition = (sender as FrameworkElement)?.DataContext as ParamsForReplace ?? definitions.First();
 
       addParameter(definition);
 
@@ -250,7 +227,7 @@ namespace RevitTools.PanelManage.FamilyParameters
       {
         var chunkSize = 1;
 
-        System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => { pgBar.Maximum = definitions.Where(param => param.Add == true).ToList().Count; }));
+        this.Dispatcher.Invoke(new Action(() => { pgBar.Maximum = definitions.Where(param => param.Add == true).ToList().Count; }));
         // The Add filter is re-evaluated on every pass, so Add flags must not change during the
         // loop. With 3 checked rows, i runs from 0 to 3 and the ranges hold 1, 1, 1 and 3 - 3 = 0
         // rows, so the last pass adds nothing. With no checked rows the single pass gets an empty
@@ -264,7 +241,7 @@ namespace RevitTools.PanelManage.FamilyParameters
           {
             // Called from a button click on the UI thread, so Invoke runs each action
             // synchronously and in order.
-            System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
+            this.Dispatcher.Invoke(new Action(() =>
             {
               // Shows the index of the row being added: 0 for the first row and count - 1 for the
               // last.

@@ -2,11 +2,6 @@ using System.Windows;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
-using Autodesk.Revit.DB.Structure.StructuralSections;
-using Ookii.Dialogs.Wpf;
-using RevitTools.Settings;
-using RevitTools.Toolkit;
 
 namespace RevitTools.PanelManage.FamilyParameters
 {

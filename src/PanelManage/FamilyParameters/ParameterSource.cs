@@ -1,15 +1,16 @@
 using Autodesk.Revit.DB;
-using Ookii.Dialogs.Wpf;
 
 namespace RevitTools.PanelManage.FamilyParameters
 {
     /// <summary>
-    /// Starts at 1, so default(ParameterSource), which is 0, matches no member.
+    /// None is 0, the default: a parameter that is not shared.
     /// </summary>
     public enum ParameterSource
     {
+        None = 0,
         Shared = 1,
         FamilyParameter = 2,
-        BuiltIn = 3
+        BuiltIn = 3,
+        Document = 4
     }
 }

@@ -11,15 +11,12 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 
-using RevitTools.Helper;
 using System.Windows;
 using Autodesk.Revit.ApplicationServices;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using RevitTools.PanelManage;
 using Ixsato.Licence.ClientServices.REST;
-using RevitTools.PanelManage.Homepage;
-using RevitTools.PanelManage.License;
 using Debug = System.Diagnostics.Debug;
 using Exception = System.Exception;
 using RevitTools.Common;
@@ -36,9 +33,29 @@ namespace RevitTools.PanelManage.FamilyParameters
 	    {
 		    private String origSharedParametersFilename;
 
+		    /// <summary>
+		    /// Works on the active family: the user picks a shared parameter file, and its ticked
+		    /// parameters are added to the family or replace the family parameters of the same GUID.
+		    /// The shared parameter file the application had is set back afterwards.
+		    /// </summary>
 		    public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
 		    {
-		      return Result.Succeeded;
+		      MyApplication.SetPlugin(commandData.Application);
+		      if (!commandData.Application.ActiveUIDocument.Document.IsFamilyDocument)
+		        return Result.Cancelled;
+		      origSharedParametersFilename = commandData.Application.Application.SharedParametersFilename;
+		      try
+		      {
+		        AddFamilyParam_Form form = new AddFamilyParam_Form();
+		        if (form.dgSharedParam.ItemsSource == null)
+		          return Result.Cancelled;
+		        form.ShowDialog();
+		        return Result.Succeeded;
+		      }
+		      finally
+		      {
+		        commandData.Application.Application.SharedParametersFilename = origSharedParametersFilename;
+		      }
 		    }
 	    }
 
@@ -62,7 +79,7 @@ namespace RevitTools.PanelManage.FamilyParameters
       // warned and an empty list is returned. Callers must handle zero entries.
       if (!File.Exists(filePath))
       {
-        MessageBox.Show(@"Bitte speichern Sie das Dokument " + document + @" lokal ab!" + "\nLogdaten in den Dokumenten Documents/Autodesk/Revit/Journals", @"Familie lokal abspeichern", MessageBoxButton.OK, MessageBoxImage.Warning);
+        MessageBox.Show(@"Bitte speichern Sie das Dokument " + document.PathName + @" lokal ab!" + "\nLogdaten in den Dokumenten Documents/Autodesk/Revit/Journals", @"Familie lokal abspeichern", MessageBoxButton.OK, MessageBoxImage.Warning);
 
         return FamilyParams;
       }
@@ -229,7 +246,7 @@ namespace RevitTools.PanelManage.FamilyParameters
       }
       p.IsTypeParameter = !fp.IsInstance;
 
-      p.IsType = fp.IsShared;
+      p.IsType = !fp.IsInstance;
       p.IsReporting = fp.IsReporting;
       p.IsSharedWithGlobalParam = false;
       return p;
@@ -285,9 +302,11 @@ namespace RevitTools.PanelManage.FamilyParameters
 
       // The instance/type flag is read before RemoveParameter, because the removed parameter
       // cannot be read afterwards. Removal comes before AddParameter, so the family never holds
-      // the old and new parameter at the same time.
-      bool isInstance = toReplaceParameter.IsInstance;
-      manager.RemoveParameter(toReplaceParameter);
+      // the old and new parameter at the same time. With nothing to replace, the new parameter
+      // is added as an instance parameter.
+      bool isInstance = toReplaceParameter?.IsInstance ?? true;
+      if (toReplaceParameter != null)
+        manager.RemoveParameter(toReplaceParameter);
       manager.AddParameter(newParameterDefinition, paramGroup, isInstance);
       // Reaching this line means both calls returned. A failure reaches the caller as an
       // exception, not as a false result.
@@ -423,15 +442,15 @@ namespace RevitTools.PanelManage.FamilyParameters
       createNewShareParamFile(definition);
       // The existing parameter is found by its name, not by GUID.
       familyParam_existing = manager.get_Parameter(paramsForReplace.Replace.ParamName);
-      IsType = paramsForReplace.Replace.IsType;
-      formula = paramsForReplace.Replace.fp.Formula;
+      IsType = paramsForReplace.Replace.IsType == true;
+      formula = paramsForReplace.Replace.fp?.Formula;
 
       //BuiltInParameterGroup
       BuiltInParameterGroup origParamGroup;
       // When the group name is not in the map, TryGetValue leaves origParamGroup at the enum's
       // default value.
       RevitParameter.BuiltInNameToPGroup.TryGetValue(paramsForReplace.Parameter.fp.Definition.ParameterGroup.ToString(), out origParamGroup);
-      FamilyParameter newParam = manager.AddParameter(definition, origParamGroup, paramsForReplace.Parameter.Visible);
+      FamilyParameter newParam = manager.AddParameter(definition, origParamGroup, !IsType);
 
 
       // An existing formula is carried over as is. Values are copied per type only when there is
@@ -441,13 +460,14 @@ namespace RevitTools.PanelManage.FamilyParameters
         manager.SetFormula(newParam, formula);
 
       }
-      else
+      else if (familyParam_existing != null)
       {
         // Switching CurrentType changes the family's active type, and the last type stays active
-        // after the loop. When IsType is set, the current type is left as it is.
+        // after the loop. A type parameter takes each type's own value; an instance parameter
+        // takes the current type's value.
         foreach (FamilyType type in manager.Types)
         {
-          if (IsType == false)
+          if (IsType)
           {
             manager.CurrentType = type;
           }
@@ -459,15 +479,19 @@ namespace RevitTools.PanelManage.FamilyParameters
           }
           else
           {
-            manager.Set(newParam, manager.CurrentType.AsValueString(familyParam_existing));
+            // Text is set as it is; a number is read back from its text with its units.
+            if (newParam.StorageType == StorageType.String)
+              manager.Set(newParam, manager.CurrentType.AsValueString(familyParam_existing));
+            else
+              manager.SetValueString(newParam, manager.CurrentType.AsValueString(familyParam_existing));
 
           }
 
         }
       } //Formula Section
 
-
-      return save;
+      if (save) saveFile(document);
+      return true;
     }
 
     public static bool deleteParam(Autodesk.Revit.DB.Document document, Autodesk.Revit.DB.FamilyParameter fp, bool save)

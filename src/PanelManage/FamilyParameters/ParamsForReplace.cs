@@ -19,6 +19,16 @@ namespace RevitTools.PanelManage.FamilyParameters
             LicenseManager.Validate(typeof(ParamsForReplace));
         }
 
+        /// <summary>
+        /// The shared parameter of the file, its instance and type forms, and the family parameter
+        /// it replaces (none when the family has no parameter of its GUID).
+        /// </summary>
+        public FamilyParam Parameter { get; } = new FamilyParam();
+        public FamilyParam Instance { get; } = new FamilyParam();
+        public FamilyParam Type { get; } = new FamilyParam();
+        public FamilyParam Replace { get; } = new FamilyParam();
+        public bool Add { get; set; }
+
         private bool _IsSelected;
         public bool IsSelected
         {
@@ -151,6 +161,9 @@ namespace RevitTools.PanelManage.FamilyParameters
         }
 
         private Document _document;
+
+        public string PathName => this._document.PathName;
+        public FamilyParameterSet ParameterSet => this._document.FamilyManager.Parameters;
         public Document Document
         {
             get
@@ -172,7 +185,7 @@ namespace RevitTools.PanelManage.FamilyParameters
             LicenseManager.Validate(typeof(Extension));
         }
 
-        public static void Sort<TSource, TKey>(this System.Collections.ObjectModel.Collection<TSource> source, Func<TSource, TKey> keySelector)
+        public static void Sort<TSource, TKey>(this System.Collections.ObjectModel.ObservableCollection<TSource> source, Func<TSource, TKey> keySelector)
         {
             if (source == null) throw new ArgumentException("source");
 
@@ -225,6 +238,61 @@ namespace RevitTools.PanelManage.FamilyParameters
 
         private string _ReplaceSelectedText;
         private string _ReplaceSelectText;
+
+        public FamilyParameter fp { get; set; }
+        public string ParamName { get; set; }
+        public string ParameterValue { get; set; }
+        public BuiltInParameterGroup Group { get; set; }
+        public string GroupString { get; set; }
+        public string StorageType { get; set; }
+        public bool IsDeterminedByFormula { get; set; }
+        public Guid GUID { get; set; }
+        public ParameterSource SharedParameterType { get; set; }
+        public bool IsSharedParameter { get; set; }
+        public bool IsTypeParameter { get; set; }
+        public bool IsReporting { get; set; }
+        public bool IsSharedWithGlobalParam { get; set; }
+        public bool UserModifiable { get; set; }
+        public bool Visible { get; set; }
+        public string SharedParameterOwnerGroup { get; set; }
+        public Guid SharedParameterGUID { get; set; }
+        public BuiltInParameterGroup ParameterGroup { get; set; } = BuiltInParameterGroup.PG_DATA;
+
+        public FamilyParam()
+        {
+        }
+
+        /// <summary>
+        /// The parameter as the given family type holds it.
+        /// </summary>
+        public FamilyParam(FamilyParameter familyParameter, FamilyType familyType)
+        {
+            this.fp = familyParameter;
+            this.ParamName = this.Name = familyParameter.Definition.Name;
+            this.Value = this.ParameterValue = familyType.AsValueString(familyParameter);
+            this.Group = this.ParameterGroup = familyParameter.Definition.ParameterGroup;
+            this.GroupString = LabelUtils.GetLabelFor(this.Group);
+            this.StorageType = familyParameter.StorageType.ToString();
+            this.IsDeterminedByFormula = familyParameter.IsDeterminedByFormula;
+            this.IsSharedParameter = familyParameter.IsShared;
+            if (familyParameter.IsShared)
+                this.GUID = familyParameter.GUID;
+            this.IsInstance = familyParameter.IsInstance;
+            this.IsType = this.IsTypeParameter = !familyParameter.IsInstance;
+            this.IsReporting = familyParameter.IsReporting;
+            this.ReplaceSelectedText = familyType.Name;
+        }
+
+        /// <summary>
+        /// The definition of this shared parameter in the application's shared parameter file, found
+        /// by its GUID; null when the file holds none.
+        /// </summary>
+        public Definition getDefinition()
+        {
+            DefinitionFile file = MyApplication.GetPlugin().Application.OpenSharedParameterFile();
+            return file?.Groups.SelectMany(group => group.Definitions).OfType<ExternalDefinition>()
+                .FirstOrDefault(definition => definition.GUID == this.SharedParameterGUID);
+        }
 
         public string ReplaceSelectedText
         {

@@ -81,6 +81,18 @@ namespace Autodesk.Revit.DB
         OST_Rooms = -2000160,
         OST_Levels = -2000240,
         OST_Views = -2000279,
+        OST_Lines = -2000051,
+        OST_DuctCurves = -2008000,
+        OST_DuctFitting = -2008010,
+        OST_DuctAccessory = -2008016,
+        OST_DuctTerminal = -2008013,
+        OST_PlaceHolderDucts = -2008160,
+        OST_FlexDuctCurves = -2008020,
+        OST_CableTray = -2008130,
+        OST_CableTrayFitting = -2008126,
+        OST_PipeCurves = -2008044,
+        OST_PipeFitting = -2008049,
+        OST_MechanicalEquipment = -2001140,
     }
 
     public partial class Element
@@ -116,6 +128,8 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         ALL_MODEL_MARK = -1001203,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
+        SYMBOL_ID_PARAM = -1002050,
+        ELEM_TYPE_PARAM = -1002052,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Reflection;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -15,5 +17,27 @@ namespace RevitTools.PanelConnect.ElementConnector
     [Transaction(TransactionMode.Manual)]
     public class Command : CommandProxy, IExternalCommand
     {
+        /// <summary>
+        /// Connects the selected MEP elements one to another.
+        /// </summary>
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            UIApplication = commandData.Application;
+            UIDocument = UIApplication.ActiveUIDocument;
+            Document = UIDocument.Document;
+
+            try
+            {
+                new ConnectorsManager(Document).ConnectAll(new Selection(UIDocument));
+                Log.Message(MethodInfo.GetCurrentMethod());
+            }
+            catch (Exception e)
+            {
+                Log.LogException(e, MethodInfo.GetCurrentMethod());
+                return LogException(Document, e);
+            }
+
+            return Result.Succeeded;
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
 
@@ -13,7 +14,11 @@ namespace RevitTools.PanelConnect.ElementConnector
         /// </summary>
         public static ConnectorManager GetConnectorManager(this Element element)
         {
-            return null;
+            // Ducts, pipes and cable trays hold their connectors themselves; fittings, terminals and
+            // equipment through their MEP model. Other elements have none.
+            if (element is MEPCurve mepCurve)
+                return mepCurve.ConnectorManager;
+            return (element as FamilyInstance)?.MEPModel?.ConnectorManager;
         }
 
         /// <summary>
@@ -21,7 +26,7 @@ namespace RevitTools.PanelConnect.ElementConnector
         /// </summary>
         public static List<Connector> GetConnectors(this ConnectorManager connectorManager)
         {
-            return null;
+            return connectorManager?.Connectors.Cast<Connector>().ToList() ?? new List<Connector>();
         }
 
         /// <summary>
@@ -29,7 +34,10 @@ namespace RevitTools.PanelConnect.ElementConnector
         /// </summary>
         public static bool CanBeConnected(this Connector connector, Connector availableConnector)
         {
-            return true;
+            // Both must be free, of one system domain, and on two different elements.
+            return !connector.IsConnected && !availableConnector.IsConnected
+                && connector.Domain == availableConnector.Domain
+                && connector.Owner.Id != availableConnector.Owner.Id;
         }
     }
 }

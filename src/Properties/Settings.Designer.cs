@@ -355,5 +355,49 @@ namespace RevitTools.Properties {
                 this["KeyParameterException"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("view")]
+        public string ExtendedFilterStartingPosition {
+            get {
+                return ((string)(this["ExtendedFilterStartingPosition"]));
+            }
+            set {
+                this["ExtendedFilterStartingPosition"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ExtendedFilterDefaultGroupBy {
+            get {
+                return ((bool)(this["ExtendedFilterDefaultGroupBy"]));
+            }
+            set {
+                this["ExtendedFilterDefaultGroupBy"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("ExtendedFilter")]
+        public string ExtendedFilterPanelModule {
+            get {
+                return ((string)(this["ExtendedFilterPanelModule"]));
+            }
+            set {
+                this["ExtendedFilterPanelModule"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ExtendedFilterViewModule {
+            get {
+                return ((string)(this["ExtendedFilterViewModule"]));
+            }
+            set {
+                this["ExtendedFilterViewModule"] = value;
+            }
+        }
     }
 }

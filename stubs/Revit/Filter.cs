@@ -166,3 +166,50 @@ namespace Autodesk.Revit.DB.Mechanical
 {
     public partial class Duct : MEPCurve { }
 }
+
+namespace Autodesk.Revit.DB
+{
+    public partial class ElementType
+    {
+        public string FamilyName { get; set; }
+    }
+
+    public partial class SpatialElement : Element { }
+
+    public partial class ForgeTypeId
+    {
+        public ForgeTypeId(string typeId) { TypeId = typeId; }
+        public string TypeId { get; }
+    }
+
+    public static partial class LabelUtils
+    {
+        /// <summary>The stand-in has no unit names: a unit is labelled by its type id.</summary>
+        public static string GetLabelForUnit(ForgeTypeId unitTypeId) => unitTypeId.TypeId;
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    [Flags]
+    public enum TaskDialogCommonButtons { None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8, Retry = 16, Close = 32 }
+
+    public partial class TaskDialog
+    {
+        readonly string title;
+
+        public TaskDialog(string title) { this.title = title; }
+
+        public string MainContent { get; set; }
+        public TaskDialogCommonButtons CommonButtons { get; set; }
+
+        /// <summary>Writes its text to standard output and returns the first of its buttons (Close when it has none).</summary>
+        public TaskDialogResult Show()
+        {
+            Console.WriteLine($"[TaskDialog] {title}: {MainContent}");
+            var first = Enum.GetValues(typeof(TaskDialogCommonButtons)).Cast<TaskDialogCommonButtons>()
+                .FirstOrDefault(b => b != TaskDialogCommonButtons.None && CommonButtons.HasFlag(b));
+            return first == TaskDialogCommonButtons.None ? TaskDialogResult.Close : (TaskDialogResult)Enum.Parse(typeof(TaskDialogResult), first.ToString());
+        }
+    }
+}

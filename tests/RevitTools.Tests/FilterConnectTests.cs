@@ -1,4 +1,7 @@
+using System;
+using System.ComponentModel;
 using System.Linq;
+using TreeNode = System.Windows.Forms.TreeNode;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.UI;
@@ -63,6 +66,108 @@ namespace RevitTools.Tests
             Assert.Equal(11, Origins(pipe)[0].X);
             Assert.DoesNotContain(pipe.ConnectorManager.Connectors, c => c.IsConnected);
             Assert.DoesNotContain(wall.ConnectorManager.Connectors, c => c.IsConnected);
+        }
+    }
+
+    public class ExtendedFilterTests
+    {
+        static Element Wall(ElementType type, string name) =>
+            new Element { Name = name, Category = new Category(BuiltInCategory.OST_Walls, "Walls") };
+
+        /// <summary>A view showing two walls of one type, two doors of two types of one family and a hidden wall.</summary>
+        static (Document, View, Element[]) Model3()
+        {
+            var view = new View();
+            var wallType = new ElementType { Name = "Generic 200", FamilyName = "Basic Wall" };
+            var family = new Family { Name = "Single Door" };
+            FamilyInstance Door(string typeName) => new FamilyInstance
+            {
+                Name = "Door", Category = new Category(BuiltInCategory.OST_Doors, "Doors"),
+                Symbol = new FamilySymbol { Name = typeName, Family = family }
+            };
+            var elements = new[] { Wall(wallType, "W1"), Door("900"), Wall(wallType, "W2"), Door("800"), Wall(wallType, "Hidden") };
+            var document = Model.Document(view, new Element[] { wallType }.Concat(elements).ToArray());
+            foreach (var wall in elements.Where(e => !(e is FamilyInstance)))
+                wall.AddParameter(new Parameter(new Definition("Type", BuiltInParameter.ELEM_TYPE_PARAM), StorageType.ElementId, wallType.Id));
+            Model.Change(document, () => view.HideElements(new[] { elements[4].Id }));
+            return (document, view, elements);
+        }
+
+        /// <summary>Builds the tree as the form's FillTree does, one class node per element class.</summary>
+        static TreeNode Tree(Document document, System.Collections.Generic.List<PanelFilter.ExtendedFilter.ExtendedFilterTreeElement> elements)
+        {
+            var worker = new PanelFilter.ExtendedFilter.ExtendedFilterWorker(document);
+            var roots = worker.PrepareTempNodesFromString(PanelFilter.ExtendedFilter.ModuleSelector.panelModuleNameByDefault);
+            Assert.True(worker.CheckFormatPreviewNode(roots));
+            var helper = new PanelFilter.ExtendedFilter.TreeElementHelper();
+            var root = helper.GetCloneNode(roots[0]);
+            foreach (var te in elements)
+            {
+                var element = te.Element ?? document.GetElement(te.ID);
+                var type = te.ElementType ?? element.GetType();
+                var existing = root.Nodes.Cast<TreeNode>().FirstOrDefault(n => ((PanelFilter.ExtendedFilter.ExtendedFilterNodeTag)n.Tag).userTag as Type == type);
+                var node = helper.GetNodeForType(type, element, e => e.Name, existing);
+                if (existing == null)
+                    root.Nodes.Add(node);
+            }
+            return root;
+        }
+
+        static string Dump(TreeNode node) =>
+            node.Text + (node.Nodes.Count == 0 ? "" : "(" + string.Join(",", node.Nodes.Cast<TreeNode>().Select(Dump)) + ")");
+
+        [Fact]
+        public void ViewElementsAreGroupedByClassCategoryFamilyAndType()
+        {
+            var (document, view, elements) = Model3();
+
+            var treeElements = new PanelFilter.ExtendedFilter.ExtendedFilterViewFilter(document, view).GetAllTreeElements();
+            var root = Tree(document, treeElements);
+
+            Assert.Equal("ExtendedFilter(Element(Walls(Basic Wall(Generic 200(W1,W2)))),FamilyInstance(Doors(Single Door(900(Door),800(Door)))))", Dump(root));
+            var leaf = root.Nodes[1].Nodes[0].Nodes[0].Nodes[1].Nodes[0];
+            Assert.Equal(elements[3].Id.IntegerValue, leaf.Tag);
+        }
+
+        [Fact]
+        public void SelectionScopeAndTreeFilterModuleReadTheirOwnElements()
+        {
+            var (document, view, elements) = Model3();
+
+            var selected = new PanelFilter.ExtendedFilter.ExtendedFilterViewFilter(document, view, new[] { elements[3].Id, elements[4].Id })
+                .GetAllTreeElements(false);
+            var byId = new PanelFilter.ExtendedFilter.TreeFilterViewFilter(document, view).GetTEFromTreeView();
+
+            Assert.Equal(new[] { elements[3], elements[4] }, selected.Select(te => te.Element));
+            Assert.All(byId, te => Assert.Null(te.Element));
+            Assert.Equal("ExtendedFilter(Element(Walls(Basic Wall(Generic 200(W1,W2)))),FamilyInstance(Doors(Single Door(900(Door),800(Door)))))", Dump(Tree(document, byId)));
+        }
+
+        [Fact]
+        public void ModuleStringWithNoRootOrARootTwiceIsRefused()
+        {
+            var worker = new PanelFilter.ExtendedFilter.ExtendedFilterWorker(new Document());
+
+            Assert.Equal(new[] { "Kategorie", "", "Podlaží" }, worker.PrepareTempNodesFromString("Kategorie; ;Podlaží").Select(n => n.Text));
+            Assert.True(worker.CheckFormatPreviewNode(worker.PrepareTempNodesFromString("Kategorie; ;Podlaží")));
+            Assert.False(worker.CheckFormatPreviewNode(worker.PrepareTempNodesFromString(" ; ")));
+            Assert.False(worker.CheckFormatPreviewNode(worker.PrepareTempNodesFromString("Kategorie;Kategorie")));
+        }
+
+        [Fact]
+        public void WithoutLicenceTheFormIsRefusedAndTheCommandFails()
+        {
+            var (document, _, elements) = Model3();
+            var app = Model.App(document);
+            app.ActiveUIDocument.Selection.SetElementIds(new[] { elements[0].Id });
+
+            var (result, output) = Model.Run(new PanelFilter.ExtendedFilter.FilterCommand(), app);
+
+            Assert.Equal(Result.Failed, result);
+            Assert.Contains("[TaskDialog]", output);
+            Assert.Equal(new[] { elements[0].Id }, app.ActiveUIDocument.Selection.GetElementIds());
+            var refusal = Assert.Throws<TypeInitializationException>(() => new PanelFilter.ExtendedFilter.FilterForm(app));
+            Assert.IsType<LicenseException>(refusal.InnerException);
         }
     }
 }

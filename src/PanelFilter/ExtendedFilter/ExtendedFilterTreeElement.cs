@@ -18,11 +18,14 @@ public class ExtendedFilterTreeElement
 
 	public Type ElementType { get; set; }
 
+	public ElementId ID { get; set; }
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public ExtendedFilterTreeElement(Element element)
 	{
 		Element = element;
-		// A null element is accepted and leaves ElementType null; ID fields start at zero.
+		// A null element is accepted and leaves ElementType and ID null; the int ID fields start at zero.
 		ElementType = element?.GetType();
+		ID = element?.Id;
 	}
 }

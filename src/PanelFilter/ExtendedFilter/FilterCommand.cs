@@ -1,5 +1,7 @@
 namespace RevitTools.PanelFilter.ExtendedFilter;
 
+using System;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
@@ -17,6 +19,23 @@ public class FilterCommand : CommandProxy, IExternalCommand
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
 	{
+		UIApplication = commandData.Application;
+		UIDocument = UIApplication.ActiveUIDocument;
+		Document = UIDocument.Document;
+		try
+		{
+			// The form fills its tree when it is shown and selects what the user checks.
+			using (FilterForm form = new FilterForm(UIApplication))
+			{
+				form.ShowDialog();
+			}
+			Log.Message(MethodInfo.GetCurrentMethod());
+		}
+		catch (Exception e)
+		{
+			Log.LogException(e, MethodInfo.GetCurrentMethod());
+			return LogException(Document, e);
+		}
 		return Result.Succeeded;
 	}
 

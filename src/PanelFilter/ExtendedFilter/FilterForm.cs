@@ -4,16 +4,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using A = Autodesk.Revit.DB;
-using B = Autodesk.Revit.DB.Architecture;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.Mechanical;
-using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using SpecTypeId = Autodesk.Revit.DB.SpecTypeId;
 using Ixsato.Licence.ClientServices.REST;
 using Ixsato.Licence.ClientServices.REST.Enums;
 namespace RevitTools.PanelFilter.ExtendedFilter;
@@ -50,6 +46,8 @@ public partial class FilterForm : System.Windows.Forms.Form
     private List<int> bannedCatID;
     private List<int> pIDInteger;
     public int callsRecur = 0;
+    private bool isAtLeastOneFinalNodeUnchecked;
+    private UserAccess userAccess = new UserAccess();
 
     static FilterForm()
     {
@@ -217,11 +215,11 @@ public partial class FilterForm : System.Windows.Forms.Form
     {
         if (rbtnSelection.Checked)
         {
-            // This scope clears the tree without an access check. GetAllTreeElements(false) builds
-            // the element list for this scope.
+            // This scope clears the tree without an access check. GetAllTreeElements(false) reads
+            // the selected elements.
             FilterTree.Nodes.Clear();
 
-            elementsSelectionCustom = new ExtendedFilterViewFilter(Document, ActiveView).GetAllTreeElements(false);
+            elementsSelectionCustom = new ExtendedFilterViewFilter(Document, ActiveView, UIDocument.Selection.GetElementIds()).GetAllTreeElements(false);
 
             FillTree();
 
@@ -450,7 +448,7 @@ public partial class FilterForm : System.Windows.Forms.Form
             // type are merged into that node instead of getting a new one.
             m_treeTypeNodes.Clear();
             TreeNode subNode = null;
-            if (tobeNode != null && tobeNode.Text != "")
+            if (FilterTree.Nodes.Count > 0)
             {
                 // Type nodes are always attached under the first root node.
                 subNode = FilterTree.Nodes[0];
@@ -467,17 +465,14 @@ public partial class FilterForm : System.Windows.Forms.Form
                     {
                         if (te.ElementType != null)
                         {
-                            // Elements that carry an ElementType are grouped by that type's class.
-                            // The new type node is tagged with the ID of the first element of that
-                            // type.
-                            type = te.ElementType.GetType();
+                            // Elements that carry an ElementType are grouped by that class.
+                            type = te.ElementType;
                             elementId = te.ID;
                             matchingTreeNode = GetExistingNodeForType(type);
 
                             if (matchingTreeNode == null)
                             {
                                 TreeNode treeNode = GetNodeForType(type, te);
-                                treeNode.Tag = elementId.IntegerValue;
                                 subNode.Nodes.Add(treeNode);
                                 m_treeTypeNodes.Add(treeNode);
                             }
@@ -505,7 +500,6 @@ public partial class FilterForm : System.Windows.Forms.Form
                             if (matchingTreeNode == null)
                             {
                                 TreeNode treeNode = GetNodeForType(type, te);
-                                treeNode.Tag = elementId.IntegerValue;
                                 subNode.Nodes.Add(treeNode);
                                 m_treeTypeNodes.Add(treeNode);
                             }
@@ -524,14 +518,13 @@ public partial class FilterForm : System.Windows.Forms.Form
                     {
                         if (te.ElementType != null)
                         {
-                            type = te.ElementType.GetType();
+                            type = te.ElementType;
                             elementId = te.ID;
                             matchingTreeNode = GetExistingNodeForType(type);
 
                             if (matchingTreeNode == null)
                             {
                                 TreeNode treeNode = GetNodeForType(type, te);
-                                treeNode.Tag = elementId.IntegerValue;
                                 subNode.Nodes.Add(treeNode);
                                 m_treeTypeNodes.Add(treeNode);
                             }
@@ -556,7 +549,6 @@ public partial class FilterForm : System.Windows.Forms.Form
                             if (matchingTreeNode == null)
                             {
                                 TreeNode treeNode = GetNodeForType(type, te);
-                                treeNode.Tag = elementId.IntegerValue;
                                 subNode.Nodes.Add(treeNode);
                                 m_treeTypeNodes.Add(treeNode);
                             }
@@ -575,14 +567,13 @@ public partial class FilterForm : System.Windows.Forms.Form
                     {
                         if (te.ElementType != null)
                         {
-                            type = te.ElementType.GetType();
+                            type = te.ElementType;
                             elementId = te.ID;
                             matchingTreeNode = GetExistingNodeForType(type);
 
                             if (matchingTreeNode == null)
                             {
                                 TreeNode treeNode = GetNodeForType(type, te);
-                                treeNode.Tag = elementId.IntegerValue;
                                 subNode.Nodes.Add(treeNode);
                                 m_treeTypeNodes.Add(treeNode);
                             }
@@ -607,7 +598,6 @@ public partial class FilterForm : System.Windows.Forms.Form
                             if (matchingTreeNode == null)
                             {
                                 TreeNode treeNode = GetNodeForType(type, te);
-                                treeNode.Tag = elementId.IntegerValue;
                                 subNode.Nodes.Add(treeNode);
                                 m_treeTypeNodes.Add(treeNode);
                             }
@@ -736,6 +726,15 @@ public partial class FilterForm : System.Windows.Forms.Form
         return null;
     }
 
+    /// <summary>
+    /// A new class node holding the element, or the given class node with the element added.
+    /// Elements listed by id alone are read from the document.
+    /// </summary>
+    private TreeNode GetNodeForType(Type type, ExtendedFilterTreeElement te, TreeNode typeNode = null)
+    {
+        return new TreeElementHelper().GetNodeForType(type, te.Element ?? Document.GetElement(te.ID), GetElementLabel, typeNode);
+    }
+
     private System.Windows.Forms.TreeNode GetExistingNodeForType(Type objType)
     {
         // Levels and spatial elements are matched by the category name stored in userTag; other
@@ -744,7 +743,7 @@ public partial class FilterForm : System.Windows.Forms.Form
         {
             List<System.Windows.Forms.TreeNode> nodesByCategory;
             nodesByCategory = m_treeTypeNodes.Cast<System.Windows.Forms.TreeNode>().Where(p =>
-                                                                       (string)((ExtendedFilterNodeTag)p.Tag).userTag == BuiltInCategory.OST_Levels.ToString()).ToList();
+                                                                       ((ExtendedFilterNodeTag)p.Tag).userTag as string == BuiltInCategory.OST_Levels.ToString()).ToList();
             if (nodesByCategory.Count > 0)
             {
                 return nodesByCategory[0];
@@ -754,7 +753,7 @@ public partial class FilterForm : System.Windows.Forms.Form
         {
             List<System.Windows.Forms.TreeNode> nodesByCategory;
             nodesByCategory = m_treeTypeNodes.Cast<System.Windows.Forms.TreeNode>().Where(p =>
-                                                                       (string)((ExtendedFilterNodeTag)p.Tag).userTag == BuiltInCategory.OST_Rooms.ToString()).ToList();
+                                                                       ((ExtendedFilterNodeTag)p.Tag).userTag as string == BuiltInCategory.OST_Rooms.ToString()).ToList();
             if (nodesByCategory.Count > 0)
             {
                 return nodesByCategory[0];
@@ -764,7 +763,7 @@ public partial class FilterForm : System.Windows.Forms.Form
         {
             List<System.Windows.Forms.TreeNode> nodesByType;
             nodesByType = m_treeTypeNodes.Cast<System.Windows.Forms.TreeNode>().Where(p =>
-                                                        (Type)((ExtendedFilterNodeTag)p.Tag).userTag == objType).ToList();
+                                                        ((ExtendedFilterNodeTag)p.Tag).userTag as Type == objType).ToList();
             if (nodesByType.Count > 0)
             {
                 return nodesByType[0];
@@ -875,7 +874,7 @@ public partial class FilterForm : System.Windows.Forms.Form
         {
             case "Double":
                 dataTable.Rows.Add("=", Localization.FiltrRovno);
-                dataTable.Rows.Add("<>", Localization.FiltrMensiNez);
+                dataTable.Rows.Add("<>", Localization.FiltrNerovno);
                 dataTable.Rows.Add(">", Localization.FiltrVetsiNez);
                 dataTable.Rows.Add("<", Localization.FiltrMensiNez);
                 dataTable.Rows.Add(">=", Localization.FiltrVetsiRovno);
@@ -883,7 +882,7 @@ public partial class FilterForm : System.Windows.Forms.Form
                 break;
             case "Integer":
                 dataTable.Rows.Add("=", Localization.FiltrRovno);
-                dataTable.Rows.Add("<>", Localization.FiltrMensiNez);
+                dataTable.Rows.Add("<>", Localization.FiltrNerovno);
                 dataTable.Rows.Add(">", Localization.FiltrVetsiNez);
                 dataTable.Rows.Add("<", Localization.FiltrMensiNez);
                 dataTable.Rows.Add(">=", Localization.FiltrVetsiRovno);
@@ -897,7 +896,7 @@ public partial class FilterForm : System.Windows.Forms.Form
                 break;
             case "ElementId":
                 dataTable.Rows.Add("=", Localization.FiltrRovno);
-                dataTable.Rows.Add("<>", Localization.FiltrMensiNez);
+                dataTable.Rows.Add("<>", Localization.FiltrNerovno);
                 break;
         }
         return dataTable;

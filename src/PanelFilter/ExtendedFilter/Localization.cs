@@ -333,6 +333,14 @@ namespace RevitTools.PanelFilter.ExtendedFilter;
             }
         }
         
+        public static string FiltrNerovno
+        {
+            get
+            {
+                return ResourceManager.GetString("FiltrNerovno", resourceCulture);
+            }
+        }
+        
         public static string FiltrObsahuje
         {
             get

@@ -155,6 +155,32 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void ParameterRulesCompareByStorageType()
+        {
+            var (document, _, elements) = Model3();
+            var door = elements[1];
+            var mark = door.AddParameter(new Parameter(new Definition("Mark"), StorageType.String, "D-12"));
+            var width = door.AddParameter(new Parameter(new Definition("Width"), StorageType.Double, 900.0));
+            var count = door.AddParameter(new Parameter(new Definition("Count"), StorageType.Integer, 3));
+            var type = elements[0].LookupParameter("Type");
+            var worker = new PanelFilter.ExtendedFilter.ExtendedFilterWorker(document);
+
+            Assert.Equal(new[] { "Count", "Mark", "Type", "Width" },
+                worker.GetParameters(new PanelFilter.ExtendedFilter.ExtendedFilterViewFilter(document, document.ActiveView).GetAllTreeElements()).Select(p => p.Definition.Name));
+            Assert.True(worker.MatchesRule(mark, "BeginsWith", "D-"));
+            Assert.True(worker.MatchesRule(mark, "Contains", "-1"));
+            Assert.False(worker.MatchesRule(mark, "EndsWith", "D"));
+            Assert.True(worker.MatchesRule(width, "<>", "800"));
+            Assert.False(worker.MatchesRule(width, "<", "900"));
+            Assert.True(worker.MatchesRule(width, "<=", "900"));
+            Assert.True(worker.MatchesRule(count, ">", "2"));
+            Assert.False(worker.MatchesRule(count, "=", "three"));
+            Assert.True(worker.MatchesRule(type, "=", "Generic 200"));
+            Assert.True(worker.MatchesRule(type, "<>", "Generic 300"));
+            Assert.False(worker.MatchesRule(door.LookupParameter("Fire rating"), "=", ""));
+        }
+
+        [Fact]
         public void WithoutLicenceTheFormIsRefusedAndTheCommandFails()
         {
             var (document, _, elements) = Model3();

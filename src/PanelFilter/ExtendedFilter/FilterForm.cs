@@ -256,8 +256,17 @@ public partial class FilterForm : System.Windows.Forms.Form
 
     private void btnFilterParameter_Click(object sender, EventArgs e)
     {
-        // Runs the same tree-based selection as btnFilter.
+        // Runs the same tree-based selection as btnFilter, then keeps the elements that meet every
+        // rule whose row is checked as used.
         btnFilter_Click(sender, e);
+        List<DataGridViewRow> rules = dataGridView1.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[Pouzit.Index].Value is true).ToList();
+        if (rules.Count == 0)
+            return;
+        ExtendedFilterWorker worker = new ExtendedFilterWorker(Document);
+        selectElements = selectElements.Where(id => rules.All(r => worker.MatchesRule(
+            Document.GetElement(id)?.LookupParameter((string)r.Cells[Nazev.Index].Value),
+            r.Cells[Operator.Index].Value as string, r.Cells[Hodnota.Index].Value as string))).ToList();
+        UIDocument.Selection.SetElementIds(selectElements);
     }
 
     private void dataGridView1_Sorted(object sender, EventArgs e)
@@ -616,6 +625,11 @@ public partial class FilterForm : System.Windows.Forms.Form
             // The grouping list mirrors the root node texts, so reordering works on the same names
             // the tree shows.
             lbOrder.Items.AddRange(FilterTree.Nodes.Cast<TreeNode>().Select(t => t.Text).ToArray());
+
+            // The parameter grid lists the parameters of the scope's elements.
+            parametrs = new ExtendedFilterWorker(Document).GetParameters(
+                rbtnProject.Checked ? elementsProjectCustom : rbtnView.Checked ? elementsViewCustom : elementsSelectionCustom);
+            SetParameter();
         }
 
         // Expects at least one root node. m_types is a snapshot of the first root's children and

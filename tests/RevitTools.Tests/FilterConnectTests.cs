@@ -71,7 +71,7 @@ namespace RevitTools.Tests
 
     public class ExtendedFilterTests
     {
-        static Element Wall(ElementType type, string name) =>
+        static Element Wall(string name) =>
             new Element { Name = name, Category = new Category(BuiltInCategory.OST_Walls, "Walls") };
 
         /// <summary>A view showing two walls of one type, two doors of two types of one family and a hidden wall.</summary>
@@ -85,7 +85,7 @@ namespace RevitTools.Tests
                 Name = "Door", Category = new Category(BuiltInCategory.OST_Doors, "Doors"),
                 Symbol = new FamilySymbol { Name = typeName, Family = family }
             };
-            var elements = new[] { Wall(wallType, "W1"), Door("900"), Wall(wallType, "W2"), Door("800"), Wall(wallType, "Hidden") };
+            var elements = new[] { Wall("W1"), Door("900"), Wall("W2"), Door("800"), Wall("Hidden") };
             var document = Model.Document(view, new Element[] { wallType }.Concat(elements).ToArray());
             foreach (var wall in elements.Where(e => !(e is FamilyInstance)))
                 wall.AddParameter(new Parameter(new Definition("Type", BuiltInParameter.ELEM_TYPE_PARAM), StorageType.ElementId, wallType.Id));

@@ -13,6 +13,7 @@ namespace RevitTools.Common
         public UIApplication UIApplication { get; set; }
         public UIDocument UIDocument { get; set; }
         public Document Document { get; set; }
+        public ExternalCommandData ExternalCommandData { get; set; }
 
         /// <summary>
         /// A cancelled pick or selection cancels the command; any other exception is shown to the

@@ -19,5 +19,17 @@ namespace RevitTools
                 ? collector.WhereElementIsNotElementType().ToElements()
                 : collector.OfClass(type).ToElements();
         }
+
+        /// <summary>
+        /// The opening's own detail, now pending in ProstupyCacheModel: its instance changed.
+        /// </summary>
+        public static List<PanelOpenings.Openings.ProstupDetail> FindInstersectingProstups(this FamilyInstance fi, Document document)
+        {
+            var pds = new List<PanelOpenings.Openings.ProstupDetail>();
+            if (BIMBI.ProstupyCacheModel.GetProstups(document).TryGetValue(fi.Id, out var pd))
+                pds.Add(pd);
+            BIMBI.ProstupyCacheModel.AddPending(document, pds);
+            return pds;
+        }
     }
 }

@@ -55,9 +55,13 @@ namespace RevitTools.PanelOpenings
         }
 
 
+        /// <summary>
+        /// Created at start-up, behind the licence check: registers the openings pane and updater.
+        /// </summary>
         public PanelOpenings()
         {
-
+            global::RevitTools.PanelOpenings.Openings.CommandOtvory.RegisterDockWindow(Internal.RevitTools.Instance.UiControlledApplication);
+            global::RevitTools.PanelOpenings.Openings.CommandOtvory.RegisterUpdater(Internal.RevitTools.Instance.UiControlledApplication);
         }
 
         public override void Create(CreationData creationData)

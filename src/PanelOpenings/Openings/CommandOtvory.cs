@@ -5,15 +5,12 @@ using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
 using Autodesk.Revit.UI.Selection;
-using RevitTools.ElectricalMaterials;
-using RevitTools.Settings;
 using System;
 using System.IO;
 using System.Windows;
 using System.Collections.Generic;
+using System.Linq;
 using RevitTools.Common;
-using RevitTools.UI.Windows;
-using RevitTools.Updaters;
 using Visibility = System.Windows.Visibility;
 using System.ComponentModel;
 
@@ -56,24 +53,23 @@ namespace RevitTools.PanelOpenings.Openings
         {
             ExternalCommandData = commandData;
             InitializeProperties();
-            TaskDialog.Show("info", "Test 5");
+            Initialize();
 
-            // The window is created only on the first run and kept in a static field. Later runs
-            // just show the same instance again, with its state kept.
-            if (prostupyFormDockableWindow == null)
+            // The page is created and registered at start-up (RegisterDockWindow); the first run
+            // gives it the document and watches the selection. Each run toggles the pane.
+            if (isWindowVisible == null)
             {
-                prostupyFormDockableWindow = new Prostupy_Form();
-                prostupyFormDockableWindow.MinWidth = 300;
-                prostupyFormDockableWindow.MinHeight = 300;
-                prostupyFormDockableWindow.Height = 800;
-                prostupyFormDockableWindow.Width = 400;
-                prostupyFormDockableWindow.Show();
+                prostupyFormDockableWindow.UIDocument = uiDoc;
+                prostupyFormDockableWindow.init();
+                _selectionChangedWatcher.SelectionChanged += OnSelectionChanged;
                 uiApp.handleApplicationIdling();
             }
+            DockablePane dockablePane = uiApp.GetDockablePane(dpidProstupy);
+            if (dockablePane.IsShown())
+                dockablePane.Hide();
             else
-            {
-                prostupyFormDockableWindow.Show();
-            }
+                dockablePane.Show();
+            isWindowVisible = dockablePane.IsShown();
             return Result.Succeeded;
         }
 
@@ -108,8 +104,17 @@ namespace RevitTools.PanelOpenings.Openings
         }
 
 
-        public static void RegisterDockWindow()
+        /// <summary>
+        /// Revit takes dockable panes at start-up only: the page is created here, once, and kept.
+        /// </summary>
+        public static void RegisterDockWindow(UIControlledApplication uiApp)
         {
+            prostupyFormDockableWindow = new Prostupy_Form();
+            prostupyFormDockableWindow.MinWidth = 300;
+            prostupyFormDockableWindow.MinHeight = 300;
+            prostupyFormDockableWindow.Height = 800;
+            prostupyFormDockableWindow.Width = 400;
+            uiApp.RegisterDockablePane(dpidProstupy, Localization.Prostupy_Button, prostupyFormDockableWindow);
         }
 
         #region on Event
@@ -133,9 +138,8 @@ namespace RevitTools.PanelOpenings.Openings
         private void OnSelectionChanged(object sender, EventArgs e)
         {
             ICollection<ElementId> elementIds = uiApp.ActiveUIDocument.Selection.GetElementIds();
-            ICollection<ElementId> allUncutElements = GetElementsIntersectingSelectedDocPanels(document, elementIds, view, out ICollection<ElementId> _);
-
-            ElementMaterialsManager.Instance(document).ResetMaterialsWithoutIdsView(EventHandlerProstupySelectElementId.SelectedElements);
+            if (elementIds.Count > 0)
+                prostupyFormDockableWindow.selectChange(elementIds.ToList());
 
         }
         public static void OnControlledApplicationDocumentClosing(object sender, DocumentClosingEventArgs e)
@@ -158,8 +162,20 @@ namespace RevitTools.PanelOpenings.Openings
             }
         }
         #region Updaters
+        /// <summary>
+        /// GeometryUpdater keeps the openings' data in step when an opening, its MEP curve or its
+        /// host changes or is deleted.
+        /// </summary>
         public static void RegisterUpdater(Autodesk.Revit.UI.UIControlledApplication uiApp)
         {
+            GeometryUpdater updater = new GeometryUpdater(uiApp.ActiveAddInId);
+            UpdaterRegistry.RegisterUpdater(updater);
+            ElementFilter filter = new LogicalOrFilter(new List<ElementFilter>()
+            {
+                new ElementClassFilter(typeof(FamilyInstance)), new ElementClassFilter(typeof(MEPCurve)), new ElementClassFilter(typeof(HostObject))
+            });
+            UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), filter, Element.GetChangeTypeAny());
+            UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), filter, Element.GetChangeTypeElementDeletion());
         }
         #endregion
     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using RevitTools.BIMBI;
-using RevitTools.Extensions;
 
 namespace RevitTools.PanelOpenings.Openings;
 
@@ -29,6 +28,7 @@ public class GeometryUpdater : IUpdater
     public GeometryUpdater(AddInId id)
     {
         mAddinId = id;
+        mUpdaterId = new UpdaterId(mAddinId, new Guid("3C1D9B52-7E4A-4F0B-9A61-5D2C8E7B4F30"));
     }
 
     public void Execute(UpdaterData data)
@@ -63,26 +63,23 @@ public class GeometryUpdater : IUpdater
                 {
                     // no prostups in cache fo this element. Do nothing unless the element is intersecting within prostups
                     pds = ProstupyCacheModel.GetCachedIntersectingProstups(data.GetTransactionNames().FirstOrDefault(), document, el);
-                    // This returns from Execute, not only from this element, so any remaining ids
-                    // in the set are not visited.
                     if (pds.Count == 0)
-                        return;
-                }
-                #endregion
-                
-                #region Element is deleted
-                // Runs only after the lookup above has produced a non-empty list or found cached
-                // prostups for the element.
-                if (data.GetDeletedElementIds().Contains(elementId))
-                {
-                    // Delete ProstupDetail
-                    ProstupyCacheModel.RemoveProstups(el.Id, document);
+                        continue;
                 }
                 #endregion
                     
                 // Called once per processed element, inside the loop.
                 ProstupyCacheModel.CheckPending();
             }
+
+            #region Element is deleted
+            foreach (var elementId in data.GetDeletedElementIds())
+            {
+                // Delete ProstupDetail
+                ProstupyCacheModel.RemoveProstups(elementId, document);
+            }
+            ProstupyCacheModel.CheckPending();
+            #endregion
         }
         catch (Exception e)
         {
@@ -130,7 +127,7 @@ public class GeometryUpdater : IUpdater
 
     public UpdaterId GetUpdaterId()
     {
-        return null;
+        return mUpdaterId;
     }
 
     public string GetUpdaterName()

@@ -1,4 +1,3 @@
-using RevitTools.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -65,21 +64,21 @@ namespace RevitTools.PanelOpenings.Openings
             {
                 pd = details[0];
 
-                txtVyska.Text = pd.Height.ToString();
-                txtSirka.Text = pd.Width.ToString();
-                txtPrumer.Text = pd.Diameter.ToString();
-                txtOdsazeni.Text = pd.Distance.ToString();
+                txtVyska.Text = pd.OtvorVyska.ToString();
+                txtSirka.Text = pd.OtvorSirka.ToString();
+                txtPrumer.Text = pd.OtvorPrumer.ToString();
+                txtOdsazeni.Text = pd.Odsazeni.ToString();
                 
-                if (pd.FireHole == 1)
+                if (pd.PozarniUcpavka)
                 {
                     cbPozarniUcpavka.IsChecked = true;
-                    txtPozarniUcpavkaName.Text = pd.FireHoleName;
+                    txtPozarniUcpavkaName.Text = pd.PozarniUcpavkaName;
                     txtPozarniUcpavkaName.IsEnabled = true;
                 }
                 else
                 {
                     cbPozarniUcpavka.IsChecked = false;
-                    txtPozarniUcpavkaName.Text = pd.FireHoleName;
+                    txtPozarniUcpavkaName.Text = pd.PozarniUcpavkaName;
                     txtPozarniUcpavkaName.IsEnabled = false;
                 }
             }
@@ -87,15 +86,15 @@ namespace RevitTools.PanelOpenings.Openings
             {
                 pd = details.Last();
 
-                txtVyska.Text = pd.Height.ToString();
-                txtSirka.Text = pd.Width.ToString();
-                txtPrumer.Text = pd.Diameter.ToString();
-                txtOdsazeni.Text = pd.Distance.ToString();
+                txtVyska.Text = pd.OtvorVyska.ToString();
+                txtSirka.Text = pd.OtvorSirka.ToString();
+                txtPrumer.Text = pd.OtvorPrumer.ToString();
+                txtOdsazeni.Text = pd.Odsazeni.ToString();
                 
-                if (pd.FireHole == 1)
+                if (pd.PozarniUcpavka)
                 {
                     cbPozarniUcpavka.IsChecked = true;
-                    txtPozarniUcpavkaName.Text = pd.FireHoleName;
+                    txtPozarniUcpavkaName.Text = pd.PozarniUcpavkaName;
                     txtPozarniUcpavkaName.IsEnabled = true;
                 }
                 else
@@ -110,18 +109,18 @@ namespace RevitTools.PanelOpenings.Openings
             // its box differs from this baseline, so untouched fields keep each opening's own
             // value. For example, with heights 200 and 300, where 300 is shown, editing only the
             // width leaves the heights at 200 and 300.
-            vyska = pd.Height;
-            sirka = pd.Width;
-            prumer = pd.Diameter;
-            odsazeni = pd.Distance;
+            vyska = pd.OtvorVyska;
+            sirka = pd.OtvorSirka;
+            prumer = pd.OtvorPrumer;
+            odsazeni = pd.Odsazeni;
             
             // The baseline is true or false, even when the box is shown indeterminate.
-            pozarniUcpavka = pd.FireHole == 1;
-            pozarniUcpavkaName = pd.FireHoleName;
+            pozarniUcpavka = pd.PozarniUcpavka;
+            pozarniUcpavkaName = pd.PozarniUcpavkaName;
 
             this.statusDisplay = statusDisplay;
             
-            if (statusDisplay == ProstupStatus.ToCheck)
+            if (statusDisplay == ProstupStatus.Moved)
             {
                 lblSirka.Foreground = System.Windows.Media.Brushes.Red;
                 lblVyska.Foreground = System.Windows.Media.Brushes.Red;
@@ -171,17 +170,17 @@ namespace RevitTools.PanelOpenings.Openings
         /// </summary>
         private void writeChanges()
         {
-            if (!int.TryParse(txtVyska.Text, out int newVyska))
-                txtVyska.Text = vyska.ToString();
+            if (!double.TryParse(txtVyska.Text, out double newVyska))
+                txtVyska.Text = (newVyska = vyska).ToString();
 
-            if (!int.TryParse(txtSirka.Text, out int newSirka))
-                txtSirka.Text = sirka.ToString();
+            if (!double.TryParse(txtSirka.Text, out double newSirka))
+                txtSirka.Text = (newSirka = sirka).ToString();
 
-            if (!int.TryParse(txtPrumer.Text, out int newPrumer))
-                txtPrumer.Text = prumer.ToString();
+            if (!double.TryParse(txtPrumer.Text, out double newPrumer))
+                txtPrumer.Text = (newPrumer = prumer).ToString();
 
-            if (!int.TryParse(txtOdsazeni.Text, out int newOdsazeni))
-                txtOdsazeni.Text = odsazeni.ToString();
+            if (!double.TryParse(txtOdsazeni.Text, out double newOdsazeni))
+                txtOdsazeni.Text = (newOdsazeni = odsazeni).ToString();
 
             // Setting IsChecked to false raises Unchecked, which re-enters writeChanges through
             // cbPozarniUcpavka_Checked while enableEvent is true.
@@ -190,13 +189,12 @@ namespace RevitTools.PanelOpenings.Openings
 
             foreach (ProstupDetail pd in details)
             {
-                pd.Height = newVyska == vyska ? pd.Height : newVyska;
-                pd.Width = newSirka == sirka ? pd.Width : newSirka;
-                pd.Diameter = newPrumer == prumer ? pd.Diameter : newPrumer;
-                pd.Distance = newOdsazeni == odsazeni ? pd.Distance : newOdsazeni;
-                // FireHole is stored as 1 for a seal and 0 for none.
-                pd.FireHole = cbPozarniUcpavka.IsChecked == pozarniUcpavka ? pd.FireHole : cbPozarniUcpavka.IsChecked == true ? 1 : 0;
-                pd.FireHoleName = txtPozarniUcpavkaName.Text == pozarniUcpavkaName ? pd.FireHoleName : txtPozarniUcpavkaName.Text;
+                pd.OtvorVyska = newVyska == vyska ? pd.OtvorVyska : newVyska;
+                pd.OtvorSirka = newSirka == sirka ? pd.OtvorSirka : newSirka;
+                pd.OtvorPrumer = newPrumer == prumer ? pd.OtvorPrumer : newPrumer;
+                pd.Odsazeni = newOdsazeni == odsazeni ? pd.Odsazeni : newOdsazeni;
+                pd.PozarniUcpavka = cbPozarniUcpavka.IsChecked == pozarniUcpavka ? pd.PozarniUcpavka : cbPozarniUcpavka.IsChecked == true;
+                pd.PozarniUcpavkaName = txtPozarniUcpavkaName.Text == pozarniUcpavkaName ? pd.PozarniUcpavkaName : txtPozarniUcpavkaName.Text;
             }
         }
 
@@ -229,10 +227,11 @@ namespace RevitTools.PanelOpenings.Openings
             writeChanges();
             foreach (ProstupDetail pd in details)
             {
-                pd.StatusComment = "";
-                pd.Status = ProstupStatus.Ok;
+                pd.IsInvalidMessage = "";
+                pd.IsMoved = false;
             }
 
+            CommandOtvory.RaiseEvent(new RequestObject() { ActionID = ActionID.UpdateInformation, data = details });
             parentForm.SelectListboxItems(details);
             parentForm.changeUI();
             parentForm.UpdateListbox();

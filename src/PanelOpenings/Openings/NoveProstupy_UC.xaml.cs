@@ -5,17 +5,12 @@ using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using Microsoft.Win32;
 using RevitTools.PanelOpenings;
-using RevitTools.PanelOpenings.Api;
-using RevitTools.PanelOpenings.Dbo;
-using RevitTools.PanelOpenings.Services;
-using RevitTools.PanelOpenings.Views;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using static RevitTools.PanelOpenings.Api.RevitApi;
 using Binding = System.Windows.Data.Binding;
 using License = Ixsato.Licence;
 
@@ -116,14 +111,14 @@ namespace RevitTools.PanelOpenings.Openings
         /// </summary>
         private void btnSetFiles_Click(object sender, RoutedEventArgs e)
         {
-            FileSet fileSet = new FileSet();
+            SetFiles_Form fileSet = new SetFiles_Form();
             fileSet.onOK += new EventHandler(F_onOK);
             fileSet.ShowDialog();
         }
 
         private void F_onOK(object sender, EventArgs e)
         {
-            App.Settings.save();
+            Properties.Settings.Default.Save();
         }
 
         private void btnCreateAll_Click(object sender, RoutedEventArgs e)
@@ -185,6 +180,34 @@ namespace RevitTools.PanelOpenings.Openings
         public void Initialize()
         {
 
+        }
+
+        /// <summary>
+        /// The request the new openings are for (null: none).
+        /// </summary>
+        public ProstupDetail pozadavek;
+
+        public void setPozadavek(ProstupDetail pd)
+        {
+            pozadavek = pd;
+        }
+
+        /// <summary>
+        /// Searches the crossings of one category.
+        /// </summary>
+        public void btnAdd_Click(Categorie category)
+        {
+            selectedCategory = category;
+            cmbKategorie.SelectedItems.Clear();
+            this.onSearch(this, new EventArgs());
+        }
+
+        /// <summary>
+        /// Searches the crossings of the categories chosen in the combo box.
+        /// </summary>
+        public void searchComboBoxCategory()
+        {
+            this.onSearch(this, new EventArgs());
         }
     }
 }

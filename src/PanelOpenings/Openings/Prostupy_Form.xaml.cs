@@ -9,6 +9,8 @@ using Autodesk.Revit.DB;
 using System.Windows.Shapes;
 using Path = System.IO.Path;
 using Button = System.Windows.Controls.Button;
+using System.Linq;
+using RevitTools.BIMBI;
 
 
 namespace RevitTools.PanelOpenings.Openings
@@ -43,12 +45,17 @@ namespace RevitTools.PanelOpenings.Openings
     {
     }
 
+    /// <summary>
+    /// Turns the requests into openings.
+    /// </summary>
     private void UcPozadavkyTop_onCreateAll(object sender, EventArgs e)
     {
+      CommandOtvory.RaiseEvent(new RequestObject() { ActionID = ActionID.InsertOtvor, data = ProstupsList.list.Where(pd => pd.ProstupStatus == ProstupStatus.Request).ToList() });
     }
 
     private void UcNoveProstupy_onValidate(object sender, EventArgs e)
     {
+      CommandOtvory.RaiseEvent(new RequestObject() { ActionID = ActionID.Validate });
     }
 
     private void UcMultiLineEdit_onMerge(object sender, EventArgs e)
@@ -69,14 +76,28 @@ namespace RevitTools.PanelOpenings.Openings
 
     private void UcNoveProstupy_onCreateRequestAll(object sender, EventArgs e)
     {
+      CommandOtvory.RaiseEvent(new RequestObject() { ActionID = ActionID.InsertRequestAll, data = ProstupsList.list.Where(pd => pd.ProstupStatus == ProstupStatus.New).ToList() });
     }
 
     private void UcNoveProstupy_onCreateAll(object sender, EventArgs e)
     {
+      CommandOtvory.RaiseEvent(new RequestObject() { ActionID = ActionID.InsertOtvorAll, data = ProstupsList.list.Where(pd => pd.ProstupStatus == ProstupStatus.New).ToList() });
     }
 
+    /// <summary>
+    /// Finds the crossings of the chosen categories (none chosen: all) that have no opening yet
+    /// and lists them after the placed openings.
+    /// </summary>
     private void UcNoveProstupy_onSearch(object sender, EventArgs e)
     {
+      List<Categorie> categories = ucNoveProstupy.SelectedItems.Values.OfType<Categorie>().ToList();
+      if (categories.Count == 0)
+        categories.Add(ucNoveProstupy.selectedCategory);
+      UpdateListbox();
+      foreach (Categorie category in categories)
+        ProstupsList.list.AddRange(Prostup.getNewProstupy(document, category));
+      this.ucPozadavkyTop.lbRqs.Items.Refresh();
+      setCountProstupy();
     }
 
     /// <summary>
@@ -108,11 +129,64 @@ namespace RevitTools.PanelOpenings.Openings
       ProgressBar progBar = new ProgressBar();
       // The merge button's content is replaced by a progress bar, so its original caption is no
       // longer shown.
-      this.ucMultiLineEdit.BtnMerge.Content = progBar;
+      this.ucMultiLineEdit.btnMerge.Content = progBar;
+
+      this.ucMultiLineEdit.parentForm = this;
+      this.ucNoveProstupy.document = document;
+      this.ucNoveProstupy.Items = new Dictionary<string, object>()
+      {
+        { Localization.Prostupy_Type_Potrubí, Categorie.Potrubi }, { Localization.Prostupy_Type_Trubky, Categorie.Trubky },
+        { Localization.Prostupy_Type_Kabelové_lávky, Categorie.KabeloveLavky }, { Localization.Prostupy_Type_Instalační_trubky, Categorie.InstalacniTrubky }
+      };
+      this.ucPozadavkyTop.lbRqs.SelectionChanged += LbRqs_SelectionChanged;
+      UpdateListbox();
     }
 
     private void initUcpavkaNames()
     {
+    }
+
+    /// <summary>
+    /// Lists the openings placed in the model.
+    /// </summary>
+    public void UpdateListbox()
+    {
+      ProstupsList list = new ProstupsList(ProstupyCacheModel.GetProstups(document).Values.ToList());
+      PozadavkyList.list = ProstupsList.list.Where(pd => pd.ProstupStatus == ProstupStatus.Request).ToList();
+      this.ucPozadavkyTop.lbRqs.ItemsSource = ProstupsList.list;
+      this.ucPozadavkyTop.lbRqs.Items.Refresh();
+      setCountProstupy();
+    }
+
+    public void SelectListboxItems(List<ProstupDetail> details)
+    {
+      this.ucPozadavkyTop.lbRqs.SelectedItems.Clear();
+      foreach (ProstupDetail pd in details)
+        this.ucPozadavkyTop.lbRqs.SelectedItems.Add(pd);
+    }
+
+    /// <summary>
+    /// Shows the list with the editor of the selected openings.
+    /// </summary>
+    public void changeUI()
+    {
+      this.hideAllTopMenu();
+      this.ucPozadavkyTop.Visibility = Visibility.Visible;
+      this.ucMultiLineEdit.Visibility = this.ucPozadavkyTop.lbRqs.SelectedItems.Count > 0 ? Visibility.Visible : Visibility.Hidden;
+    }
+
+    /// <summary>
+    /// The openings chosen in the list go to the editor; one placed opening is also shown in the model.
+    /// </summary>
+    private void LbRqs_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+      List<ProstupDetail> selected = this.ucPozadavkyTop.lbRqs.SelectedItems.OfType<ProstupDetail>().ToList();
+      if (selected.Count == 0)
+        return;
+      this.ucMultiLineEdit.SetData(selected, selected.Last().ProstupStatus);
+      if (selected.Count == 1 && selected[0].OtvorGuidID != null)
+        CommandOtvory.RaiseEvent(new RequestObject() { ActionID = ActionID.SetSectionBox, pd = selected[0] });
+      changeUI();
     }
 
     private void findNewOpening(Categorie category)
@@ -135,12 +209,9 @@ namespace RevitTools.PanelOpenings.Openings
       this.ucNoveProstupy.Visibility = Visibility.Hidden;
       this.ucMultiLineEdit.Visibility = Visibility.Hidden;
       this.ucPozadavkyTop.Visibility = Visibility.Hidden;
-      this.ucProstupyGrid.Visibility = Visibility.Hidden;
       this.gdProgress.Visibility = Visibility.Hidden;
       this.lblBarDocument.Visibility = Visibility.Hidden;
       this.lblBarMain.Visibility = Visibility.Hidden;
-
-      this.ucFiltr.Visibility = Visibility.Hidden;
     }
 
 
@@ -169,6 +240,7 @@ namespace RevitTools.PanelOpenings.Openings
 
     public void setCountProstupy()
     {
+      this.lblBarMain.Content = ProstupsList.list.Count;
     }
 
 
@@ -199,6 +271,8 @@ namespace RevitTools.PanelOpenings.Openings
     private void btnVytvoreneProstupy_Click(object sender, RoutedEventArgs e)
     {
       this.setNeutralColor();
+      UpdateListbox();
+      changeUI();
     }
 
     private void btnPozadavky_Click(object sender, RoutedEventArgs e)
@@ -209,6 +283,10 @@ namespace RevitTools.PanelOpenings.Openings
 
     private void btnNoveProstupy_Click(object sender, RoutedEventArgs e)
     {
+      this.setNeutralColor();
+      this.hideAllTopMenu();
+      this.ucNoveProstupy.Visibility = Visibility.Visible;
+      this.ucPozadavkyTop.Visibility = Visibility.Visible;
     }
 
     private void setNeutralColor()

@@ -12,12 +12,12 @@ namespace RevitTools.PanelOpenings.Openings
   public partial class Setup_Form : Window
   {
     /// <summary>
-    /// Static, so all dialog instances and getOdsazeni share these lists for the whole session.
+    /// The lists are kept in SetupOdsazeni, where the openings' work reads them.
     /// </summary>
-    public static ObservableCollection<SetupOdsazeni> setupOdsazeniPotrubi = new ObservableCollection<SetupOdsazeni>();
-    public static ObservableCollection<SetupOdsazeni> setupOdsazeniTrubky = new ObservableCollection<SetupOdsazeni>();
-    public static ObservableCollection<SetupOdsazeni> setupOdsazeniKabeloveLavky = new ObservableCollection<SetupOdsazeni>();
-    public static ObservableCollection<SetupOdsazeni> setupOdsazeniInstalacniTrubky = new ObservableCollection<SetupOdsazeni>();
+    public static ObservableCollection<SetupOdsazeni> setupOdsazeniPotrubi { get => SetupOdsazeni.setupOdsazeniPotrubi; set => SetupOdsazeni.setupOdsazeniPotrubi = value; }
+    public static ObservableCollection<SetupOdsazeni> setupOdsazeniTrubky { get => SetupOdsazeni.setupOdsazeniTrubky; set => SetupOdsazeni.setupOdsazeniTrubky = value; }
+    public static ObservableCollection<SetupOdsazeni> setupOdsazeniKabeloveLavky { get => SetupOdsazeni.setupOdsazeniKabeloveLavky; set => SetupOdsazeni.setupOdsazeniKabeloveLavky = value; }
+    public static ObservableCollection<SetupOdsazeni> setupOdsazeniInstalacniTrubky { get => SetupOdsazeni.setupOdsazeniInstalacniTrubky; set => SetupOdsazeni.setupOdsazeniInstalacniTrubky = value; }
 
     /// <summary>
     /// Konstruktor
@@ -129,41 +129,6 @@ namespace RevitTools.PanelOpenings.Openings
           this.dgSetupOdsazeni.ItemsSource = Setup_Form.setupOdsazeniTrubky;
           break;
       }
-    }
-
-    /// <summary>
-    /// Ziska odsazeni na zaklade promenly a kategorii - volano funkci z programu
-    /// </summary>
-    /// <param name="cat">Kategorie</param>
-    /// <returns>Velikost odsazeni</returns>
-    public static double getOdsazeni(Categorie cat, double size)
-    {
-      ObservableCollection<SetupOdsazeni> setup = null;
-      switch (cat)
-      {
-        case Categorie.KabeloveLavky:
-          setup = Setup_Form.setupOdsazeniKabeloveLavky;
-          break;
-        case Categorie.InstalacniTrubky:
-          setup = Setup_Form.setupOdsazeniInstalacniTrubky;
-          break;
-        case Categorie.Potrubi:
-          setup = Setup_Form.setupOdsazeniPotrubi;
-          break;
-        case Categorie.Trubky:
-          setup = Setup_Form.setupOdsazeniTrubky;
-          break;
-      }
-
-      if (setup != null)
-      {
-        for (int i = 0; i < setup.Count; i++)
-        {
-          if (size >= setup[i].START && size <= setup[i].END)
-            return setup[i].VALUE / 304.8; //prevod do stop, protoze revit ocekava stopy
-        }
-      }
-      return 0;
     }
   }
 }

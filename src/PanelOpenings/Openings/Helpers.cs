@@ -7,7 +7,7 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using Document = Autodesk.Revit.DB.Document;
 
-namespace RevitTools.PanelDucts.Openings
+namespace RevitTools.PanelOpenings.Openings
 {
     public static class Extensions
     {

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
-namespace RevitTools.PanelDucts.Openings
+namespace RevitTools.PanelOpenings.Openings
 {
     /// <summary>
     /// Holds the single pending request that the external event handler picks up; Make replaces it,

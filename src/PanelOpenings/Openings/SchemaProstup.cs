@@ -4,7 +4,7 @@ using System.Linq;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB;
 
-namespace RevitTools.PanelDucts.Openings
+namespace RevitTools.PanelOpenings.Openings
 {
     /// <summary>
     /// Stores opening notes on a view as one object field in extensible storage, under a fixed
@@ -42,10 +42,9 @@ namespace RevitTools.PanelDucts.Openings
         {
             SchemaProstup s = new SchemaProstup();
 
-            // This cast expects ProstupDetail items, while readInformation casts to Comments. A
-            // null read throws here, and no match removes nothing before pd is added.
+            // A null read throws here, and no match removes nothing before pd is added.
             var p = (ObservableCollectionBase<ProstupDetail>)s.readInformation(doc.ActiveView);
-            var prostup = p.FirstOrDefault(pp => pp.ConstructionELement == pd.ConstructionELement);
+            var prostup = p.FirstOrDefault(pp => pp.ConstructionElementGuidId == pd.ConstructionElementGuidId);
             p.Remove(prostup);
             p.Add(pd);
             SchemaProstup s1 = new SchemaProstup();
@@ -59,7 +58,7 @@ namespace RevitTools.PanelDucts.Openings
         /// </summary>
         public object readInformation(Element el)
         {
-            ObservableCollectionBase<Comments> tt = default(ObservableCollectionBase<Comments>);
+            object tt = null;
 
             try
             {
@@ -70,7 +69,7 @@ namespace RevitTools.PanelDucts.Openings
                     if (field != null)
                     {
                         Entity entity = el.GetEntity(schema);
-                        tt = (ObservableCollectionBase<Comments>)entity.Get<object>("ProstupInformation", UnitTypeId.Custom);
+                        tt = entity.Get<object>("ProstupInformation", UnitTypeId.Custom);
                     }
                 }
             }

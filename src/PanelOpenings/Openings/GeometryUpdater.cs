@@ -132,6 +132,6 @@ public class GeometryUpdater : IUpdater
 
     public string GetUpdaterName()
     {
-        return null;
+        return nameof(GeometryUpdater);
     }
 }

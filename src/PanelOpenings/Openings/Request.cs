@@ -35,8 +35,7 @@ namespace RevitTools.PanelOpenings.Openings
         private List<ActionID> _aID = new List<ActionID>();
         private object _data;
         /// <summary>
-        /// The handler writes to progressBar in every run without a null check, so a caller must
-        /// set it.
+        /// The caller's progress controls; the handler does not need them.
         /// </summary>
         private ProgressBar _progressBar;
         private Label _progressLabel;

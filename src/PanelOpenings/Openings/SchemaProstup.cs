@@ -7,8 +7,8 @@ using Autodesk.Revit.DB;
 namespace RevitTools.PanelOpenings.Openings
 {
     /// <summary>
-    /// Stores opening notes on a view as one object field in extensible storage, under a fixed
-    /// schema GUID.
+    /// Stores an opening's detail on its family instance, or opening notes on a view, as one object
+    /// field in extensible storage, under a fixed schema GUID.
     /// </summary>
     public class SchemaProstup
     {

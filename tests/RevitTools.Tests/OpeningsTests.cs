@@ -110,6 +110,20 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void UpdaterMarksAnOpeningMovedOffItsCrossing()
+        {
+            var m = new Openings();
+            m.Run(ActionID.InsertOtvorAll);
+            var wall = m.In(m.Wall);
+
+            ((LocationPoint)wall.Location).Point = new XYZ(5, 2, 3);
+            m.Update(new List<ElementId> { wall.Id }, new List<ElementId>());
+
+            Assert.Equal(ProstupStatus.Moved, m.Stored(wall).ProstupStatus);
+            Assert.Equal(0, m.Stored(wall).centerPoint_Y, 6);
+        }
+
+        [Fact]
         public void UpdaterMarksOpeningsInvalidWhenTheirDuctIsDeletedAndLeavesTheRequestsOwnChanges()
         {
             var m = new Openings();

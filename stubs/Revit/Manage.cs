@@ -290,7 +290,9 @@ namespace Autodesk.Revit.DB
             CheckModifiable();
             if (GetElement(id) is ParameterElement parameter)
                 ParameterBindings.entries.RemoveAll(e => e.Key.Name == parameter.GetDefinition().Name);
-            return elements.Remove(id) ? new List<ElementId> { id } : new List<ElementId>();
+            if (!elements.Remove(id))
+                throw new Exceptions.ArgumentException("The element does not exist in the document.");
+            return new List<ElementId> { id };
         }
     }
 

@@ -81,6 +81,19 @@ namespace Autodesk.Revit.DB
         OST_Rooms = -2000160,
         OST_Levels = -2000240,
         OST_Views = -2000279,
+        OST_Viewers = -2000280,
+        OST_StairsRailingBaluster = -2000127,
+        OST_DetailComponents = -2002000,
+        OST_SketchLines = -2000045,
+        OST_Constraints = -2000215,
+        OST_Stairs = -2000120,
+        OST_PlaceHolderDucts = -2008160,
+        OST_MEPSpaces = -2003600,
+        OST_Floors = -2000032,
+        OST_GenericModel = -2000151,
+        OST_ShaftOpening = -2000996,
+        OST_ProjectBasePoint = -2001271,
+        OST_SharedBasePoint = -2001272,
     }
 
     public partial class Element
@@ -116,6 +129,9 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         ALL_MODEL_MARK = -1001203,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
+        ROOM_NAME = -1006901,
+        ROOM_NUMBER = -1006902,
+        BUILDING_NAME = -1012860,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -122,7 +122,7 @@ namespace RevitTools.PanelParameters.ItemPlacement
 
             switch (buildingProperty)
             {
-                case BuildingProperty.LinkedBuildings:
+                case BuildingProperty.Room:
                     switch (textProperty)
                     {
                         case RoomTextProperty.Name:
@@ -136,7 +136,7 @@ namespace RevitTools.PanelParameters.ItemPlacement
                             break;
                     }
                     break;
-                case BuildingProperty.RevitBuildings:
+                case BuildingProperty.Space:
                     switch (textProperty)
                     {
                         case RoomTextProperty.Name:
@@ -167,6 +167,9 @@ namespace RevitTools.PanelParameters.ItemPlacement
             }
             return text;
         }
+
+        public Room Room => Location.GetRoom(null);
+        public Space Space => Location.GetSpace(null);
 
         public bool IsInGroup()
         {

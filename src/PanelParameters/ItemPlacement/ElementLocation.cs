@@ -67,12 +67,12 @@ namespace RevitTools.PanelParameters.ItemPlacement
         /// </summary>
         public Room GetRoom(Room room)
         {
-            return Instance.Document.GetRoomAtPoint(BoundaryLocation ?? GeometryLocation, room.Phase);
+            return Instance.Document.GetRoomAtPoint(BoundaryLocation ?? GeometryLocation, room?.Phase);
         }
 
         public Space GetSpace(Space space)
         {
-            return Instance.Document.GetSpaceAtPoint(BoundaryLocation ?? GeometryLocation, space.Phase);
+            return Instance.Document.GetSpaceAtPoint(BoundaryLocation ?? GeometryLocation, space?.Phase);
         }
     }
 }

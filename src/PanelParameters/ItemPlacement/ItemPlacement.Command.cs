@@ -54,7 +54,7 @@ public partial class Command : CommandProxy, IExternalCommand
                 Service.RunProcess();
             }
 
-            if (Transaction.GetStatus() != TransactionStatus.Committed)
+            if (Transaction.GetStatus() != TransactionStatus.Started)
             {
                 Transaction.RollBack();
                 return Result.Cancelled;

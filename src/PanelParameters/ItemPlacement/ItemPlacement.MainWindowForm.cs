@@ -13,6 +13,8 @@ public partial class MainWindowForm : Window
 {
     public VM_MainWindow VM_MainWindow;
 
+    VM_MainWindow.Option PickElements => VM_MainWindow.PickElements;
+
     public MainWindowForm()
     {
         InitializeComponent();

@@ -26,6 +26,7 @@ public class Service
     public static void Start(UIApplication uiApplication)
     {
         InitializeProperties(uiApplication);
+        Memory ??= new MemoryCube();
     }
 
     private static void InitializeProperties(UIApplication uiApplication)
@@ -70,7 +71,7 @@ public class Service
             UpdaterRegistry.AddTrigger(
                 updater.GetUpdaterId(),
                 Document,
-                new ElementClassFilter(typeof(Wall)),
+                new ElementClassFilter(updater is WallUpdater ? typeof(Wall) : typeof(FamilyInstance)),
                 Element.GetChangeTypeAny());
             UpdaterRegistry.EnableUpdater(
                 updater.GetUpdaterId());

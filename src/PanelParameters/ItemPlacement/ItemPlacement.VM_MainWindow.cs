@@ -133,8 +133,7 @@ public partial class VM_MainWindow : DataContext
 
     public BuildingProperty GetPropertyToCheck()
     {
-        // Both this getter and the room getter below use RoomPropertyToUpdateIndex.
-        return Memory.GetPropertyById(RoomPropertyToUpdateIndex);
+        return Memory.GetPropertyById(BuildingPropertyIndex);
     }
 
     public RoomTextProperty GetRoomPropertyToUpdate()
@@ -168,6 +167,6 @@ public partial class VM_MainWindow : DataContext
 
     private bool IsSpaceParameter(string p)
     {
-        return true;
+        return p != RoomParameter;
     }
 }

@@ -4,7 +4,6 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
 using System.Linq;
 using Autodesk.Revit.DB.Architecture;
-using IF = RevitTools.Common.IsFunction;
 using Autodesk.Revit.DB.Mechanical;
 using Ixsato.Licence.Common;
 using Ixsato.Licence.Database;
@@ -109,6 +108,58 @@ namespace RevitTools.PanelParameters.ItemPlacement
             SelectedSpaceParameter = null;
             IsUpdaterChecked = true;
         }
+
+        /// <summary>
+        /// The element lists the command collected; placement 0 holds the elements to process.
+        /// </summary>
+        public List<List<ElementId>> Placements { get; } = new List<List<ElementId>>();
+
+        public List<ElementId> GetPlacementById(int id)
+        {
+            return id >= 0 && id < Placements.Count ? Placements[id] : new List<ElementId>();
+        }
+
+        /// <summary>
+        /// What the updaters read and write: the choices of the dialog.
+        /// </summary>
+        public UpdaterProperties UpdaterProperties { get; set; } = new UpdaterProperties();
+
+        public MemorySettings Settings { get; } = new MemorySettings();
+
+        public bool IsUpdaterActive => Service.Updaters.Count > 0;
+
+        public int SelectedCount { get; set; }
+
+        /// <summary>
+        /// The categories of the instances in the document, sorted by name.
+        /// </summary>
+        public List<Category> CategoryList => new FilteredElementCollector(Service.Document).OfClass(typeof(FamilyInstance))
+            .WherePasses(Dataset.CategoryFilter).Select(e => e.Category).Where(c => c != null)
+            .GroupBy(c => c.Id).Select(g => g.First()).OrderBy(c => c.Name).ToList();
+
+        public List<ElementId> SelectFromView()
+        {
+            return Service.UIDocument.Selection.PickObjects(Autodesk.Revit.UI.Selection.ObjectType.Element)
+                .Select(r => r.ElementId).ToList();
+        }
+
+        public BuildingProperty GetPropertyById(int id) => (BuildingProperty)id;
+
+        public RoomTextProperty GetRoomPropertyById(int id) => (RoomTextProperty)id;
+
+        /// <summary>
+        /// Which detections and the automatic update the dialog offers and has switched on. Room and
+        /// space detection are offered when the document holds rooms or spaces.
+        /// </summary>
+        public class MemorySettings
+        {
+            public bool IsRoomDetectionAvailable => new FilteredElementCollector(Service.Document).OfClass(typeof(Room)).Any();
+            public bool IsSpaceDetectionAvailable => new FilteredElementCollector(Service.Document).OfClass(typeof(Space)).Any();
+            public bool IsAutoupdaterAvailable => true;
+            public bool IsRoomDetectionEnabled { get; set; } = true;
+            public bool IsSpaceDetectionEnabled { get; set; }
+            public bool IsAutoupdaterEnabled { get; set; }
+        }
     }
 
     public static class Utils
@@ -147,6 +198,8 @@ namespace RevitTools.PanelParameters.ItemPlacement
         public static void SetTextToParameter(Element element, string parameterName, string value)
         {
             Parameter parameter = element.LookupParameter(parameterName);
+            if (parameter != null && !parameter.IsReadOnly && parameter.StorageType == StorageType.String)
+                parameter.Set(value);
         }
 
         /// <summary>
@@ -184,7 +237,17 @@ namespace RevitTools.PanelParameters.ItemPlacement
         public static string GetParameterValue(this Element element,
             BuiltInParameter builtInParameter)
         {
-            return null;
+            return element.get_Parameter(builtInParameter)?.AsString();
+        }
+
+        /// <summary>
+        /// The names of the text parameters the document's instances can be given a value in, sorted.
+        /// </summary>
+        public static List<string> GetAllParameters(this Document document)
+        {
+            return new FilteredElementCollector(document).OfClass(typeof(FamilyInstance))
+                .SelectMany(e => e.Parameters.Where(p => p.StorageType == StorageType.String && !p.IsReadOnly))
+                .Select(p => p.Definition.Name).Distinct().OrderBy(p => p).ToList();
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace RevitTools.PanelParameters.ItemPlacement
         /// </summary>
         public void Execute(UpdaterData data)
         {
-            if (UpdaterProperties.BuildingProperty == BuildingProperty.LinkedBuildings)
+            if (UpdaterProperties.BuildingProperty == BuildingProperty.None)
             {
             }
             else
@@ -163,20 +163,20 @@ namespace RevitTools.PanelParameters.ItemPlacement
         public static ParameterUpdater GetDocumentUpdater(Document document)
         {
             // Matches documents by hash code.
-            ParameterUpdater retVal = AddInApplication.ListOfRevitUpdater.FirstOrDefault(x => x.Document.GetHashCode().Equals(document.GetHashCode()));
+            ParameterUpdater retVal = Service.Updaters.FirstOrDefault(x => x.Document.GetHashCode().Equals(document.GetHashCode()));
             return retVal;
         }
 
         public static void UpdaterControl()
         {
-            Document doc = AddInApplication.UIDocument. Document;
+            Document doc = Service.UIDocument.Document;
 
 
             ParameterUpdater document = GetDocumentUpdater(doc);
             if (document != null)
             {
                 document.DisableUpdater();
-                AddInApplication.ListOfRevitUpdater.Remove(document);
+                Service.Updaters.Remove(document);
             }
         }
 
@@ -192,7 +192,7 @@ namespace RevitTools.PanelParameters.ItemPlacement
             if (parameterUpdater != null)
             {
                 parameterUpdater.DisableUpdater();
-                AddInApplication.ListOfRevitUpdater.Remove(parameterUpdater);
+                Service.Updaters.Remove(parameterUpdater);
             }
         }
     }

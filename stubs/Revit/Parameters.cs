@@ -1,0 +1,410 @@
+// Stand-in for Revit's API (instances, rooms and spaces, locations, filters, updaters), written from this project's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB.Architecture;
+using Autodesk.Revit.DB.Mechanical;
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Element
+    {
+        /// <summary>Stand-in only: the box that bounds the element in the model.</summary>
+        public BoundingBoxXYZ BoundingBox { get; set; }
+        /// <summary>Stand-in only: the geometry the element shows.</summary>
+        public List<GeometryObject> Geometry { get; } = new List<GeometryObject>();
+
+        public Location Location { get; set; }
+        public ElementId GroupId { get; set; } = ElementId.InvalidElementId;
+        public ElementId LevelId { get; set; } = ElementId.InvalidElementId;
+
+        public BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox;
+        public GeometryElement get_Geometry(Options options) => new GeometryElement(Geometry);
+
+        public static ChangeType GetChangeTypeAny() => ChangeType.Any;
+        public static ChangeType GetChangeTypeElementAddition() => ChangeType.Addition;
+        public static ChangeType GetChangeTypeGeometry() => ChangeType.Geometry;
+        public static ChangeType GetChangeTypeElementDeletion() => ChangeType.Deletion;
+        public static ChangeType GetChangeTypeParameter(ElementId parameterId) => ChangeType.Parameter;
+    }
+
+    public partial class Instance : Element { }
+
+    public partial class FamilyInstance : Instance
+    {
+        public Room get_Room(Phase phase) => Location is LocationPoint point ? Document.GetRoomAtPoint(point.Point, phase) : null;
+    }
+
+    public partial class HostObject : Element { }
+    public partial class Wall : HostObject { }
+    public partial class Phase : Element { }
+
+    public partial class Group : Element
+    {
+        public ICollection<ElementId> UngroupMembers()
+        {
+            Document.CheckModifiable();
+            var members = Document.Elements.Where(e => e.GroupId == Id).ToList();
+            foreach (var member in members)
+                member.GroupId = ElementId.InvalidElementId;
+            return members.Select(e => e.Id).ToList();
+        }
+    }
+
+    public partial class SpatialElement : Element
+    {
+        public string Number { get; set; }
+        public Phase Phase { get; set; }
+
+        internal bool Contains(XYZ point) => BoundingBox != null && point != null
+            && point.X >= BoundingBox.Min.X && point.X <= BoundingBox.Max.X
+            && point.Y >= BoundingBox.Min.Y && point.Y <= BoundingBox.Max.Y
+            && point.Z >= BoundingBox.Min.Z && point.Z <= BoundingBox.Max.Z;
+    }
+
+    public partial class Transaction
+    {
+        public TransactionStatus Start(string name) => Start();
+        public TransactionStatus GetStatus() => status;
+    }
+
+    public partial class Document
+    {
+        public void Regenerate() { }
+
+        /// <summary>The room whose bounding box holds the point.</summary>
+        public Room GetRoomAtPoint(XYZ point, Phase phase = null) =>
+            Elements.OfType<Room>().FirstOrDefault(r => (phase == null || r.Phase == phase) && r.Contains(point));
+
+        public Space GetSpaceAtPoint(XYZ point, Phase phase = null) =>
+            Elements.OfType<Space>().FirstOrDefault(s => (phase == null || s.Phase == phase) && s.Contains(point));
+    }
+
+    public partial class XYZ
+    {
+        public XYZ Add(XYZ source) => this + source;
+    }
+
+    public abstract partial class Location { }
+
+    public partial class LocationPoint : Location
+    {
+        public LocationPoint(XYZ point) { Point = point; }
+        public XYZ Point { get; set; }
+    }
+
+    public enum ViewDetailLevel { Undefined, Coarse, Medium, Fine }
+
+    public partial class Options
+    {
+        public bool ComputeReferences { get; set; }
+        public bool IncludeNonVisibleObjects { get; set; }
+        public ViewDetailLevel DetailLevel { get; set; }
+        public View View { get; set; }
+    }
+
+    public abstract partial class GeometryObject { }
+
+    public partial class GeometryElement : GeometryObject, IEnumerable<GeometryObject>
+    {
+        readonly List<GeometryObject> objects;
+        public GeometryElement(IEnumerable<GeometryObject> objects) { this.objects = objects.ToList(); }
+        public IEnumerator<GeometryObject> GetEnumerator() => objects.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public partial class Solid : GeometryObject
+    {
+        public FaceArray Faces { get; } = new FaceArray();
+    }
+
+    public partial class FaceArray : IEnumerable<Face>
+    {
+        readonly List<Face> faces = new List<Face>();
+        public int Size => faces.Count;
+        public Face get_Item(int index) => faces[index];
+        public void Append(Face face) => faces.Add(face);
+        public IEnumerator<Face> GetEnumerator() => faces.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public abstract partial class Face : GeometryObject { }
+
+    public partial class PlanarFace : Face
+    {
+        public XYZ Origin { get; set; }
+    }
+
+    public abstract partial class Curve : GeometryObject { }
+
+    // Filters: each passes an element or not; the collector keeps those that pass.
+    public abstract partial class ElementFilter
+    {
+        public abstract bool PassesElement(Element element);
+    }
+
+    public abstract partial class ElementQuickFilter : ElementFilter { }
+    public abstract partial class ElementSlowFilter : ElementFilter { }
+
+    public partial class ElementCategoryFilter : ElementQuickFilter
+    {
+        readonly ElementId categoryId;
+        readonly bool inverted;
+        public ElementCategoryFilter(BuiltInCategory category, bool inverted = false) : this(new ElementId(category), inverted) { }
+        public ElementCategoryFilter(ElementId categoryId, bool inverted = false) { this.categoryId = categoryId; this.inverted = inverted; }
+        public override bool PassesElement(Element element) => (element.Category?.Id == categoryId) != inverted;
+    }
+
+    public partial class ElementMulticategoryFilter : ElementQuickFilter
+    {
+        readonly HashSet<ElementId> categoryIds;
+        readonly bool inverted;
+        public ElementMulticategoryFilter(ICollection<BuiltInCategory> categories, bool inverted = false)
+        {
+            categoryIds = new HashSet<ElementId>(categories.Select(c => new ElementId(c)));
+            this.inverted = inverted;
+        }
+        public override bool PassesElement(Element element) => (element.Category != null && categoryIds.Contains(element.Category.Id)) != inverted;
+    }
+
+    public partial class ElementClassFilter : ElementQuickFilter
+    {
+        readonly Type type;
+        public ElementClassFilter(Type type) { this.type = type; }
+        public override bool PassesElement(Element element) => type.IsInstanceOfType(element);
+    }
+
+    public partial class FilteredElementCollector
+    {
+        public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)
+        {
+            elements = elementIds.Select(document.GetElement).Where(e => e != null).ToList();
+        }
+
+        /// <summary>The elements the view shows: those it does not hide.</summary>
+        public FilteredElementCollector(Document document, ElementId viewId)
+        {
+            var view = (View)document.GetElement(viewId);
+            elements = document.Elements.Where(e => !(e is View) && !view.IsHidden(e.Id)).ToList();
+        }
+
+        public FilteredElementCollector OfCategory(BuiltInCategory category) => WherePasses(new ElementCategoryFilter(category));
+        public FilteredElementCollector WherePasses(ElementFilter filter) { elements = elements.Where(filter.PassesElement); return this; }
+        public ICollection<ElementId> ToElementIds() => elements.Select(e => e.Id).ToList();
+        public Element FirstElement() => elements.FirstOrDefault();
+    }
+
+    // Updaters: registered with their triggers; a change the stand-in is told of runs each enabled
+    // updater whose trigger it passes, as Revit does before a transaction commits.
+    public partial class AddInId
+    {
+        public AddInId(Guid guid) { Guid = guid; }
+        public Guid Guid { get; }
+        public Guid GetGUID() => Guid;
+    }
+
+    public partial class UpdaterId : IEquatable<UpdaterId>
+    {
+        public UpdaterId(AddInId addInId, Guid guid) { AddInId = addInId; Guid = guid; }
+        public AddInId AddInId { get; }
+        public Guid Guid { get; }
+        public Guid GetGUID() => Guid;
+        public bool Equals(UpdaterId other) => other != null && other.Guid == Guid && other.AddInId?.Guid == AddInId?.Guid;
+        public override bool Equals(object obj) => Equals(obj as UpdaterId);
+        public override int GetHashCode() => Guid.GetHashCode();
+    }
+
+    public enum ChangePriority
+    {
+        GridsLevelsReferencePlanes, Annotations, FloorsRoofsStructuralWalls, Views, DoorsWindows,
+        RoomsSpacesZones, MEPAccessoriesFittingsSegmentsWires, MEPFixtures, MEPCalculations,
+        MEPSystems, Structure, FreeStandingComponents, Rebar, Connections
+    }
+
+    public enum ChangeType { Any, Addition, Deletion, Geometry, Parameter }
+
+    public interface IUpdater
+    {
+        void Execute(UpdaterData data);
+        UpdaterId GetUpdaterId();
+        ChangePriority GetChangePriority();
+        string GetUpdaterName();
+        string GetAdditionalInformation();
+    }
+
+    public partial class UpdaterData
+    {
+        readonly Document document;
+        readonly ICollection<ElementId> added, modified, deleted;
+
+        public UpdaterData(Document document, ICollection<ElementId> added, ICollection<ElementId> modified, ICollection<ElementId> deleted)
+        {
+            this.document = document;
+            this.added = added;
+            this.modified = modified;
+            this.deleted = deleted;
+        }
+
+        public Document GetDocument() => document;
+        public ICollection<ElementId> GetAddedElementIds() => added.ToList();
+        public ICollection<ElementId> GetModifiedElementIds() => modified.ToList();
+        public ICollection<ElementId> GetDeletedElementIds() => deleted.ToList();
+    }
+
+    public static partial class UpdaterRegistry
+    {
+        class Registration
+        {
+            public IUpdater Updater;
+            public Document Document;
+            public bool Enabled = true;
+            public readonly List<(Document document, ElementFilter filter, ChangeType change)> Triggers = new List<(Document, ElementFilter, ChangeType)>();
+        }
+
+        static readonly List<Registration> registrations = new List<Registration>();
+
+        static Registration Find(UpdaterId id) => registrations.FirstOrDefault(r => r.Updater.GetUpdaterId().Equals(id));
+
+        static Registration Get(UpdaterId id) =>
+            Find(id) ?? throw new Exceptions.ArgumentException("The updater is not registered.");
+
+        public static void RegisterUpdater(IUpdater updater) => RegisterUpdater(updater, null, false);
+        public static void RegisterUpdater(IUpdater updater, bool isOptional) => RegisterUpdater(updater, null, isOptional);
+        public static void RegisterUpdater(IUpdater updater, Document document) => RegisterUpdater(updater, document, false);
+
+        public static void RegisterUpdater(IUpdater updater, Document document, bool isOptional)
+        {
+            if (Find(updater.GetUpdaterId()) != null)
+                throw new Exceptions.ArgumentException("The updater is already registered.");
+            registrations.Add(new Registration { Updater = updater, Document = document });
+        }
+
+        public static bool IsUpdaterRegistered(UpdaterId id) => Find(id) != null;
+        public static bool IsUpdaterRegistered(UpdaterId id, Document document) => Find(id) is Registration r && (r.Document == null || r.Document == document);
+        public static bool IsUpdaterEnabled(UpdaterId id) => Get(id).Enabled;
+
+        public static void UnregisterUpdater(UpdaterId id) => registrations.Remove(Get(id));
+
+        public static void UnregisterUpdater(UpdaterId id, Document document)
+        {
+            var registration = Get(id);
+            if (registration.Document == null)
+                throw new Exceptions.InvalidOperationException("The updater is registered for all documents.");
+            registrations.Remove(registration);
+        }
+
+        public static void EnableUpdater(UpdaterId id) => Get(id).Enabled = true;
+        public static void DisableUpdater(UpdaterId id) => Get(id).Enabled = false;
+
+        public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change) => Get(id).Triggers.Add((null, filter, change));
+        public static void AddTrigger(UpdaterId id, Document document, ElementFilter filter, ChangeType change) => Get(id).Triggers.Add((document, filter, change));
+        public static void AddTrigger(UpdaterId id, Document document, ICollection<ElementId> elements, ChangeType change) =>
+            Get(id).Triggers.Add((document, new ElementIdSetFilter(elements), change));
+
+        public static void RemoveAllTriggers(UpdaterId id) => Get(id).Triggers.Clear();
+        public static void RemoveDocumentTriggers(UpdaterId id, Document document) => Get(id).Triggers.RemoveAll(t => t.document == document);
+
+        /// <summary>Stand-in only: forgets every registration (a new Revit session).</summary>
+        public static void Reset() => registrations.Clear();
+
+        /// <summary>
+        /// Stand-in only: tells the registry that these elements were added or changed in the document.
+        /// Each enabled updater runs once, with the ids one of its triggers passes, inside a transaction.
+        /// </summary>
+        public static void Changed(Document document, ICollection<ElementId> added, ICollection<ElementId> modified)
+        {
+            foreach (var registration in registrations.ToList())
+            {
+                if (!registration.Enabled)
+                    continue;
+                bool Fires(ElementId id, bool isAddition) => registration.Triggers.Any(t =>
+                    (t.document == null || t.document == document)
+                    && (t.change == ChangeType.Any || (t.change == ChangeType.Addition) == isAddition)
+                    && t.filter.PassesElement(document.GetElement(id)));
+                var addedIds = added.Where(id => Fires(id, true)).ToList();
+                var modifiedIds = modified.Where(id => Fires(id, false)).ToList();
+                if (addedIds.Count + modifiedIds.Count == 0)
+                    continue;
+                using (var transaction = new Transaction(document, registration.Updater.GetUpdaterName()))
+                {
+                    transaction.Start();
+                    registration.Updater.Execute(new UpdaterData(document, addedIds, modifiedIds, new List<ElementId>()));
+                    transaction.Commit();
+                }
+            }
+        }
+
+        class ElementIdSetFilter : ElementFilter
+        {
+            readonly HashSet<ElementId> ids;
+            public ElementIdSetFilter(ICollection<ElementId> ids) { this.ids = new HashSet<ElementId>(ids); }
+            public override bool PassesElement(Element element) => ids.Contains(element.Id);
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB.Architecture
+{
+    public partial class Room : SpatialElement { }
+
+    public partial class RoomFilter : ElementSlowFilter
+    {
+        public override bool PassesElement(Element element) => element is Room;
+    }
+}
+
+namespace Autodesk.Revit.DB.Mechanical
+{
+    public partial class Space : SpatialElement { }
+}
+
+namespace Autodesk.Revit.DB.Structure
+{
+    // Files import this namespace and use none of its types; it holds what instances are placed as.
+    public enum StructuralType { NonStructural, Beam, Brace, Column, Footing, UnknownFraming }
+}
+
+namespace Autodesk.Revit.DB.Events
+{
+    public partial class DocumentClosingEventArgs : EventArgs
+    {
+        public DocumentClosingEventArgs(Document document) { Document = document; }
+        public Document Document { get; }
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    public partial class UIApplication
+    {
+        public DB.AddInId ActiveAddInId { get; set; } = new DB.AddInId(new Guid("5A5E1D2C-0000-4000-8000-000000000001"));
+    }
+}
+
+namespace Autodesk.Revit.UI.Selection
+{
+    public enum ObjectType { Nothing, Element, PointOnElement, Edge, Face, LinkedElement, Subelement }
+
+    public partial class Selection
+    {
+        /// <summary>Stand-in only: the elements the user will pick. None picked is an Esc.</summary>
+        public List<DB.ElementId> ElementsToPick { get; } = new List<DB.ElementId>();
+
+        public IList<DB.Reference> PickObjects(ObjectType objectType, string statusPrompt = null)
+        {
+            if (ElementsToPick.Count == 0)
+                throw new Exceptions.OperationCanceledException("The user aborted the pick operation.");
+            return ElementsToPick.Select(id => new DB.Reference(id)).ToList();
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Reference
+    {
+        public Reference(ElementId elementId) { ElementId = elementId; }
+        public ElementId ElementId { get; }
+    }
+}

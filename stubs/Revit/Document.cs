@@ -132,6 +132,7 @@ namespace Autodesk.Revit.DB
         ROOM_NAME = -1006901,
         ROOM_NUMBER = -1006902,
         BUILDING_NAME = -1012860,
+        HOST_PERIMETER_COMPUTED = -1001105,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -33,10 +33,125 @@ namespace Autodesk.Revit.DB
 
     public partial class FamilyInstance : Instance
     {
+        public Element Host { get; set; }
         public Room get_Room(Phase phase) => Location is LocationPoint point ? Document.GetRoomAtPoint(point.Point, phase) : null;
     }
 
-    public partial class HostObject : Element { }
+    public partial class HostObject : Element
+    {
+        /// <summary>The openings and instances the host holds.</summary>
+        public IList<ElementId> FindInserts(bool addRectOpenings, bool includeShadows, bool includeEmbeddedWalls, bool includeSharedEmbeddedInserts) =>
+            Document.Elements.Where(e => (e as FamilyInstance)?.Host == this || (e is Opening o && !(o is ShaftOpening) && o.Host == this))
+                .Select(e => e.Id).ToList();
+    }
+
+    public partial class Floor : HostObject { }
+
+    public partial class Opening : Element
+    {
+        public Element Host { get; set; }
+        public bool IsRectBoundary { get; set; }
+        public IList<XYZ> BoundaryRect { get; set; }
+        public CurveArray BoundaryCurves { get; set; } = new CurveArray();
+    }
+
+    public partial class ShaftOpening : Opening { }
+
+    public partial class Element
+    {
+        /// <summary>The elements that stand on this one: its openings, hosted instances and shafts.</summary>
+        public IList<ElementId> GetDependentElements(ElementFilter filter) =>
+            Document.Elements.Where(e => ((e as FamilyInstance)?.Host == this || (e as Opening)?.Host == this) && (filter == null || filter.PassesElement(e)))
+                .Select(e => e.Id).ToList();
+    }
+
+    public partial class CurveArray : IEnumerable<Curve>
+    {
+        readonly List<Curve> curves = new List<Curve>();
+        public int Size => curves.Count;
+        public void Append(Curve curve) => curves.Add(curve);
+        public IEnumerator<Curve> GetEnumerator() => curves.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public partial class Line : Curve
+    {
+        XYZ start, end;
+        public static Line CreateBound(XYZ start, XYZ end) => new Line { start = start, end = end };
+        public override double Length => (end - start).GetLength();
+        public override XYZ GetEndPoint(int index) => index == 0 ? start : end;
+    }
+
+    // Parameter bindings: which definitions the document's categories carry.
+    public abstract partial class Binding { }
+
+    public abstract partial class ElementBinding : Binding
+    {
+        public CategorySet Categories { get; set; } = new CategorySet();
+    }
+
+    public partial class InstanceBinding : ElementBinding
+    {
+        public InstanceBinding(CategorySet categories) { Categories = categories; }
+    }
+
+    public partial class TypeBinding : ElementBinding
+    {
+        public TypeBinding(CategorySet categories) { Categories = categories; }
+    }
+
+    public partial class CategorySet : IEnumerable<Category>
+    {
+        readonly List<Category> categories = new List<Category>();
+        public int Size => categories.Count;
+        public bool IsEmpty => categories.Count == 0;
+        public bool Insert(Category category) { if (Contains(category)) return false; categories.Add(category); return true; }
+        public bool Contains(Category category) => categories.Any(c => c.Id == category.Id);
+        public IEnumerator<Category> GetEnumerator() => categories.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public partial class BindingMap
+    {
+        internal readonly List<KeyValuePair<Definition, Binding>> bindings = new List<KeyValuePair<Definition, Binding>>();
+
+        public int Size => bindings.Count;
+        public Binding get_Item(Definition definition) => bindings.FirstOrDefault(b => b.Key == definition).Value;
+        public bool Contains(Definition definition) => bindings.Any(b => b.Key == definition);
+
+        public bool Insert(Definition definition, Binding binding)
+        {
+            if (Contains(definition))
+                return false;
+            bindings.Add(new KeyValuePair<Definition, Binding>(definition, binding));
+            return true;
+        }
+
+        public bool ReInsert(Definition definition, Binding binding)
+        {
+            bindings.RemoveAll(b => b.Key == definition);
+            bindings.Add(new KeyValuePair<Definition, Binding>(definition, binding));
+            return true;
+        }
+
+        public DefinitionBindingMapIterator ForwardIterator() => new DefinitionBindingMapIterator(bindings.ToList());
+    }
+
+    public partial class DefinitionBindingMapIterator
+    {
+        readonly List<KeyValuePair<Definition, Binding>> items;
+        int index = -1;
+        internal DefinitionBindingMapIterator(List<KeyValuePair<Definition, Binding>> items) { this.items = items; }
+        public bool MoveNext() => ++index < items.Count;
+        public void Reset() => index = -1;
+        public Definition Key => items[index].Key;
+        public object Current => items[index].Value;
+    }
+
+    public partial class Document
+    {
+        public BindingMap ParameterBindings { get; } = new BindingMap();
+    }
     public partial class Wall : HostObject { }
     public partial class Phase : Element { }
 
@@ -136,7 +251,11 @@ namespace Autodesk.Revit.DB
         public XYZ Origin { get; set; }
     }
 
-    public abstract partial class Curve : GeometryObject { }
+    public abstract partial class Curve : GeometryObject
+    {
+        public abstract double Length { get; }
+        public abstract XYZ GetEndPoint(int index);
+    }
 
     // Filters: each passes an element or not; the collector keeps those that pass.
     public abstract partial class ElementFilter

@@ -18,6 +18,9 @@ namespace RevitTools.Tests
         public UIApplication App;
         public Room Office, Kitchen;
         public FamilyInstance Chair, Table, Lamp;
+        public Floor Floor, Terrace;
+        public Opening Opening;
+        public ShaftOpening Shaft;
 
         public static readonly Category Furniture = new Category(BuiltInCategory.OST_GenericModel, "Generic Models");
 
@@ -28,7 +31,15 @@ namespace RevitTools.Tests
             Chair = Instance("Chair", new XYZ(2, 2, 0));
             Table = Instance("Table", new XYZ(12, 3, 0));
             Lamp = Instance("Lamp", new XYZ(30, 3, 0));
-            Document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan }, Office, Kitchen, Chair, Table, Lamp);
+            Floor = NewFloor(40);
+            Terrace = NewFloor(12);
+            // A rectangular opening of 2 x 1 (6 around) and a shaft of 1 x 1 (4 around) in the floor.
+            Opening = new Opening { Host = Floor, IsRectBoundary = true, BoundaryRect = new[] { new XYZ(1, 1, 0), new XYZ(3, 2, 0) } };
+            Shaft = new ShaftOpening { Host = Floor };
+            var corners = new[] { new XYZ(5, 5, 0), new XYZ(6, 5, 0), new XYZ(6, 6, 0), new XYZ(5, 6, 0) };
+            for (int i = 0; i < 4; i++)
+                Shaft.BoundaryCurves.Append(Line.CreateBound(corners[i], corners[(i + 1) % 4]));
+            Document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan }, Office, Kitchen, Chair, Table, Lamp, Floor, Terrace, Opening, Shaft);
             App = Model.App(Document);
         }
 
@@ -39,6 +50,14 @@ namespace RevitTools.Tests
             room.AddParameter(new Parameter(new Definition("Name", BuiltInParameter.ROOM_NAME), StorageType.String, name));
             room.AddParameter(new Parameter(new Definition("Number", BuiltInParameter.ROOM_NUMBER), StorageType.String, number));
             return room;
+        }
+
+        static Floor NewFloor(double perimeter)
+        {
+            var floor = new Floor { Category = new Category(BuiltInCategory.OST_Floors, "Floors") };
+            floor.AddParameter(new Parameter(new Definition("Perimeter", BuiltInParameter.HOST_PERIMETER_COMPUTED), StorageType.Double, perimeter) { IsReadOnly = true });
+            floor.AddParameter(new Parameter(new Definition("Net Perimeter"), StorageType.Double));
+            return floor;
         }
 
         static FamilyInstance Instance(string name, XYZ point)
@@ -66,6 +85,53 @@ namespace RevitTools.Tests
 
             Assert.IsType<LicenseException>(memory.InnerException);
             Assert.IsType<LicenseException>(lookup.InnerException);
+        }
+    }
+
+    public class FloorPerimeterTests
+    {
+        static void Write(ParametersModel model, PanelParameters.FloorPerimeter.VM_FloorPerimeter viewModel)
+        {
+            Model.Change(model.Document, () =>
+            {
+                foreach (var floor in viewModel.GetElements())
+                    new PanelParameters.FloorPerimeter.FloorContainer(floor).SetPerimeterValue(viewModel.GetParameter());
+            });
+        }
+
+        /// <summary>
+        /// What Service.RunProcess does once the dialog (WPF) is confirmed with its defaults: all floors,
+        /// the first writable length parameter.
+        /// </summary>
+        [Fact]
+        public void EachFloorGetsItsPerimeterLessOpeningsAndShaftsInFeet()
+        {
+            var model = new ParametersModel();
+            var viewModel = new PanelParameters.FloorPerimeter.VM_FloorPerimeter(model.App.ActiveUIDocument);
+
+            Write(model, viewModel);
+
+            Assert.Equal("Net Perimeter", viewModel.GetParameter());
+            Assert.Equal(40 - 6 - 4, model.Floor.LookupParameter("Net Perimeter").AsDouble(), 9);
+            Assert.Equal(12, model.Terrace.LookupParameter("Net Perimeter").AsDouble(), 9);
+        }
+
+        [Fact]
+        public void OnlySelectedFloorsAreWrittenAndReadOnlyParametersAreReported()
+        {
+            var model = new ParametersModel();
+            model.App.ActiveUIDocument.Selection.SetElementIds(new[] { model.Terrace.Id, model.Chair.Id });
+            var viewModel = new PanelParameters.FloorPerimeter.VM_FloorPerimeter(model.App.ActiveUIDocument) { AllFloorsChecked = false, OnlySelectedFloorsChecked = true };
+            PanelParameters.FloorPerimeter.Command.WarningBuilder = new PanelParameters.FloorPerimeter.WarningBuilder();
+
+            Write(model, viewModel);
+            viewModel.SelectedParameter = "Perimeter";
+            Write(model, viewModel);
+
+            Assert.Equal(new[] { model.Terrace.Id }, viewModel.GetElements().Select(e => e.Id));
+            Assert.Equal(12, model.Terrace.LookupParameter("Net Perimeter").AsDouble(), 9);
+            Assert.False(model.Floor.LookupParameter("Net Perimeter").HasValue);
+            Assert.Single(PanelParameters.FloorPerimeter.Command.WarningBuilder.ParametersFailedToSet);
         }
     }
 }

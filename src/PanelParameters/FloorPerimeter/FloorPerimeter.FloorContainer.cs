@@ -9,7 +9,7 @@ namespace RevitTools.PanelParameters.FloorPerimeter;
 public class FloorContainer
 {
     private Floor Floor;
-    private string Perimeter;
+    private double Perimeter;
 
     public FloorContainer(Element element)
     {
@@ -25,7 +25,12 @@ public class FloorContainer
         // Read-only parameters are reported to the warning builder instead of being written.
         if (m2PerimeterParameter.IsReadOnly) Command.WarningBuilder.AddParameterFailedToSet(m2PerimeterParameter.Id);
         else
-            m2PerimeterParameter.SetValueString(Perimeter);
+            m2PerimeterParameter.Set(Perimeter);
+    }
+
+    public Definition Definition(string parameterName)
+    {
+        return Floor.LookupParameter(parameterName)?.Definition;
     }
 
     private void InitializeProperties(Element element)
@@ -43,8 +48,8 @@ public class FloorContainer
         var openingsPerimeter = openingsOnFloor.Sum(element => Floor.Document.GetElement(element).perimet());
         var shaftsPerimeter = shaftsOnFloor.Sum(id => Floor.Document.GetElement(id).perimet());
 
-        // Net value = floor minus openings minus shafts, so 40 - 6 - 4 gives 30. It is written
-        // with SetValueString, so it is parsed in the parameter's display units.
-        Perimeter = (perimeter - openingsPerimeter - shaftsPerimeter).ToString();
+        // Net value = floor minus openings minus shafts, so 40 - 6 - 4 gives 30, in internal units
+        // (feet), as the parameter stores it.
+        Perimeter = perimeter - openingsPerimeter - shaftsPerimeter;
     }
 }

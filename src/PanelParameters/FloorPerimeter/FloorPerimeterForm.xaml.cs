@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Windows;
+using Autodesk.Revit.UI.Selection;
 
 namespace RevitTools.PanelParameters.FloorPerimeter
 {
@@ -13,7 +15,9 @@ namespace RevitTools.PanelParameters.FloorPerimeter
 
         public void SetupForm()
         {
-
+            VM_FloorPerimeter = new VM_FloorPerimeter(Service.UIDocument);
+            Title = Localization.ToolTitle;
+            DataContext = VM_FloorPerimeter;
         }
 
         private void BtnCancel_Click(object sender, RoutedEventArgs e)
@@ -32,9 +36,22 @@ namespace RevitTools.PanelParameters.FloorPerimeter
             Close();
         }
 
+        /// <summary>
+        /// The form steps aside while the user picks the floors; they become the selection.
+        /// </summary>
         private void BtnSelectFromView_Click(object sender, RoutedEventArgs e)
         {
-
+            var uiDocument = VM_FloorPerimeter.Selection.UIDocument;
+            Hide();
+            try
+            {
+                uiDocument.Selection.SetElementIds(uiDocument.Selection.PickObjects(ObjectType.Element)
+                    .Select(reference => reference.ElementId).ToList());
+            }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+            {
+            }
+            ShowDialog();
         }
     }
 }

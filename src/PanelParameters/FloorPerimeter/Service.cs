@@ -1,8 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
-using RevitTools.PanelParameters.ElementLevel;
 
 namespace RevitTools.PanelParameters.FloorPerimeter
 {
@@ -17,21 +17,38 @@ namespace RevitTools.PanelParameters.FloorPerimeter
         public static Document Document;
         public static FloorPerimeterForm Form;
 
+        /// <summary>
+        /// Asks in the dialog which floors and which parameter, then writes the perimeters.
+        /// </summary>
         public static void Start(UIApplication uiApplication)
         {
+            InitializeProperties(uiApplication);
+            Form = new FloorPerimeterForm();
+            Form.SetupForm();
+            if (Form.ShowDialog() == true)
+                RunProcess();
         }
 
         public static void InitializeProperties(UIApplication uiApplication)
         {
+            UIApplication = uiApplication;
+            UIDocument = uiApplication.ActiveUIDocument;
+            Document = UIDocument.Document;
         }
 
         public static void RunProcess()
         {
+            string parameterName = Form.VM_FloorPerimeter.GetParameter();
+            List<FloorContainer> floors = InitializeFloors();
+            foreach (FloorContainer floor in floors)
+                floor.SetPerimeterValue(parameterName);
+            FloorPerimeterPanelParameter.Instance.FloorPerimeter = floors.Select(floor => floor.Definition(parameterName))
+                .FirstOrDefault(definition => definition != null) ?? FloorPerimeterPanelParameter.Instance.FloorPerimeter;
         }
 
         private static List<FloorContainer> InitializeFloors()
         {
-            return null;
+            return Form.VM_FloorPerimeter.GetElements().Select(floor => new FloorContainer(floor)).ToList();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
@@ -18,7 +19,7 @@ namespace RevitTools.PanelParameters.FloorPerimeter
         /// <summary>
         /// Get the validity of the selection, depending on the selected floors option.
         /// </summary>
-        private bool IsSelectionValid => true;
+        private bool IsSelectionValid => !OnlySelectedFloorsChecked || AreElementsSelected();
 
         /// <summary>
         /// Get and set the list of available parameters.
@@ -100,6 +101,7 @@ namespace RevitTools.PanelParameters.FloorPerimeter
         /// <param name="uiDocument">Actual UIDocument</param>
         private void InitializeProperties(UIDocument uiDocument)
         {
+            Selection = new Common.Selection(uiDocument);
             // The parameter list is loaded before the option defaults are set, so it is already in
             // place when they are assigned.
             GetParameters();
@@ -111,6 +113,16 @@ namespace RevitTools.PanelParameters.FloorPerimeter
         /// </summary>
         private void SetSelectedOptions()
         {
+            AllFloorsChecked = true;
+            AllFloorsInActualViewsChecked = false;
+            OnlySelectedFloorsChecked = false;
+            IsSelectionButtonEnabled = false;
+            ExistingParameterChecked = Parameters.Count > 0;
+            NewParameterChecked = !ExistingParameterChecked;
+            IsParametersBoxEnabled = ExistingParameterChecked;
+            IsNewParameterEnabled = NewParameterChecked;
+            SelectedParameter = Parameters.FirstOrDefault();
+            IsOKButtonEnabled = IsSelectionValid && IsParameterSelected();
         }
 
         /// <summary>
@@ -118,19 +130,37 @@ namespace RevitTools.PanelParameters.FloorPerimeter
         /// </summary>
         private void GetParameters()
         {
+            Parameters = Floors(new FilteredElementCollector(Selection.UIDocument.Document))
+                .SelectMany(floor => floor.Parameters)
+                .Where(parameter => parameter.StorageType == StorageType.Double && !parameter.IsReadOnly)
+                .Select(parameter => parameter.Definition.Name)
+                .Distinct()
+                .OrderBy(name => name)
+                .ToList();
+        }
+
+        /// <summary>
+        /// The floors among the collected elements.
+        /// </summary>
+        private static IEnumerable<Element> Floors(FilteredElementCollector collector)
+        {
+            return collector.WherePasses(Dataset.FloorFilter).WhereElementIsNotElementType().ToElements();
         }
 
         /// <summary>
         /// Check if a parameter option has been selected.
         /// </summary>
         /// <returns>Validity of selection.</returns>
-        private bool IsParameterSelected() => true;
+        private bool IsParameterSelected() => ExistingParameterChecked
+            ? !string.IsNullOrEmpty(SelectedParameter)
+            : !string.IsNullOrWhiteSpace(NewParameterText);
 
         /// <summary>
         /// Check if an element has been selected.
         /// </summary>
         /// <returns>Validity of selection.</returns>
-        private bool AreElementsSelected() => true;
+        private bool AreElementsSelected() => Selection.UIDocument.Selection.GetElementIds()
+            .Any(id => Dataset.FloorFilter.PassesElement(Selection.UIDocument.Document.GetElement(id)));
 
         /// <summary>
         /// Get the selected elements.
@@ -138,8 +168,12 @@ namespace RevitTools.PanelParameters.FloorPerimeter
         /// <returns>List of selected elements.</returns>
         public List<Element> GetElements()
         {
-            // Callers get null here and must check for it before iterating.
-            return null;
+            Document document = Selection.UIDocument.Document;
+            if (OnlySelectedFloorsChecked)
+                return Floors(new FilteredElementCollector(document, Selection.UIDocument.Selection.GetElementIds())).ToList();
+            if (AllFloorsInActualViewsChecked)
+                return Floors(new FilteredElementCollector(document, document.ActiveView.Id)).ToList();
+            return Floors(new FilteredElementCollector(document)).ToList();
         }
 
         /// <summary>
@@ -148,8 +182,7 @@ namespace RevitTools.PanelParameters.FloorPerimeter
         /// <returns>Name of the selected parameter.</returns>
         public string GetParameter()
         {
-            // Callers get null here and must check for it before using the name.
-            return null;
+            return ExistingParameterChecked ? SelectedParameter : NewParameterText;
         }
         #endregion
     }

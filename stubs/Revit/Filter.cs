@@ -13,20 +13,6 @@ namespace Autodesk.Revit.DB
 
     public abstract partial class ElementQuickFilter : ElementFilter { }
 
-    public partial class ElementCategoryFilter : ElementQuickFilter
-    {
-        readonly BuiltInCategory category;
-        public ElementCategoryFilter(BuiltInCategory category) { this.category = category; }
-        public override bool PassesFilter(Element element) => element.Category?.BuiltInCategory == category;
-    }
-
-    public partial class ElementMulticategoryFilter : ElementQuickFilter
-    {
-        readonly HashSet<BuiltInCategory> categories;
-        public ElementMulticategoryFilter(ICollection<BuiltInCategory> categories) { this.categories = new HashSet<BuiltInCategory>(categories); }
-        public override bool PassesFilter(Element element) => element.Category != null && categories.Contains(element.Category.BuiltInCategory);
-    }
-
     public partial class FilteredElementCollector
     {
         /// <summary>The elements a view shows: those not hidden in it (the stand-in has no geometry to clip).</summary>

@@ -109,8 +109,9 @@ namespace Autodesk.Revit.DB
 
     public partial class ElementBinding : Binding
     {
+        public ElementBinding() { }
         public ElementBinding(CategorySet categories) { Categories = categories; }
-        public CategorySet Categories { get; set; }
+        public CategorySet Categories { get; set; } = new CategorySet();
     }
 
     public partial class InstanceBinding : ElementBinding
@@ -123,7 +124,7 @@ namespace Autodesk.Revit.DB
         public TypeBinding(CategorySet categories) : base(categories) { }
     }
 
-    public partial class CategorySet : IEnumerable
+    public partial class CategorySet : IEnumerable<Category>
     {
         readonly List<Category> items = new List<Category>();
         public int Size => items.Count;
@@ -136,7 +137,8 @@ namespace Autodesk.Revit.DB
             return true;
         }
         public bool Contains(Category category) => items.Any(c => c.Id == category.Id);
-        public IEnumerator GetEnumerator() => items.GetEnumerator();
+        public IEnumerator<Category> GetEnumerator() => items.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     /// <summary>The document's parameter bindings, keyed by definition name.</summary>

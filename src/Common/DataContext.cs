@@ -15,5 +15,13 @@ namespace RevitTools.Common
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        /// <summary>
+        /// Values the view models share: the number of views the last view list held.
+        /// </summary>
+        public static class Companion
+        {
+            public static int ViewCount;
+        }
     }
 }

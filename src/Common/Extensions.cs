@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace RevitTools
 {
@@ -18,6 +19,14 @@ namespace RevitTools
             return type == null
                 ? collector.WhereElementIsNotElementType().ToElements()
                 : collector.OfClass(type).ToElements();
+        }
+
+        /// <summary>
+        /// Alphabetical order of the key in the current culture.
+        /// </summary>
+        public static IOrderedEnumerable<T> OrdAlpha<T>(this IEnumerable<T> source, Func<T, string> key)
+        {
+            return source.OrderBy(key, StringComparer.CurrentCulture);
         }
     }
 }

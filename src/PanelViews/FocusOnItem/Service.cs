@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using RevitTools;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
 using System.Diagnostics.CodeAnalysis;
 
 namespace RevitTools.PanelViews.FocusOnItem
@@ -61,10 +63,26 @@ namespace RevitTools.PanelViews.FocusOnItem
             ActiveView = Document.ActiveView;
         }
 
+        /// <summary>
+        /// The selected elements, or the element the user picks when nothing is selected, get a
+        /// red line colour in the active view and become the selection.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void RunProcess()
         {
-            MessageBox.Show("Hello");
+            ICollection<ElementId> ids = UIDocument.Selection.GetElementIds();
+            if (ids.Count == 0)
+                ids = new List<ElementId> { UIDocument.Selection.PickObject(ObjectType.Element).ElementId };
+
+            OverrideGraphicSettings settings = new OverrideGraphicSettings().SetProjectionLineColor(new Color(255, 0, 0));
+            using (Transaction transaction = new Transaction(Document, "Focus on item"))
+            {
+                transaction.Start();
+                foreach (ElementId id in ids)
+                    ActiveView.SetElementOverrides(id, settings);
+                transaction.Commit();
+            }
+            UIDocument.Selection.SetElementIds(ids);
         }
 
         #endregion Function(s)

@@ -5,7 +5,6 @@ using RevitTools.PanelViews.MeasureIn3D;
 using Ixsato.Licence;
 using Ixsato.Licence.UI;
 using Ixsato.Licence.UI.WPF;
-using Ixsato.Licence.UI.WPF.MessageBoxes;
 using System.Windows;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
@@ -52,8 +51,8 @@ namespace RevitTools.PanelViews.MeasureIn3D
 	        if (licenceinfo.Licence == null) return Result.Failed;
 	        #endregion
 	        
-            // Start blocks until the measure dialog is closed, so Succeeded is returned only after
-            // that.
+            // Start shows the measure dialog modeless and returns; its requests run later through
+            // the external event.
             Service.Start(commandData.Application); // Entry point...
             return Result.Succeeded;
         }

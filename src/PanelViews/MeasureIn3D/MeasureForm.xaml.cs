@@ -36,7 +36,7 @@ namespace RevitTools.PanelViews.MeasureIn3D
         #region Function(s)
 
         /// <summary>
-        /// This must run before ShowDialog so the bindings find the view model.
+        /// This must run before Show so the bindings find the view model.
         /// </summary>
         public void SetupForm()
         {
@@ -46,16 +46,16 @@ namespace RevitTools.PanelViews.MeasureIn3D
 
         private void btnPickPoints_Click(object sender, RoutedEventArgs e)
         {
-            MakeRequest(RequestId.GetPointsFromFamily);
+            MakeRequest(RequestId.PickPoints);
         }
 
         private void btnPickEdge_Click(object sender, RoutedEventArgs e)
         {
-            MakeRequest(RequestId.GetPointsFromEdge);
+            MakeRequest(RequestId.PickEdge);
         }
 
         /// <summary>
-        /// Closing the dialog ends ShowDialog in Service.InitializeForm.
+        /// Closing the dialog ends the tool.
         /// </summary>
         private void btnStorno_Click(object sender, RoutedEventArgs e)
         {
@@ -71,8 +71,6 @@ namespace RevitTools.PanelViews.MeasureIn3D
             Service.RequestHandler.Request.Make(request);
             Service.ExternalEvent.Raise();
 
-            Service.Document.Dispose();
-            Service.Document = Service.UIDocument.Document;
         }
         #endregion Function(s)
     }

@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -8,14 +8,13 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.DB.Events;
-using FamilyPlacementType = Autodesk.Revit.DB.FamilyPlacementType;
 using RevitTools;
 
 namespace RevitTools.PanelViews.MeasureIn3D
 {
     /// <summary>
-    /// Runs one measurement request. It counts DocumentChanged events to decide when the user has
-    /// finished placing a marker or drawing a line.
+    /// Runs one measurement request: the points come from markers the user places, recorded
+    /// through DocumentChanged, or from a line the user picks.
     /// </summary>
     [LicenseProvider(typeof(Licencovanie))]
     public class Measurement
@@ -24,11 +23,6 @@ namespace RevitTools.PanelViews.MeasureIn3D
 
         private RequestId RequestId;
         private List<ElementId> AddedElementIds;
-        /// <summary>
-        /// This is the number of DocumentChanged events since construction. Only events 2 and 3 add
-        /// ids to AddedElementIds.
-        /// </summary>
-        private int ChangeCalls;
 
         #endregion Field(s)
 
@@ -54,10 +48,9 @@ namespace RevitTools.PanelViews.MeasureIn3D
         private void InitializeProperties(RequestId requestId)
         {
             RequestId = requestId;
-            ChangeCalls = 0;
             AddedElementIds = new List<ElementId>();
-            // The handler is attached at construction and removed once the expected change count
-            // is reached.
+            // The handler is attached at construction and removed once the request's picks are
+            // done.
             Service.Document.Application.DocumentChanged += Application_DocumentChanged;
         }
 
@@ -68,9 +61,9 @@ namespace RevitTools.PanelViews.MeasureIn3D
             // view model.
             switch (RequestId)
             {
-                case RequestId.GetPointsFromFamily:
+                case RequestId.PickPoints:
                     return GetPointsFromFamily(familySymbol);
-                case RequestId.GetPointsFromEdge:
+                case RequestId.PickEdge:
                     return GetPointsFromEdge();
                 default:
                     return null;
@@ -78,75 +71,66 @@ namespace RevitTools.PanelViews.MeasureIn3D
         }
 
         /// <summary>
-        /// The placement transaction's commit is the first counted change. The loop ends only when
-        /// the count is exactly 4 and a family instance added during changes 2 or 3 exists.
+        /// The user places the marker at the two points to measure and ends with Esc; the change
+        /// handler records each marker placed. The first marker gives the start point, the second
+        /// the end point. The markers are deleted afterwards; fewer than two give no result.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private MeasurementResult GetPointsFromFamily(FamilySymbol familySymbol)
         {
             PlaceFamily(familySymbol);
+            Service.Document.Application.DocumentChanged -= Application_DocumentChanged;
 
-            while (true)
+            List<FamilyInstance> familyInstances = GetFamilyInstances();
+            MeasurementResult measurementResult = null;
+
+            if (familyInstances.Count >= 2)
             {
-                FamilyInstance familyInstance = GetFamilyInstance();
-
-                if (ChangeCalls == 4 && familyInstance != null)
-                {
-                    DeleteFamily(familyInstance);
-                    Service.Document.Application.DocumentChanged -= Application_DocumentChanged;
-
-                    // Points are converted from internal feet to millimetres.
-                    MeasurementResult measurementResult = new MeasurementResult();
-                    measurementResult.ResultStart = MathUtils.ConvertXYZToMilimeters((familyInstance.Location as LocationPoint)?.Point);
-                    measurementResult.ResultEnd = MathUtils.ConvertXYZToMilimeters((familyInstance.Location as LocationPoint)?.Point);
-
-                    return measurementResult;
-                }
+                // Points are converted from internal feet to millimetres.
+                measurementResult = new MeasurementResult();
+                measurementResult.ResultStart = MathUtils.ConvertXYZToMilimeters((familyInstances[0].Location as LocationPoint)?.Point);
+                measurementResult.ResultEnd = MathUtils.ConvertXYZToMilimeters((familyInstances[1].Location as LocationPoint)?.Point);
             }
+
+            familyInstances.ForEach(DeleteFamily);
+            return measurementResult;
         }
 
         /// <summary>
-        /// This waits until the sixth counted change. It then measures between the first two
-        /// tessellated points of the first curve element in the active view; for a straight line
-        /// these are its two endpoints.
+        /// The user picks a model or detail line. The first and last of its tessellated points are
+        /// measured; for a straight line these are its two endpoints. Anything else, or Esc, gives
+        /// no result.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private MeasurementResult GetPointsFromEdge()
         {
-            while (true)
+            Service.Document.Application.DocumentChanged -= Application_DocumentChanged;
+
+            Reference reference;
+            try
             {
-                if (ChangeCalls == 6)
-                {
-                    Service.Document.Application.DocumentChanged -= Application_DocumentChanged;
-
-                    View view = Service.UIDocument.ActiveView;
-                    ElementFilter visualElementsFilter = new ElementClassFilter(typeof(CurveElement));
-                    // The collector is scoped to the active view, so it only finds curve elements
-                    // owned by or visible in that view.
-                    FilteredElementCollector filteredElementCollector = new FilteredElementCollector(Service.Document, view.Id);
-                    filteredElementCollector.WherePasses(visualElementsFilter);
-                    ICollection<Element> visualElements = filteredElementCollector.ToElements();
-
-                    foreach (Element element in visualElements)
-                    {
-                        XYZ p1 = MathUtils.ConvertXYZToMilimeters((element as DetailCurve).GeometryCurve.Tessellate().ToList()[0]);
-                        XYZ p2 = MathUtils.ConvertXYZToMilimeters((element as DetailCurve).GeometryCurve.Tessellate().ToList()[1]);
-
-                        MeasurementResult measurementResult = new MeasurementResult()
-                        {
-                            ResultStart = p1,
-                            ResultEnd = p2
-                        };
-
-                        return measurementResult;
-                    }
-                }
+                reference = Service.UIDocument.Selection.PickObject(ObjectType.Element);
             }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+            {
+                return null;
+            }
+
+            CurveElement curveElement = Service.Document.GetElement(reference.ElementId) as CurveElement;
+            if (curveElement == null)
+                return null;
+
+            List<XYZ> points = curveElement.GeometryCurve.Tessellate().ToList();
+            return new MeasurementResult()
+            {
+                ResultStart = MathUtils.ConvertXYZToMilimeters(points[0]),
+                ResultEnd = MathUtils.ConvertXYZToMilimeters(points[points.Count - 1])
+            };
         }
 
         /// <summary>
-        /// Activation and NewFamilyInstance both need an open transaction, and an inactive symbol
-        /// cannot be placed. The marker is placed at the origin.
+        /// Activation needs an open transaction, and an inactive symbol cannot be placed. The
+        /// placement itself runs with no transaction open; Esc ends it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void PlaceFamily(FamilySymbol familySymbol)
@@ -160,29 +144,28 @@ namespace RevitTools.PanelViews.MeasureIn3D
                     familySymbol.Activate();
                 }
 
-                XYZ placementPoint = new XYZ(0, 0, 0);
-                FamilyInstance familyInstance = Service.Document.Create.NewFamilyInstance(
-                    placementPoint, familySymbol, StructuralType.NonStructural);
-
                 // Regeneration is manual for this command, so the model is regenerated before
                 // commit.
                 Service.Document.Regenerate();
                 transaction.Commit();
             }
+
+            try
+            {
+                Service.UIDocument.PromptForFamilyInstancePlacement(familySymbol);
+            }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+            {
+            }
         }
 
         /// <summary>
-        /// Scans every family instance in the document and returns the first one whose id was
-        /// recorded by the change handler, or null.
+        /// The family instances the change handler recorded, in the order they were placed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private FamilyInstance GetFamilyInstance()
+        private List<FamilyInstance> GetFamilyInstances()
         {
-            ICollection<Element> collection = new FilteredElementCollector(Service.Document)
-                .OfClass(typeof(FamilyInstance))
-                .ToElements();
-            List<Element> list = collection.Where(x => AddedElementIds.Contains(x.Id)).ToList();
-            return list.FirstOrDefault() as FamilyInstance;
+            return AddedElementIds.Select(x => Service.Document.GetElement(x)).OfType<FamilyInstance>().ToList();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -197,21 +180,14 @@ namespace RevitTools.PanelViews.MeasureIn3D
         }
 
         /// <summary>
-        /// Every DocumentChanged event raised by the application counts, including this class's own
-        /// transactions and changes in other documents.
+        /// Records the elements each change of the measured document adds; changes of other
+        /// documents are ignored.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Application_DocumentChanged(object sender, DocumentChangedEventArgs e)
         {
-            ChangeCalls += 1;
-
-            if (ChangeCalls == 2 || ChangeCalls == 3)
-            {
-                List<Element> addedElements = e.GetAddedElementIds()
-                    .Select(x => Service.Document.GetElement(x)).ToList();
-
-                addedElements.ForEach(x => AddedElementIds.Add(x.Id));
-            }
+            if (e.GetDocument() == Service.Document)
+                AddedElementIds.AddRange(e.GetAddedElementIds());
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using System.IO;
 using System.Windows;
@@ -8,7 +7,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using RevitTools;
-using FamilyPlacementType = Autodesk.Revit.DB.FamilyPlacementType;
 
 
 namespace RevitTools.PanelViews.MeasureIn3D
@@ -60,7 +58,8 @@ namespace RevitTools.PanelViews.MeasureIn3D
 
         /// <summary>
         /// The handler and the external event must exist before the dialog opens, because its
-        /// buttons raise the event. ShowDialog blocks until the dialog closes.
+        /// buttons raise the event. The dialog is modeless: Revit runs a raised external event
+        /// only once the command has returned.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void InitializeForm()
@@ -70,7 +69,7 @@ namespace RevitTools.PanelViews.MeasureIn3D
 
             Form = new MeasureForm();
             Form.SetupForm();
-            Form.ShowDialog();
+            Form.Show();
         }
 
         /// <summary>

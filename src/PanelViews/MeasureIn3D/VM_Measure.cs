@@ -42,6 +42,7 @@ namespace RevitTools.PanelViews.MeasureIn3D
         { 
             // A null result from an unhandled request is stored as it is.
             MeasurementResult = result;
+            NotifyPropertyChanged(nameof(MeasurementResult));
         }
 
         #endregion Function(s)

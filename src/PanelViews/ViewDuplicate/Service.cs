@@ -54,7 +54,7 @@ namespace RevitTools.PanelViews.ViewDuplicate
         public static void RunProcess()
         {
             // Show from with selected view families and user addons
-            Form = new DuplicateViewsForm { DataContext = new DuplicateViewsViewModel() };
+            Form = new DuplicateViewsForm { DataContext = new VM_DuplicateViews() };
             // Show is modeless and returns at once, so Start ends while the form stays open and
             // the statics must stay valid for it.
             Form.Show();

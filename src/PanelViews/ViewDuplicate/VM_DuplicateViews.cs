@@ -87,8 +87,8 @@ namespace RevitTools.PanelViews.ViewDuplicate
             }
         }
         /// <summary>
-        /// With all three flags true by default, GetDuplicateType starts at
-        /// WithDetailingAsDependent.
+        /// With all three flags true by default, GetDuplicateType starts at AsDependent (a
+        /// dependent view shows the detailing of its primary view).
         /// </summary>
         public bool Duplicate { get; set; } = true;
         public bool DuplicateDetails { get; set; } = true;
@@ -141,7 +141,7 @@ namespace RevitTools.PanelViews.ViewDuplicate
         }
         void GetNameFilters()
         {
-            NameFilters.AddRange(NameFilter.GetProjectNameFilters(Tools.Doc));
+            NameFilters.AddRange(Enum.GetNames(typeof(NameFilter)));
         }
         void GetFamilyNames()
         {
@@ -178,15 +178,15 @@ namespace RevitTools.PanelViews.ViewDuplicate
         }
         public ViewDuplicateOption GetDuplicateType()
         {
-            // When Duplicate is set, DuplicateDetails and DuplicateDependent pick one of four
-            // options.
+            // When Duplicate is set, DuplicateDetails and DuplicateDependent pick one of the
+            // options; without it, a dependent view or one with detailing.
             if (Duplicate)
             {
                 if (DuplicateDetails)
                 {
                     if (DuplicateDependent)
                     {
-                        return ViewDuplicateOption.WithDetailingAsDependent;
+                        return ViewDuplicateOption.AsDependent;
                     }
                     else
                     {
@@ -207,7 +207,7 @@ namespace RevitTools.PanelViews.ViewDuplicate
             }
             else
             {
-                return ViewDuplicateOption.WithDetailingAsDependent;
+                return DuplicateDependent ? ViewDuplicateOption.AsDependent : ViewDuplicateOption.WithDetailing;
             }
         }
 

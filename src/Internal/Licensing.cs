@@ -43,6 +43,14 @@ namespace RevitTools.Internal
         }
 
         /// <summary>
+        /// The buttons take their images from the icon set.
+        /// </summary>
+        public static void ChangeImages(IconSet iconSet)
+        {
+            ImagesChanged?.Invoke(null, iconSet);
+        }
+
+        /// <summary>
         /// The licensed UI shows only while the licence client holds a valid licence.
         /// </summary>
         public static bool ShowUI()

@@ -10,7 +10,19 @@ namespace Autodesk.Revit.DB
     {
         ApplicationServices.Application application;
 
-        public ApplicationServices.Application Application => application ?? (application = new ApplicationServices.Application());
+        /// <summary>The application the document is open in; it lists the document among its documents.</summary>
+        public ApplicationServices.Application Application
+        {
+            get
+            {
+                if (application == null)
+                {
+                    application = new ApplicationServices.Application();
+                    application.Documents.Insert(this);
+                }
+                return application;
+            }
+        }
 
         /// <summary>The in-memory model has nothing to regenerate.</summary>
         public void Regenerate() { }

@@ -30,6 +30,16 @@ namespace RevitTools.Internal.UI {
         string InternalDescription;
 
         /// <summary>
+        /// Pack paths of one button's own icons, light and dark, large and small
+        /// </summary>
+        public string IconString32, IconString32Dark, IconString16, IconString16Dark;
+
+        /// <summary>
+        /// The feature whose button shows the icons above
+        /// </summary>
+        string IconFeatureName;
+
+        /// <summary>
         /// Create a new instance of a button data icon set. 
         /// </summary>
         public IconSet(string sourceDirectory) {
@@ -54,8 +64,18 @@ namespace RevitTools.Internal.UI {
         /// Gets the ImageUri for an icon
         /// </summary>
         public Uri GetImageUri(string imageName, bool isLicensed) {
-            // isLicensed chooses between the licensed and unlicensed image locations.
-            return null;
+            // isLicensed chooses between the licensed and unlicensed image locations. A button
+            // given its own icons gets them; the others keep theirs.
+            if (IconFeatureName == null || imageName != IconFeatureName + ".png") return null;
+            return new Uri("pack://application:,,," + (Theme == Theme.Dark ? IconString32Dark : IconString32));
+        }
+
+        /// <summary>
+        /// Shows the icons above on the feature's button
+        /// </summary>
+        public void UpdateIcon(string featureName) {
+            IconFeatureName = featureName;
+            Licensing.ChangeImages(this);
         }
 
         /// <summary>

@@ -38,7 +38,9 @@ namespace RevitTools.PanelProject.LinkChecker
 
     public void RemoveDocument(Document document)
     {
-      // This removes every container with the same PathName, including duplicates.
+      // This removes every container with the same PathName, including duplicates, and stops
+      // their watchers.
+      Documents.Where(x => x.Document.PathName == document.PathName).ToList().ForEach(x => x.EnableRaisingEvents(false));
       Documents.RemoveAll(x => x.Document.PathName == document.PathName);
     }
   }

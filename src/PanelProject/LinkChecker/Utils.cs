@@ -9,11 +9,11 @@ namespace RevitTools.PanelProject.LinkChecker
     public static string GetFullPathToLinkedFile(ExternalFileReference externalFileReference)
     {
       ModelPath path = externalFileReference.GetPath();
-      // Relative links are resolved against the directory of the reference's BasePath. Every other
-      // path type is returned as its user-visible path.
-      if (path.PathType == PathType.Relative)
+      // Relative links are resolved by Revit against the host model: their absolute path. Every
+      // other path type is returned as its user-visible path.
+      if (externalFileReference.PathType == PathType.Relative)
       {
-        return IxsatoFileUtils.CorrectPath(Path.GetDirectoryName(externalFileReference.BasePath), ModelPathUtils.ConvertModelPathToUserVisiblePath(path));
+        return ModelPathUtils.ConvertModelPathToUserVisiblePath(externalFileReference.GetAbsolutePath());
       }
       else
       {
@@ -25,10 +25,10 @@ namespace RevitTools.PanelProject.LinkChecker
     {
       // Active selects the start images and inactive the stop images. The Dark properties get the
       // white variants in both sizes.
-      iconSet.IconString32 = isActive ? "/RevitTools.4.0;component/Resources/air-start-32x32.png" : "/RevitTools.4.0;component/Resources/air-stop-32x32.png";
-      iconSet.IconString32Dark = isActive ? "/RevitTools.4.0;component/Resources/air-start-white-32x32.png" : "/RevitTools.4.0;component/Resources/air-stop-white-32x32.png";
-      iconSet.IconString16 = isActive ? "/RevitTools.4.0;component/Resources/air-start-16x16.png" : "/RevitTools.4.0;component/Resources/air-stop-16x16.png";
-      iconSet.IconString16Dark = isActive ? "/RevitTools.4.0;component/Resources/air-start-white-16x16.png" : "/RevitTools.4.0;component/Resources/air-stop-white-16x16.png";
+      iconSet.IconString32 = isActive ? "/RevitTools;component/Resources/air-start-32x32.png" : "/RevitTools;component/Resources/air-stop-32x32.png";
+      iconSet.IconString32Dark = isActive ? "/RevitTools;component/Resources/air-start-white-32x32.png" : "/RevitTools;component/Resources/air-stop-white-32x32.png";
+      iconSet.IconString16 = isActive ? "/RevitTools;component/Resources/air-start-16x16.png" : "/RevitTools;component/Resources/air-stop-16x16.png";
+      iconSet.IconString16Dark = isActive ? "/RevitTools;component/Resources/air-start-white-16x16.png" : "/RevitTools;component/Resources/air-stop-white-16x16.png";
       iconSet.UpdateIcon("LinkChecker");
     }
 

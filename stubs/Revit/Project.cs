@@ -5,17 +5,6 @@ using System.IO;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class Document
-    {
-        ProjectInfo projectInformation;
-
-        public string PathName { get; set; } = "";
-
-        public ProjectInfo ProjectInformation => projectInformation ?? (projectInformation = AddElement(new ProjectInfo()));
-    }
-
-    public partial class ProjectInfo : Element { }
-
     public partial class DocumentSet : IEnumerable<Document>
     {
         readonly List<Document> items = new List<Document>();
@@ -97,14 +86,5 @@ namespace Autodesk.Revit.ApplicationServices
     public partial class Application
     {
         public Autodesk.Revit.DB.DocumentSet Documents { get; } = new Autodesk.Revit.DB.DocumentSet();
-    }
-}
-
-namespace Autodesk.Revit.UI
-{
-    public partial class UIApplication
-    {
-        /// <summary>The application of the active document, which lists the open documents.</summary>
-        public ApplicationServices.Application Application => ActiveUIDocument?.Document.Application;
     }
 }

@@ -8,31 +8,6 @@ namespace Autodesk.Revit.DB
 {
     public partial class Document
     {
-        ApplicationServices.Application application;
-
-        /// <summary>The application the document is open in; it lists the document among its documents.</summary>
-        public ApplicationServices.Application Application
-        {
-            get
-            {
-                if (application == null)
-                {
-                    application = new ApplicationServices.Application();
-                    application.Documents.Insert(this);
-                }
-                return application;
-            }
-        }
-
-        /// <summary>The in-memory model has nothing to regenerate.</summary>
-        public void Regenerate() { }
-
-        public ICollection<ElementId> Delete(ElementId id)
-        {
-            CheckModifiable();
-            return elements.Remove(id) ? new List<ElementId> { id } : new List<ElementId>();
-        }
-
         /// <summary>The family file is not read: the named type of it is added when the file exists.</summary>
         public bool LoadFamilySymbol(string filename, string name, out FamilySymbol symbol)
         {
@@ -46,11 +21,6 @@ namespace Autodesk.Revit.DB
     {
         public Location Location { get; set; }
         public ElementId OwnerViewId { get; set; } = ElementId.InvalidElementId;
-    }
-
-    public partial class ElementType
-    {
-        public string FamilyName { get; set; } = "";
     }
 
     public partial class Location { }
@@ -74,10 +44,7 @@ namespace Autodesk.Revit.DB
 
     public partial class Instance : Element { }
 
-    public partial class FamilyInstance : Instance
-    {
-        public FamilySymbol Symbol { get; set; }
-    }
+    public partial class FamilyInstance : Instance { }
 
     public abstract partial class Curve
     {

@@ -26,7 +26,7 @@ namespace RevitTools.Tests
             var linkB = Link(pathB, PathType.Relative, "B.rvt");
             var document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan }, linkA, linkB);
             document.PathName = Path.Combine(folder, "Host.rvt");
-            document.ProjectInformation.AddParameter(new Parameter(new Definition("Address_Number"), StorageType.String, "P-17"));
+            document.AddElement(new ProjectInfo()).AddParameter(new Parameter(new Definition("Address_Number"), StorageType.String, "P-17"));
             ExternalEvent.Application = Model.App(document);
             var output = new StringWriter();
             var stdout = Console.Out;

@@ -19,45 +19,13 @@ namespace Autodesk.Revit.DB
 
     public partial class Element
     {
-        public Location Location { get; set; }
         public ElementId OwnerViewId { get; set; } = ElementId.InvalidElementId;
     }
 
-    public partial class Location { }
-
-    public partial class LocationPoint : Location
+    public partial class Curve
     {
-        public LocationPoint(XYZ point) { Point = point; }
-        public XYZ Point { get; set; }
-    }
-
-    public partial class FamilySymbol : ElementType
-    {
-        public bool IsActive { get; private set; }
-
-        public void Activate()
-        {
-            Document.CheckModifiable();
-            IsActive = true;
-        }
-    }
-
-    public partial class Instance : Element { }
-
-    public partial class FamilyInstance : Instance { }
-
-    public abstract partial class Curve
-    {
-        public abstract IList<XYZ> Tessellate();
-    }
-
-    public partial class Line : Curve
-    {
-        XYZ start, end;
-
-        public static Line CreateBound(XYZ start, XYZ end) => new Line { start = start, end = end };
-
-        public override IList<XYZ> Tessellate() => new List<XYZ> { start, end };
+        /// <summary>A straight curve's two end points.</summary>
+        public virtual IList<XYZ> Tessellate() => new List<XYZ> { start, end };
     }
 
     public partial class CurveElement : Element
@@ -195,7 +163,7 @@ namespace Autodesk.Revit.UI
             while (true)
             {
                 var point = Selection.PickPoint(null);
-                var instance = new FamilyInstance { Name = symbol.Name, Symbol = symbol, Location = new LocationPoint(point) };
+                var instance = new FamilyInstance { Name = symbol.Name, Symbol = symbol, Location = new LocationPoint { Point = point } };
                 using (var transaction = new Transaction(Document))
                 {
                     transaction.Start();

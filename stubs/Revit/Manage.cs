@@ -284,7 +284,14 @@ namespace Autodesk.Revit.DB
         public DocumentSettings Settings { get; } = new DocumentSettings();
         public ProjectInfo ProjectInformation => Elements.OfType<ProjectInfo>().FirstOrDefault();
         public bool IsFamilyDocument { get; set; }
-        public ApplicationServices.Application Application { get; set; } = new ApplicationServices.Application();
+        ApplicationServices.Application application;
+
+        /// <summary>The application the document is open in; it lists the document among its documents.</summary>
+        public ApplicationServices.Application Application
+        {
+            get { if (application == null) Application = new ApplicationServices.Application(); return application; }
+            set { application = value; application?.Documents.Insert(this); }
+        }
 
         /// <summary>Removes the element; a parameter element takes its binding with it.</summary>
         public ICollection<ElementId> Delete(ElementId id)

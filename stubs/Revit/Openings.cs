@@ -36,14 +36,6 @@ namespace Autodesk.Revit.DB
         public Creation.Document Create => new Creation.Document(this);
 
         public Element GetElement(string uniqueId) => Elements.FirstOrDefault(e => e.UniqueId == uniqueId);
-
-        public ICollection<ElementId> Delete(ElementId id)
-        {
-            CheckModifiable();
-            if (!elements.Remove(id))
-                throw new Exceptions.ArgumentException("The element does not exist in the document.");
-            return new List<ElementId> { id };
-        }
     }
 
     public partial class Location { }
@@ -128,11 +120,9 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class ForgeTypeId { }
-
     public static partial class UnitTypeId
     {
-        public static ForgeTypeId Custom { get; } = new ForgeTypeId();
+        public static ForgeTypeId Custom { get; } = new ForgeTypeId("autodesk.unit.unit:custom");
     }
 
     public enum ChangePriority { Annotations, DoorsOpeningsWindows, FloorsRoofsStructuralWalls, GridsLevelsReferencePlanes, MEPAccessoriesFittingsSegmentsWires, MEPCalculations, MEPFixtures, MEPSystems, Rooms, RoomsSpacesZones, Structure, Views }
@@ -185,11 +175,6 @@ namespace Autodesk.Revit.DB
     }
 
     public enum ChangeType { Any, Deletion }
-
-    public abstract partial class ElementFilter
-    {
-        public abstract bool PassesFilter(Element element);
-    }
 
     public partial class ElementClassFilter : ElementFilter
     {

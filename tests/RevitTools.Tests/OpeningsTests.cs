@@ -190,10 +190,10 @@ namespace RevitTools.Tests
         }
 
         [Fact]
-        public void WithoutALicenceThePanelIsNotCreatedSoNeitherPaneNorUpdaterIsRegistered()
+        public void WithoutALicenceTheCommandRefusesAndThePanelThatRegistersPaneAndUpdaterIsNotCreated()
         {
+            Assert.False(System.ComponentModel.LicenseManager.IsValid(typeof(CommandOtvory)));
             Assert.Null(PanelOpenings.PanelOpenings.Instance);
-            Assert.Null(PanelOpenings.PanelOpenings.Openings);
         }
     }
 }

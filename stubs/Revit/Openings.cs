@@ -93,7 +93,6 @@ namespace Autodesk.Revit.DB
 
     public partial class FamilyInstance : Instance
     {
-        public FamilySymbol Symbol { get; set; }
         public Element Host { get; set; }
     }
 
@@ -101,7 +100,6 @@ namespace Autodesk.Revit.DB
 
     public partial class FamilySymbol : ElementType
     {
-        public Family Family { get; set; }
         public string FamilyName => Family?.Name ?? "";
         public bool IsActive { get; private set; }
         public void Activate() => IsActive = true;

@@ -118,8 +118,6 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class ForgeTypeId { }
-
     public static partial class UnitTypeId
     {
         public static ForgeTypeId Custom { get; } = new ForgeTypeId("autodesk.unit.unit:custom");

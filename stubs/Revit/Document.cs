@@ -128,9 +128,9 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         ALL_MODEL_MARK = -1001203,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
+        ROOF_UNDERSIDE_ELEV = -1007109,
         SYMBOL_ID_PARAM = -1002050,
         ELEM_TYPE_PARAM = -1002052,
-        ROOF_UNDERSIDE_ELEV = -1007109,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -20,11 +20,9 @@ namespace Autodesk.Revit.DB
     /// <summary>A spec or group identifier; equal when the type ids are.</summary>
     public partial class ForgeTypeId : IEquatable<ForgeTypeId>
     {
-        public ForgeTypeId(string typeId) { TypeId = typeId ?? ""; }
-        public string TypeId { get; }
         public bool Equals(ForgeTypeId other) => !(other is null) && other.TypeId == TypeId;
         public override bool Equals(object obj) => Equals(obj as ForgeTypeId);
-        public override int GetHashCode() => TypeId.GetHashCode();
+        public override int GetHashCode() => (TypeId ?? "").GetHashCode();
         public static bool operator ==(ForgeTypeId a, ForgeTypeId b) => a is null ? b is null : a.Equals(b);
         public static bool operator !=(ForgeTypeId a, ForgeTypeId b) => !(a == b);
         public override string ToString() => TypeId;
@@ -246,11 +244,6 @@ namespace Autodesk.Revit.DB
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 
-    public abstract partial class ElementFilter
-    {
-        public abstract bool PassesFilter(Element element);
-    }
-
     public partial class ElementIsElementTypeFilter : ElementFilter
     {
         readonly bool inverted;
@@ -275,7 +268,6 @@ namespace Autodesk.Revit.DB
     public partial class FilteredElementCollector
     {
         public FilteredElementCollector OfCategory(BuiltInCategory category) { elements = elements.Where(e => e.Category?.BuiltInCategory == category); return this; }
-        public FilteredElementCollector WherePasses(ElementFilter filter) { elements = elements.Where(filter.PassesFilter); return this; }
     }
 
     public partial class Parameter
@@ -298,7 +290,9 @@ namespace Autodesk.Revit.DB
             CheckModifiable();
             if (GetElement(id) is ParameterElement parameter)
                 ParameterBindings.entries.RemoveAll(e => e.Key.Name == parameter.GetDefinition().Name);
-            return elements.Remove(id) ? new List<ElementId> { id } : new List<ElementId>();
+            if (!elements.Remove(id))
+                throw new Exceptions.ArgumentException("The element does not exist in the document.");
+            return new List<ElementId> { id };
         }
     }
 
@@ -359,19 +353,10 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.UI
 {
-    [Flags]
-    public enum TaskDialogCommonButtons { None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8, Retry = 16, Close = 32 }
-
     public partial class TaskDialog
     {
-        public TaskDialog(string title) { Title = title; }
-        public string Title { get; }
-        public string MainContent { get; set; }
         public bool TitleAutoPrefix { get; set; }
         public string FooterText { get; set; }
-        public TaskDialogCommonButtons CommonButtons { get; set; }
-
-        public TaskDialogResult Show() => Show(Title, MainContent, CommonButtons);
 
         /// <summary>Writes its text to standard output and answers with the first of the buttons.</summary>
         public static TaskDialogResult Show(string title, string mainInstruction, TaskDialogCommonButtons buttons)

@@ -93,6 +93,18 @@ namespace Autodesk.Revit.DB
         OST_PipeCurves = -2008044,
         OST_PipeFitting = -2008049,
         OST_MechanicalEquipment = -2001140,
+        OST_Viewers = -2000280,
+        OST_StairsRailingBaluster = -2000127,
+        OST_DetailComponents = -2002000,
+        OST_SketchLines = -2000045,
+        OST_Constraints = -2000215,
+        OST_Stairs = -2000120,
+        OST_MEPSpaces = -2003600,
+        OST_Floors = -2000032,
+        OST_GenericModel = -2000151,
+        OST_ShaftOpening = -2000996,
+        OST_ProjectBasePoint = -2001271,
+        OST_SharedBasePoint = -2001272,
     }
 
     public partial class Element
@@ -131,6 +143,10 @@ namespace Autodesk.Revit.DB
         ROOF_UNDERSIDE_ELEV = -1007109,
         SYMBOL_ID_PARAM = -1002050,
         ELEM_TYPE_PARAM = -1002052,
+        ROOM_NAME = -1006901,
+        ROOM_NUMBER = -1006902,
+        BUILDING_NAME = -1012860,
+        HOST_PERIMETER_COMPUTED = -1001105,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -125,32 +125,6 @@ namespace Autodesk.Revit.DB
         public static ForgeTypeId Custom { get; } = new ForgeTypeId("autodesk.unit.unit:custom");
     }
 
-    public enum ChangePriority { Annotations, DoorsOpeningsWindows, FloorsRoofsStructuralWalls, GridsLevelsReferencePlanes, MEPAccessoriesFittingsSegmentsWires, MEPCalculations, MEPFixtures, MEPSystems, Rooms, RoomsSpacesZones, Structure, Views }
-
-    public partial class AddInId
-    {
-        public AddInId(Guid guid) { Guid = guid; }
-        public Guid Guid { get; }
-    }
-
-    public partial class UpdaterId
-    {
-        public UpdaterId(AddInId addInId, Guid guid) { AddInId = addInId; Guid = guid; }
-        public AddInId AddInId { get; }
-        public Guid Guid { get; }
-        public override bool Equals(object obj) => obj is UpdaterId u && u.Guid == Guid;
-        public override int GetHashCode() => Guid.GetHashCode();
-    }
-
-    public interface IUpdater
-    {
-        void Execute(UpdaterData data);
-        string GetAdditionalInformation();
-        ChangePriority GetChangePriority();
-        UpdaterId GetUpdaterId();
-        string GetUpdaterName();
-    }
-
     /// <summary>What one committed transaction changed; a test builds it as Revit would.</summary>
     public partial class UpdaterData
     {
@@ -174,15 +148,6 @@ namespace Autodesk.Revit.DB
         public IList<string> GetTransactionNames() => names;
     }
 
-    public enum ChangeType { Any, Deletion }
-
-    public partial class ElementClassFilter : ElementFilter
-    {
-        readonly Type type;
-        public ElementClassFilter(Type type) { this.type = type; }
-        public override bool PassesFilter(Element element) => type.IsInstanceOfType(element);
-    }
-
     public partial class LogicalOrFilter : ElementFilter
     {
         readonly IList<ElementFilter> filters;
@@ -190,32 +155,6 @@ namespace Autodesk.Revit.DB
         public override bool PassesFilter(Element element) => filters.Any(f => f.PassesFilter(element));
     }
 
-    /// <summary>The registered updaters and their triggers (filter, change type).</summary>
-    public static partial class UpdaterRegistry
-    {
-        static readonly Dictionary<UpdaterId, IUpdater> updaters = new Dictionary<UpdaterId, IUpdater>();
-        static readonly List<(UpdaterId id, ElementFilter filter, ChangeType change)> triggers = new List<(UpdaterId, ElementFilter, ChangeType)>();
-
-        public static void RegisterUpdater(IUpdater updater)
-        {
-            if (updaters.ContainsKey(updater.GetUpdaterId()))
-                throw new Exceptions.ArgumentException("The updater is already registered.");
-            updaters[updater.GetUpdaterId()] = updater;
-        }
-
-        public static bool IsUpdaterRegistered(UpdaterId id) => id != null && updaters.ContainsKey(id);
-
-        public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change)
-        {
-            if (!IsUpdaterRegistered(id))
-                throw new Exceptions.ArgumentException("The updater is not registered.");
-            triggers.Add((id, filter, change));
-        }
-
-        /// <summary>Stand-in only: the triggers of an updater.</summary>
-        public static IList<(ElementFilter filter, ChangeType change)> GetTriggers(UpdaterId id) =>
-            triggers.Where(t => t.id.Equals(id)).Select(t => (t.filter, t.change)).ToList();
-    }
 }
 
 namespace Autodesk.Revit.DB.Structure

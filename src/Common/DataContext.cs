@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
@@ -14,6 +15,33 @@ namespace RevitTools.Common
         public void NotifyPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        public void OnPropertyChanged(string propertyName) => NotifyPropertyChanged(propertyName);
+
+        /// <summary>
+        /// Stores the value and tells the bindings, when it differs from the field's.
+        /// </summary>
+        protected bool Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+                return false;
+            field = value;
+            NotifyPropertyChanged(propertyName);
+            return true;
+        }
+
+        /// <summary>
+        /// The error messages of the properties, by property name.
+        /// </summary>
+        public Dictionary<string, string> Errors { get; } = new Dictionary<string, string>();
+        public bool HasError => Errors.Count > 0;
+        public bool CanConfirm => !HasError;
+
+        public void ClearError(string propertyName)
+        {
+            if (Errors.Remove(propertyName))
+                NotifyPropertyChanged(nameof(HasError));
         }
     }
 }

@@ -5,10 +5,8 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB.Mechanical;
-using Autodesk.Revit.DB.Architecture;
 using System.Windows.Controls;
 using Autodesk.Revit.DB.Plumbing;
-using Autodesk.Revit.DB.Structure;
 using RevitTools.Common;
 
 namespace RevitTools.PanelDescriptionMEP.DuctDescription
@@ -37,6 +35,7 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
 
             // Elements are selected before the form exists, so the list is fixed by the time the
             // dialog opens.
+            GenerateSheet.Initialize(uiApp);
             List<SelectedELE> List = GenerateSheet.SelectElements();
             DuctDescriptionForm dform = new DuctDescriptionForm();
             dform.uiApp = uiApp;

@@ -8,14 +8,13 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Interop;
 using System.Diagnostics;
+using System.Linq;
 
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB.Mechanical;
-using Autodesk.Revit.DB.Architecture;
-using Autodesk.Revit.DB.Structure;
 using System.Windows.Forms.Integration;
 
 namespace RevitTools.PanelDescriptionMEP.DuctDescription
@@ -75,15 +74,17 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
 
 
                     //SPUSTIT FUNKCI
-                    if (pokracovat == true)
+                    if (pokracovat == true && LoadFamily())
                     {
-                        LoadFamily();
-                        // ShowDialog blocks until the window closes. OK, Storno and Escape all
-                        // just call Close.
-                        this.ShowDialog();
-                        // Generation runs for any other Chyba value, null included. Only "Drazi"
-                        // and "Paneli" stop it and show a warning instead.
-                        if (Chyba != "Drazi" && Chyba != "Paneli")
+                        FillTypes();
+                        // ShowDialog blocks until the window closes; only OK closes it with true.
+                        bool? confirmed = this.ShowDialog();
+                        // Generation runs after OK for any other Chyba value, null included. Only
+                        // "Drazi" and "Paneli" stop it and show a warning instead.
+                        if (confirmed != true)
+                        {
+                        }
+                        else if (Chyba != "Drazi" && Chyba != "Paneli")
                         {
                             //Generování popisu
                             GenerateSheet.Generate(this);
@@ -117,7 +118,24 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            this.Close();
+            this.DialogResult = true;
+        }
+
+        /// <summary>
+        /// Fills the two combo boxes with the tag types of the round and the rectangular profile
+        /// families.
+        /// </summary>
+        private void FillTypes()
+        {
+            var symbols = new FilteredElementCollector(document).OfClass(typeof(FamilySymbol)).Cast<FamilySymbol>().ToList();
+            TypKruhove = new ObservableCollection<TypKruhove>(symbols.Where(t => t.FamilyName == GetFamilyName(2))
+                .Select(t => new TypKruhove { Type = t.Id, Name = t.Name }));
+            TypHranate = new ObservableCollection<TypHranate>(symbols.Where(t => t.FamilyName == GetFamilyName(3))
+                .Select(t => new TypHranate { Type = t.Id, Name = t.Name }));
+            combb_kruhove.ItemsSource = TypKruhove;
+            combb_hranate.ItemsSource = TypHranate;
+            combb_kruhove.SelectedIndex = TypKruhove.Count > 0 ? 0 : -1;
+            combb_hranate.SelectedIndex = TypHranate.Count > 0 ? 0 : -1;
         }
         private void changeimage()
         {
@@ -200,6 +218,11 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
                 TaskDialog.Show("Warning", "Musíte vybrat typ hranatého potrubí.");
                 return;
             }
+            // Hides the window while the user picks the ducts to describe.
+            Hide();
+            ListofSelectedElements = GenerateSheet.PickElements();
+            rb_vybranepotrubi.IsChecked = true;
+            Show();
 
         }
 
@@ -212,63 +235,90 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
             }
         }
 
-        private void LoadFamily()
+        /// <summary>
+        /// The folder of the tag families: the setting, or the add-in's folder when it is empty.
+        /// </summary>
+        private static string FamilyFolder => string.IsNullOrEmpty(Properties.Settings.Default.DuctDescriptionFamilyFolder)
+            ? System.IO.Path.GetDirectoryName(AddInPath)
+            : Properties.Settings.Default.DuctDescriptionFamilyFolder;
+
+        private bool IsFamilyLoaded(string familyName)
         {
-            if (GetFamilyName(1) != "PopisPoradi Soustava")
+            return new FilteredElementCollector(document).OfClass(typeof(Family)).Any(f => f.Name == familyName);
+        }
+
+        private void LoadFamily(string file_path)
+        {
+            using (Transaction transaction = new Transaction(document, "Load family"))
             {
-                string file_path = @"\\192.168.0.130\aplikace\Revit\Revit_Oblasti\APS\TZB\Rodiny\A_TagsTabule\A_TagsTabule2016\PopisPoradi Soustava.rfa";
+                transaction.Start();
+                document.LoadFamily(file_path);
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>
+        /// Loads the tag families the model lacks; false when one of their files is missing.
+        /// </summary>
+        private bool LoadFamily()
+        {
+            bool loaded = true;
+            if (!IsFamilyLoaded(GetFamilyName(1)))
+            {
+                string file_path = System.IO.Path.Combine(FamilyFolder, GetFamilyName(1) + ".rfa");
                 // A missing file shows its path and closes the window. The remaining families are
                 // still checked after that.
                 if (System.IO.File.Exists(file_path))
                 {
-                    document.LoadFamily(file_path);
+                    LoadFamily(file_path);
                 }
                 else
                 {
                     TaskDialog.Show("Chyba", $@"Nenalezena rodina na cestě: {file_path}");
-                    this.Close();
+                    loaded = false;
                 }
             }
-            if (GetFamilyName(2) != "PopisPoradi Profil - ellipse")
+            if (!IsFamilyLoaded(GetFamilyName(2)))
             {
-                string file_path = @"\\192.168.0.130\aplikace\Revit\Revit_Oblasti\APS\TZB\Rodiny\A_TagsTabule\A_TagsTabule2016\PopisPoradi Profil - ellipse.rfa";
+                string file_path = System.IO.Path.Combine(FamilyFolder, GetFamilyName(2) + ".rfa");
                 if (System.IO.File.Exists(file_path))
                 {
-                    document.LoadFamily(file_path);
+                    LoadFamily(file_path);
                 }
                 else
                 {
                     TaskDialog.Show("Chyba", $@"Nenalezena rodina na cestě: {file_path}");
-                    this.Close();
+                    loaded = false;
                 }
             }
-            if (GetFamilyName(3) != "PopisPoradi Profil - rectangular")
+            if (!IsFamilyLoaded(GetFamilyName(3)))
             {
-                string file_path = @"\\192.168.0.130\aplikace\Revit\Revit_Oblasti\APS\TZB\Rodiny\A_TagsTabule\A_TagsTabule2016\PopisPoradi Profil - rectangular.rfa";
+                string file_path = System.IO.Path.Combine(FamilyFolder, GetFamilyName(3) + ".rfa");
                 if (System.IO.File.Exists(file_path))
                 {
-                    document.LoadFamily(file_path);
+                    LoadFamily(file_path);
                 }
                 else
                 {
                     TaskDialog.Show("Chyba", $@"Nenalezena rodina na cestě: {file_path}");
-                    this.Close();
+                    loaded = false;
                 }
             }
-            if (GetFamilyName(4) != "PopisPoradi Ose Soustava")
+            if (!IsFamilyLoaded(GetFamilyName(4)))
             {
-                string file_path = @"\\192.168.0.130\aplikace\Revit\Revit_Oblasti\APS\TZB\Rodiny\A_TagsTabule\A_TagsTabule2016\PopisPoradi Ose Soustava.rfa";
+                string file_path = System.IO.Path.Combine(FamilyFolder, GetFamilyName(4) + ".rfa");
                 if (System.IO.File.Exists(file_path))
                 {
-                    document.LoadFamily(file_path);
+                    LoadFamily(file_path);
                 }
                 else
                 {
                     TaskDialog.Show("Chyba", $@"Nenalezena rodina na cestě: {file_path}");
-                    this.Close();
+                    loaded = false;
                 }
 
             }
+            return loaded;
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System.Windows;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.UI;
-using RevitTools.Toolkit;
 
 namespace RevitTools.PanelDescriptionMEP.DuctDescription;
 

@@ -16,10 +16,23 @@ namespace RevitTools.PanelParametersMEP.Leveler
         protected XYZ ActualPosition;
         
         protected Parameter LevelParameter;
+        protected RuleType RuleType;
         
         public CustomElement(Element element)
         {
             InitializeProperties(element);
+        }
+
+        /// <summary>
+        /// Records an element before its level parameter is set: where it stands now is the
+        /// position CheckLocation keeps it at.
+        /// </summary>
+        public CustomElement(Element element, Parameter levelParameter, RuleType ruleType)
+        {
+            Element = element;
+            LevelParameter = levelParameter;
+            RuleType = ruleType;
+            OriginalPosition = element.GetLocationPotint();
         }
         
         private void InitializeProperties(Element element)
@@ -49,12 +62,26 @@ namespace RevitTools.PanelParametersMEP.Leveler
 
         public virtual bool UpdateElementLevel(ElementId idLevel)
         {
-            return true;
+            return LevelParameter.Set(idLevel);
         }
 
+        /// <summary>
+        /// True when the element still stands where it stood before its level changed.
+        /// </summary>
         public virtual bool CheckElementLocation()
         {
-            return true;
+            ReInitializeProperties();
+            return OriginalPosition == null || ActualPosition == null || OriginalPosition.IsAlmostEqualTo(ActualPosition);
+        }
+
+        /// <summary>
+        /// Moves the element back to where it stood before its level changed. Runs inside the
+        /// caller's transaction.
+        /// </summary>
+        public void CheckLocation()
+        {
+            if (!CheckElementLocation())
+                ElementTransformUtils.MoveElement(Element.Document, Element.Id, OriginalPosition - ActualPosition);
         }
 
         public virtual void ReInitializeProperties()

@@ -1,4 +1,5 @@
 using Autodesk.Revit.UI;
+using System.Linq;
 
 using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.DB;
@@ -9,29 +10,31 @@ namespace RevitTools.PanelParametersMEP.Leveler
     public static class Extensions
     {
         /// <summary>
+        /// The centre of the element's bounding box; null for an element without one.
         /// ActualPosition takes whatever this returns, null included.
         /// </summary>
         public static XYZ GetLocationPotint(this Element element)
         {
-            return null;
+            return element.get_BoundingBox(null)?.GetLocation();
         }
 
         public static XYZ GetLocation(this BoundingBoxXYZ boundingBox)
         {
-            return null;
+            return (boundingBox.Min + boundingBox.Max) * 0.5;
         }
         
         public static Element GetGroupByName(this Document document, string name)
         {
-            return null;
+            return new FilteredElementCollector(document).OfClass(typeof(Group)).FirstOrDefault(g => g.Name == name);
         }
 
         /// <summary>
-        /// A null result makes the CustomElement constructor throw.
+        /// The first of the level parameters in Dataset that the element has. A null result makes
+        /// the CustomElement constructor throw.
         /// </summary>
         public static Parameter GetLevelParameter(this Element element)
         {
-            return null;
+            return Dataset.LevelBuiltInParameters.Select(element.get_Parameter).FirstOrDefault(p => p != null);
         }
     }
 }

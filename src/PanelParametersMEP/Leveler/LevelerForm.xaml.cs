@@ -27,22 +27,18 @@ namespace RevitTools.PanelParametersMEP.Leveler
         
         
         /// <summary>
-        /// Show is modeless, so this returns while the window is still open.
+        /// Shows the dialog; true when it closed with OK.
         /// </summary>
-        public void SetupForm()
+        public bool? SetupForm()
         {
             this.DataContext = VM_Form;
 
-            this.Show();
+            return this.ShowDialog();
         }
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-
-
-
-
-            Close();
+            DialogResult = true;
         }
 
         private void btnStorno_Click(object sender, RoutedEventArgs e)
@@ -50,12 +46,14 @@ namespace RevitTools.PanelParametersMEP.Leveler
             Close();
         }
 
+        /// <summary>
+        /// Hides the dialog while the user picks the elements, then shows it again with them.
+        /// </summary>
         private void btnSelectFromView_Click(object sender, RoutedEventArgs e)
         {
-
-
-
-            Close();
+            Hide();
+            ElementUtils.GetSelectedElements(ref VM_Form.SelectedElements);
+            Show();
         }
     }
 }

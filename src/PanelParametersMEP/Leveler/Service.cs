@@ -1,4 +1,3 @@
-using IxsatoSystems.Revit.RTools.Persistence;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.DB.Plumbing;
@@ -18,7 +17,10 @@ namespace RevitTools.PanelParametersMEP.Leveler
         public static UIApplication UIApplication;
         public static UIDocument UIDocument;
         public static Document Document;
-        public static LevelerForm Form;
+        // The dialog is kept as an object so that the service and its view model load where there
+        // is no WPF (tests under Mono); only the property names the window's type.
+        static object form;
+        public static LevelerForm Form { get => (LevelerForm)form; set => form = value; }
         #endregion
 
         #region Properties
@@ -28,10 +30,10 @@ namespace RevitTools.PanelParametersMEP.Leveler
         public static void Start(UIApplication uiApplication)
         {
             InitializeProperties(uiApplication);
-            // ShowDialog is modal, so the level change below starts only after the dialog closes.
-            InitializeForm();
-
-            RunMainProcess();
+            // ShowDialog is modal, so the level change below starts only after the dialog closes,
+            // and only when it closed with OK.
+            if (InitializeForm() == true)
+                RunMainProcess();
         }
 
         private static void InitializeProperties(UIApplication uiApplication)
@@ -41,33 +43,38 @@ namespace RevitTools.PanelParametersMEP.Leveler
             Document = UIDocument.Document;
         }
 
-        private static void InitializeForm()
+        private static bool? InitializeForm()
         {
-            Form = new LevelerForm();
-            Form.ShowDialog();
+            Form = new LevelerForm { VM_Form = new VM_Leveler() };
+            return Form.SetupForm();
         }
 
         public static void RunMainProcess()
         {
+            RunMainProcess(Form.VM_Form);
+        }
+
+        public static void RunMainProcess(VM_Leveler dataContext)
+        {
             // Levels are changed first, and positions are checked afterwards in a separate
             // transaction. The records collected in the first step drive the second.
-            var customElements = ChangeSelectedElementsLevel();
+            var customElements = ChangeSelectedElementsLevel(dataContext);
             CheckElementsPosition(customElements);
         }
 
-        private static List<CustomElement> ChangeSelectedElementsLevel()
+        private static List<CustomElement> ChangeSelectedElementsLevel(VM_Leveler dataContext)
         {
             // Each element is recorded before its level is set, and the record is kept even when
             // Set returns false.
             List<CustomElement> customElements = new List<CustomElement>();
-            Level level = Form.DataContext.SelectedLevel;
+            Level level = dataContext.SelectedLevel;
             int successfulOperationCount = 0;
 
             using (Transaction transaction = new Transaction(Document, Localization.Transaction_ChangeLevel))
             {
                 transaction.Start();
 
-                foreach (Element element in Form.DataContext.GetElements())
+                foreach (Element element in dataContext.GetElements())
                 {
                     // An element without a category cannot match any case below, so it is skipped.
                     if (element.Category == null) continue;

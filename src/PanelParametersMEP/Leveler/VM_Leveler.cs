@@ -1,4 +1,3 @@
-using IxsatoSystems.Revit.RTools.Persistence;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using RevitTools.Common;

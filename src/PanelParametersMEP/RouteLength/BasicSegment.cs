@@ -40,50 +40,42 @@ namespace RevitTools.PanelParametersMEP.RouteLength
         /// the first failure.
         /// </summary>
         internal bool GetMepModel() =>
-            true;
-
+            ElementsProperties.SetMepModel(Element, out MepModel, out _);
 
         internal bool GetConnectorsByMepModel() =>
-            true;
+            ElementsProperties.SetConnectorsByMepModel(MepModel, out Connectors, out _);
 
         internal bool GetConnectorsByMepCurve() =>
-            true;
+            ElementsProperties.SetConnectorsByMepCurve(MEPCurve, out Connectors, out _);
 
         internal bool GetMepSystem() =>
-            true;
+            ElementsProperties.SetMepSystem(out MEPSystem, Connectors, out _);
 
         internal bool GetMEPSystemByMepCurve() =>
-            true;
+            ElementsProperties.SetMepSystemByMepCurve(MEPCurve, out MEPSystem, out _);
 
         internal bool GetPoints() =>
-            true;
+            ElementsProperties.SetStartEndPoint(Connectors, out StartPoint, out EndPoint, out _);
 
         internal bool GetMEPCurve() =>
-            true;
+            ElementsProperties.SetMepCurve(Element, out MEPCurve, out _);
 
-        internal bool GetLengthConduitFitting()
-        {
-            return true;
-        }
-        internal bool GetLengthTwooPoints()
-        {
-            return true;
-        }
-        internal bool GetLengthSimplified()
-        {
-            return true;
-        }
-        internal bool GetLengthFromParameter()
-        {
-            return true;
-        }
-        internal bool GetLengthAngleRadii()
-        {
-            return true;
-        }
-        internal bool GetLengthAngleTwoPoints()
-        {
-            return true;
-        }
+        internal bool GetLengthConduitFitting() =>
+            IsLength = ElementsProperties.LengthConduitFitting(Connectors, StartPoint, EndPoint, out Length, out _);
+
+        internal bool GetLengthTwooPoints() =>
+            IsLength = ElementsProperties.LengthTwooPoints(StartPoint, EndPoint, out Length, out _);
+
+        internal bool GetLengthSimplified() =>
+            IsLength = ElementsProperties.LengthSimplified(Connectors, out Length, out _);
+
+        internal bool GetLengthFromParameter() =>
+            IsLength = ElementsProperties.LengthFromParameter(Element, out Length, out _);
+
+        internal bool GetLengthAngleRadii() =>
+            IsLength = ElementsProperties.LengthAngleRadii(Connectors, out Length, out _);
+
+        internal bool GetLengthAngleTwoPoints() =>
+            IsLength = ElementsProperties.LengthAngleTwoPoints(Connectors, StartPoint, EndPoint, out Length, out _);
     }
 }

@@ -8,6 +8,8 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     [LicenseProvider(typeof(ToolsLicenseProvider))]
     internal class ConduitFitting : BasicSegment
     {
+        public ConduitFitting(Element element) : base(element) { }
+
         static ConduitFitting() =>
             LicenseManager.Validate(typeof(ConduitFitting));
 

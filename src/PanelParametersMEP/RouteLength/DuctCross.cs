@@ -1,3 +1,4 @@
+using Autodesk.Revit.DB;
 using RevitTools.Licensing;
 using System.ComponentModel;
 
@@ -6,6 +7,8 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     [LicenseProvider(typeof(ToolsLicenseProvider))]
     internal class DuctCross : BasicSegment
     {
+        public DuctCross(Element element) : base(element) { }
+
         static DuctCross() =>
             LicenseManager.Validate(typeof(DuctCross));
 

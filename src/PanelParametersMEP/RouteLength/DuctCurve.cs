@@ -1,3 +1,4 @@
+using Autodesk.Revit.DB;
 using RevitTools.Helpers;
 using RevitTools.Licensing;
 using System.ComponentModel;
@@ -7,6 +8,8 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     [LicenseProvider(typeof(ToolsLicenseProvider))]
     internal class DuctCurve : BasicSegment
     {
+        public DuctCurve(Element element) : base(element) { }
+
         static DuctCurve() =>
             LicenseManager.Validate(typeof(DuctCurve));
 

@@ -1,3 +1,4 @@
+using Autodesk.Revit.DB;
 using RevitTools.Licensing;
 using System.ComponentModel;
 
@@ -6,6 +7,8 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     [LicenseProvider(typeof(ToolsLicenseProvider))]
     internal class DuctElbow : BasicSegment
     {
+        public DuctElbow(Element element) : base(element) { }
+
         static DuctElbow() =>
             LicenseManager.Validate(typeof(DuctElbow));
 

@@ -1,3 +1,4 @@
+using Autodesk.Revit.DB;
 using RevitTools.Licensing;
 using System.ComponentModel;
 
@@ -6,6 +7,8 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     [LicenseProvider(typeof(ToolsLicenseProvider))]
     internal class DuctEndCap : BasicSegment
     {
+        public DuctEndCap(Element element) : base(element) { }
+
         static DuctEndCap() =>
             LicenseManager.Validate(typeof(DuctEndCap));
 

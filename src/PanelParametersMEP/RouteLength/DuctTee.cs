@@ -8,6 +8,8 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     [LicenseProvider(typeof(ToolsLicenseProvider))]
     internal class DuctTee : BasicSegment
     {
+        public DuctTee(Element element) : base(element) { }
+
         static DuctTee() =>
             LicenseManager.Validate(typeof(DuctTee));
 

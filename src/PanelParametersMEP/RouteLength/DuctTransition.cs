@@ -1,3 +1,4 @@
+using Autodesk.Revit.DB;
 using RevitTools.Licensing;
 using System.ComponentModel;
 using Autodesk.Revit.DB.Mechanical;
@@ -7,6 +8,8 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     [LicenseProvider(typeof(ToolsLicenseProvider))]
     internal class DuctTransition : BasicSegment
     {
+        public DuctTransition(Element element) : base(element) { }
+
         static DuctTransition() =>
             LicenseManager.Validate(typeof(DuctTransition));
 

@@ -2,12 +2,11 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.DB.Electrical;
-using Autodesk.Revit.DB.Structure;
 
-using RevitTools.Utils.Unit;
 
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace RevitTools.PanelParametersMEP.RouteLength
 {
@@ -29,13 +28,14 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out double length,
             out Exception ex)
         {
-            // The catch can never run because nothing in the try throws. Length is always 0 with a
-            // "not defined" exception.
+            // The longest distance between two connectors: the main run of a tee or a cross.
             try
             {
-                length = 0;
-                ex = new InvalidOperationException("not defined");
-                return false;
+                length = connectorSet
+                    .SelectMany(a => connectorSet.Select(b => a.Origin.DistanceTo(b.Origin)))
+                    .Max();
+                ex = null;
+                return length > 0;
             }
             catch (Exception e)
             {
@@ -57,10 +57,15 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out List<Connector> connectors,
             out Exception ex)
         {
-            // Always returns an empty list and false, whatever model is given.
             connectors = new List<Connector>();
-            ex = new Exception("not defined");
-            return false;
+            ex = null;
+            if (mepModel == null)
+            {
+                ex = new ArgumentNullException(nameof(mepModel));
+                return false;
+            }
+            connectors = mepModel.ConnectorManager.Connectors.Cast<Connector>().ToList();
+            return connectors.Count > 0;
         }
 
         /// <summary>
@@ -75,10 +80,15 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out List<Connector> connectors,
             out Exception ex)
         {
-            // Always an empty list and false.
             connectors = new List<Connector>();
-            ex = new InvalidOperationException("not defined");
-            return false;
+            ex = null;
+            if (mepCurve == null)
+            {
+                ex = new ArgumentNullException(nameof(mepCurve));
+                return false;
+            }
+            connectors = mepCurve.ConnectorManager.Connectors.Cast<Connector>().ToList();
+            return connectors.Count > 0;
         }
 
         /// <summary>
@@ -93,10 +103,9 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out MEPModel mepModel,
             out Exception ex)
         {
-            // Always a null model and false.
-            mepModel = default(MEPModel);
-            ex = new InvalidOperationException("not defined");
-            return false;
+            mepModel = (element as FamilyInstance)?.MEPModel;
+            ex = mepModel == null ? new InvalidOperationException("The element has no MEP model.") : null;
+            return mepModel != null;
         }
 
         /// <summary>
@@ -111,10 +120,10 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             List<Connector> connectors,
             out Exception ex)
         {
-            // Connectors are ignored; the system is always null.
-            mepSystem = default(MEPSystem);
-            ex = new InvalidOperationException("not defined");
-            return false;
+            // The system of the first connector that belongs to one.
+            mepSystem = connectors?.Select(c => c.MEPSystem).FirstOrDefault(t => t != null);
+            ex = mepSystem == null ? new InvalidOperationException("No connector belongs to a system.") : null;
+            return mepSystem != null;
         }
 
         /// <summary>
@@ -129,10 +138,9 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out MEPSystem mepSystem,
             out Exception ex)
         {
-            // Always null and false, so a curve found upstream still yields no system.
-            mepSystem = null;
-            ex = new InvalidOperationException("not defined");
-            return false;
+            mepSystem = mepCurve?.MEPSystem;
+            ex = mepSystem == null ? new InvalidOperationException("The curve belongs to no system.") : null;
+            return mepSystem != null;
         }
 
         /// <summary>
@@ -147,10 +155,9 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out MEPCurve mepCurve,
             out Exception ex)
         {
-            // Always false, so callers always take the connector-list branch.
-            mepCurve = default(MEPCurve);
-            ex = new InvalidOperationException("not defined");
-            return false;
+            mepCurve = element as MEPCurve;
+            ex = mepCurve == null ? new InvalidOperationException("The element is no MEP curve.") : null;
+            return mepCurve != null;
         }
 
         /// <summary>
@@ -167,11 +174,11 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out XYZ endPoint,
             out Exception ex)
         {
-            // Both points are always null.
-            startPoint = default(XYZ);
-            endPoint = default(XYZ);
-            ex = new InvalidOperationException("not defined");
-            return false;
+            // The first and the last connector; one connector gives one point twice.
+            startPoint = connectors?.FirstOrDefault()?.Origin;
+            endPoint = connectors?.LastOrDefault()?.Origin;
+            ex = startPoint == null ? new InvalidOperationException("No connectors.") : null;
+            return startPoint != null;
         }
 
         /// <summary>
@@ -219,10 +226,11 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out double length,
             out Exception ex)
         {
-            // Always 0 and false.
-            length = 0;
-            ex = new InvalidOperationException("not defined");
-            return false;
+            // The arc of the bend: its angle (radians) times its radius.
+            var connector = connectors?.FirstOrDefault(c => c.Angle > 0);
+            length = connector == null ? 0 : connector.Angle * connector.Radius;
+            ex = connector == null ? new InvalidOperationException("No connector gives a bend.") : null;
+            return length > 0;
         }
 
         /// <summary>
@@ -237,10 +245,10 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out double length,
             out Exception ex)
         {
-            // Always 0 and false; the element is not read.
-            length = 0;
-            ex = new InvalidOperationException("not defined");
-            return false;
+            var parameter = element?.get_Parameter(BuiltInParameter.CURVE_ELEM_LENGTH);
+            length = parameter?.AsDouble() ?? 0;
+            ex = parameter == null ? new InvalidOperationException("The element has no length.") : null;
+            return parameter != null;
         }
 
         /// <summary>
@@ -259,10 +267,16 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out double length,
             out Exception ex)
         {
-            // Always 0 and false.
-            length = 0;
-            ex = new InvalidOperationException("not defined");
-            return false;
+            // The arc through both points that turns by the connectors' angle: its chord is the
+            // distance of the points, its radius chord / (2 sin(angle / 2)).
+            var angle = connectors?.Select(c => c.Angle).FirstOrDefault(a => a > 0) ?? 0;
+            if (!LengthTwooPoints(startPoint, endPoint, out double chord, out ex))
+            {
+                length = 0;
+                return false;
+            }
+            length = angle > 0 ? chord / (2 * Math.Sin(angle / 2)) * angle : chord;
+            return true;
         }
 
         /// <summary>
@@ -282,10 +296,9 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out double length,
             out Exception ex)
         {
-            // Always 0 and false.
-            length = 0;
-            ex = new InvalidOperationException("not defined");
-            return false;
+            return IsElbow(connectorSet)
+                ? LengthConduitFittingAngleTwoPoints(connectorSet, startPoint, endPoint, out length, out ex)
+                : LengthConduitFittingStraight(connectorSet, out length, out ex);
         }
 
         /// <summary>
@@ -295,7 +308,7 @@ namespace RevitTools.PanelParametersMEP.RouteLength
         /// <returns></returns>
         private static bool IsElbow(
             List<Connector> connectorSet)
-            => false;
+            => connectorSet != null && connectorSet.Any(c => c.Angle > 0);
 
         /// <summary>
         /// Set length for elbow conduits fitting
@@ -309,10 +322,7 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out double length,
             out Exception ex)
         {
-            // Always 0 and false.
-            length = 0;
-            ex = new InvalidOperationException("not defined");
-            return false;
+            return LengthSimplified(connectorSet, out length, out ex);
         }
 
         /// <summary>
@@ -331,10 +341,7 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             out double length,
             out Exception ex)
         {
-            // Always 0 and false.
-            length = 0;
-            ex = new InvalidOperationException("not defined");
-            return false;
+            return LengthAngleTwoPoints(connectors, startPoint, endPoint, out length, out ex);
         }
     }
 }

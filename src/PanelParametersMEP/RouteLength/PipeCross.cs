@@ -1,3 +1,4 @@
+using Autodesk.Revit.DB;
 using RevitTools.Licensing;
 using System.ComponentModel;
 
@@ -6,6 +7,8 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     [LicenseProvider(typeof(ToolsLicenseProvider))]
     internal class PipeCross : BasicSegment
     {
+        public PipeCross(Element element) : base(element) { }
+
         static PipeCross() =>
             LicenseManager.Validate(typeof(PipeCross));
 

@@ -1,3 +1,4 @@
+using Autodesk.Revit.DB;
 using RevitTools.Helpers;
 using RevitTools.Licensing;
 using System.ComponentModel;
@@ -7,6 +8,8 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     [LicenseProvider(typeof(ToolsLicenseProvider))]
     internal class PipeCurve : BasicSegment
     {
+        public PipeCurve(Element element) : base(element) { }
+
         static PipeCurve() =>
             LicenseManager.Validate(typeof(PipeCurve));
 

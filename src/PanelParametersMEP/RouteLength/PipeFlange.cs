@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 
-using RevitTools.Utils.Logger;
 
 namespace RevitTools.PanelParametersMEP.RouteLength
 {
@@ -9,9 +8,12 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     /// </summary>
     class PipeFlange : BasicSegment
     {
-        /// <summary>
-        /// Returns true without inspecting anything, so every flange passes.
-        /// </summary>
-        public bool IsValidElement() => true;
+        public PipeFlange(Element element) : base(element) { }
+
+        public bool IsValidElement() =>
+            GetMepModel() &&
+            GetConnectorsByMepModel() &&
+            GetMepSystem() &&
+            GetPoints();
     }
 }

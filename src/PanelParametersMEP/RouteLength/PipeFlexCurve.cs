@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 
-using RevitTools.Utils.Logger;
 
 
 namespace RevitTools.PanelParametersMEP.RouteLength
@@ -10,9 +9,12 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     /// </summary>
     class PipeFlexCurve : BasicSegment
     {
-        /// <summary>
-        /// Returns true without inspecting anything, so every flex curve passes.
-        /// </summary>
-        public bool IsValidElement() => true;
+        public PipeFlexCurve(Element element) : base(element) { }
+
+        public bool IsValidElement() =>
+            GetMepModel() &&
+            GetConnectorsByMepModel() &&
+            GetPoints() &&
+            GetLengthTwooPoints();
     }
 }

@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 
-using RevitTools.Utils.Logger;
 
 
 namespace RevitTools.PanelParametersMEP.RouteLength
@@ -10,9 +9,12 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     /// </summary>
     class PipeMultiport : BasicSegment
     {
-        /// <summary>
-        /// Returns true without inspecting anything, so every multiport passes.
-        /// </summary>
-        public bool IsValidElement() => true;
+        public PipeMultiport(Element element) : base(element) { }
+
+        public bool IsValidElement() =>
+            GetMepModel() &&
+            GetConnectorsByMepModel() &&
+            GetMepSystem() &&
+            GetPoints();
     }
 }

@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 
-using RevitTools.Utils.Logger;
 
 
 namespace RevitTools.PanelParametersMEP.RouteLength
@@ -10,9 +9,13 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     /// </summary>
     class PipeTee : BasicSegment
     {
-        /// <summary>
-        /// Returns true without inspecting anything, so every tee passes.
-        /// </summary>
-        public bool IsValidElement() => true;
+        public PipeTee(Element element) : base(element) { }
+
+        public bool IsValidElement() =>
+            GetMepModel() &&
+            GetConnectorsByMepModel() &&
+            GetMepSystem() &&
+            GetPoints() &&
+            GetLengthSimplified();
     }
 }

@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 
-using RevitTools.Utils.Logger;
 
 namespace RevitTools.PanelParametersMEP.RouteLength
 {
@@ -9,9 +8,13 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     /// </summary>
     class PipeTransition : BasicSegment
     {
-        /// <summary>
-        /// Returns true without inspecting anything, so every transition passes.
-        /// </summary>
-        public bool IsValidElement() => true;
+        public PipeTransition(Element element) : base(element) { }
+
+        public bool IsValidElement() =>
+            GetMepModel() &&
+            GetConnectorsByMepModel() &&
+            GetMepSystem() &&
+            GetPoints() &&
+            GetLengthTwooPoints();
     }
 }

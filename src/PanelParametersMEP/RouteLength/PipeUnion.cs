@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 
-using RevitTools.Utils.Logger;
 
 namespace RevitTools.PanelParametersMEP.RouteLength
 {
@@ -9,9 +8,12 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     /// </summary>
     class PipeUnion : BasicSegment
     {
-        /// <summary>
-        /// Returns true without inspecting anything, so every union passes.
-        /// </summary>
-        public bool IsValidElement() => true;
+        public PipeUnion(Element element) : base(element) { }
+
+        public bool IsValidElement() =>
+            GetMepModel() &&
+            GetConnectorsByMepModel() &&
+            GetMepSystem() &&
+            GetPoints();
     }
 }

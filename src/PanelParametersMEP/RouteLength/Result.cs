@@ -2,9 +2,9 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.DB.Plumbing;
 
-using RevitTools.Utils.Unit;
 
 using System;
+using System.Linq;
 
 namespace RevitTools.PanelParametersMEP.RouteLength
 {
@@ -129,7 +129,36 @@ namespace RevitTools.PanelParametersMEP.RouteLength
         /// <returns></returns>
         private string GetMepSystemResult(MEPSystem mepSystem)
         {
-            return "";
+            ResetProperties();
+            foreach (var element in RouteLengthInfo.BasicElements.Where(t => t.MEPSystem == mepSystem))
+            {
+                var kind = element.ElementType.ToString();
+                if (kind == "PipeStraight") _pipeLength += element.Length;
+                else if (kind == "PipeFlex") _pipeFlexLength += element.Length;
+                else if (kind == "PipeAccessory") _pipeAccessoryLength += element.Length;
+                else if (kind.StartsWith("Pipe")) _pipeFittingsLength += element.Length;
+                else if (kind == "DuctStraight") _ductLength += element.Length;
+                else if (kind == "DuctFlex") _ductFlexLength += element.Length;
+                else if (kind == "DuctAccessory") _ductAccessoryLength += element.Length;
+                else if (kind.StartsWith("Duct")) _ductFittingsLength += element.Length;
+                else if (kind == "ConduitStraight") _conduitLength += element.Length;
+                else if (kind == "ConduitFitting") _conduitFitting += element.Length;
+                else if (kind == "CableTrayStraight") _cableTrayLength += element.Length;
+                else if (kind == "CableTrayFitting") _cableTrayFitting += element.Length;
+                TotalLength += element.Length;
+            }
+
+            // One line per kind that the system holds, then the total, in millimetres.
+            var content = $"{mepSystem?.Name ?? "-"}\n";
+            var lines = new (double length, string prefix)[]
+            {
+                (_pipeLength, "Pipe: "), (_pipeFittingsLength, "Pipe fittings: "), (_pipeAccessoryLength, "Pipe accessories: "), (_pipeFlexLength, "Flex pipe: "),
+                (_ductLength, "Duct: "), (_ductFittingsLength, "Duct fittings: "), (_ductAccessoryLength, "Duct accessories: "), (_ductFlexLength, "Flex duct: "),
+                (_conduitLength, "Conduit: "), (_conduitFitting, "Conduit fittings: "), (_cableTrayLength, "Cable tray: "), (_cableTrayFitting, "Cable tray fittings: "),
+            };
+            foreach (var line in lines.Where(t => t.length > 0))
+                content += GetLine(Math.Round(line.length * 304.8, 0), line.prefix);
+            return content + GetLine(Math.Round(TotalLength * 304.8, 0), "Total: ");
         }
 
         /// <summary>
@@ -158,19 +187,13 @@ namespace RevitTools.PanelParametersMEP.RouteLength
         /// <returns></returns>
         private string GetUnits()
         {
-            // Format options are read for the pipe-size unit type, not for length.
             var fdo = Document.GetUnits()
-                .GetFormatOptions(UnitType.UT_PipeSize);
+                .GetFormatOptions(UnitType.UT_Length);
             var units = fdo.GetUnitTypeId();
             var symbolAndUnit = string.Empty;
-            // Formats zero in project pipe-size units; on failure the result stays an empty
-            // string.
-            if (UnitFormatUtils.TryGetAutoFormatString(
-                Document.GetUnits(), UnitType.UT_PipeSize, 0,
-                out string unitString))
-            {
-                symbolAndUnit = unitString;
-            }
+            // Formats zero in project length units, such as "0 mm".
+            symbolAndUnit = UnitFormatUtils.Format(
+                Document.GetUnits(), UnitType.UT_Length, 0, false, false);
             return symbolAndUnit;
         }
 
@@ -209,12 +232,8 @@ namespace RevitTools.PanelParametersMEP.RouteLength
         /// <returns></returns>
         private string GetLine(double val, string prefix)
         {
-            // With an empty prefix the full line is kept, for example "# 1524".
+            // For example "# Pipe: 1524".
             string result =  $"# {prefix}{val}";
-            // A non-empty prefix cuts the line to 8 characters, so the combined text must be at
-            // least 8 long or Substring throws. "# Pipe:1524" becomes "# Pipe:1".
-            if (prefix.Length > 0)
-                result = $"# {prefix}{val}".Substring(0, 8);
             return result + "\n";
         }
     }

@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 
-using RevitTools.Helper;
 
 
 namespace RevitTools.PanelParametersMEP.RouteLength

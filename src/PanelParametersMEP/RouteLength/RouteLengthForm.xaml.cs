@@ -20,9 +20,7 @@ namespace RevitTools.PanelParametersMEP.RouteLength
 
         public void SetupForm()
         {
-            // Returns null if the resource is missing or of another type, which leaves DataContext
-            // null.
-            vM_RouteLength = this.FindResource("vM_RouteLength") as VM_RouteLength;
+            // The command hands in the view model.
             this.DataContext = vM_RouteLength;
         }
 

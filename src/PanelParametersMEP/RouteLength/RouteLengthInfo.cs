@@ -150,6 +150,7 @@ namespace RevitTools.PanelParametersMEP.RouteLength
                     MEPCurve = mepCurve,
                     MEPSystem = mepSystem
                 };
+                basicElement.GetelementType();
 
                 // Appends to the existing list, so calling this twice on one instance duplicates
                 // elements.

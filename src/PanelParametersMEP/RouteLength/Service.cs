@@ -57,8 +57,13 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     }
 
     [System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-    public Result Execute( ExternalCommandData commandData, ref string message, ElementSet elements )
-    { return Result.Succeeded; }
+    public Autodesk.Revit.UI.Result Execute( ExternalCommandData commandData, ref string message, ElementSet elements )
+    {
+      Service.Start( commandData.Application );
+      var form = new RouteLengthForm( Service.Document ) { vM_RouteLength = new VM_RouteLength( Service.UIApplication ) };
+      form.SetupForm();
+      return form.ShowDialog() == true ? Autodesk.Revit.UI.Result.Succeeded : Autodesk.Revit.UI.Result.Cancelled;
+    }
   }
   #endregion
 }

@@ -82,14 +82,13 @@ namespace RevitTools.PanelParametersMEP.Units
         #region Events
         private void CheckAll_Click(object sender, EventArgs e)
         {
-            // Acts only when the selected tab is a TabItem whose Name equals some
-            // TabControlData.TabItemName. Find returns null for any other name.
-            var selectedItem = MainForm_TabControl.SelectedItem as TabItem;
+            // The tabs are the view model's TabControlData, so the selected item is one of them.
+            var selectedItem = MainForm_TabControl.SelectedItem as TabControlData;
             if (selectedItem == null)
                 return;
 
             TabControlData tabControlData
-                = VM_Jednotky.TabControlData.Find(x => x.TabItemName == selectedItem.Name);
+                = VM_Jednotky.TabControlData.Find(x => x.TabItemName == selectedItem.TabItemName);
             foreach(var item in tabControlData.CategoryItemInfos)
             {
                 item.IsChecked = true;
@@ -97,12 +96,12 @@ namespace RevitTools.PanelParametersMEP.Units
         }
         private void UnCheckAll_Click(object sender, EventArgs e)
         {
-            var selectedItem = MainForm_TabControl.SelectedItem as TabItem;
+            var selectedItem = MainForm_TabControl.SelectedItem as TabControlData;
             if (selectedItem == null)
                 return;
 
             TabControlData tabControlData
-                = VM_Jednotky.TabControlData.Find(x => x.TabItemName == selectedItem.Name);
+                = VM_Jednotky.TabControlData.Find(x => x.TabItemName == selectedItem.TabItemName);
             foreach (var item in tabControlData.CategoryItemInfos)
             {
                 item.IsChecked = false;
@@ -110,7 +109,7 @@ namespace RevitTools.PanelParametersMEP.Units
         }
         private void LoadSettings_Click(object sender, EventArgs e)
         {
-            // Unticks every row on every tab; see LoadSettingsFile.
+            // Ticks the rows as the settings file saved them; see LoadSettingsFile.
             SmallClasses.LoadSettingsFile(Service.SettingsFilePath);
         }
         private void SaveSettings_Click(object sender, EventArgs e)

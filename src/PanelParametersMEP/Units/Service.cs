@@ -93,30 +93,33 @@ namespace RevitTools.PanelParametersMEP.Units
                 foreach (var element in Service.SelectedElements)
                 {
                     var category = element.Category;
-                    // The tab is matched on TabItemName. Elements whose category matches neither
-                    // case below pass through the switch without changes.
-                    var categoryItemInfo = VM_Jednotky.TabControlData.Find(x => x.TabItemName == element.Category.GetType().Name);
+                    // The tab is the one that holds a row of the element's category. Elements whose
+                    // category matches neither case below pass through the switch without changes.
+                    var categoryItemInfo = VM_Jednotky.TabControlData.Find(x => x.CategoryItemInfos.Any(y => y.Category == category.BuiltInCategory));
                     switch (category.Id.IntegerValue)
                     {
                         case (int)BuiltInCategory.OST_MechanicalEquipment:
                             {
-                                // Find returns null unless a row with exactly this name exists on
-                                // the matched tab.
-                                if (categoryItemInfo.CategoryItemInfos.Find(x => x.Name == "Vzduchotechnical Unit").IsChecked)
-                                    SmallClasses.SetDataToParameter(element, "Air Flow");
+                                // Each ticked row writes into the parameter its Unit names.
+                                var unitRow = categoryItemInfo.CategoryItemInfos.Find(x => x.Name == "Vzduchotechnical Unit");
+                                if (unitRow.IsChecked)
+                                    SmallClasses.SetDataToParameter(element, unitRow.Unit);
                                 break;
                             }
                         case (int)BuiltInCategory.OST_DuctCurves:
                         case (int)BuiltInCategory.OST_DuctFitting:
                             {
-                                // Each ticked row writes GetUnitForElement's value into "Air
-                                // Flow", which must already exist on the element.
-                                if (categoryItemInfo.CategoryItemInfos.Find(x => x.Name == "Vzduchotechnical Unit").IsChecked)
-                                    SmallClasses.SetDataToParameter(element, "Air Flow");
-                                if (categoryItemInfo.CategoryItemInfos.Find(x => x.Name == "Duct Curves, Fitting - Size").IsChecked)
-                                    SmallClasses.SetDataToParameter(element, "Air Flow");
-                                if (categoryItemInfo.CategoryItemInfos.Find(x => x.Name == "Duct Curves, Fitting - Velocity").IsChecked)
-                                    SmallClasses.SetDataToParameter(element, "Air Flow");
+                                // Each ticked row writes its value (flow, size, velocity) into
+                                // the parameter its Unit names, which must exist on the element.
+                                var unitRow = categoryItemInfo.CategoryItemInfos.Find(x => x.Name == "Vzduchotechnical Unit");
+                                var sizeRow = categoryItemInfo.CategoryItemInfos.Find(x => x.Name == "Duct Curves, Fitting - Size");
+                                var velocityRow = categoryItemInfo.CategoryItemInfos.Find(x => x.Name == "Duct Curves, Fitting - Velocity");
+                                if (unitRow.IsChecked)
+                                    SmallClasses.SetDataToParameter(element, unitRow.Unit);
+                                if (sizeRow.IsChecked)
+                                    SmallClasses.SetDataToParameter(element, sizeRow.Unit, element.get_Parameter(BuiltInParameter.RBS_CALCULATED_SIZE)?.AsValueString() ?? "");
+                                if (velocityRow.IsChecked)
+                                    SmallClasses.SetDataToParameter(element, velocityRow.Unit, SmallClasses.GetUnitForDuctCurvesCategory(element) + SmallClasses.GetUnitForDuctFittingCategory(element));
 
                                 break;
                             }

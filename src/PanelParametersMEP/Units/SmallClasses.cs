@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using Autodesk.Revit.DB;
 using System.Windows.Media.Imaging;
 using System.Reflection;
@@ -19,7 +21,12 @@ namespace RevitTools.PanelParametersMEP.Units
         public static void SetDataToParameter(Element element, string parameterName)
         {
             var unit = GetUnitForElement(element);
-            element.LookupParameter(parameterName).Set(unit);
+            SetDataToParameter(element, parameterName, unit);
+        }
+
+        public static void SetDataToParameter(Element element, string parameterName, string value)
+        {
+            element.LookupParameter(parameterName).Set(value);
         }
         /// <summary>
         /// The switch has only a default case, so every category gets the same fallback order:
@@ -131,16 +138,21 @@ namespace RevitTools.PanelParametersMEP.Units
             //kdyz nexistuje, tak udelat novej
             if(param == null)
             {
-                Parameter param2 = Service.Document.FamilyManager.AddParameter(parameterName, BuiltInParameterGroup.PG_MECHANICAL_AIRFLOW, ParameterType.Number, false);
+                FamilyParameter param2 = Service.Document.FamilyManager.AddParameter(parameterName, BuiltInParameterGroup.PG_MECHANICAL_AIRFLOW, ParameterType.Number, false);
             }
         }
 
         /// <summary>
-        /// Unticks every row on every tab. Service.VM_Jednotky must already be set through
-        /// SetVM_Jednotky.
+        /// Ticks each row as the settings file saved it (one line "tab|row|True/False" a row);
+        /// rows the file does not name, or all of them when there is no file, stay as they are.
+        /// Service.VM_Jednotky must already be set through SetVM_Jednotky.
         /// </summary>
         public static void LoadSettingsFile(string filePath)
         {
+            if (!File.Exists(filePath))
+                return;
+            var saved = File.ReadAllLines(filePath).Select(line => line.Split('|')).Where(parts => parts.Length == 3)
+                .ToDictionary(parts => parts[0] + "|" + parts[1], parts => parts[2] == bool.TrueString);
             var tabDataList = Service.VM_Jednotky.TabControlData;
 
             for (int j = 0; j < tabDataList.Count; j++)
@@ -151,13 +163,16 @@ namespace RevitTools.PanelParametersMEP.Units
                 {
                     var categoryItemInfo = categoryItemInfos[i];
 
-                    categoryItemInfo.IsChecked = false;
+                    if (saved.TryGetValue(tablData.TabItemName + "|" + categoryItemInfo.Name, out bool isChecked))
+                        categoryItemInfo.IsChecked = isChecked;
                 }
             }
         }
         public static void SaveSettingsFile(string filePath)
         {
-
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filePath)));
+            File.WriteAllLines(filePath, Service.VM_Jednotky.TabControlData
+                .SelectMany(tab => tab.CategoryItemInfos.Select(row => $"{tab.TabItemName}|{row.Name}|{row.IsChecked}")));
         }
     }
 }

@@ -40,40 +40,40 @@ namespace RevitTools.PanelParametersMEP.Units
 
         #region Properties
 
-        public List<TabControlData> TabControlDatas {
-            get { return null; }
-            set { }
+        public List<TabControlData> TabControlData {
+            get { return _TabControlDatas; }
+            set { _TabControlDatas = value; NotifyPropertyChanged(); }
         }
 
         public List<CategoryItemInfo> AllCategoryItemInfos {
-            get { return null; }
-            set { }
+            get { return _AllCategoryItemInfos; }
+            set { _AllCategoryItemInfos = value; NotifyPropertyChanged(); }
         }
 
 
         public bool UseExistingParameterIsChecked {
-            get { return true; }
-            set { }
+            get { return _UseExistingParameterIsChecked; }
+            set { _UseExistingParameterIsChecked = value; NotifyPropertyChanged(); }
         }
 
         public bool CreateNewParameterIsChecked {
-            get { return true; }
-            set { }
+            get { return _CreateNewParameterIsChecked; }
+            set { _CreateNewParameterIsChecked = value; NotifyPropertyChanged(); }
         }
 
         public List<string> ComBoxSharedParameters {
-            get { return null; }
-            set { }
+            get { return _ComBoxSharedParameters; }
+            set { _ComBoxSharedParameters = value; NotifyPropertyChanged(); }
         }
 
         public string SelectedSharedParameter {
-            get { return null; }
-            set { }
+            get { return _SelectedSharedParameter; }
+            set { _SelectedSharedParameter = value; NotifyPropertyChanged(); }
         }
 
         public string NameForNewParameter {
-            get { return null; }
-            set { }
+            get { return _NameForNewParameter; }
+            set { _NameForNewParameter = value; NotifyPropertyChanged(); }
         }
 
         #endregion
@@ -91,7 +91,7 @@ namespace RevitTools.PanelParametersMEP.Units
 
         public VM_Jednotky() 
         {
-
+            InitializeProperties();
         }
 
         public VM_Jednotky(bool nonImportant) 
@@ -105,6 +105,10 @@ namespace RevitTools.PanelParametersMEP.Units
         private void InitializeProperties()
 
         {
+            SetTabControlDatas();
+            SetAllCategoryItemInfos();
+            GetAvailableParameters();
+            UseExistingParameterIsChecked = true;
         }
 
         /// <summary>
@@ -114,7 +118,13 @@ namespace RevitTools.PanelParametersMEP.Units
         private List<CategoryItemInfo> GetCategoryItemInfos_HVAC()
 
         {
-            return null;
+            // The rows RunMainProcess reads; Unit is the parameter each one writes.
+            return new List<CategoryItemInfo>
+            {
+                new CategoryItemInfo("HVAC", "Vzduchotechnical Unit", BuiltInCategory.OST_MechanicalEquipment, true, "Air Flow"),
+                new CategoryItemInfo("HVAC", "Duct Curves, Fitting - Size", BuiltInCategory.OST_DuctCurves, true, "Duct Size"),
+                new CategoryItemInfo("HVAC", "Duct Curves, Fitting - Velocity", BuiltInCategory.OST_DuctFitting, true, "Air Velocity"),
+            };
         }
 
         /// <summary>
@@ -124,7 +134,7 @@ namespace RevitTools.PanelParametersMEP.Units
         private List<CategoryItemInfo> GetCategoryItemInfos_PlumbingAndPiping()
 
         {
-            return null;
+            return new List<CategoryItemInfo>();
         }
 
         /// <summary>
@@ -134,21 +144,37 @@ namespace RevitTools.PanelParametersMEP.Units
         private List<CategoryItemInfo> GetCategoryItemInfos_Electrical()
 
         {
-            return null;
+            return new List<CategoryItemInfo>();
         }
 
         private void SetTabControlDatas()
 
         {
+            TabControlData = new List<TabControlData>
+            {
+                new TabControlData(GetCategoryItemInfos_HVAC(), "HVAC", Localization.TabItem_HVAC_Header),
+                new TabControlData(GetCategoryItemInfos_PlumbingAndPiping(), "PlumbingAndPiping", Localization.TabItem_PlumbingAndPiping_Header),
+                new TabControlData(GetCategoryItemInfos_Electrical(), "Electrical", Localization.TabItem_Electrical_Header),
+            };
         }
 
         public void SetAllCategoryItemInfos()
 
         {
+            AllCategoryItemInfos = TabControlData.SelectMany(t => t.CategoryItemInfos).ToList();
         }
 
+        /// <summary>
+        /// The names of the project's parameters bound to the categories of the tabs.
+        /// </summary>
         public void GetAvailableParameters()
         {
+            var categories = GetCategorySetFromAllCollections();
+            ComBoxSharedParameters = Service.Document == null ? new List<string>() : Service.Document.Settings.Categories.Cast<Category>()
+                .Where(c => categories.Contains(c.BuiltInCategory))
+                .SelectMany(c => new FilteredElementCollector(Service.Document).OfCategory(c.BuiltInCategory).WhereElementIsNotElementType())
+                .SelectMany(e => e.Parameters.Cast<Parameter>().Where(p => !p.IsReadOnly).Select(p => p.Definition.Name))
+                .Distinct().OrderBy(n => n).ToList();
         }
 
         /// <summary>
@@ -157,12 +183,14 @@ namespace RevitTools.PanelParametersMEP.Units
         /// <returns></returns>
         public FilteredElementCollector GetFilteredElementCollector()
         {
-            return null;
+            var categories = GetCategorySetFromAllCollections();
+            return new FilteredElementCollector(Service.Document).WhereElementIsNotElementType()
+                .WherePasses(new ElementMulticategoryFilter(categories.ToList()));
         }
 
         public string GetParameterName()
         {
-            return null;
+            return UseExistingParameterIsChecked ? SelectedSharedParameter : NameForNewParameter;
         }
 
         /// <summary>
@@ -172,7 +200,7 @@ namespace RevitTools.PanelParametersMEP.Units
         /// <returns></returns>
         public IList<BuiltInCategory> GetCategorySetFromSingleCollection(List<CategoryItemInfo> categoryItemInfos)
         {
-            return null;
+            return categoryItemInfos.Select(c => c.Category).Distinct().ToList();
         }
 
         /// <summary>
@@ -182,7 +210,7 @@ namespace RevitTools.PanelParametersMEP.Units
         public IList<BuiltInCategory> GetCategorySetFromAllCollections()
 
         {
-            return null;
+            return GetCategorySetFromSingleCollection(AllCategoryItemInfos ?? new List<CategoryItemInfo>());
         }
 
         #endregion
@@ -201,6 +229,7 @@ namespace RevitTools.PanelParametersMEP.Units
         protected void NotifyPropertyChanged([CallerMemberName] string propertyName = "" )
 
         {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         #endregion

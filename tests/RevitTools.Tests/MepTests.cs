@@ -1,0 +1,230 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Mechanical;
+using Autodesk.Revit.DB.Plumbing;
+using Autodesk.Revit.UI;
+using RevitTools.PanelDescriptionMEP.DuctDescription;
+using Xunit;
+
+namespace RevitTools.Tests
+{
+    /// <summary>Two ducts and two pipes between two levels, as the MEP panels' jobs find them.</summary>
+    class MepModel
+    {
+        public static readonly Category Ducts = new Category(BuiltInCategory.OST_DuctCurves, "Ducts");
+        public static readonly Category Pipes = new Category(BuiltInCategory.OST_PipeCurves, "Pipes");
+        static readonly Category Levels = new Category(BuiltInCategory.OST_Levels, "Levels");
+
+        public readonly Level Ground = new Level { Name = "00", Elevation = 0, Category = Levels };
+        public readonly Level First = new Level { Name = "01", Elevation = 10, Category = Levels };
+        public readonly Duct RoundDuct, RectangularDuct;
+        public readonly Pipe Pipe1, Pipe2;
+        public readonly Element Wall = new Element { Name = "Wall", Category = new Category(BuiltInCategory.OST_Walls, "Walls") };
+        public readonly Document Document;
+        public readonly UIApplication App;
+
+        public MepModel(ViewType viewType = ViewType.FloorPlan)
+        {
+            RoundDuct = Curve(new Duct(), Ducts, new XYZ(0, 0, 3), new XYZ(10, 0, 3), ConnectorProfileType.Round);
+            RectangularDuct = Curve(new Duct(), Ducts, new XYZ(0, 5, 3), new XYZ(0, 15, 3), ConnectorProfileType.Rectangular);
+            Pipe1 = Pipe(0.2, 0.18);
+            Pipe2 = Pipe(0.1, 0.08);
+            Document = Model.Document(new ViewPlan { ViewType = viewType }, Ground, First, RoundDuct, RectangularDuct, Pipe1, Pipe2, Wall);
+            App = Model.App(Document);
+            foreach (var curve in Curves)
+                curve.AddParameter(new Parameter(new Definition("Reference Level", BuiltInParameter.RBS_START_LEVEL_PARAM), StorageType.ElementId, Ground.Id));
+        }
+
+        Pipe Pipe(double outer, double inner)
+        {
+            var pipe = Curve(new Pipe(), Pipes, new XYZ(0, 0, 1), new XYZ(0, 4, 1), ConnectorProfileType.Round);
+            pipe.AddParameter(new Parameter(new Definition("Outside Diameter", BuiltInParameter.RBS_PIPE_OUTER_DIAMETER), StorageType.Double, outer));
+            pipe.AddParameter(new Parameter(new Definition("Inside Diameter", BuiltInParameter.RBS_PIPE_INNER_DIAM_PARAM), StorageType.Double, inner));
+            return pipe;
+        }
+
+        T Curve<T>(T curve, Category category, XYZ start, XYZ end, ConnectorProfileType shape) where T : MEPCurve
+        {
+            curve.Category = category;
+            curve.BoundingBox = new BoundingBoxXYZ { Min = start, Max = end };
+            curve.ConnectorManager.AddConnector(start).Shape = shape;
+            curve.ConnectorManager.AddConnector(end).Shape = shape;
+            return curve;
+        }
+
+        public MEPCurve[] Curves => new MEPCurve[] { RoundDuct, RectangularDuct, Pipe1, Pipe2 };
+
+        public void Select(params Element[] elements) => App.ActiveUIDocument.Selection.SetElementIds(elements.Select(e => e.Id).ToList());
+
+        public static ElementId LevelOf(Element element) => element.get_Parameter(BuiltInParameter.RBS_START_LEVEL_PARAM).AsElementId();
+    }
+
+    public class DuctThicknessTests
+    {
+        static DefinitionFile SharedParameters(string name)
+        {
+            var file = new DefinitionFile();
+            file.Groups.Create("Reportované parametry").Definitions.Add(new ExternalDefinition(name, StorageType.Double));
+            return file;
+        }
+
+        [Fact]
+        public void PipesGetOuterMinusInnerDiameterInTheBoundSharedParameter()
+        {
+            var model = new MepModel();
+            model.Document.Application.SharedParameterFile = SharedParameters("TU_TSNP");
+
+            var (result, _) = Model.Run(new PanelParametersMEP.DuctThickness.Command(), model.App);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(0.02, model.Pipe1.LookupParameter("TU_TSNP").AsDouble(), 9);
+            Assert.Equal(0.02, model.Pipe2.LookupParameter("TU_TSNP").AsDouble(), 9);
+            Assert.Null(model.RoundDuct.LookupParameter("TU_TSNP"));
+            Assert.Equal(1, model.Document.ParameterBindings.Size);
+        }
+
+        [Fact]
+        public void WithoutTheSharedParameterNothingIsWritten()
+        {
+            var model = new MepModel();
+            model.Document.Application.SharedParameterFile = SharedParameters("Other");
+
+            Model.Run(new PanelParametersMEP.DuctThickness.Command(), model.App);
+
+            Assert.Null(model.Pipe1.LookupParameter("TU_TSNP"));
+            Assert.Equal(0, model.Document.ParameterBindings.Size);
+        }
+    }
+
+    public class LevelerTests
+    {
+        static PanelParametersMEP.Leveler.VM_Leveler ViewModel(MepModel model)
+        {
+            PanelParametersMEP.Leveler.Service.UIDocument = model.App.ActiveUIDocument;
+            PanelParametersMEP.Leveler.Service.Document = model.Document;
+            return new PanelParametersMEP.Leveler.VM_Leveler();
+        }
+
+        [Fact]
+        public void SelectedDuctsAndPipesGetTheChosenReferenceLevel()
+        {
+            var model = new MepModel();
+            model.Select(model.Curves.Concat(new[] { model.Wall }).ToArray());
+            var viewModel = ViewModel(model);
+            Assert.Same(model.Ground, viewModel.SelectedLevel);
+            viewModel.SelectedLevel = model.First;
+
+            PanelParametersMEP.Leveler.Service.RunMainProcess(viewModel);
+
+            Assert.All(model.Curves, curve => Assert.Equal(model.First.Id, MepModel.LevelOf(curve)));
+        }
+
+        [Fact]
+        public void WithNothingSelectedTheCurvesOfTheViewOrOfTheChosenCategoryChange()
+        {
+            var model = new MepModel();
+            var viewModel = ViewModel(model);
+            Assert.True(viewModel.AllElementsInViewIsChecked);
+            Assert.False(viewModel.OnlySelectedElementsIsChecked);
+            viewModel.SelectedLevel = model.First;
+            viewModel.OnlyCategoryElementsIsChecked = true;
+            viewModel.SelectedCategory = MepModel.Pipes;
+
+            PanelParametersMEP.Leveler.Service.RunMainProcess(viewModel);
+
+            Assert.Equal(model.First.Id, MepModel.LevelOf(model.Pipe1));
+            Assert.Equal(model.First.Id, MepModel.LevelOf(model.Pipe2));
+            Assert.Equal(model.Ground.Id, MepModel.LevelOf(model.RoundDuct));
+
+            viewModel.OnlyCategoryElementsIsChecked = false;
+            PanelParametersMEP.Leveler.Service.RunMainProcess(viewModel);
+
+            Assert.All(model.Curves, curve => Assert.Equal(model.First.Id, MepModel.LevelOf(curve)));
+        }
+    }
+
+    public class DuctDescriptionTests
+    {
+        static readonly ElementId RoundTag = new ElementId(1L), RectangularTag = new ElementId(2L);
+
+        static MepModel Selected()
+        {
+            var model = new MepModel();
+            model.Select(model.Curves);
+            GenerateSheet.Initialize(model.App);
+            return model;
+        }
+
+        static IndependentTag[] Tags(MepModel model) => new FilteredElementCollector(model.Document).OfClass(typeof(IndependentTag)).Cast<IndependentTag>().ToArray();
+
+        [Fact]
+        public void SelectedDuctsGetTheTagOfTheirProfileAtTheirMiddle()
+        {
+            var model = Selected();
+
+            var selected = GenerateSheet.SelectElements();
+            GenerateSheet.GenerateTags(selected, RoundTag, RectangularTag, false, false, false, false);
+
+            Assert.Equal(new Element[] { model.RoundDuct, model.RectangularDuct }, selected.Select(s => s.Ele));
+            var tags = Tags(model);
+            Assert.Equal(2, tags.Length);
+            var round = tags.Single(t => t.GetTaggedLocalElementIds().Single() == model.RoundDuct.Id);
+            Assert.Equal(RoundTag, round.GetTypeId());
+            Assert.Equal((5.0, 0.0, TagOrientation.Horizontal), (round.TagHeadPosition.X, round.TagHeadPosition.Y, round.TagOrientation));
+            var rectangular = tags.Single(t => t.GetTaggedLocalElementIds().Single() == model.RectangularDuct.Id);
+            Assert.Equal(RectangularTag, rectangular.GetTypeId());
+            Assert.Equal(TagOrientation.Vertical, rectangular.TagOrientation);
+        }
+
+        [Fact]
+        public void EndTagsLeftAndRightGiveFourTagsWithLeadersBesideTheDuct()
+        {
+            var model = Selected();
+
+            GenerateSheet.GenerateTags(GenerateSheet.SelectElements().Take(1).ToList(), RoundTag, RectangularTag, true, true, true, false);
+
+            var tags = Tags(model);
+            Assert.Equal(4, tags.Length);
+            Assert.All(tags, t => Assert.True(t.HasLeader));
+            Assert.Equal(new[] { (0.0, 0.5), (0.0, -0.5), (10.0, 0.5), (10.0, -0.5) },
+                tags.Select(t => (Math.Round(t.TagHeadPosition.X, 9), Math.Round(t.TagHeadPosition.Y, 9))));
+        }
+
+        [Fact]
+        public void DuctsTaggedAlreadyAreSkippedWhenAskedAndDuctsWithoutAChosenTypeAreLeft()
+        {
+            var model = Selected();
+            var selected = GenerateSheet.SelectElements();
+            GenerateSheet.GenerateTags(selected.Take(1).ToList(), RoundTag, RectangularTag, false, false, false, false);
+
+            GenerateSheet.GenerateTags(selected, RoundTag, null, false, false, false, true);
+
+            Assert.Single(Tags(model));
+        }
+    }
+
+    public class MepLicenceTests
+    {
+        static void AssertRefused(Action action)
+        {
+            var refusal = Assert.Throws<TypeInitializationException>(action);
+            Assert.IsType<LicenseException>(refusal.InnerException);
+        }
+
+        [Fact]
+        public void UnitsRouteLengthAndTheParametersMepPanelRefuseWithoutLicence()
+        {
+            var model = new MepModel();
+
+            Assert.Null(PanelParametersMEP.PanelParametersMEP.Instance);
+            AssertRefused(() => new PanelParametersMEP.Units.VM_Jednotky());
+            AssertRefused(() => new PanelParametersMEP.RouteLength.Command());
+            AssertRefused(() => PanelParametersMEP.RouteLength.Service.Start(model.App));
+            var routeLength = new PanelParametersMEP.RouteLength.RouteLength(model.App.ActiveUIDocument, model.Document);
+            model.App.ActiveUIDocument.Selection.ElementsToPick = model.Curves.ToList<Element>();
+            Assert.Equal("Command undone by user.", routeLength.InitContent());
+        }
+    }
+}

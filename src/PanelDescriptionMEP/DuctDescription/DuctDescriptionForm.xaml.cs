@@ -42,6 +42,11 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
         public string Chyba;
 
         /// <summary>
+        /// True when the window closed for the user to pick the ducts to describe.
+        /// </summary>
+        public bool PickElements;
+
+        /// <summary>
         /// Construkor
         /// </summary>
         public DuctDescriptionForm()
@@ -218,11 +223,10 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
                 TaskDialog.Show("Warning", "Musíte vybrat typ hranatého potrubí.");
                 return;
             }
-            // Hides the window while the user picks the ducts to describe.
-            Hide();
-            ListofSelectedElements = GenerateSheet.PickElements();
+            // Closes the window with OK: the user picks the ducts, which are then described.
+            PickElements = true;
             rb_vybranepotrubi.IsChecked = true;
-            Show();
+            this.DialogResult = true;
 
         }
 

@@ -105,10 +105,13 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
         }
 
         /// <summary>
-        /// Places the description tags the window's choices ask for.
+        /// Places the description tags the window's choices ask for, on the ducts the user picks
+        /// now when the window closed for a pick.
         /// </summary>
         public static void Generate(DuctDescriptionForm form)
         {
+            if (form.PickElements)
+                form.ListofSelectedElements = PickElements();
             var elements = form.rb_vybranepotrubi.IsChecked == true ? form.ListofSelectedElements : ViewElements();
             GenerateTags(elements, form.combb_kruhove.SelectedValue as ElementId, form.combb_hranate.SelectedValue as ElementId,
                 form.chb_zleva.IsChecked == true, form.chb_zprava.IsChecked == true, form.chb_koncove.IsChecked == true,

@@ -47,13 +47,17 @@ namespace RevitTools.PanelParametersMEP.Leveler
         }
 
         /// <summary>
-        /// Hides the dialog while the user picks the elements, then shows it again with them.
+        /// True when the dialog closed for the user to pick elements in the view.
+        /// </summary>
+        public bool IsSelectingFromView;
+
+        /// <summary>
+        /// Closes the dialog so that the user can pick in the view; Service opens it again.
         /// </summary>
         private void btnSelectFromView_Click(object sender, RoutedEventArgs e)
         {
-            Hide();
-            ElementUtils.GetSelectedElements(ref VM_Form.SelectedElements);
-            Show();
+            IsSelectingFromView = true;
+            Close();
         }
     }
 }

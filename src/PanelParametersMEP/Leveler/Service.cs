@@ -45,8 +45,23 @@ namespace RevitTools.PanelParametersMEP.Leveler
 
         private static bool? InitializeForm()
         {
-            Form = new LevelerForm { VM_Form = new VM_Leveler() };
-            return Form.SetupForm();
+            VM_Leveler viewModel = new VM_Leveler();
+            while (true)
+            {
+                Form = new LevelerForm { VM_Form = viewModel };
+                bool? result = Form.SetupForm();
+                if (!Form.IsSelectingFromView)
+                    return result;
+
+                // The dialog closed so that the user could pick in the view; it opens again with
+                // the picked elements as the selected-only scope.
+                if (ElementUtils.GetSelectedElements(ref viewModel.SelectedElements))
+                {
+                    viewModel.OnlySelectedElementsIsChecked = true;
+                    viewModel.AllElementsInViewIsChecked = false;
+                    viewModel.OnlyCategoryElementsIsChecked = false;
+                }
+            }
         }
 
         public static void RunMainProcess()

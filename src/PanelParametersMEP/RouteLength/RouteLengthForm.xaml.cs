@@ -40,13 +40,25 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             this.Close();
         }
 
+        /// <summary>
+        /// True when the dialog closed for the user to pick the route in the view.
+        /// </summary>
+        public bool IsSelecting;
+
+        /// <summary>
+        /// Closes the dialog so that the user can pick; the command calls Select and opens it again.
+        /// </summary>
         private void btn_Select_Click(object sender, RoutedEventArgs e)
+        {
+            IsSelecting = true;
+            this.Close();
+        }
+
+        public void Select()
         {
             // Uses the view model's static document fields, not the document passed to this form.
             RouteLength routeLength = new RouteLength(VM_RouteLength.UIDocument, VM_RouteLength.Document);
             vM_RouteLength.routeLength = routeLength;
-            // Throws NullReferenceException if SetupForm did not run first and the field is still
-            // null.
             vM_RouteLength.RouteLengthContent = routeLength.InitContent();
         }
     }

@@ -60,9 +60,19 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     public Autodesk.Revit.UI.Result Execute( ExternalCommandData commandData, ref string message, ElementSet elements )
     {
       Service.Start( commandData.Application );
-      var form = new RouteLengthForm( Service.Document ) { vM_RouteLength = new VM_RouteLength( Service.UIApplication ) };
-      form.SetupForm();
-      return form.ShowDialog() == true ? Autodesk.Revit.UI.Result.Succeeded : Autodesk.Revit.UI.Result.Cancelled;
+      var viewModel = new VM_RouteLength( Service.UIApplication );
+      RouteLengthForm form;
+      bool? result;
+      // The dialog closes while the user picks the route and opens again with its length.
+      do
+      {
+        form = new RouteLengthForm( Service.Document ) { vM_RouteLength = viewModel };
+        form.SetupForm();
+        result = form.ShowDialog();
+        if ( form.IsSelecting )
+          form.Select();
+      } while ( form.IsSelecting );
+      return result == true ? Autodesk.Revit.UI.Result.Succeeded : Autodesk.Revit.UI.Result.Cancelled;
     }
   }
   #endregion

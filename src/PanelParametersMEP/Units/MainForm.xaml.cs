@@ -51,7 +51,14 @@ namespace RevitTools.PanelParametersMEP.Units
         }
         private void SetLocalization()
         {
-            
+            Title = Localization.ToolTitle;
+            Button_CheckAll.Content = Localization.Button_CheckAll;
+            Button_UnCheckAll.Content = Localization.Button_UnCheckAll;
+            Button_LoadSettings.ToolTip = Localization.Button_LoadSettings_Description;
+            Button_SaveSettings.ToolTip = Localization.Button_SaveSettings_Description;
+            Button_ParameterSettings.Content = Localization.Button_ParameterSettings;
+            Button_Confirm.Content = Localization.ButtonOK;
+            Button_Cancel.Content = Localization.ButtonCancel;
         }
         private void SetIsCheckedStateForCategoryItemInfo(TabControlData tabControlData, bool value)
         {

@@ -163,6 +163,19 @@ namespace RevitTools.PanelParametersMEP.Units
         }
 
         /// <summary>
+        /// Binds the shared parameter of this name to the instances of all categories, unless it is
+        /// bound already or the shared parameter file has none.
+        /// </summary>
+        private static void BindSharedParameter(string parameterName)
+        {
+            Definition definition = Document.Application.OpenSharedParameterFile()?.Groups
+                .Select(group => group.Definitions.get_Item(parameterName))
+                .FirstOrDefault(d => d != null);
+            if (definition != null && !Document.ParameterBindings.Contains(definition))
+                Document.ParameterBindings.Insert(definition, Document.Application.Create.NewInstanceBinding(GetCategorySet()), BuiltInParameterGroup.PG_DATA);
+        }
+
+        /// <summary>
         /// Continues only if some tab lacks a ticked row whose Unit equals parameterName. Example:
         /// tab A has a ticked "X" row and tab B does not, so Find returns B and the check goes on.
         /// If both have one, Find returns null and the method returns; disposal rolls back the
@@ -176,6 +189,14 @@ namespace RevitTools.PanelParametersMEP.Units
                 var getParameterIsChecked = VM_Jednotky.TabControlData.Find(x => !x.CategoryItemInfos.Any(y => y.Unit == parameterName && y.IsChecked));
                 if (getParameterIsChecked == null)
                     return;
+                // A project has no family manager: there the parameter is the shared parameter of
+                // this name, bound to the instances of every category.
+                if (!Service.Document.IsFamilyDocument)
+                {
+                    BindSharedParameter(parameterName);
+                    t.Commit();
+                    return;
+                }
                 Definition lookupParameter = Service.Document.FamilyManager.get_Parameter(parameterName)?.Definition;
 
                 // Adds a type Number parameter under the Data group only when the family manager

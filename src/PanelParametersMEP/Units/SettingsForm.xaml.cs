@@ -25,19 +25,37 @@ namespace RevitTools.PanelParametersMEP.Units
 
         private void SetLocalization()
         {
-            
-        }
-
-        private void SetParameterOptionFromRadioButton()
-        {
-
+            Title = Localization.ToolTitle;
+            ToolDescription.Text = Localization.ToolDescriptionSettings;
+            rbUseExistingParameter.Content = Localization.RbUseExistingParameter;
+            rbCreateNewParameter.Content = Localization.RbCreateNewParameter;
+            Button_Settings_Comfirm.Content = Localization.ButtonOK;
         }
 
         /// <summary>
-        /// OK only closes the window; nothing is applied here.
+        /// Shows the view model's choice once the caller has set it.
+        /// </summary>
+        private void SetParameterOptionFromRadioButton()
+        {
+            Loaded += (sender, e) =>
+            {
+                comBoxExistingParameter.ItemsSource = VM_Jednotky.ComBoxSharedParameters;
+                comBoxExistingParameter.SelectedItem = VM_Jednotky.SelectedSharedParameter;
+                tbNameForNewParameter.Text = VM_Jednotky.NameForNewParameter ?? "";
+                rbUseExistingParameter.IsChecked = VM_Jednotky.UseExistingParameterIsChecked;
+                rbCreateNewParameter.IsChecked = !VM_Jednotky.UseExistingParameterIsChecked;
+            };
+        }
+
+        /// <summary>
+        /// OK keeps the chosen parameter option in the view model and closes the window.
         /// </summary>
         private void Settings_Confirm_Click(object sender, EventArgs e)
         {
+            VM_Jednotky.UseExistingParameterIsChecked = rbUseExistingParameter.IsChecked == true;
+            VM_Jednotky.CreateNewParameterIsChecked = rbCreateNewParameter.IsChecked == true;
+            VM_Jednotky.SelectedSharedParameter = comBoxExistingParameter.SelectedItem as string ?? "";
+            VM_Jednotky.NameForNewParameter = tbNameForNewParameter.Text;
             this.Close();
         }
     }

@@ -205,6 +205,41 @@ namespace RevitTools.Tests
         }
     }
 
+    public class RouteLengthTests
+    {
+        static System.Collections.Generic.List<Connector> Connectors(params (XYZ origin, double angle)[] connectors)
+        {
+            var model = new MEPModel();
+            foreach (var (origin, angle) in connectors)
+                model.ConnectorManager.AddConnector(origin).Angle = angle;
+            PanelParametersMEP.RouteLength.ElementsProperties.SetConnectorsByMepModel(model, out var list, out _);
+            return list;
+        }
+
+        [Fact]
+        public void SegmentsAreMeasuredAsStraightRunsBendArcsAndTeeMainRuns()
+        {
+            var model = new MepModel();
+            Assert.True(PanelParametersMEP.RouteLength.ElementsProperties.SetConnectorsByMepCurve(model.RoundDuct, out var ductConnectors, out _));
+            PanelParametersMEP.RouteLength.ElementsProperties.SetStartEndPoint(ductConnectors, out var start, out var end, out _);
+            PanelParametersMEP.RouteLength.ElementsProperties.LengthTwooPoints(start, end, out var straight, out _);
+            Assert.Equal(10, straight, 9);
+
+            var elbow = Connectors((new XYZ(1, 0, 0), Math.PI / 2), (new XYZ(0, 1, 0), Math.PI / 2));
+            PanelParametersMEP.RouteLength.ElementsProperties.SetStartEndPoint(elbow, out start, out end, out _);
+            Assert.True(PanelParametersMEP.RouteLength.ElementsProperties.LengthConduitFitting(elbow, start, end, out var arc, out _));
+            Assert.Equal(Math.PI / 2, arc, 9);
+
+            var tee = Connectors((new XYZ(0, 0, 0), 0), (new XYZ(4, 0, 0), 0), (new XYZ(2, 1, 0), 0));
+            Assert.True(PanelParametersMEP.RouteLength.ElementsProperties.LengthSimplified(tee, out var run, out _));
+            Assert.Equal(4, run, 9);
+
+            Assert.False(PanelParametersMEP.RouteLength.ElementsProperties.SetConnectorsByMepModel(null, out var none, out var error));
+            Assert.Empty(none);
+            Assert.NotNull(error);
+        }
+    }
+
     public class MepLicenceTests
     {
         static void AssertRefused(Action action)

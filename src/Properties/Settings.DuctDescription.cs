@@ -3,7 +3,7 @@ namespace RevitTools.Properties {
     public sealed partial class Settings {
         
         /// <summary>
-        /// The folder of the tag families the duct description loads; empty is the add-in's folder.
+        /// The folder of the tag families the duct description loads; empty is the add-in's Families folder.
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]

@@ -86,10 +86,7 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
                         bool? confirmed = this.ShowDialog();
                         // Generation runs after OK for any other Chyba value, null included. Only
                         // "Drazi" and "Paneli" stop it and show a warning instead.
-                        if (confirmed != true)
-                        {
-                        }
-                        else if (Chyba != "Drazi" && Chyba != "Paneli")
+                        if (confirmed == true && Chyba != "Drazi" && Chyba != "Paneli")
                         {
                             //Generování popisu
                             GenerateSheet.Generate(this);
@@ -156,7 +153,7 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
 
             // Pack URI into this assembly's resources. The images must be built as Resource for
             // the URI to resolve.
-            const string path = "pack://application:,,,/RevitTools.PanelDescriptionMEP;component/DuctDescription/Resources/";
+            const string path = "pack://application:,,,/RevitTools;component/PanelDescriptionMEP/DuctDescription/Resources/";
             // File names do not follow the code for 3 to 6. For example, Zleva + Koncove = 6 shows
             // 4.jpg, and Zprava + Zleva = 3 shows 6.jpg.
             switch (select)
@@ -240,10 +237,11 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
         }
 
         /// <summary>
-        /// The folder of the tag families: the setting, or the add-in's folder when it is empty.
+        /// The folder of the tag families: the setting, or the add-in's Families folder when it is
+        /// empty.
         /// </summary>
         private static string FamilyFolder => string.IsNullOrEmpty(Properties.Settings.Default.DuctDescriptionFamilyFolder)
-            ? System.IO.Path.GetDirectoryName(AddInPath)
+            ? System.IO.Path.Combine(System.IO.Path.GetDirectoryName(AddInPath), "Families")
             : Properties.Settings.Default.DuctDescriptionFamilyFolder;
 
         private bool IsFamilyLoaded(string familyName)
@@ -270,8 +268,8 @@ namespace RevitTools.PanelDescriptionMEP.DuctDescription
             if (!IsFamilyLoaded(GetFamilyName(1)))
             {
                 string file_path = System.IO.Path.Combine(FamilyFolder, GetFamilyName(1) + ".rfa");
-                // A missing file shows its path and closes the window. The remaining families are
-                // still checked after that.
+                // A missing file shows its path, and the window does not open. The remaining
+                // families are still checked after that.
                 if (System.IO.File.Exists(file_path))
                 {
                     LoadFamily(file_path);

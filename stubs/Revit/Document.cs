@@ -81,29 +81,43 @@ namespace Autodesk.Revit.DB
         OST_Rooms = -2000160,
         OST_Levels = -2000240,
         OST_Views = -2000279,
+        OST_Lines = -2000051,
         OST_DuctCurves = -2008000,
         OST_DuctFitting = -2008010,
         OST_DuctAccessory = -2008016,
+        OST_DuctTerminal = -2008013,
+        OST_PlaceHolderDucts = -2008160,
         OST_FlexDuctCurves = -2008020,
+        OST_CableTray = -2008130,
+        OST_CableTrayFitting = -2008126,
         OST_PipeCurves = -2008044,
         OST_PipeFitting = -2008049,
+        OST_MechanicalEquipment = -2001140,
+        OST_Viewers = -2000280,
+        OST_StairsRailingBaluster = -2000127,
+        OST_DetailComponents = -2002000,
+        OST_SketchLines = -2000045,
+        OST_Constraints = -2000215,
+        OST_Stairs = -2000120,
+        OST_MEPSpaces = -2003600,
+        OST_Floors = -2000032,
+        OST_GenericModel = -2000151,
+        OST_ShaftOpening = -2000996,
+        OST_ProjectBasePoint = -2001271,
+        OST_SharedBasePoint = -2001272,
         OST_FlexPipeCurves = -2008050,
         OST_PipeAccessory = -2008055,
         OST_ElectricalCircuit = -2008039,
-        OST_CableTrayFitting = -2008126,
         OST_ConduitFitting = -2008128,
-        OST_CableTray = -2008130,
         OST_Conduit = -2008132,
         OST_FabricationDuctwork = -2008193,
         OST_FabricationPipework = -2008208,
-        OST_MechanicalEquipment = -2001140,
         OST_ProjectInformation = -2003101,
         OST_Sheets = -2003100,
         OST_Materials = -2000700,
         OST_Grids = -2000220,
         OST_Schedules = -2000573,
         OST_Roofs = -2000035,
-        OST_Floors = -2000032,
     }
 
     public partial class Element
@@ -139,7 +153,14 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         ALL_MODEL_MARK = -1001203,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
-        ELEM_FAMILY_AND_TYPE_PARAM = -1002052,
+        ROOF_UNDERSIDE_ELEV = -1007109,
+        SYMBOL_ID_PARAM = -1002050,
+        ELEM_TYPE_PARAM = -1002052,
+        ROOM_NAME = -1006901,
+        ROOM_NUMBER = -1006902,
+        BUILDING_NAME = -1012860,
+        HOST_PERIMETER_COMPUTED = -1001105,
+        ELEM_FAMILY_AND_TYPE_PARAM = -1002053,
         CURVE_ELEM_LENGTH = -1004005,
         RBS_PIPE_OUTER_DIAMETER = -1140243,
         RBS_PIPE_INNER_DIAM_PARAM = -1140222,
@@ -181,7 +202,7 @@ namespace Autodesk.Revit.DB
         public Element Element { get; internal set; }
         public bool IsReadOnly { get; set; }
         public bool HasValue => value != null;
-        public ElementId Id => new ElementId(Definition.BuiltInParameter);
+        public ElementId Id => Definition is InternalDefinition d ? d.Id : new ElementId(Definition.BuiltInParameter);
 
         public string AsString() => value as string;
         public double AsDouble() => value is double d ? d : 0;

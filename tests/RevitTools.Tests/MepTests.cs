@@ -49,8 +49,8 @@ namespace RevitTools.Tests
         {
             curve.Category = category;
             curve.BoundingBox = new BoundingBoxXYZ { Min = start, Max = end };
-            curve.ConnectorManager.AddConnector(start).Shape = shape;
-            curve.ConnectorManager.AddConnector(end).Shape = shape;
+            curve.ConnectorManager.AddConnector(Domain.DomainHvac, start).Shape = shape;
+            curve.ConnectorManager.AddConnector(Domain.DomainHvac, end).Shape = shape;
             return curve;
         }
 
@@ -63,18 +63,24 @@ namespace RevitTools.Tests
 
     public class DuctThicknessTests
     {
-        static DefinitionFile SharedParameters(string name)
+        /// <summary>A shared parameter file holding one length parameter.</summary>
+        static string SharedParameters(string name)
         {
-            var file = new DefinitionFile();
-            file.Groups.Create("Reportované parametry").Definitions.Add(new ExternalDefinition(name, StorageType.Double));
-            return file;
+            var path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(path, new[]
+            {
+                "*GROUP\tID\tNAME", "GROUP\t1\tReportované parametry",
+                "*PARAM\tGUID\tNAME\tDATATYPE\tDATACATEGORY\tGROUP\tVISIBLE",
+                $"PARAM\t{Guid.NewGuid()}\t{name}\tLENGTH\t\t1\t1",
+            });
+            return path;
         }
 
         [Fact]
         public void PipesGetOuterMinusInnerDiameterInTheBoundSharedParameter()
         {
             var model = new MepModel();
-            model.Document.Application.SharedParameterFile = SharedParameters("TU_TSNP");
+            model.Document.Application.SharedParametersFilename = SharedParameters("TU_TSNP");
 
             var (result, _) = Model.Run(new PanelParametersMEP.DuctThickness.Command(), model.App);
 
@@ -89,7 +95,7 @@ namespace RevitTools.Tests
         public void WithoutTheSharedParameterNothingIsWritten()
         {
             var model = new MepModel();
-            model.Document.Application.SharedParameterFile = SharedParameters("Other");
+            model.Document.Application.SharedParametersFilename = SharedParameters("Other");
 
             Model.Run(new PanelParametersMEP.DuctThickness.Command(), model.App);
 
@@ -211,7 +217,7 @@ namespace RevitTools.Tests
         {
             var model = new MEPModel();
             foreach (var (origin, angle) in connectors)
-                model.ConnectorManager.AddConnector(origin).Angle = angle;
+                model.ConnectorManager.AddConnector(Domain.DomainHvac, origin).Angle = angle;
             PanelParametersMEP.RouteLength.ElementsProperties.SetConnectorsByMepModel(model, out var list, out _);
             return list;
         }
@@ -258,7 +264,7 @@ namespace RevitTools.Tests
             AssertRefused(() => new PanelParametersMEP.RouteLength.Command());
             AssertRefused(() => PanelParametersMEP.RouteLength.Service.Start(model.App));
             var routeLength = new PanelParametersMEP.RouteLength.RouteLength(model.App.ActiveUIDocument, model.Document);
-            model.App.ActiveUIDocument.Selection.ElementsToPick = model.Curves.ToList<Element>();
+            model.App.ActiveUIDocument.Selection.ElementsToPick.AddRange(model.Curves.Select(c => c.Id));
             Assert.Equal("Command undone by user.", routeLength.InitContent());
         }
     }

@@ -9,9 +9,6 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB.Mechanical;
 using System.Windows.Controls;
 using Autodesk.Revit.DB.Plumbing;
-// The tests call the duct description's generator, which is internal.
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("RevitTools.Tests")]
-
 namespace RevitTools.PanelDescriptionMEP.DuctDescription
 {
     internal partial class GenerateSheet

@@ -105,6 +105,19 @@ namespace Autodesk.Revit.DB
         OST_ShaftOpening = -2000996,
         OST_ProjectBasePoint = -2001271,
         OST_SharedBasePoint = -2001272,
+        OST_FlexPipeCurves = -2008050,
+        OST_PipeAccessory = -2008055,
+        OST_ElectricalCircuit = -2008039,
+        OST_ConduitFitting = -2008128,
+        OST_Conduit = -2008132,
+        OST_FabricationDuctwork = -2008193,
+        OST_FabricationPipework = -2008208,
+        OST_ProjectInformation = -2003101,
+        OST_Sheets = -2003100,
+        OST_Materials = -2000700,
+        OST_Grids = -2000220,
+        OST_Schedules = -2000573,
+        OST_Roofs = -2000035,
     }
 
     public partial class Element
@@ -147,6 +160,17 @@ namespace Autodesk.Revit.DB
         ROOM_NUMBER = -1006902,
         BUILDING_NAME = -1012860,
         HOST_PERIMETER_COMPUTED = -1001105,
+        ELEM_FAMILY_AND_TYPE_PARAM = -1002053,
+        CURVE_ELEM_LENGTH = -1004005,
+        RBS_PIPE_OUTER_DIAMETER = -1140243,
+        RBS_PIPE_INNER_DIAM_PARAM = -1140222,
+        RBS_START_LEVEL_PARAM = -1140221,
+        RBS_FABRICATION_PART_LEVEL_PARAM = -1140904,
+        RBS_SUPPLY_FLOW_PARAM = -1150337,
+        RBS_EXHAUST_FLOW_PARAM = -1150338,
+        RBS_VELOCITY = -1150335,
+        RBS_CALCULATED_SIZE = -1140326,
+        RBS_CONNECTOR_TRANSITION_TYPE = -1140919,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -57,8 +57,23 @@ namespace RevitTools.PanelParametersMEP.RouteLength
     }
 
     [System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-    public Result Execute( ExternalCommandData commandData, ref string message, ElementSet elements )
-    { return Result.Succeeded; }
+    public Autodesk.Revit.UI.Result Execute( ExternalCommandData commandData, ref string message, ElementSet elements )
+    {
+      Service.Start( commandData.Application );
+      var viewModel = new VM_RouteLength( Service.UIApplication );
+      RouteLengthForm form;
+      bool? result;
+      // The dialog closes while the user picks the route and opens again with its length.
+      do
+      {
+        form = new RouteLengthForm( Service.Document ) { vM_RouteLength = viewModel };
+        form.SetupForm();
+        result = form.ShowDialog();
+        if ( form.IsSelecting )
+          form.Select();
+      } while ( form.IsSelecting );
+      return result == true ? Autodesk.Revit.UI.Result.Succeeded : Autodesk.Revit.UI.Result.Cancelled;
+    }
   }
   #endregion
 }

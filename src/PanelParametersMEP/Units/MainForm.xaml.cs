@@ -51,7 +51,14 @@ namespace RevitTools.PanelParametersMEP.Units
         }
         private void SetLocalization()
         {
-            
+            Title = Localization.ToolTitle;
+            Button_CheckAll.Content = Localization.Button_CheckAll;
+            Button_UnCheckAll.Content = Localization.Button_UnCheckAll;
+            Button_LoadSettings.ToolTip = Localization.Button_LoadSettings_Description;
+            Button_SaveSettings.ToolTip = Localization.Button_SaveSettings_Description;
+            Button_ParameterSettings.Content = Localization.Button_ParameterSettings;
+            Button_Confirm.Content = Localization.ButtonOK;
+            Button_Cancel.Content = Localization.ButtonCancel;
         }
         private void SetIsCheckedStateForCategoryItemInfo(TabControlData tabControlData, bool value)
         {
@@ -82,14 +89,13 @@ namespace RevitTools.PanelParametersMEP.Units
         #region Events
         private void CheckAll_Click(object sender, EventArgs e)
         {
-            // Acts only when the selected tab is a TabItem whose Name equals some
-            // TabControlData.TabItemName. Find returns null for any other name.
-            var selectedItem = MainForm_TabControl.SelectedItem as TabItem;
+            // The tabs are the view model's TabControlData, so the selected item is one of them.
+            var selectedItem = MainForm_TabControl.SelectedItem as TabControlData;
             if (selectedItem == null)
                 return;
 
             TabControlData tabControlData
-                = VM_Jednotky.TabControlData.Find(x => x.TabItemName == selectedItem.Name);
+                = VM_Jednotky.TabControlData.Find(x => x.TabItemName == selectedItem.TabItemName);
             foreach(var item in tabControlData.CategoryItemInfos)
             {
                 item.IsChecked = true;
@@ -97,12 +103,12 @@ namespace RevitTools.PanelParametersMEP.Units
         }
         private void UnCheckAll_Click(object sender, EventArgs e)
         {
-            var selectedItem = MainForm_TabControl.SelectedItem as TabItem;
+            var selectedItem = MainForm_TabControl.SelectedItem as TabControlData;
             if (selectedItem == null)
                 return;
 
             TabControlData tabControlData
-                = VM_Jednotky.TabControlData.Find(x => x.TabItemName == selectedItem.Name);
+                = VM_Jednotky.TabControlData.Find(x => x.TabItemName == selectedItem.TabItemName);
             foreach (var item in tabControlData.CategoryItemInfos)
             {
                 item.IsChecked = false;
@@ -110,7 +116,7 @@ namespace RevitTools.PanelParametersMEP.Units
         }
         private void LoadSettings_Click(object sender, EventArgs e)
         {
-            // Unticks every row on every tab; see LoadSettingsFile.
+            // Ticks the rows as the settings file saved them; see LoadSettingsFile.
             SmallClasses.LoadSettingsFile(Service.SettingsFilePath);
         }
         private void SaveSettings_Click(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System;
+using System.Reflection;
 
 namespace RevitTools.Common
 {
@@ -13,6 +14,31 @@ namespace RevitTools.Common
         public UIApplication UIApplication { get; set; }
         public UIDocument UIDocument { get; set; }
         public Document Document { get; set; }
+
+        /// <summary>
+        /// Runs the command's service: the static Start(UIApplication) of the class Service in the
+        /// command's namespace, on the application the command was given.
+        /// </summary>
+        public Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            UIApplication = commandData.Application;
+            UIDocument = UIApplication.ActiveUIDocument;
+            Document = UIDocument.Document;
+            Context.UIApplication = UIApplication;
+
+            try
+            {
+                GetType().Assembly.GetType($"{GetType().Namespace}.Service").GetMethod("Start").Invoke(null, new object[] { UIApplication });
+                Log.Message(GetType().GetMethod(nameof(ExecuteCommand)));
+            }
+            catch (TargetInvocationException e)
+            {
+                Log.LogException(e.InnerException, GetType().GetMethod(nameof(ExecuteCommand)));
+                return LogException(Document, e.InnerException);
+            }
+
+            return Result.Succeeded;
+        }
 
         /// <summary>
         /// A cancelled pick or selection cancels the command; any other exception is shown to the

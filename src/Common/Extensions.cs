@@ -19,5 +19,38 @@ namespace RevitTools
                 ? collector.WhereElementIsNotElementType().ToElements()
                 : collector.OfClass(type).ToElements();
         }
+
+        /// <summary>
+        /// The built-in category of the element's category, when it has one.
+        /// </summary>
+        public static bool TryGetBuiltInCategory(this Element element, out BuiltInCategory builtInCategory)
+        {
+            builtInCategory = element.Category?.BuiltInCategory ?? BuiltInCategory.INVALID;
+            return builtInCategory != BuiltInCategory.INVALID;
+        }
+
+        /// <summary>
+        /// The id as the integer the storage keeps.
+        /// </summary>
+        public static int GetIdValue(this ElementId id)
+        {
+            return id.IntegerValue;
+        }
+
+        /// <summary>
+        /// True when the numbers differ by less than the tools' tolerance.
+        /// </summary>
+        public static bool IsSimilarTo(this double number, double other)
+        {
+            return Math.Abs(number - other) < App.thisApp.Settings.Tolerance;
+        }
+
+        /// <summary>
+        /// A length in feet (Revit's internal unit) in millimetres.
+        /// </summary>
+        public static double ToMilimeters(this double feet)
+        {
+            return feet * 304.8;
+        }
     }
 }

@@ -4,8 +4,7 @@ using RevitTools.Internal;
 namespace RevitTools.PanelInsulation
 {
     /// <summary>
-    /// Ribbon panel for the insulation tools; no command of them stands in this commit, so it lists
-    /// no features. A single shared instance is exposed through Instance.
+    /// Ribbon panel for the insulation tools. A single shared instance is exposed through Instance.
     /// </summary>
     public class PanelInsulation : PanelData
     {
@@ -22,15 +21,25 @@ namespace RevitTools.PanelInsulation
             }
         }
 
+        public static FeatureData DuctInsulation = new FeatureData
+        {
+            ID = 96,
+            Name = "DuctInsulation",
+            Text = Internal.Buttons.Localization.BtnDuctInsulation,
+            CommandPath = "RevitTools.PanelDucts.DuctInsulation.Command",
+            HashTag = "#DuctInsulation",
+            ImageName = "DuctInsulation.png",
+            RequiredLicenseType = LicenseType.Full
+        };
+
         /// <summary>
-        /// Empty, not null: no command of this panel stands in this commit. A new list is built on
-        /// every read.
+        /// A new list is built on every read.
         /// </summary>
         public override List<FeatureData> Features
         {
             get
             {
-                return new List<FeatureData>();
+                return new List<FeatureData> { DuctInsulation };
             }
         }
 

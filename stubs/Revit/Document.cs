@@ -81,6 +81,19 @@ namespace Autodesk.Revit.DB
         OST_Rooms = -2000160,
         OST_Levels = -2000240,
         OST_Views = -2000279,
+        OST_DuctCurves = -2008000,
+        OST_DuctFitting = -2008010,
+        OST_DuctAccessory = -2008016,
+        OST_FlexDuctCurves = -2008020,
+        OST_PipeCurves = -2008044,
+        OST_PipeFitting = -2008049,
+        OST_FlexPipeCurves = -2008050,
+        OST_PipeAccessory = -2008055,
+        OST_CableTrayFitting = -2008126,
+        OST_ConduitFitting = -2008128,
+        OST_CableTray = -2008130,
+        OST_Conduit = -2008132,
+        OST_FabricationHangerAssemblies = -2008204,
     }
 
     public partial class Element
@@ -116,6 +129,12 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         ALL_MODEL_MARK = -1001203,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
+        RBS_CURVE_HEIGHT_PARAM = -1140236,
+        RBS_CURVE_DIAMETER_PARAM = -1140237,
+        RBS_DUCT_PIPE_SYSTEM_TYPE_PARAM = -1140325,
+        RBS_ELEC_CIRCUIT_TYPE = -1140139,
+        RBS_PIPE_DIAMETER_PARAM = -1140221,
+        SYMBOL_NAME_PARAM = -1002002,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

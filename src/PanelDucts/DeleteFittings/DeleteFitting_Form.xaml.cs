@@ -70,6 +70,23 @@ namespace RevitTools.PanelDucts.DeleteFittings
             cbPipe.ItemsSource = FamilyListPipe;
         }
 
+        /// <summary>
+        /// Fills the choice lists with the fitting families of the document: duct fittings by the
+        /// shape of their connectors, pipe fittings as they are. The value of a choice is the
+        /// family id.
+        /// </summary>
+        public void fillFamilies()
+        {
+            foreach (Family family in new FilteredElementCollector(document).OfClass(typeof(Family)).Cast<Family>().Where(f => f.GetFamilySymbolIds().Count > 0))
+            {
+                if (family.FamilyCategory?.BuiltInCategory == BuiltInCategory.OST_DuctFitting)
+                    (IsSquareOrRound(document, family) == ConnectorProfileType.Round ? FamilyListDuctRound : FamilyListDuctSquare).Add(new FamilyList(family));
+                else if (family.FamilyCategory?.BuiltInCategory == BuiltInCategory.OST_PipeFitting)
+                    FamilyListPipe.Add(new FamilyList(family));
+            }
+            cbDuctRound.SelectedValuePath = cbDuctSquare.SelectedValuePath = cbPipe.SelectedValuePath = nameof(FamilyList.Id);
+        }
+
         private void btnStorno_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
@@ -89,12 +106,13 @@ namespace RevitTools.PanelDucts.DeleteFittings
             // ID principal connectoru
             int intPrincipalConnector = familyType.GetFamilySymbolIds().First().IntegerValue;
 
-            // Connectory v tvarovce
-            FamilyInstance familyInstancePrincipalConnector = (FamilyInstance)document.GetElement(new ElementId(intPrincipalConnector));
+            // Connectory v tvarovce: a symbol has none, so a placed instance of it is read
+            FamilyInstance familyInstancePrincipalConnector = new FilteredElementCollector(document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>()
+                .FirstOrDefault(instance => instance.Symbol?.Id.IntegerValue == intPrincipalConnector);
 
-            // Returns the Shape of the first non-null connector. With no connectors it returns
-            // default(ConnectorProfileType).
-            foreach (Connector connector in familyInstancePrincipalConnector.MEPModel.ConnectorManager.Connectors)
+            // Returns the Shape of the first non-null connector. With no placed instance or no
+            // connectors it returns default(ConnectorProfileType).
+            foreach (Connector connector in familyInstancePrincipalConnector?.MEPModel.ConnectorManager.Connectors ?? new ConnectorSet())
             {
                 if (connector != null)
                 {
@@ -123,24 +141,28 @@ namespace RevitTools.PanelDucts.DeleteFittings
             if (selectedElements.Count == 0)
                 selectedElements = ElementUtils.GetSelectedElements(BuiltInCategory.OST_PipeFitting);
 
+            // Deleting and placing fittings changes the model.
+            using (Transaction transaction = new Transaction(uiDoc.Document, Localization.DeleteFittingTitle))
+            {
+            transaction.Start();
             foreach (Element item in selectedElements)
             {
                 FamilyInstance fi = item as FamilyInstance;
 
-                System.Type systemType = fi.GetType();
-                string className = systemType.Name;
+                // The fittings of ducts take the duct branch, those of pipes the pipe branch.
+                string className = fi.Category.BuiltInCategory == BuiltInCategory.OST_DuctFitting ? nameof(Duct) : "Pipe";
 
                 Document document = fi.Document;
 
                 Family familyType = null;
 
-                if (fi.Category.Name == BuiltInCategory.OST_DuctFitting.ToString())
+                if (fi.Category.BuiltInCategory == BuiltInCategory.OST_DuctFitting)
                 {
                     // All duct fittings use the family id stored under "Round". The stored text
                     // must parse as an integer or int.Parse throws.
                     familyType = document.GetElement(new ElementId(int.Parse(SettingsIni.GetIni("DeleteFitting", "Round")))) as Family;
                 }
-                else if (fi.Category.Name == BuiltInCategory.OST_PipeFitting.ToString())
+                else if (fi.Category.BuiltInCategory == BuiltInCategory.OST_PipeFitting)
                 {
                     familyType = document.GetElement(new ElementId(int.Parse(SettingsIni.GetIni("DeleteFitting", "Pipe")))) as Family;
                 }
@@ -158,7 +180,7 @@ namespace RevitTools.PanelDucts.DeleteFittings
 
                 // Ducts
                 if (className == "Duct"
-                    && fi.Category.Name == BuiltInCategory.OST_DuctFitting.ToString()
+                    && fi.Category.BuiltInCategory == BuiltInCategory.OST_DuctFitting
                     && builtInCategory == BuiltInCategory.OST_DuctFitting
                     && fi.Symbol != familySymbol)
                 {
@@ -168,9 +190,8 @@ namespace RevitTools.PanelDucts.DeleteFittings
                     if (IsSquareOrRound(document, familyType) == ConnectorProfileType.Round)
                     {
                         // Location
-                        LocationCurve lc = item.Location as LocationCurve;
-                        XYZ startPoint = lc.Curve.GetEndPoint(0);
-                        XYZ endPoint = lc.Curve.GetEndPoint(1);
+                        // A fitting stands at a point.
+                        XYZ endPoint = ((LocationPoint)item.Location).Point;
 
                         // Vybrany kolektor
                         var elementToChange = item as FamilyInstance;
@@ -237,7 +258,7 @@ namespace RevitTools.PanelDucts.DeleteFittings
                             uiDoc.Document.Delete(elementToChange.Id);
 
                             // nova tvarovka
-                            newConnection = document.Create.NewFamilyInstance(endPoint, familySymbol, view);
+                            newConnection = document.Create.NewFamilyInstance(endPoint, familySymbol, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
 
                             // Sets SYMBOL_NAME_PARAM to the symbol name and then assigns Symbol,
                             // so the new instance always ends up with familySymbol.
@@ -288,14 +309,13 @@ namespace RevitTools.PanelDucts.DeleteFittings
                 }
                 // Pipe
                 else if (className == "Pipe"
-                         && fi.Category.Name == BuiltInCategory.OST_PipeFitting.ToString()
+                         && fi.Category.BuiltInCategory == BuiltInCategory.OST_PipeFitting
                          && builtInCategory == BuiltInCategory.OST_PipeFitting
                          && fi.Symbol != familySymbol)
                 {
                     // Location
-                    LocationCurve lc = item.Location as LocationCurve;
-                    XYZ startPoint = lc.Curve.GetEndPoint(0);
-                    XYZ endPoint = lc.Curve.GetEndPoint(1);
+                    // A fitting stands at a point.
+                    XYZ endPoint = ((LocationPoint)item.Location).Point;
 
                     // Vybrany kolektor
                     var elementToChange = item as FamilyInstance;
@@ -350,7 +370,7 @@ namespace RevitTools.PanelDucts.DeleteFittings
                         uiDoc.Document.Delete(elementToChange.Id);
 
                         // nova tvarovka
-                        newConnection = document.Create.NewFamilyInstance(endPoint, familySymbol, view);
+                        newConnection = document.Create.NewFamilyInstance(endPoint, familySymbol, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
                         foreach (Parameter param in newConnection.Parameters)
                         {
                             if ((param.Definition as InternalDefinition).BuiltInParameter == BuiltInParameter.SYMBOL_NAME_PARAM)
@@ -378,6 +398,8 @@ namespace RevitTools.PanelDucts.DeleteFittings
                             para.Set(UnitUtils.ConvertToInternalUnits(dD1, DisplayUnitType.DUT_MILLIMETERS));
                     }
                 }
+            }
+            transaction.Commit();
             }
         }
 

@@ -52,14 +52,14 @@ namespace RevitTools.PanelDucts.DuctAnnotation
         }
 
         /// <summary>
-        /// The radius is 1 in internal units, i.e. 304.8 mm. The full circle lies in the plane
-        /// normal to Y through centerPoint and is drawn as a detail curve in the active view.
+        /// The radius is 1 in internal units, i.e. 304.8 mm. The full circle lies in the view's
+        /// plane through centerPoint and is drawn as a detail curve in the active view.
         /// </summary>
         public static void CreateCircle(XYZ centerPoint)
         {
             Document doc = Context.ActiveDocument;
             View view = Context.ActiveView;
-            XYZ normal2 = XYZ.BasisY;
+            XYZ normal2 = view.ViewDirection;
             XYZ center = new XYZ(centerPoint.X, centerPoint.Y, centerPoint.Z);
             double radius = 1;
             Plane geomPlane = Plane.CreateByNormalAndOrigin(normal2, centerPoint);

@@ -82,6 +82,8 @@ namespace RevitTools.PanelDucts.DuctInsulation
         public void initForm()
         {
             cb_System.Items.Add(Localization.IzolacePotrubiVyberteSystem);
+            cb_System.Items.Add(RevitTools.Helper.Selection.SelectDuctsById.DucSystemName);
+            cb_System.Items.Add(RevitTools.Helper.Selection.SelectPipesById.PipSystemName);
             cb_System.SelectedIndex = 0;
         }
         public bool validateGrid()
@@ -185,6 +187,13 @@ namespace RevitTools.PanelDucts.DuctInsulation
                 Autodesk.Revit.DB.Plumbing.PipeInsulation.Create(document, toTagId, selectedInsulationId, tloustka);
             // False marks the pipe case for the header relabelling.
             isDuctSystem = false;
+        }
+        /// <summary>
+        /// Deletes the insulation on the duct or pipe.
+        /// </summary>
+        public void removeInsulation(ElementId toTagId)
+        {
+            document.Delete(InsulationLiningBase.GetInsulationIds(document, toTagId));
         }
         private void btnCreate_Click(object sender, EventArgs e)
         {
@@ -335,9 +344,8 @@ namespace RevitTools.PanelDucts.DuctInsulation
 
             List<SavedValuesDuct> savedValuesDucts = new List<SavedValuesDuct>();
 
-            if (!File.Exists("Izolace_potrubi.txt"))
-                return;
-            var valuesName = File.ReadAllLines("Izolace_potrubi.txt");
+            // Without a saved file the rows get the defaults.
+            var valuesName = File.Exists("Izolace_potrubi.txt") ? File.ReadAllLines("Izolace_potrubi.txt") : new string[0];
 
 
             // Steps nine lines per record; a trailing partial record throws
@@ -479,12 +487,7 @@ namespace RevitTools.PanelDucts.DuctInsulation
             foreach (DataGridViewRow r in dg_View.Rows)
             {
                 ElementId toTagId = new ElementId((int)r.Cells["ID"].Value);
-                // Id -1 is passed as the insulation type for every row, and the thickness is the
-                // 13 mm default in feet.
-                ElementId selectedInsulationId = new ElementId(-1);
-                double tloustka = 13 / 304.8;
 
-                if (selectedInsulationId != null)
                 {
                     using (Transaction transaction = new Transaction(document))
                     {
@@ -495,13 +498,10 @@ namespace RevitTools.PanelDucts.DuctInsulation
                             this.Focus();
                             return;
                         }
-                        else if (cb_System.Text == RevitTools.Helper.Selection.SelectDuctsById.DucSystemName)
+                        else if (cb_System.Text == RevitTools.Helper.Selection.SelectDuctsById.DucSystemName
+                            || cb_System.Text == RevitTools.Helper.Selection.SelectPipesById.PipSystemName)
                         {
-                            createDuctInsulation(toTagId, selectedInsulationId, tloustka);
-                        }
-                        else if (cb_System.Text == RevitTools.Helper.Selection.SelectPipesById.PipSystemName)
-                        {
-                            createPipeInsulation(toTagId, selectedInsulationId, tloustka);
+                            removeInsulation(toTagId);
                         }
                         transaction.Commit();
                     }

@@ -74,6 +74,7 @@ namespace RevitTools.PanelModifyMEP.DuctRenumber
 
             // Create Dictionary
             CreateDictionary();
+            Form.Show();
 
             // We regenerate ductSplitter properties to update values
             if (ExternalEvent.IsPending) {
@@ -103,6 +104,11 @@ namespace RevitTools.PanelModifyMEP.DuctRenumber
             if (RequestHandler == null) {
                 RequestHandler = new RequestHandler();
                 ExternalEvent = ExternalEvent.Create(RequestHandler);
+            }
+
+            // One modeless form, made again once the user has closed it
+            if (Form == null || Form.IsDisposed) {
+                Form = new DuctRenumberForm();
             }
         }
 
@@ -175,6 +181,9 @@ namespace RevitTools.PanelModifyMEP.DuctRenumber
             if (currentElement == null) {
                 return new List<ElementId>();
             }
+
+            // the run starts with the first element
+            trubky = new List<ElementId> { currentElement.Id };
 
             // we got the first element
             Element elPrev = null;
@@ -254,6 +263,9 @@ namespace RevitTools.PanelModifyMEP.DuctRenumber
                 // Stop when we come back to the last element
                 if (trubky.Count > 0 && currentElement.Id == trubky.Last())
                     throw new NullReferenceException("found annotation elemement in the system");
+
+                // the run goes on with this element
+                trubky.Add(currentElement.Id);
 
                 // next element
                 var nextTempMepCurve = GetConnectedElements(currentElement, ConnectorType.End, startPoint);
@@ -588,6 +600,25 @@ namespace RevitTools.PanelModifyMEP.DuctRenumber
         }
 
         /// <summary>
+        /// Writes increasing marks along the run of the main element, from the form's start number
+        /// </summary>
+        public static void Renumber()
+        {
+            // A new walk, as the main element may have been picked again in the form
+            First = new ElementId(-1);
+            trubky = GetMEPCurves(Document.GetElement(mc));
+            DuctRenumberIndex = Form.StartNumber;
+
+            using (Transaction transaction = new Transaction(Document, "DuctRenumber")) {
+                transaction.Start();
+                foreach (ElementId id in trubky) {
+                    Document.GetElement(id).get_Parameter(BuiltInParameter.ALL_MODEL_MARK).Set(DuctRenumberIndex++.ToString());
+                }
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>
         /// Make a request and raise the external event
         /// </summary>
         /// <param name="request"></param>
@@ -729,11 +760,19 @@ namespace RevitTools.PanelModifyMEP.DuctRenumber
             // Soups first
             GenerateSheet.Document = uiapp.ActiveUIDocument.Document;
 
-            // Reset selection
-            GenerateSheet.SelectedElements = new List<ElementId>();	GenerateSheet.First = new ElementId(-1);
-            GenerateSheet.Form.ductRenumber.tableLayoutPanel2.Visible = true;
-            // Get the form selection and activation
-            GenerateSheet.GetSelectionViaForm();
+            switch (Request.Take())
+            {
+                case RequestId.DuctRenumberFormElementPick:
+                    // Reset selection
+                    GenerateSheet.SelectedElements = new List<ElementId>();	GenerateSheet.First = new ElementId(-1);
+                    GenerateSheet.Form.ductRenumber.tableLayoutPanel2.Visible = true;
+                    // Get the form selection and activation
+                    GenerateSheet.GetSelectionViaForm();
+                    break;
+                case RequestId.RenumberOKSelected:
+                    GenerateSheet.Renumber();
+                    break;
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using System.Threading;
 
 namespace RevitTools.PanelModifyMEP.DuctRenumber
 {
@@ -12,12 +13,13 @@ namespace RevitTools.PanelModifyMEP.DuctRenumber
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public RequestId Take()
 		{
-			return default(RequestId);
+			return (RequestId)Interlocked.Exchange(ref m_request, (int)RequestId.None);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Make(RequestId request)
 		{
+			Interlocked.Exchange(ref m_request, (int)request);
 		}
 	}
 }

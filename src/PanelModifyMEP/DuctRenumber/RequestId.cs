@@ -7,6 +7,7 @@ namespace RevitTools.PanelModifyMEP.DuctRenumber
     {
         None,
         GetSelection,
-        RenumberOKSelected
+        RenumberOKSelected,
+        DuctRenumberFormElementPick
     }
 }

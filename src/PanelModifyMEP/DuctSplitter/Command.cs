@@ -15,7 +15,7 @@ namespace RevitTools.PanelModifyMEP.DuctSplitter
     {
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
-            return Result.Succeeded;
+            return new DuctSplitterCommand().Execute(commandData, ref message, elements);
         }
     }
 }

@@ -52,6 +52,7 @@ namespace RevitTools.PanelModifyMEP.DuctSplitter
             DuctSplitterCommand.UIApplication = uiApplication;
             DuctSplitterCommand.UIDocument = DuctSplitterCommand.UIApplication.ActiveUIDocument;
             DuctSplitterCommand.Document = DuctSplitterCommand.UIDocument.Document;
+            Context.UIApplication = uiApplication;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -77,18 +78,62 @@ namespace RevitTools.PanelModifyMEP.DuctSplitter
         {
             for (int index = 0; index < sel.Count; ++index)
             {
-                // Ducts get the rectangular and round lengths. Any other MEPCurve, such as a pipe,
-                // gets the pipe length for both arguments.
+                // Ducts get the rectangular or the round length by their profile. Any other
+                // MEPCurve, such as a pipe, gets the pipe length. The junction is the gap between
+                // the pieces.
                 if (sel[index] is Duct)
-                    this.SplitMepCurve((MEPCurve)sel[index], this.delkaRect, this.delkaRound);
+                    this.SplitMepCurve((MEPCurve)sel[index], this.GetJunction(sel[index]), sel[index].ConnectorManager.Connectors.Cast<Connector>().First().Shape == ConnectorProfileType.Round ? this.delkaRound : this.delkaRect);
                 else
-                    this.SplitMepCurve((MEPCurve)sel[index], this.delkaPipe, this.delkaPipe);
+                    this.SplitMepCurve((MEPCurve)sel[index], this.GetJunction(sel[index]), this.delkaPipe);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SplitMepCurve(MEPCurve d, double spojka, double delka)
         {
+            // The length comes in millimetres as typed, the junction in feet as Revit keeps it.
+            double length = delka / 304.8;
+            Line line = (Line)((LocationCurve)d.Location).Curve;
+            // Pieces are laid from the start, or from the end when "From end" is chosen; the last
+            // piece takes what is left.
+            XYZ from = this.zleva ? line.GetEndPoint(0) : line.GetEndPoint(1);
+            XYZ to = this.zleva ? line.GetEndPoint(1) : line.GetEndPoint(0);
+            XYZ direction = (to - from).Normalize();
+            List<double> starts = new List<double>();
+            double position = 0;
+            while (position + length + spojka < line.Length)
+            {
+                starts.Add(position);
+                position += length + spojka;
+            }
+            if (starts.Count == 0)
+                return;
+            starts.Add(position);
+
+            // The neighbours at the far end go over to the last piece.
+            Connector farEnd = d.ConnectorManager.Connectors.Cast<Connector>().OrderBy(c => c.Origin.DistanceTo(to)).First();
+            List<Connector> neighbours = farEnd.AllRefs.Cast<Connector>().ToList();
+
+            // Duplicate opens its own transaction, so the copies are made before the pieces are set.
+            List<MEPCurve> pieces = new List<MEPCurve> { d };
+            for (int i = 1; i < starts.Count; ++i)
+                pieces.Add((MEPCurve)this.Duplicate(d));
+
+            Transaction transaction = new Transaction(DuctSplitterCommand.Document, "Duct splitter");
+            transaction.Start();
+            for (int i = 0; i < pieces.Count; ++i)
+            {
+                XYZ pieceStart = from + direction * starts[i];
+                XYZ pieceEnd = i == pieces.Count - 1 ? to : from + direction * (starts[i] + length);
+                ((LocationCurve)pieces[i].Location).Curve = this.zleva ? Line.CreateBound(pieceStart, pieceEnd) : Line.CreateBound(pieceEnd, pieceStart);
+            }
+            Connector lastEnd = pieces.Last().ConnectorManager.Connectors.Cast<Connector>().OrderBy(c => c.Origin.DistanceTo(to)).First();
+            foreach (Connector neighbour in neighbours)
+            {
+                farEnd.DisconnectFrom(neighbour);
+                lastEnd.ConnectTo(neighbour);
+            }
+            transaction.Commit();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

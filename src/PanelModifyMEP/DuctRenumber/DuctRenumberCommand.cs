@@ -3,10 +3,9 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.Attributes;
 
-using RevitTools.Technology.AuxCommands;
 using RevitTools.Common;
 
-namespace RevitTools.PanelDucts.DuctRenumber
+namespace RevitTools.PanelModifyMEP.DuctRenumber
 {
     [Regeneration(RegenerationOption.Manual)]
     [Transaction(TransactionMode.Manual)]

@@ -59,22 +59,24 @@ namespace RevitTools.Tests
     public class DuctSplitterTests
     {
         [Fact]
-        public void SplitsSelectedDuctsIntoPiecesOfTheirLengthWithJunctionGaps()
+        public void SplitsSelectedDuctsAndPipesIntoPiecesOfTheirLengthWithJunctionGaps()
         {
             var rect = Ducts.Curve<Duct>(0, 10);
-            var round = Ducts.Curve<Pipe>(0, 6, y: 5, shape: ConnectorProfileType.Round);
+            var round = Ducts.Curve<Duct>(0, 6, y: 5, shape: ConnectorProfileType.Round);
+            var pipe = Ducts.Curve<Pipe>(0, 6, y: 10, shape: ConnectorProfileType.Round);
             var neighbour = Ducts.Curve<Duct>(10, 12);
-            var document = Model.Document(new View3D { ViewType = ViewType.ThreeD }, rect, round, neighbour);
+            var document = Model.Document(new View3D { ViewType = ViewType.ThreeD }, rect, round, pipe, neighbour);
             Model.Change(document, () => rect.LookupParameter("Rybka_odbocky").Set(0.5));
             Ducts.End(rect, 1).ConnectTo(Ducts.End(neighbour, 0));
             var app = Model.App(document);
-            app.ActiveUIDocument.Selection.SetElementIds(new[] { rect.Id, round.Id });
+            app.ActiveUIDocument.Selection.SetElementIds(new[] { rect.Id, round.Id, pipe.Id });
 
-            // 1219.2 mm = 4 ft for rectangular ducts, 914.4 mm = 3 ft for pipes.
-            Assert.Equal(Result.Succeeded, Ducts.Split(app, "1219.2", "100", "914.4", fromStart: true));
+            // 4 ft pieces of rectangular ducts, 3 ft of round ducts, 2 ft of pipes.
+            Assert.Equal(Result.Succeeded, Ducts.Split(app, "1219.2", "914.4", "609.6", fromStart: true));
 
             Assert.Equal(new[] { (0.0, 4.0), (4.5, 8.5), (9.0, 10.0) }, Ducts.Spans<Duct>(document, 0).Where(s => s.Item1 < 10));
-            Assert.Equal(new[] { (0.0, 3.0), (3.0, 6.0) }, Ducts.Spans<Pipe>(document, 5));
+            Assert.Equal(new[] { (0.0, 3.0), (3.0, 6.0) }, Ducts.Spans<Duct>(document, 5));
+            Assert.Equal(new[] { (0.0, 2.0), (2.0, 4.0), (4.0, 6.0) }, Ducts.Spans<Pipe>(document, 10));
             Assert.Equal((0.0, 4.0), Ducts.Span(rect));
             var owner = Ducts.End(neighbour, 0).AllRefs.Cast<Connector>().Single().Owner;
             Assert.Equal((9.0, 10.0), Ducts.Span(owner));

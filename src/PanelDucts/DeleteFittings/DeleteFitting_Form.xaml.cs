@@ -150,7 +150,7 @@ namespace RevitTools.PanelDucts.DeleteFittings
                 FamilyInstance fi = item as FamilyInstance;
 
                 // The fittings of ducts take the duct branch, those of pipes the pipe branch.
-                string className = fi.Category.BuiltInCategory == BuiltInCategory.OST_DuctFitting ? nameof(Duct) : "Pipe";
+                string className = fi.Category.BuiltInCategory == BuiltInCategory.OST_DuctFitting ? "Duct" : "Pipe";
 
                 Document document = fi.Document;
 

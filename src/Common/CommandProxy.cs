@@ -14,6 +14,7 @@ namespace RevitTools.Common
         public UIApplication UIApplication { get; set; }
         public UIDocument UIDocument { get; set; }
         public Document Document { get; set; }
+        public ExternalCommandData ExternalCommandData { get; set; }
 
         /// <summary>
         /// Runs the command's service: the static Start(UIApplication) of the class Service in the
@@ -54,6 +55,27 @@ namespace RevitTools.Common
 
             TaskDialog.Show(document?.Title ?? GetType().Namespace, exception.Message);
             return Result.Failed;
+        }
+    }
+
+    public static class CommandProxyExtensions
+    {
+        /// <summary>
+        /// True while the licence client holds a valid licence; otherwise false, with its reason.
+        /// </summary>
+        public static bool CheckLicence(this CommandProxy command, out string error)
+        {
+            error = null;
+            try
+            {
+                Ixsato.Licence.Client.Shared.LicenceManager.Instance.ThrowIfInvalidLicence();
+                return true;
+            }
+            catch (Exception exception)
+            {
+                error = exception.Message;
+                return false;
+            }
         }
     }
 }

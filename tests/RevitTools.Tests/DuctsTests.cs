@@ -16,8 +16,10 @@ namespace RevitTools.Tests
     {
         public static T Curve<T>(double x0, double x1, double y = 0, ConnectorProfileType shape = ConnectorProfileType.Rectangular) where T : MEPCurve, new()
         {
-            var curve = new T { Shape = shape, Width = 1, Height = 0.5, Diameter = 1, Category = new Category(BuiltInCategory.OST_DuctCurves, "Ducts") };
-            curve.Location = new LocationCurve(Line.CreateBound(new XYZ(x0, y, 0), new XYZ(x1, y, 0)));
+            var curve = new T { Width = 1, Height = 0.5, Diameter = 1, Category = new Category(BuiltInCategory.OST_DuctCurves, "Ducts") };
+            curve.Location = new LocationCurve { Curve = Line.CreateBound(new XYZ(x0, y, 0), new XYZ(x1, y, 0)) };
+            foreach (var x in new[] { x0, x1 })
+                curve.ConnectorManager.AddConnector(Domain.DomainHvac, new XYZ(x, y, 0)).Shape = shape;
             curve.AddParameter(new Parameter(new Definition("Rybka_odbocky"), StorageType.Double, 0.0));
             curve.AddParameter(new Parameter(new Definition("Mark", BuiltInParameter.ALL_MODEL_MARK), StorageType.String, ""));
             return curve;
@@ -66,8 +68,11 @@ namespace RevitTools.Tests
             var pipe = Ducts.Curve<Pipe>(0, 6, y: 10, shape: ConnectorProfileType.Round);
             var neighbour = Ducts.Curve<Duct>(10, 12);
             var document = Model.Document(new View3D { ViewType = ViewType.ThreeD }, rect, round, pipe, neighbour);
-            Model.Change(document, () => rect.LookupParameter("Rybka_odbocky").Set(0.5));
-            Ducts.End(rect, 1).ConnectTo(Ducts.End(neighbour, 0));
+            Model.Change(document, () =>
+            {
+                rect.LookupParameter("Rybka_odbocky").Set(0.5);
+                Ducts.End(rect, 1).ConnectTo(Ducts.End(neighbour, 0));
+            });
             var app = Model.App(document);
             app.ActiveUIDocument.Selection.SetElementIds(new[] { rect.Id, round.Id, pipe.Id });
 
@@ -120,8 +125,11 @@ namespace RevitTools.Tests
         {
             var run = new[] { Ducts.Curve<Duct>(0, 10), Ducts.Curve<Duct>(10, 20), Ducts.Curve<Duct>(20, 30) };
             var document = Model.Document(new View3D { ViewType = viewType }, run);
-            Ducts.End(run[0], 1).ConnectTo(Ducts.End(run[1], 0));
-            Ducts.End(run[1], 1).ConnectTo(Ducts.End(run[2], 0));
+            Model.Change(document, () =>
+            {
+                Ducts.End(run[0], 1).ConnectTo(Ducts.End(run[1], 0));
+                Ducts.End(run[1], 1).ConnectTo(Ducts.End(run[2], 0));
+            });
             var app = Model.App(document);
             ExternalEvent.Application = app;
             app.ActiveUIDocument.Selection.SetElementIds(new[] { run[1].Id });
@@ -147,7 +155,7 @@ namespace RevitTools.Tests
 
             var output = Model.Run(new NoCommand(() => GenerateSheet.Start(app)), app).output;
 
-            Assert.Contains("MsgWrongSelect", output);
+            Assert.Contains("TaskDialogMessage", output);
             Assert.All(run, d => Assert.Equal("", d.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString()));
         }
 

@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace RevitTools
 {
@@ -51,6 +52,14 @@ namespace RevitTools
         public static double ToMilimeters(this double feet)
         {
             return feet * 304.8;
+        }
+
+        /// <summary>
+        /// Alphabetical order of the key in the current culture.
+        /// </summary>
+        public static IOrderedEnumerable<T> OrdAlpha<T>(this IEnumerable<T> source, Func<T, string> key)
+        {
+            return source.OrderBy(key, StringComparer.CurrentCulture);
         }
 
         /// <summary>

@@ -6,10 +6,15 @@ using System.Linq;
 namespace RevitTools.Common
 {
     /// <summary>
-    /// The elements the user has selected in the active document.
+    /// The elements the user has selected in the active document, which a view model reads and sets.
     /// </summary>
     public class Selection
     {
+        public Selection(UIApplication uiApplication, string name) : this(uiApplication.ActiveUIDocument)
+        {
+            Name = name;
+        }
+
         public Selection(UIDocument uiDocument)
         {
             UIDocument = uiDocument;
@@ -18,6 +23,8 @@ namespace RevitTools.Common
 
         public UIDocument UIDocument { get; }
         public Document Document { get; }
+
+        public string Name { get; }
 
         /// <summary>
         /// The selected elements, in the order of the selection.

@@ -79,11 +79,6 @@ namespace Autodesk.Revit.DB
         public FilteredElementCollector OfCategoryId(ElementId categoryId) { elements = elements.Where(e => e.Category?.Id == categoryId); return this; }
     }
 
-    public partial class Transaction
-    {
-        public TransactionStatus Start(string transactionName) => Start();
-    }
-
     public partial class CopyPasteOptions { }
 
     public static partial class ElementTransformUtils
@@ -203,29 +198,14 @@ namespace Autodesk.Revit.DB
         public MEPSystem AssociatedSystem { get; set; }
     }
 
-    public enum DisplayUnitType { DUT_MILLIMETERS, DUT_METERS, DUT_DECIMAL_FEET }
-
     public static partial class UnitUtils
     {
-        static double PerFoot(DisplayUnitType unit) => unit == DisplayUnitType.DUT_MILLIMETERS ? 304.8 : unit == DisplayUnitType.DUT_METERS ? 0.3048 : 1;
-        public static double ConvertFromInternalUnits(double value, DisplayUnitType displayUnit) => value * PerFoot(displayUnit);
-        public static double ConvertToInternalUnits(double value, DisplayUnitType displayUnit) => value / PerFoot(displayUnit);
-    }
-
-    public partial class CurveElement : Element
-    {
-        public Curve GeometryCurve { get; internal set; }
+        public static double ConvertToInternalUnits(double value, DisplayUnitType unit) => value / 304.8;
     }
 
     public partial class DetailCurve : CurveElement
     {
         public ElementId OwnerViewId { get; internal set; }
-    }
-
-    public partial class Reference
-    {
-        public Reference(ElementId elementId) { ElementId = elementId; }
-        public ElementId ElementId { get; }
     }
 }
 
@@ -329,8 +309,6 @@ namespace Autodesk.Revit.UI
 
 namespace Autodesk.Revit.UI.Selection
 {
-    public enum ObjectType { Nothing, Element, PointOnElement, Edge, Face, LinkedElement, Subelement }
-
     public interface ISelectionFilter
     {
         bool AllowElement(Element elem);
@@ -339,18 +317,12 @@ namespace Autodesk.Revit.UI.Selection
 
     public partial class Selection
     {
-        /// <summary>Stand-in only: the element ids each PickObjects call will return, in order. An empty queue is an Esc.</summary>
-        public Queue<IList<ElementId>> ObjectsToPick { get; } = new Queue<IList<ElementId>>();
-
         /// <summary>Stand-in only: the elements each rectangle pick will return, in order. An empty queue is an Esc.</summary>
         public Queue<IList<Element>> ElementsToPickByRectangle { get; } = new Queue<IList<Element>>();
 
-        public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt)
-        {
-            if (ObjectsToPick.Count == 0)
-                throw new Exceptions.OperationCanceledException("The user aborted the pick operation.");
-            return ObjectsToPick.Dequeue().Select(id => new Reference(id)).ToList();
-        }
+        /// <summary>The elements the user picks; the stand-in lets the filter pass them all.</summary>
+        public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt) =>
+            PickObjects(objectType, statusPrompt);
 
         public IList<Element> PickElementsByRectangle(string statusPrompt)
         {

@@ -140,7 +140,7 @@ namespace RevitTools.Tests
         public void WalksTheRunFromThePickedDuctAndWritesIncreasingMarks()
         {
             var (_, app, run) = Run3D(ViewType.ThreeD);
-            app.ActiveUIDocument.Selection.ObjectsToPick.Enqueue(new List<ElementId> { run[1].Id });
+            app.ActiveUIDocument.Selection.ElementsToPick.Add(run[1].Id);
 
             GenerateSheet.Start(app);
             GenerateSheet.MakeRequest(RequestId.RenumberOKSelected);

@@ -118,6 +118,7 @@ namespace Autodesk.Revit.DB
         OST_Grids = -2000220,
         OST_Schedules = -2000573,
         OST_Roofs = -2000035,
+        OST_FabricationHangerAssemblies = -2008204,
     }
 
     public partial class Element
@@ -171,6 +172,12 @@ namespace Autodesk.Revit.DB
         RBS_VELOCITY = -1150335,
         RBS_CALCULATED_SIZE = -1140326,
         RBS_CONNECTOR_TRANSITION_TYPE = -1140919,
+        RBS_CURVE_HEIGHT_PARAM = -1140236,
+        RBS_CURVE_DIAMETER_PARAM = -1140237,
+        RBS_DUCT_PIPE_SYSTEM_TYPE_PARAM = -1140325,
+        RBS_ELEC_CIRCUIT_TYPE = -1140139,
+        RBS_PIPE_DIAMETER_PARAM = -1140223,
+        SYMBOL_NAME_PARAM = -1002002,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -6,16 +6,8 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class XYZ
-    {
-        public bool IsAlmostEqualTo(XYZ source) => DistanceTo(source) < 1e-9;
-    }
-
-    public enum CategoryType { Invalid, Model, Annotation, Internal, AnalyticalModel }
-
     public partial class Category
     {
-        public CategoryType CategoryType { get; set; } = CategoryType.Model;
         public bool CanAddSubcategory { get; set; }
         public bool IsSubcategory { get; set; }
     }
@@ -36,21 +28,7 @@ namespace Autodesk.Revit.DB
         public Units GetUnits() => new Units();
     }
 
-    public partial class Element
-    {
-        /// <summary>Stand-in only: the id of the element's type.</summary>
-        public ElementId TypeId { get; set; } = ElementId.InvalidElementId;
-        public ElementId GetTypeId() => TypeId;
-    }
-
     public partial class FabricationPart : Element { }
-
-    public partial class MEPCurve
-    {
-        public MEPSystem MEPSystem { get; set; }
-    }
-
-    public partial class MEPSystem : Element { }
 
     /// <summary>The MEP model of a duct or pipe fitting: its kind of part.</summary>
     public partial class MechanicalFitting : MEPModel
@@ -66,20 +44,10 @@ namespace Autodesk.Revit.DB
         ValveNormal, PipeFlange, Wye, LateralTee, LateralCross, PipeMechanicalCoupling, ChannelCableTrayCross
     }
 
-    public enum ConnectorProfileType { Invalid = -1, Round = 0, Rectangular = 1, Oval = 2 }
-
     public partial class Connector
     {
         /// <summary>The bend of a fitting's connector, in radians.</summary>
         public double Angle { get; set; }
-        public double Radius { get; set; }
-        public ConnectorProfileType Shape { get; set; } = ConnectorProfileType.Round;
-        public MEPSystem MEPSystem { get; set; }
-    }
-
-    public partial class ConnectorSet
-    {
-        public bool IsEmpty => Size == 0;
     }
 
     public enum TagOrientation { Horizontal, Vertical, AnyModelDirection }
@@ -171,26 +139,3 @@ namespace Autodesk.Revit.DB.Events
     public partial class FailuresProcessingEventArgs : EventArgs { }
 }
 
-namespace Autodesk.Revit.UI
-{
-    public partial class TaskDialog
-    {
-        public string MainInstruction { get; set; }
-    }
-}
-
-namespace Autodesk.Revit.UI.Selection
-{
-    public interface ISelectionFilter
-    {
-        bool AllowElement(Element elem);
-        bool AllowReference(Reference reference, XYZ position);
-    }
-
-    public partial class Selection
-    {
-        /// <summary>The picks the test set; the stand-in does not ask the filter.</summary>
-        public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt) =>
-            PickObjects(objectType, statusPrompt);
-    }
-}

@@ -126,9 +126,13 @@ namespace Autodesk.Revit.DB
         {
             Name = name;
             BuiltInParameter = builtInParameter;
+            // A project or shared parameter has an id of its own; a built-in one is its enum value.
+            Id = builtInParameter == BuiltInParameter.INVALID ? new ElementId(System.Threading.Interlocked.Increment(ref nextId)) : new ElementId(builtInParameter);
         }
+        static long nextId = 900000;
         public string Name { get; }
         public BuiltInParameter BuiltInParameter { get; }
+        internal ElementId Id { get; }
     }
 
     public partial class Parameter
@@ -147,7 +151,7 @@ namespace Autodesk.Revit.DB
         public Element Element { get; internal set; }
         public bool IsReadOnly { get; set; }
         public bool HasValue => value != null;
-        public ElementId Id => new ElementId(Definition.BuiltInParameter);
+        public ElementId Id => Definition.Id;
 
         public string AsString() => value as string;
         public double AsDouble() => value is double d ? d : 0;

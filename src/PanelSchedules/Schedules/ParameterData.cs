@@ -10,13 +10,11 @@ using OfficeOpenXml.Style;
 using RevitTools.Core.Common;
 using RevitTools.Internal;
 using RevitTools.Internal.Extensions;
-using RevitTools.Internal.Repositories;
 using RevitTools.PanelSchedules.Schedules.Import;
 using RevitTools.Properties;
 using Color = System.Drawing.Color;
 using Element = Autodesk.Revit.DB.Element;
 using MessageBox = LanraTec.WPFMessage.MessageBox;
-using RevitTools.Core.Services;
 
 namespace RevitTools.PanelSchedules.Schedules
 {
@@ -33,6 +31,39 @@ namespace RevitTools.PanelSchedules.Schedules
         /// True only when the type was found but the parameter was not on it.
         /// </summary>
         public bool TypeParameter => ElementType != null && Parameter == null;
+        public ParameterData()
+        {
+        }
+
+        /// <summary>
+        /// For finding the parameters of one element by their names (Get).
+        /// </summary>
+        public ParameterData(Element element)
+        {
+            Element = element;
+        }
+
+        private Element Element;
+
+        /// <summary>
+        /// Looks up the parameter named by the value (a column header) on the element, then on its
+        /// type, and returns its id as text; null when neither has it.
+        /// </summary>
+        public string Get(object value)
+        {
+            var name = value?.ToString();
+            if (string.IsNullOrEmpty(name) || Element == null) return null;
+
+            Parameter = Element.LookupParameter(name);
+            if (Parameter == null)
+            {
+                ElementType = Element.Document.GetElement(Element.GetTypeId()) as ElementType;
+                Parameter = ElementType?.LookupParameter(name);
+            }
+
+            return Parameter?.Id.IntegerValue.ToString();
+        }
+
         public bool IsImageParameter => Parameter != null && Parameter.Definition.ParameterType == ParameterType.Image;
 
         /// <summary>

@@ -34,8 +34,8 @@ namespace RevitTools.PanelSchedules.Schedules.Import
                 }
             }
 
-            // Cancelled is returned on every path, including a completed import.
-            return Result.Cancelled;
+            // Succeeded, so that Revit keeps what the unit committed.
+            return Result.Succeeded;
         }
         #endregion
     }

@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using RevitTools.Helpers;
-using RevitTools.Helpers.Convertors;
 
 
 namespace RevitTools.PanelSchedules.Schedules.Import

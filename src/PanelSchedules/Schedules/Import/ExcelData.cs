@@ -1,4 +1,8 @@
+using Autodesk.Revit.DB;
 using OfficeOpenXml;
+using RevitTools.Helpers;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace RevitTools.PanelSchedules.Schedules.Import
 {
@@ -12,14 +16,46 @@ namespace RevitTools.PanelSchedules.Schedules.Import
         public int EndColumn => Worksheet?.Dimension?.End.Column ?? 0;
         public ExcelWorksheet Worksheet;
 
+        /// <summary>
+        /// Sheet layout (as the export writes it): row 1 holds the column headers, which name the
+        /// parameters; the rows below hold one schedule row each, with the element id in
+        /// ExcelIdentityColumn and the group number in ExcelGroupColumn.
+        /// </summary>
+        public ExcelWorksheet ExcelRowValue => Worksheet;
+        public ExcelHeader ExcelRowHeader;
+        public ExcelPoint ExcelStartPoint;
+        public ExcelPoint ExcelEndPoint;
+        public ElementId SharedParameterId;
+        public List<ExcelRow> ExcelRows;
+
         public ExcelData(ExcelWorksheet worksheet)
         {
             Worksheet = worksheet;
         }
 
+        public ExcelData(ExcelWorksheet worksheet, ScheduleData scheduleData) : this(worksheet)
+        {
+            ExcelStartPoint = new ExcelPoint { Row = HeaderRow + 1, Col = Dataset.ExcelIdentityColumn };
+            ExcelEndPoint = new ExcelPoint { Row = EndRow, Col = EndColumn };
+            ExcelRowHeader = new ExcelHeader();
+            for (int column = ExcelStartPoint.Col; column <= ExcelEndPoint.Col; column++)
+                ExcelRowHeader.Cells[column] = Worksheet.Cells[HeaderRow, column];
+
+            // The group number goes back into the shared parameter of that name.
+            SharedParameterId = scheduleData.ScheduleItems
+                .Select(i => i.Element.GetParameterByName(i.Element.Document, Constants.GroupNumber)?.Id)
+                .FirstOrDefault(id => id != null) ?? ElementId.InvalidElementId;
+
+            ExcelRows = new List<ExcelRow>();
+            for (int row = ExcelStartPoint.Row; row <= ExcelEndPoint.Row; row++)
+                ExcelRows.Add(new ExcelRow(row, this, scheduleData));
+        }
+
+        public const int HeaderRow = 1;
+
         public object GetValue(int row, int column)
         {
-            return Worksheet[row, column].Value;
+            return Worksheet.Cells[row, column].Value;
         }
 
         /// <summary>
@@ -38,5 +74,22 @@ namespace RevitTools.PanelSchedules.Schedules.Import
                 if (Worksheet.Column(Dataset.ExcelGroupColumn).Width == 0) Worksheet.Column(Dataset.ExcelGroupColumn).Width = 8.43;
             }
         }
+    }
+
+    /// <summary>
+    /// The header cells of a sheet, by column number.
+    /// </summary>
+    public class ExcelHeader
+    {
+        public Dictionary<int, ExcelRange> Cells = new Dictionary<int, ExcelRange>();
+    }
+
+    /// <summary>
+    /// A cell position, 1-based as EPPlus counts.
+    /// </summary>
+    public class ExcelPoint
+    {
+        public int Row;
+        public int Col;
     }
 }

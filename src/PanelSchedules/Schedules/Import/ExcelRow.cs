@@ -1,8 +1,6 @@
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Electrical;
 
 using RevitTools.Helpers;
-using RevitTools.Helpers.Convertors;
 
 using System.Collections.Generic;
 using System.Linq;

@@ -23,7 +23,7 @@ namespace RevitTools.PanelSchedules.Schedules.Import
     {
         #region Fields
         private Document Document;
-        private List<ImportResult> ImportResults;
+        public List<ImportResult> ImportResults { get; }
 
         /// <summary>
         /// Schedules that were not found count as failed too, because their result is None.
@@ -42,7 +42,10 @@ namespace RevitTools.PanelSchedules.Schedules.Import
         #endregion
 
         #region Methods
-        private void Import(ExcelPackage excelPackage)
+        /// <summary>
+        /// Imports every sheet of the package and validates the results.
+        /// </summary>
+        public void Import(ExcelPackage excelPackage)
         {
             foreach (var worksheet in excelPackage.Workbook.Worksheets)
             {
@@ -63,11 +66,14 @@ namespace RevitTools.PanelSchedules.Schedules.Import
                 var excelData = new ExcelData(worksheet, scheduleData);
 
                 // Get excel data
+                int importedRows = 0;
                 foreach (var r in excelData.ExcelRows)
                 {
                     // Rows without a matching element are skipped and add no result item.
                     if(!r.Initialize(Document))
                         continue;
+
+                    importedRows++;
 
                     // A new watcher per row, so repeated type writes are only tracked within one
                     // row.
@@ -78,12 +84,16 @@ namespace RevitTools.PanelSchedules.Schedules.Import
                     importResult.ResultItems.AddRange(importResultItems);
                 }
 
-                // A sheet with nothing to report still gets one item, flagged as failed.
-                if (importResult.ResultItems.Count == 0)
+                // Rows report only their problems; a sheet with no row to import gets one item,
+                // flagged as failed.
+                if (importedRows == 0)
                     importResult.ResultItems.Add(new ImportResultItem() { OperationResult = false, Message = $"There is no changes." });
 
                 ImportResults.Add(importResult);
             }
+
+            // Validate results.
+            ValidateResults();
         }
         /// <summary>
         /// Returns null when the dialog is cancelled. The chosen path is saved before the file is
@@ -107,7 +117,7 @@ namespace RevitTools.PanelSchedules.Schedules.Import
                     return null;
             }
 
-            return new ExcelPackage(sourceExcel.File.FullName);
+            return new ExcelPackage(sourceExcel.File);
         }
         private void ValidateResults()
         {
@@ -136,9 +146,6 @@ namespace RevitTools.PanelSchedules.Schedules.Import
                     return;
 
                 Import(excelPackage);
-
-                // Validate results.
-                ValidateResults();
             }
 
             ShowResults();

@@ -8,6 +8,20 @@ namespace RevitTools.PanelSchedules.Schedules.Import
         /// </summary>
         public bool OperationResult;
         public string Message;
+
+        /// <summary>
+        /// What ParameterData's setters report: the kind of outcome and its text.
+        /// </summary>
+        public ImportResultType ResultType;
+        public string Result;
         #endregion
+    }
+
+    public enum ImportResultType
+    {
+        NoData,
+        NotValid,
+        NotAssignable,
+        Exception
     }
 }

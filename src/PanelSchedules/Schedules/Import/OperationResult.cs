@@ -1,13 +1,12 @@
 namespace RevitTools.PanelSchedules.Schedules.Import
 {
     /// <summary>
-    /// Success is 0, so an unset result reads as Success, not NotValidated.
+    /// None is 0, so an unset result reads as not validated.
     /// </summary>
     public enum OperationResult
     {
-        Success,
-        ToCheck,
-        Failed,
-        NotValidated
+        None,
+        Correct,
+        Wrong
     }
 }

@@ -46,6 +46,14 @@ namespace RevitTools.PanelSchedules.Schedules.Import
             if (exportResult.Save())
                 exportResult.Show();
         }
+        /// <summary>
+        /// Keeps the window inside the screen's work area.
+        /// </summary>
+        private static void SetWindowSize(Window window)
+        {
+            window.MaxHeight = SystemParameters.WorkArea.Height;
+            window.MaxWidth = SystemParameters.WorkArea.Width;
+        }
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
             Close();

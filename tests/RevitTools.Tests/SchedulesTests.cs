@@ -1,0 +1,113 @@
+using System.Linq;
+using Autodesk.Revit.DB;
+using OfficeOpenXml;
+using RevitTools.PanelSchedules.Schedules.Import;
+using Xunit;
+
+namespace RevitTools.Tests
+{
+    /// <summary>A wall schedule "Walls" listing Mark, Comments and the group number of two walls.</summary>
+    class WallSchedule
+    {
+        public readonly Definition Mark = new Definition("Mark", BuiltInParameter.ALL_MODEL_MARK);
+        public readonly Definition Comments = new Definition("Comments", BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS);
+        public readonly Definition Group = new Definition(Helpers.Constants.GroupNumber);
+        public readonly Element[] Walls;
+        public readonly ViewSchedule Schedule = new ViewSchedule { Name = "Walls" };
+        public readonly Document Document;
+
+        public WallSchedule()
+        {
+            var category = new Category(BuiltInCategory.OST_Walls, "Walls");
+            Walls = new[] { Wall(category, "W1", "old 1"), Wall(category, "W2", "old 2") };
+            Document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan }, Walls.Append<Element>(Schedule).ToArray());
+            Schedule.Definition.CategoryId = category.Id;
+            Model.Change(Document, () =>
+            {
+                foreach (var definition in new[] { Mark, Comments })
+                    Schedule.Definition.AddField(ScheduleFieldType.Instance, Walls[0].LookupParameter(definition.Name).Id);
+            });
+        }
+
+        Element Wall(Category category, string mark, string comments)
+        {
+            var wall = new Element { Name = "Wall", Category = category };
+            wall.AddParameter(new Parameter(Mark, StorageType.String, mark));
+            wall.AddParameter(new Parameter(Comments, StorageType.String, comments));
+            wall.AddParameter(new Parameter(Group, StorageType.String, ""));
+            return wall;
+        }
+
+        public string Value(int wall, Definition definition) => Walls[wall].LookupParameter(definition.Name).AsString();
+
+        /// <summary>A sheet as the export writes it: headers in row 1, then id, group and values.</summary>
+        public static void AddSheet(ExcelPackage package, string name, params object[][] rows)
+        {
+            var sheet = package.Workbook.Worksheets.Add(name);
+            var header = new object[] { name, "Id", Helpers.Constants.GroupNumber, "Mark", "Comments" };
+            foreach (var (row, r) in new[] { header }.Concat(rows).Select((row, r) => (row, r)))
+                for (int c = 0; c < row.Length; c++)
+                    sheet.Cells[r + 1, c + 1].Value = row[c];
+        }
+    }
+
+    public class ImportSchedulesTests
+    {
+        [Fact]
+        public void ImportSetsTheSheetsValuesAndReportsTheSheetImported()
+        {
+            var model = new WallSchedule();
+            var manager = new ImportManager(model.Document);
+            using (var package = new ExcelPackage())
+            {
+                WallSchedule.AddSheet(package, "Walls",
+                    new object[] { null, model.Walls[0].Id.IntegerValue, "", "N1", "new 1" },
+                    new object[] { null, model.Walls[1].Id.IntegerValue, "", "N2", "new 2" });
+                Model.Change(model.Document, () => manager.Import(package));
+            }
+
+            Assert.Equal(new[] { "N1", "new 1", "N2", "new 2" },
+                new[] { model.Value(0, model.Mark), model.Value(0, model.Comments), model.Value(1, model.Mark), model.Value(1, model.Comments) });
+            var result = Assert.Single(manager.ImportResults);
+            Assert.Equal(("Walls", "Imported", false), (result.WorksheetName, result.Description, manager.AnyFailed));
+        }
+
+        [Fact]
+        public void ReadOnlyParameterUnknownElementAndUnknownScheduleAreReported()
+        {
+            var model = new WallSchedule();
+            model.Walls[1].LookupParameter("Comments").IsReadOnly = true;
+            var manager = new ImportManager(model.Document);
+            using (var package = new ExcelPackage())
+            {
+                WallSchedule.AddSheet(package, "Walls",
+                    new object[] { null, 999999, "", "X", "X" },
+                    new object[] { null, model.Walls[1].Id.IntegerValue, "", "N2", "new 2" });
+                WallSchedule.AddSheet(package, "Doors", new object[] { null, model.Walls[0].Id.IntegerValue, "", "D", "D" });
+                Model.Change(model.Document, () => manager.Import(package));
+            }
+
+            Assert.Equal(("W1", "old 1", "N2", "old 2"),
+                (model.Value(0, model.Mark), model.Value(0, model.Comments), model.Value(1, model.Mark), model.Value(1, model.Comments)));
+            Assert.Equal(new[] { ("Walls", "Imported with errors"), ("Doors", "Not imported") },
+                manager.ImportResults.Select(r => (r.WorksheetName, r.Description)));
+            Assert.Equal("Walls\n- Walls : E3 No match for value: new 2\n", manager.ImportResults[0].GetFormated());
+            Assert.True(manager.AnyFailed);
+        }
+
+        [Fact]
+        public void SheetWithoutAnyKnownElementIsReportedAsFailed()
+        {
+            var model = new WallSchedule();
+            var manager = new ImportManager(model.Document);
+            using (var package = new ExcelPackage())
+            {
+                WallSchedule.AddSheet(package, "Walls", new object[] { null, 999999, "", "X", "X" });
+                Model.Change(model.Document, () => manager.Import(package));
+            }
+
+            Assert.Equal("Imported with errors", manager.ImportResults.Single().Description);
+            Assert.Equal("Walls\n- There is no changes.\n", manager.ImportResults[0].GetFormated());
+        }
+    }
+}

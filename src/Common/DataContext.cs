@@ -15,5 +15,13 @@ namespace RevitTools.Common
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        /// <summary>
+        /// Tells the bindings that every property may have changed.
+        /// </summary>
+        public void UpdateVisual()
+        {
+            NotifyPropertyChanged(string.Empty);
+        }
     }
 }

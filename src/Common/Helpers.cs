@@ -16,6 +16,16 @@ namespace RevitTools.Helpers
 
     public static class Helper
     {
+        public static Document GetDocument(this Element element)
+        {
+            return element.Document;
+        }
+
+        public static System.Drawing.Bitmap ToBitmap(this System.Drawing.Image image)
+        {
+            return new System.Drawing.Bitmap(image);
+        }
+
         /// <summary>
         /// The schedule (no template) with the given name, or null.
         /// </summary>

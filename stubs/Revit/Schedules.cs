@@ -13,6 +13,8 @@ namespace Autodesk.Revit.DB
 
     public partial class Element
     {
+        public Parameter get_Parameter(ElementId parameterId) => Parameters.FirstOrDefault(p => p.Id == parameterId);
+
         /// <summary>Stand-in only: the id of the element's type.</summary>
         public ElementId TypeId { get; set; } = ElementId.InvalidElementId;
         public ElementId GetTypeId() => TypeId;
@@ -61,7 +63,12 @@ namespace Autodesk.Revit.DB
 
     public enum ParameterType { Invalid, Text, Integer, Number, Length, Area, Volume, Angle, URL, Material, YesNo, Currency, Speed, Image = 36 }
 
-    public partial class ImageType : ElementType { }
+    public partial class ImageType : ElementType
+    {
+        /// <summary>Stand-in only: the picture the type holds.</summary>
+        public System.Drawing.Bitmap Image { get; set; }
+        public System.Drawing.Bitmap GetImage() => Image;
+    }
 
     public partial class CategorySet : IEnumerable<Category>
     {
@@ -156,6 +163,11 @@ namespace Autodesk.Revit.DB
             return parameter == null ? "" : parameter.StorageType == StorageType.String ? parameter.AsString() ?? "" : parameter.AsValueString() ?? "";
         }
 
+        /// <summary>Rows and columns of a schedule's body come from its fields and elements; they can't be edited.</summary>
+        public void InsertRow(int row) => throw new Exceptions.InvalidOperationException("Rows can't be inserted into this section.");
+        public void RemoveRow(int row) => throw new Exceptions.InvalidOperationException("Rows can't be removed from this section.");
+        public void RemoveColumn(int column) => throw new Exceptions.InvalidOperationException("Columns can't be removed from this section.");
+
         public CellType GetCellType(int row, int column) =>
             section == SectionType.Body && row >= HeadingRows ? CellType.Parameter : CellType.Text;
 
@@ -200,7 +212,12 @@ namespace Autodesk.Revit.DB
 
         public string Name => schedule.Name;
         public ElementId CategoryId { get; set; } = ElementId.InvalidElementId;
-        public bool IsItemized { get; set; } = true;
+        bool isItemized = true;
+        public bool IsItemized
+        {
+            get => isItemized;
+            set { Document?.CheckModifiable(); isItemized = value; }
+        }
         public bool ShowHeaders { get; set; } = true;
 
         public int GetFieldCount() => Fields.Count;
@@ -249,7 +266,12 @@ namespace Autodesk.Revit.DB
         public ScheduleFieldId FieldId { get; }
         public ElementId ParameterId => schedulableField.ParameterId;
         public ScheduleFieldType FieldType => schedulableField.FieldType;
-        public bool IsHidden { get; set; }
+        bool isHidden;
+        public bool IsHidden
+        {
+            get => isHidden;
+            set { definition.Document?.CheckModifiable(); isHidden = value; }
+        }
         public double SheetColumnWidth { get; set; }
 
         public string ColumnHeading
@@ -273,5 +295,251 @@ namespace Autodesk.Revit.DB
                 return parameter;
             return element.Document?.GetElement(element.GetTypeId())?.Parameters.FirstOrDefault(p => p.Id == ParameterId);
         }
+    }
+}
+
+namespace Autodesk.Revit.DB.ExtensibleStorage
+{
+    public enum AccessLevel { Public = 1, Vendor = 2, Application = 3 }
+
+    /// <summary>Schemas live for the session, by GUID, as in Revit.</summary>
+    public partial class Schema
+    {
+        static readonly Dictionary<Guid, Schema> schemas = new Dictionary<Guid, Schema>();
+        internal Schema(Guid guid, string name, IEnumerable<string> fieldNames)
+        {
+            GUID = guid;
+            SchemaName = name;
+            FieldNames = fieldNames.ToList();
+        }
+        public Guid GUID { get; }
+        public string SchemaName { get; }
+        internal List<string> FieldNames { get; }
+        public static Schema Lookup(Guid guid) => schemas.TryGetValue(guid, out var schema) ? schema : null;
+        internal static Schema Register(Schema schema)
+        {
+            if (schemas.ContainsKey(schema.GUID))
+                throw new Exceptions.ArgumentException("A schema with this GUID already exists.");
+            return schemas[schema.GUID] = schema;
+        }
+    }
+
+    public partial class SchemaBuilder
+    {
+        readonly Guid guid;
+        readonly List<string> fields = new List<string>();
+        string name = "";
+        public SchemaBuilder(Guid guid) { this.guid = guid; }
+        public SchemaBuilder SetReadAccessLevel(AccessLevel level) => this;
+        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) => this;
+        public SchemaBuilder SetVendorId(string vendorId) => this;
+        public SchemaBuilder SetDocumentation(string documentation) => this;
+        public SchemaBuilder SetSchemaName(string schemaName) { name = schemaName; return this; }
+        public SchemaBuilder AddSimpleField(string fieldName, Type type) { fields.Add(fieldName); return this; }
+        public Schema Finish() => Schema.Register(new Schema(guid, name, fields));
+    }
+
+    public partial class Entity
+    {
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        public Entity() { }
+        public Entity(Schema schema) { Schema = schema; }
+        public Schema Schema { get; }
+        public bool IsValid() => Schema != null;
+        public T Get<T>(string fieldName) => values.TryGetValue(fieldName, out var value) ? (T)value : default(T);
+        public void Set<T>(string fieldName, T value)
+        {
+            if (Schema == null || !Schema.FieldNames.Contains(fieldName))
+                throw new Exceptions.ArgumentException("The field is not in the entity's schema.");
+            values[fieldName] = value;
+        }
+    }
+
+    /// <summary>An element that only carries entities.</summary>
+    public partial class DataStorage : Element
+    {
+        public static DataStorage Create(Document document)
+        {
+            document.CheckModifiable();
+            return document.AddElement(new DataStorage());
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Element
+    {
+        readonly Dictionary<Guid, ExtensibleStorage.Entity> entities = new Dictionary<Guid, ExtensibleStorage.Entity>();
+
+        public ExtensibleStorage.Entity GetEntity(ExtensibleStorage.Schema schema) =>
+            entities.TryGetValue(schema.GUID, out var entity) ? entity : new ExtensibleStorage.Entity();
+
+        public void SetEntity(ExtensibleStorage.Entity entity)
+        {
+            Document?.CheckModifiable();
+            entities[entity.Schema.GUID] = entity;
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Document
+    {
+        BindingMap parameterBindings;
+        ApplicationServices.Application application;
+
+        public ApplicationServices.Application Application
+        {
+            get => application ?? (application = new ApplicationServices.Application());
+            set => application = value;
+        }
+
+        /// <summary>Which categories each project or shared parameter is bound to.</summary>
+        public BindingMap ParameterBindings => parameterBindings ?? (parameterBindings = new BindingMap(this));
+    }
+
+    public partial class Category
+    {
+        public static Category GetCategory(Document document, ElementId categoryId) =>
+            document.Elements.Select(e => e.Category).FirstOrDefault(c => c != null && c.Id == categoryId)
+            ?? (Enum.IsDefined(typeof(BuiltInCategory), categoryId.Value) ? new Category((BuiltInCategory)categoryId.Value, ((BuiltInCategory)categoryId.Value).ToString()) : null);
+    }
+
+    public partial class ForgeTypeId : IEquatable<ForgeTypeId>
+    {
+        public ForgeTypeId(string typeId) { TypeId = typeId ?? ""; }
+        public string TypeId { get; }
+        public bool Equals(ForgeTypeId other) => !(other is null) && other.TypeId == TypeId;
+        public override bool Equals(object obj) => Equals(obj as ForgeTypeId);
+        public override int GetHashCode() => TypeId.GetHashCode();
+    }
+
+    public static partial class SpecTypeId
+    {
+        public static partial class String
+        {
+            public static ForgeTypeId Text { get; } = new ForgeTypeId("autodesk.spec:spec.string-2.0.0");
+        }
+    }
+
+    public partial class ExternalDefinitionCreationOptions
+    {
+        public ExternalDefinitionCreationOptions(string name, ForgeTypeId dataType) { Name = name; DataType = dataType; }
+        public string Name { get; set; }
+        public ForgeTypeId DataType { get; set; }
+        public bool UserModifiable { get; set; } = true;
+        public Guid GUID { get; set; } = Guid.NewGuid();
+    }
+
+    public partial class ExternalDefinition : Definition
+    {
+        public ExternalDefinition(string name, Guid guid) : base(name) { GUID = guid; }
+        public Guid GUID { get; }
+    }
+
+    public partial class Definitions : IEnumerable<Definition>
+    {
+        readonly List<Definition> items = new List<Definition>();
+        public Definition this[string name] => items.FirstOrDefault(d => d.Name == name);
+        public Definition Create(ExternalDefinitionCreationOptions options)
+        {
+            var definition = new ExternalDefinition(options.Name, options.GUID);
+            items.Add(definition);
+            return definition;
+        }
+        public IEnumerator<Definition> GetEnumerator() => items.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public partial class DefinitionGroup
+    {
+        public DefinitionGroup(string name) { Name = name; }
+        public string Name { get; }
+        public Definitions Definitions { get; } = new Definitions();
+    }
+
+    public partial class DefinitionGroups : IEnumerable<DefinitionGroup>
+    {
+        readonly List<DefinitionGroup> items = new List<DefinitionGroup>();
+        public DefinitionGroup this[string name] => items.FirstOrDefault(g => g.Name == name);
+        public DefinitionGroup Create(string name)
+        {
+            var group = new DefinitionGroup(name);
+            items.Add(group);
+            return group;
+        }
+        public IEnumerator<DefinitionGroup> GetEnumerator() => items.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    /// <summary>The shared parameter file, held in memory.</summary>
+    public partial class DefinitionFile
+    {
+        public DefinitionGroups Groups { get; } = new DefinitionGroups();
+    }
+
+    public partial class Binding { }
+
+    public partial class ElementBinding : Binding
+    {
+        public ElementBinding(CategorySet categories) { Categories = categories; }
+        public CategorySet Categories { get; set; }
+    }
+
+    public partial class InstanceBinding : ElementBinding
+    {
+        public InstanceBinding(CategorySet categories) : base(categories) { }
+    }
+
+    /// <summary>Binding a shared parameter puts its element into the document and the parameter on the bound elements.</summary>
+    public partial class BindingMap
+    {
+        readonly Document document;
+        readonly Dictionary<Definition, Binding> entries = new Dictionary<Definition, Binding>();
+        internal BindingMap(Document document) { this.document = document; }
+
+        public bool Insert(Definition key, Binding item)
+        {
+            document.CheckModifiable();
+            if (entries.ContainsKey(key)) return false;
+            entries[key] = item;
+            if (key is ExternalDefinition external && SharedParameterElement.Lookup(document, external.GUID) == null)
+                document.AddElement(new SharedParameterElement(external));
+            var categories = (item as ElementBinding)?.Categories?.Select(c => c.Id).ToList() ?? new List<ElementId>();
+            foreach (var element in document.Elements.Where(e => !(e is ElementType) && e.Category != null && categories.Contains(e.Category.Id)).ToList())
+                element.AddParameter(new Parameter(key, StorageType.String));
+            return true;
+        }
+    }
+
+    public partial class SharedParameterElement : Element
+    {
+        internal SharedParameterElement(ExternalDefinition definition) { Name = definition.Name; GuidValue = definition.GUID; }
+        public Guid GuidValue { get; }
+        public static SharedParameterElement Lookup(Document document, Guid guid) =>
+            document.Elements.OfType<SharedParameterElement>().FirstOrDefault(e => e.GuidValue == guid);
+    }
+}
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application
+    {
+        public Creation.Application Create { get; } = new Creation.Application();
+
+        /// <summary>Stand-in only: the shared parameter file Revit is set to, if any.</summary>
+        public DB.DefinitionFile SharedParameterFile { get; set; }
+        public DB.DefinitionFile OpenSharedParameterFile() => SharedParameterFile;
+    }
+}
+
+namespace Autodesk.Revit.Creation
+{
+    public partial class Application
+    {
+        public DB.CategorySet NewCategorySet() => new DB.CategorySet();
+        public DB.InstanceBinding NewInstanceBinding(DB.CategorySet categories) => new DB.InstanceBinding(categories);
     }
 }

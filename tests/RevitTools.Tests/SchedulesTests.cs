@@ -1,6 +1,8 @@
+using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
 using OfficeOpenXml;
+using RevitTools.PanelSchedules.Schedules.Export;
 using RevitTools.PanelSchedules.Schedules.Import;
 using Xunit;
 
@@ -16,10 +18,10 @@ namespace RevitTools.Tests
         public readonly ViewSchedule Schedule = new ViewSchedule { Name = "Walls" };
         public readonly Document Document;
 
-        public WallSchedule()
+        public WallSchedule(int walls = 2)
         {
             var category = new Category(BuiltInCategory.OST_Walls, "Walls");
-            Walls = new[] { Wall(category, "W1", "old 1"), Wall(category, "W2", "old 2") };
+            Walls = Enumerable.Range(1, walls).Select(i => Wall(category, $"W{i}", $"old {i}")).ToArray();
             Document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan }, Walls.Append<Element>(Schedule).ToArray());
             Schedule.Definition.CategoryId = category.Id;
             Model.Change(Document, () =>
@@ -48,6 +50,47 @@ namespace RevitTools.Tests
             foreach (var (row, r) in new[] { header }.Concat(rows).Select((row, r) => (row, r)))
                 for (int c = 0; c < row.Length; c++)
                     sheet.Cells[r + 1, c + 1].Value = row[c];
+        }
+    }
+
+    public class ExportSchedulesTests
+    {
+        [Fact]
+        public void CheckedSchedulesAreWrittenOneFileEachWithHiddenIdsAndReadBackByTheImport()
+        {
+            var model = new WallSchedule(3);
+            Model.Change(model.Document, () => model.Walls[2].LookupParameter(Helpers.Constants.GroupNumber).Set("G"));
+            var doors = new ViewSchedule { Name = "Doors" };
+            var other = new ViewSchedule { Name = "Not checked" };
+            model.Document.AddElement(doors);
+            model.Document.AddElement(other);
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            var collection = new ScheduleCollection(model.Document);
+            collection.Schedules.Single(s => s.Name == "Not checked").IsChecked = false;
+
+            collection.ToFolder(folder, new ExportOptions { ImportExpected = true });
+
+            Assert.Equal(new[] { "Doors.xlsx", "Walls.xlsx" }, folder.GetFiles().Select(f => f.Name).OrderBy(n => n));
+            using (var package = new ExcelPackage(new FileInfo(Path.Combine(folder.FullName, "Walls.xlsx"))))
+            {
+                var sheet = package.Workbook.Worksheets.Single();
+                Assert.Equal("Walls", sheet.Name);
+                string[] Row(int row) => Enumerable.Range(1, 5).Select(c => sheet.Cells[row, c].Text).ToArray();
+                Assert.Equal(new[] { "Walls", "Id", Helpers.Constants.GroupNumber, "Mark", "Comments" }, Row(1));
+                Assert.Equal(new[] { "", model.Walls[0].Id.ToString(), "", "W1", "old 1" }, Row(2));
+                Assert.Equal(new[] { "", model.Walls[2].Id.ToString(), "G", "W3", "old 3" }, Row(4));
+                Assert.Equal("", sheet.Cells[5, 2].Text);
+                Assert.Equal(0, sheet.Column(2).Width);
+
+                // The user's schedule keeps its columns.
+                Assert.Equal(new[] { "Mark", "Comments" }, Enumerable.Range(0, 2).Select(c => model.Schedule.GetCellText(SectionType.Body, 0, c)));
+                Assert.Equal(2, model.Schedule.GetTableData().GetSectionData(SectionType.Body).NumberOfColumns);
+
+                sheet.Cells[3, 4].Value = "N2";
+                var manager = new ImportManager(model.Document);
+                Model.Change(model.Document, () => manager.Import(package));
+                Assert.Equal(("N2", "W3", "Imported"), (model.Value(1, model.Mark), model.Value(2, model.Mark), manager.ImportResults.Single().Description));
+            }
         }
     }
 

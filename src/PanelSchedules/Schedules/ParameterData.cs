@@ -64,6 +64,30 @@ namespace RevitTools.PanelSchedules.Schedules
             return Parameter?.Id.IntegerValue.ToString();
         }
 
+        /// <summary>
+        /// For one exported cell: the parameter of its column, on its row's element or type.
+        /// </summary>
+        public ParameterData(Export.CellData cellData, Export.ScheduleItem scheduleItem)
+        {
+            Element = scheduleItem.Element;
+            var idParameter = cellData.ScheduleData.GetCellParameter(cellData.RowNumber, cellData.CellNumber - 1);
+            var found = Element.GetParameter(idParameter);
+            Parameter = found.Parameter;
+            ElementType = found.ElementType;
+        }
+
+        public bool IsValid => Parameter != null;
+
+        /// <summary>
+        /// The value as the schedule shows it: text as it is, other values as their display text.
+        /// </summary>
+        public object FormatedValue => Parameter?.StorageType == StorageType.String ? Parameter.AsString() : Parameter?.AsValueString();
+
+        public Parameter GetElementParameter()
+        {
+            return Parameter;
+        }
+
         public bool IsImageParameter => Parameter != null && Parameter.Definition.ParameterType == ParameterType.Image;
 
         /// <summary>

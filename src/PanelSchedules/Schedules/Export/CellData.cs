@@ -6,6 +6,18 @@ namespace RevitTools.PanelSchedules.Schedules.Export
     {
         public ScheduleData ScheduleData;
 
+        public CellData()
+        {
+        }
+
+        public CellData(ScheduleData scheduleData, int rowNumber, int cellNumber)
+        {
+            ScheduleData = scheduleData;
+            RowNumber = rowNumber;
+            CellNumber = cellNumber;
+            Value = scheduleData.GetCellText(rowNumber, cellNumber);
+        }
+
 
         public int RowNumber;
         public int CellNumber;

@@ -27,7 +27,10 @@ namespace RevitTools.PanelSchedules.Schedules.Export
         private ExcelPackage ExcelPackage;
 
         // Crea un nuevo directorio donde almacenar tablas
-        private DirectoryInfo Directory;
+        public DirectoryInfo Directory { get; }
+
+        // El archivo elegido, en caso de exportar en un solo fichero
+        public FileInfo File { get; }
 
         // Opciones para guardado
         private bool? Overwrite;
@@ -40,6 +43,8 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
             // Guarda el directorio en caso de exportar en multiples ficheros
             Directory = null;
+
+            File = fileInfo;
 
             // Guarda las opciones de guardado
             if (fileInfo != null)
@@ -166,7 +171,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
         }
 
         // Función para crear un archivo dependiendo del contexto
-        private bool CreateFile(string filePath)
+        public bool CreateFile(string filePath)
         {
 
             // Caso 1: Existe una carpeta contenedor, para un guardado múltiple,
@@ -175,7 +180,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
             {
                 // In folder mode the argument is a bare name; for example "PanelA" in C:\Out
                 // becomes C:\Out\PanelA.xlsx.
-                filePath = Directory.FullName + @"\" + filePath + ".xlsx";
+                filePath = Path.Combine(Directory.FullName, filePath + ".xlsx");
 
                 // Comprueba si existe el archivo
                 FileInfo existingFile = new FileInfo(filePath);
@@ -334,6 +339,9 @@ namespace RevitTools.PanelSchedules.Schedules.Export
             // que ya contiene
             ExcelWorksheets workSheets = ExcelPackage.Workbook.Worksheets;
 
+            // Prepara las filas de la tabla
+            schedule.InitializeBody(options.ImportExpected);
+
             // Añade una hoja de cálculo
             workSheets.Add(schedule.Name);
 
@@ -380,7 +388,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
 
             // Rellena la base del formato de la página
-            var sche = schedule.ScheduleBody.Rows;
+            var sche = schedule.Body.Rows;
             foreach (var line in sche)
             {
                 foreach (var text in line.RowData)
@@ -400,6 +408,9 @@ namespace RevitTools.PanelSchedules.Schedules.Export
             // Runs after the data is written, so any schedule cells in rows 1 to 23 and columns 9
             // to 18 get a white fill and lose their borders.
             HideRange(workSheet);
+
+            // Oculta la columna de identificadores que lee la importación
+            new Import.ExcelData(workSheet).HideColumns(true);
         }
 
         public static ExcelGenerator GenerateToFolder()

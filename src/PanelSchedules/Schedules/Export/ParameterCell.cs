@@ -26,6 +26,14 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
 
 
+        /// <summary>
+        /// The cell's parameter is the one its schedule column shows.
+        /// </summary>
+        public ParameterCell(CellData cellData) : base(cellData)
+        {
+            SourceParameter = cellData.Identity ? null : cellData.ScheduleData.GetCellParameter(cellData.RowNumber, cellData.CellNumber - 1);
+        }
+
         public override string ParameterId
         {
             get

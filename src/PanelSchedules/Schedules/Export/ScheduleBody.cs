@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using OfficeOpenXml;
 
 namespace RevitTools.PanelSchedules.Schedules.Export
 {
@@ -134,6 +135,22 @@ namespace RevitTools.PanelSchedules.Schedules.Export
                 t.Commit();
             }
         }
+        public void AddRows(ExcelWorksheet workSheet, ScheduleData scheduleData, ExportOptions options)
+        {
+            foreach (var row in Rows)
+            {
+                row.AddRow(workSheet, options);
+            }
+        }
+
+        public void AdjustColumns(ExcelWorksheet workSheet, string name, bool importExpected)
+        {
+            foreach (var row in Rows)
+            {
+                row.AdjustColumns(workSheet, importExpected);
+            }
+        }
+
         public void HideFields()
         {
 

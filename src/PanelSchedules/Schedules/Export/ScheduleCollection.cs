@@ -21,7 +21,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
             get
             {
                 // IsChecked is a nullable bool, so only an explicit true counts as checked.
-                return Schedules.Where(s => s.CheckItem.IsChecked == true).Count() >= 1;
+                return Schedules.Where(s => s.IsChecked == true).Count() >= 1;
             }
         }
 
@@ -41,16 +41,16 @@ namespace RevitTools.PanelSchedules.Schedules.Export
                 .OfClass(typeof(ViewSchedule))
                 .WhereElementIsNotElementType()
                 .Cast<ViewSchedule>()
-                .Where(vs => vs.IsTemplate == false)
-                .Where(vs => vs.Definition.CategoryId == new ElementId(BuiltInCategory.OST_ElectricalCircuit));
+                .Where(vs => vs.IsTemplate == false);
 
             foreach (var viewSchedule in viewSchedules)
             {
                 SchedulePackage schedulePackage = new SchedulePackage(viewSchedule);
 
-                // The header's first cell decides the name; otherwise the name is built from cell
-                // 3 and cell 0, for example "P1" and "Main" give "P1_Main".
-                if (viewSchedule.GetCellText(SectionType.Header, 0, 0) == null)
+                // A schedule whose header holds no fourth cell keeps its own name, which the import
+                // looks the sheet up by; otherwise the name is built from cell 3 and cell 0, for
+                // example "P1" and "Main" give "P1_Main".
+                if (string.IsNullOrEmpty(viewSchedule.GetCellText(SectionType.Header, 0, 3)))
                 {
                     schedulePackage.Name = viewSchedule.Name;
                 }
@@ -79,30 +79,44 @@ namespace RevitTools.PanelSchedules.Schedules.Export
             foreach (var schedule in Schedules)
             {
                 // Recoge la tabla
-                if (schedule.CheckItem.IsChecked == true)
+                if (schedule.IsChecked == true)
                 {
                     // Añade la pagina al fichero excel
                     excelGenerator.AddSheet(schedule, options);
                 }
             }
+
+            // Guarda el fichero
+            excelGenerator.CreateFile(excelGenerator.File.FullName);
         }
         // Exporta dependiendo de las hojas de cálculos elegidas en archivos diferentes sin formato
         private void ToMultipleFiles(ExportOptions options)
         {
             // Crea el fichero donde se almacenará la tabla
-            ExcelGenerator excelGenerator = ExcelGenerator.GenerateToFolder();
+            ExcelGenerator folderGenerator = ExcelGenerator.GenerateToFolder();
+            if (folderGenerator == null)
+            {
+                return;
+            }
 
+            ToFolder(folderGenerator.Directory, options);
+        }
+
+        // Exporta cada tabla marcada en su propio archivo de la carpeta
+        public void ToFolder(DirectoryInfo folder, ExportOptions options)
+        {
             // Recorre todas las hojas y exporta aquellas que estén marcadas
             foreach (var schedule in Schedules)
             {
-                // Genera un archivo para cada tabla
-                excelGenerator = new ExcelGenerator(new FileInfo(schedule.Name));
-
                 // Recoge la tabla
-                if (schedule.CheckItem.IsChecked == true)
+                if (schedule.IsChecked == true)
                 {
-                    // Añade la pagina al fichero excel
+                    // Genera un archivo para cada tabla, en la carpeta elegida
+                    ExcelGenerator excelGenerator = new ExcelGenerator(folder);
+
+                    // Añade la pagina al fichero excel y lo guarda
                     excelGenerator.AddSheet(schedule, options);
+                    excelGenerator.CreateFile(schedule.Name);
                 }
             }
         }
@@ -112,7 +126,16 @@ namespace RevitTools.PanelSchedules.Schedules.Export
         {
             foreach(var schedule in Schedules)
             {
-                schedule.CheckItem.IsChecked = value;
+                schedule.IsChecked = value;
+            }
+        }
+
+        // Suelta las tablas al cerrar la ventana
+        public void Close()
+        {
+            foreach (var schedule in Schedules)
+            {
+                schedule.Body = null;
             }
         }
 
@@ -120,14 +143,14 @@ namespace RevitTools.PanelSchedules.Schedules.Export
         public void ExportSchedules(ExportOptions exportOptions)
         {
             // Comprueba que existan tablas marcadas
-            if (Schedules.Where(s => s.CheckItem.IsChecked == true).Count() < 1)
+            if (Schedules.Where(s => s.IsChecked == true).Count() < 1)
             {
                 TaskDialog.Show("Export Schedules", "No schedule for export");
                 return;
             }
 
             // Comprueba si se ha elegido exportar todas las páginas en un solo archivo
-            if(exportOptions.SingleFile == true)
+            if(exportOptions.ToFiles == false)
             {
                 ToSingleFile(exportOptions);
             }

@@ -16,7 +16,12 @@ namespace RevitTools.PanelSchedules.Schedules.Export
     /// </summary>
     public class ScheduleData
     {
-        private ViewSchedule ViewSchedule;
+        public ViewSchedule ViewSchedule;
+
+        // Opciones de la exportación: filas para reimportar, columnas de identidad
+        public bool ImportExpected;
+        public bool ItemsIdentity;
+        public bool RowsIdentity;
 
         public FilteredElementCollector Elements {
             get
@@ -184,8 +189,8 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
                 List<Element> list = Elements.ToList();
 
-                // Calcula la posición en la lista, resta 3 porque revit indexa la primera posición a -1
-                row = row - 3;
+                // Calcula la posición en la lista: la primera fila del cuerpo con datos es el primer elemento
+                row = row - (Definition.ShowHeaders ? 1 : 0);
 
                 element = list[row];
             }

@@ -160,10 +160,6 @@ namespace RevitTools.PanelSchedules.Schedules.Export
                                 Sort = ScheduleData.Definition.GetField(0);
                             }
                         }
-                        
-                        // Always removes whatever field sits at index 1 once the sort field is
-                        // handled; this depends on how the inserts above rearranged the order.
-                        ScheduleData.Definition.RemoveField(ScheduleData.Definition.GetField(1).FieldId);
 
                         break;
                     }
@@ -235,17 +231,23 @@ namespace RevitTools.PanelSchedules.Schedules.Export
         public void HideFields()
         {
             int fieldCount = ScheduleData.Definition.GetFieldCount();
-            // HideFields expects Identity and Sort to be set; they are only set when AddIdentity
-            // actually ran its inner block.
-            if (fieldCount >= 4)
+            // Identity and Sort are only set when AddIdentity actually ran its inner block.
+            if (fieldCount >= 4 && Identity != null && Sort != null)
             {
-                Identity.IsHidden = true;
+                using (Transaction t = new Transaction(ScheduleData.Document))
+                {
+                    t.Start("Hide Identity Fields");
 
-                Sort.IsHidden = true;
+                    Identity.IsHidden = true;
 
-                // Itemizing is forced on here, after hiding, while SetDefaultItemize records the
-                // previous setting.
-                ScheduleData.SetDefaultItemize();
+                    Sort.IsHidden = true;
+
+                    // Itemizing is forced on here, after hiding, while SetDefaultItemize records the
+                    // previous setting.
+                    ScheduleData.SetDefaultItemize();
+
+                    t.Commit();
+                }
             }
         }
 

@@ -114,6 +114,16 @@ namespace RevitTools.PanelSchedules.Schedules.Export
             }
         }
 
+        /// <summary>
+        /// The first item whose element has that name; exact compares case, otherwise case is
+        /// ignored.
+        /// </summary>
+        public ScheduleItem GetByName(string name, bool exact)
+        {
+            var comparison = exact ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+            return Items.FirstOrDefault(item => string.Equals(item.Element.Name, name, comparison));
+        }
+
         public ScheduleItem GetBasedOn(ElementId idElement)
         {
 

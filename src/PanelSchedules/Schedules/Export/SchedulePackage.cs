@@ -33,7 +33,9 @@ namespace RevitTools.PanelSchedules.Schedules.Export
         private void InitializeProperties(ViewSchedule viewSchedule)
         { 
             ViewSchedule = viewSchedule;
-
+            ScheduleData = new ScheduleData(viewSchedule);
+            Name = viewSchedule.Name;
+            Id = viewSchedule.Id;
         }
         #endregion
 
@@ -43,12 +45,13 @@ namespace RevitTools.PanelSchedules.Schedules.Export
         /// </summary>
         public void InitializeBody(bool importExpected)
         {
-            Body =  new ScheduleBody(ViewSchedule, importExpected);
+            ScheduleData.ImportExpected = importExpected;
+            Body =  new ScheduleBody(ScheduleData);
+            Body.InitializeBody();
         }
 
         /// <summary>
-        /// Requires InitializeBody to have run first, because Body stays null until then; rows come
-        /// from ScheduleData, which this class never sets.
+        /// Requires InitializeBody to have run first, because Body stays null until then.
         /// </summary>
         public void AddRows(ExcelWorksheet workSheet, ExportOptions options)
         {
@@ -63,10 +66,10 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
         #region Mapping of fields
 
-        public string Name { get; }
+        public string Name { get; set; }
 
         private ViewSchedule ViewSchedule;
-        public ElementId Id { get; }
+        public ElementId Id { get; private set; }
 
         /// <summary>
         /// Defaults to true, so every schedule starts selected for export until the user unchecks

@@ -14,7 +14,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
     /// </summary>
     public class ScheduleRow
     {
-        private RowData RowData;
+        public RowData RowData;
         private ScheduleItem SourceItem;
         private List<Cell> Cells;
 
@@ -214,6 +214,35 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
 
 
+
+        /// <summary>
+        /// Marks the table as one whose rows carry their identity, so cells take no column shift.
+        /// </summary>
+        public void AddIdentitficationRow()
+        {
+            RowData.ScheduleData.RowsIdentity = true;
+        }
+
+        public string GetString(int index)
+        {
+            return RowData.ScheduleData.GetCellText(RowData.Number, index);
+        }
+
+        /// <summary>
+        /// Finds the element the row shows and writes its id and group number into the row.
+        /// </summary>
+        public void SetIdentifier(ScheduleItems scheduleItems)
+        {
+            var element = RowData.ScheduleData.TryGetElement(RowData.Number);
+            if (element == null) return;
+
+            SourceItem = scheduleItems.GetBasedOn(element.Id) ?? new ScheduleItem(element);
+            RowData.Identity = element.Id.IntegerValue.ToString();
+            RowData.GroupNumber = element.GetParameterByName(element.Document, Constants.GroupNumber)?.AsString();
+
+            foreach (var parameterCell in Cells.OfType<ParameterCell>())
+                parameterCell.SetSourceItem(SourceItem);
+        }
 
         public void GetSourceElement(ScheduleItems scheduleItems)
         {

@@ -41,7 +41,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
             for (int row = 0; row < size; row++)
             {
-                Rows.Add(ScheduleData.GetRowData(row));
+                Rows.Add(new ScheduleRow(ScheduleData.GetRowData(row)));
             }
 
 
@@ -79,7 +79,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
             foreach (var row in Rows)
             {
-                row.AddIdentitficationColumns();
+                row.AddIdentityColumns();
             }
         }
 

@@ -16,14 +16,17 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
         public void SetupForm()
         {
+            DataContext = VM_Schedules;
         }
 
         private void btnExport_Click(object sender, RoutedEventArgs e)
         {
+            VM_Schedules.ExportSchedules();
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
+            Close();
         }
 
         /// <summary>
@@ -32,10 +35,14 @@ namespace RevitTools.PanelSchedules.Schedules.Export
         /// </summary>
         private void cbAllChecked_Checked(object sender, RoutedEventArgs e)
         {
+            VM_Schedules.AllSchedulesChecked = true;
+            VM_Schedules.Collection.Schedules.ForEach(s => s.UpdateVisual());
         }
 
         private void cbAllChecked_Unchecked(object sender, RoutedEventArgs e)
         {
+            VM_Schedules.AllSchedulesChecked = false;
+            VM_Schedules.Collection.Schedules.ForEach(s => s.UpdateVisual());
         }
 
         private void OnRowClicked(object sender, SelectionChangedEventArgs e)

@@ -9,6 +9,12 @@ namespace RevitTools.PanelSchedules.Schedules.Export
         /// </summary>
         public static void Start(UIApplication uiApplication)
         {
+            var form = new SchedulesForm()
+            {
+                VM_Schedules = new VM_Schedules(uiApplication.ActiveUIDocument.Document)
+            };
+            form.SetupForm();
+            form.ShowDialog();
         }
     }
 }

@@ -4,6 +4,10 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 {
     public partial class TextCell : Cell 
     {
+        public TextCell(CellData cellData) : base(cellData)
+        {
+        }
+
         public override object FormatedValue
         { get { return CellData.Value ?? string.Empty; } }
 

@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Linq;
 
 using Autodesk.Revit.DB;
 
@@ -11,27 +12,55 @@ namespace RevitTools.PanelSchedules.Schedules.Export
     /// </summary>
     public class VM_Schedules : Common.DataContext
     {
-        public ScheduleCollection Collection { get { return null; } set { } }
-        public ControlsManager ControlsManager { get { return null; } set { } }
-        public bool HighlightEditableChecked { get { return true; } set { } }
-        public bool ImportExpectedChecked { get { return true; } set { } }
-        public bool ToFilesChecked { get { return true; } set { } }
-        public bool AllSchedulesChecked { get { return true; } set { } }
+        private ScheduleCollection _collection;
+        private ControlsManager _controlsManager;
+        private bool _highlightEditableChecked;
+        private bool _importExpectedChecked;
+        private bool _toFilesChecked;
+
+        public ScheduleCollection Collection { get { return _collection; } set { _collection = value; NotifyPropertyChanged(); } }
+        public ControlsManager ControlsManager { get { return _controlsManager; } set { _controlsManager = value; NotifyPropertyChanged(); } }
+        public bool HighlightEditableChecked { get { return _highlightEditableChecked; } set { _highlightEditableChecked = value; NotifyPropertyChanged(); } }
+        public bool ImportExpectedChecked { get { return _importExpectedChecked; } set { _importExpectedChecked = value; NotifyPropertyChanged(); } }
+        public bool ToFilesChecked { get { return _toFilesChecked; } set { _toFilesChecked = value; NotifyPropertyChanged(); } }
+        public bool AllSchedulesChecked { get { return Collection.Schedules.All(s => s.IsChecked); } set { Collection.CheckSchedules(value); NotifyPropertyChanged(); } }
 
         public VM_Schedules(Document document)
         {
+            InitializeProperties(document);
+            InitializeOptions();
         }
 
         private void InitializeProperties(Document document)
         {
+            Collection = new ScheduleCollection(document);
+            ControlsManager = new ControlsManager(Collection);
         }
 
+        /// <summary>
+        /// By default the export keeps what the import reads back, highlights the editable cells and
+        /// writes all schedules into one file.
+        /// </summary>
         private void InitializeOptions()
         {
+            HighlightEditableChecked = true;
+            ImportExpectedChecked = true;
+            ToFilesChecked = false;
         }
 
         public void ExportSchedules()
         {
+            ControlsManager.ActivateProcess();
+
+            Collection.ExportSchedules(new ExportOptions()
+            {
+                ControlsManager = ControlsManager,
+                HighlightEditable = HighlightEditableChecked,
+                ImportExpected = ImportExpectedChecked,
+                ToFiles = ToFilesChecked
+            });
+
+            ControlsManager.CloseProcess();
         }
 
         public void SaveOptions()

@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
 
 namespace RevitTools.Internal
 {
@@ -25,7 +24,7 @@ namespace RevitTools.Internal
 
         public FeatureStore(DocumentData documentData)
         {
-
+            DocumentData = documentData;
         }
 
     }

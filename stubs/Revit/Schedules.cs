@@ -514,6 +514,38 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    public enum BuiltInParameterGroup : long { INVALID = -1, PG_DATA = -5000100 }
+
+    public partial class BindingMap
+    {
+        public bool Insert(Definition key, Binding item, BuiltInParameterGroup parameterGroup) => Insert(key, item);
+
+        public bool Remove(Definition key)
+        {
+            document.CheckModifiable();
+            return entries.Remove(key);
+        }
+    }
+
+    public partial class Document
+    {
+        /// <summary>Stand-in only: whether it is a family document, and its file.</summary>
+        public bool IsFamilyDocument { get; set; }
+        public string PathName { get; set; } = "";
+
+        /// <summary>Saving tells the application first (DocumentSaving), as Revit does.</summary>
+        public void Save()
+        {
+            Application.RaiseDocumentSaving(new Events.DocumentSavingEventArgs(this));
+        }
+    }
+
+    public partial class AddInId
+    {
+        public AddInId(Guid guid) { GUID = guid; }
+        public Guid GUID { get; }
+    }
+
     public partial class SharedParameterElement : Element
     {
         internal SharedParameterElement(ExternalDefinition definition) { Name = definition.Name; GuidValue = definition.GUID; }
@@ -523,10 +555,42 @@ namespace Autodesk.Revit.DB
     }
 }
 
+namespace Autodesk.Revit.DB.Events
+{
+    public partial class RevitAPIPreDocEventArgs : EventArgs
+    {
+        public RevitAPIPreDocEventArgs(Document document) { Document = document; }
+        public Document Document { get; }
+    }
+
+    public partial class DocumentSavingEventArgs : RevitAPIPreDocEventArgs
+    {
+        public DocumentSavingEventArgs(Document document) : base(document) { }
+    }
+
+    public partial class DocumentClosingEventArgs : RevitAPIPreDocEventArgs
+    {
+        public DocumentClosingEventArgs(Document document) : base(document) { }
+    }
+
+    public partial class DocumentChangedEventArgs : EventArgs
+    {
+        public DocumentChangedEventArgs(Document document) { Document = document; }
+        public Document GetDocument() => Document;
+        internal Document Document { get; }
+    }
+}
+
 namespace Autodesk.Revit.ApplicationServices
 {
     public partial class Application
     {
+        public event EventHandler<DB.Events.DocumentSavingEventArgs> DocumentSaving;
+        internal void RaiseDocumentSaving(DB.Events.DocumentSavingEventArgs e) => DocumentSaving?.Invoke(this, e);
+
+        /// <summary>Stand-in only: the open documents.</summary>
+        public DB.DocumentSet Documents { get; } = new DB.DocumentSet();
+
         public Creation.Application Create { get; } = new Creation.Application();
 
         /// <summary>Stand-in only: the shared parameter file Revit is set to, if any.</summary>
@@ -541,5 +605,17 @@ namespace Autodesk.Revit.Creation
     {
         public DB.CategorySet NewCategorySet() => new DB.CategorySet();
         public DB.InstanceBinding NewInstanceBinding(DB.CategorySet categories) => new DB.InstanceBinding(categories);
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class DocumentSet : IEnumerable<Document>
+    {
+        readonly List<Document> documents = new List<Document>();
+        public bool Insert(Document document) { if (documents.Contains(document)) return false; documents.Add(document); return true; }
+        public int Size => documents.Count;
+        public IEnumerator<Document> GetEnumerator() => documents.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

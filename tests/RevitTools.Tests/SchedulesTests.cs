@@ -2,6 +2,8 @@ using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
 using OfficeOpenXml;
+using RevitTools.Helpers;
+using RevitTools.PanelSchedules.CopyColumns;
 using RevitTools.PanelSchedules.Schedules.Export;
 using RevitTools.PanelSchedules.Schedules.Import;
 using Xunit;
@@ -13,7 +15,9 @@ namespace RevitTools.Tests
     {
         public readonly Definition Mark = new Definition("Mark", BuiltInParameter.ALL_MODEL_MARK);
         public readonly Definition Comments = new Definition("Comments", BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS);
-        public readonly Definition Group = new Definition(Helpers.Constants.GroupNumber);
+        public readonly Definition Group = new Definition(Constants.GroupNumber);
+        public readonly Definition CopyA = new Definition("Copy A");
+        public readonly Definition CopyB = new Definition("Copy B");
         public readonly Element[] Walls;
         public readonly ViewSchedule Schedule = new ViewSchedule { Name = "Walls" };
         public readonly Document Document;
@@ -37,6 +41,8 @@ namespace RevitTools.Tests
             wall.AddParameter(new Parameter(Mark, StorageType.String, mark));
             wall.AddParameter(new Parameter(Comments, StorageType.String, comments));
             wall.AddParameter(new Parameter(Group, StorageType.String, ""));
+            wall.AddParameter(new Parameter(CopyA, StorageType.String, ""));
+            wall.AddParameter(new Parameter(CopyB, StorageType.String, ""));
             return wall;
         }
 
@@ -46,7 +52,7 @@ namespace RevitTools.Tests
         public static void AddSheet(ExcelPackage package, string name, params object[][] rows)
         {
             var sheet = package.Workbook.Worksheets.Add(name);
-            var header = new object[] { name, "Id", Helpers.Constants.GroupNumber, "Mark", "Comments" };
+            var header = new object[] { name, "Id", Constants.GroupNumber, "Mark", "Comments" };
             foreach (var (row, r) in new[] { header }.Concat(rows).Select((row, r) => (row, r)))
                 for (int c = 0; c < row.Length; c++)
                     sheet.Cells[r + 1, c + 1].Value = row[c];
@@ -59,7 +65,7 @@ namespace RevitTools.Tests
         public void CheckedSchedulesAreWrittenOneFileEachWithHiddenIdsAndReadBackByTheImport()
         {
             var model = new WallSchedule(3);
-            Model.Change(model.Document, () => model.Walls[2].LookupParameter(Helpers.Constants.GroupNumber).Set("G"));
+            Model.Change(model.Document, () => model.Walls[2].LookupParameter(Constants.GroupNumber).Set("G"));
             var doors = new ViewSchedule { Name = "Doors" };
             var other = new ViewSchedule { Name = "Not checked" };
             model.Document.AddElement(doors);
@@ -76,7 +82,7 @@ namespace RevitTools.Tests
                 var sheet = package.Workbook.Worksheets.Single();
                 Assert.Equal("Walls", sheet.Name);
                 string[] Row(int row) => Enumerable.Range(1, 5).Select(c => sheet.Cells[row, c].Text).ToArray();
-                Assert.Equal(new[] { "Walls", "Id", Helpers.Constants.GroupNumber, "Mark", "Comments" }, Row(1));
+                Assert.Equal(new[] { "Walls", "Id", Constants.GroupNumber, "Mark", "Comments" }, Row(1));
                 Assert.Equal(new[] { "", model.Walls[0].Id.ToString(), "", "W1", "old 1" }, Row(2));
                 Assert.Equal(new[] { "", model.Walls[2].Id.ToString(), "G", "W3", "old 3" }, Row(4));
                 Assert.Equal("", sheet.Cells[5, 2].Text);
@@ -91,6 +97,56 @@ namespace RevitTools.Tests
                 Model.Change(model.Document, () => manager.Import(package));
                 Assert.Equal(("N2", "W3", "Imported"), (model.Value(1, model.Mark), model.Value(2, model.Mark), manager.ImportResults.Single().Description));
             }
+        }
+    }
+
+    public class CopyColumnsTests
+    {
+        static Rule Rule(string source, string target) =>
+            new Rule { Name = target, SourceAndTargetColumns = new ColumnPair { SourceColumn = source, TargetParameter = target } };
+
+        [Fact]
+        public void SavingCopiesTheColumnsByTheStoredRulesAndKeepsTheRulesInTheProject()
+        {
+            var model = new WallSchedule();
+            model.Document.GetFeatureData(PanelSchedules.CopyColumns.Dataset.RulesGuid, out CopyColumnsData data);
+            data.RunOnSave = true;
+            data.Rules.Add(Rule("Mark", "Copy A"));
+            data.Rules.Add(Rule("Comments", "Copy B"));
+
+            model.Document.Save();
+
+            Assert.Equal(new[] { "W1", "old 1", "W2", "old 2" },
+                new[] { model.Value(0, model.CopyA), model.Value(0, model.CopyB), model.Value(1, model.CopyA), model.Value(1, model.CopyB) });
+            var stored = new CopyColumnsData(new Internal.DocumentData(model.Document, null));
+            Assert.True(stored.RunOnSave);
+            Assert.Equal(new[] { ("Mark", "Copy A"), ("Comments", "Copy B") },
+                stored.Rules.Rules.Select(r => (r.SourceAndTargetColumns.SourceColumn, r.SourceAndTargetColumns.TargetParameter)));
+        }
+
+        [Fact]
+        public void WithoutRunOnSaveSavingCopiesNothing()
+        {
+            var model = new WallSchedule();
+            model.Document.GetFeatureData(PanelSchedules.CopyColumns.Dataset.RulesGuid, out CopyColumnsData data);
+            data.Rules.Add(Rule("Mark", "Copy A"));
+
+            model.Document.Save();
+
+            Assert.Equal("", model.Value(0, model.CopyA));
+        }
+
+        [Fact]
+        public void ReadOnlyTargetAndMissingColumnAreReported()
+        {
+            var model = new WallSchedule();
+            model.Walls[1].LookupParameter("Copy A").IsReadOnly = true;
+
+            var message = PanelScheduleSheetInstanceHelper.Instance.Copy(model.Schedule, new ColumnPair { SourceColumn = "Mark", TargetParameter = "Copy A" });
+
+            Assert.Equal(("W1", ""), (model.Value(0, model.CopyA), model.Value(1, model.CopyA)));
+            Assert.Equal($"Walls : {model.Walls[1].Id} {Flags.ReadOnly.Message}", message);
+            Assert.Equal(Flags.SourceNotFound.Message, new ColumnPair { SourceColumn = "Width", TargetParameter = "Copy A" }.CouldColumnNamesBeApplied(model.Schedule));
         }
     }
 

@@ -20,5 +20,27 @@ namespace RevitTools.PanelSchedules.CopyColumns
     [Transaction(TransactionMode.Manual)]
     public class Command : CommandProxy, IExternalCommand
     {
+        /// <summary>
+        /// Opens the rule window on the active document; closing it copies with the checked rules.
+        /// </summary>
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            UIApplication = commandData.Application;
+            UIDocument = UIApplication.ActiveUIDocument;
+            Document = UIDocument.Document;
+
+            try
+            {
+                CopyColumnsForm form = new CopyColumnsForm() { VM_CopyColumns = new VM_CopyColumns(Document) };
+                form.SetupForm();
+                form.ShowDialog();
+
+                return Result.Succeeded;
+            }
+            catch (System.Exception exception)
+            {
+                return LogException(Document, exception);
+            }
+        }
     }
 }

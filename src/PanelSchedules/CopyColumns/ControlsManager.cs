@@ -90,7 +90,7 @@ namespace RevitTools.PanelSchedules.CopyColumns
 
             // The UI dispatcher is captured here so progress updates posted from the work loop run
             // on the UI thread.
-            this.CurrentDispatcher = Application.MainDispatcher;
+            this.CurrentDispatcher = Dispatcher.CurrentDispatcher;
             this.CancelRequested = false;
         }
 
@@ -155,6 +155,30 @@ namespace RevitTools.PanelSchedules.CopyColumns
                 this.CancelRequested = false;
 
                 this.RefreshConfirm();
+            }
+
+        /// <summary>
+        /// The window the messages are shown over.
+        /// </summary>
+        public Window Window { get; set; }
+
+        /// <summary>
+        /// False while a copy runs (the controls are off), true once it ended.
+        /// </summary>
+        public void DetachEventHandler(bool attach)
+            {
+                if (attach)
+                    this.CloseProcess();
+                else
+                    this.ActivateProcess();
+            }
+
+        /// <summary>
+        /// Shows the values again after a run.
+        /// </summary>
+        public void LoadFromElement()
+            {
+                this.UpdateVisual();
             }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

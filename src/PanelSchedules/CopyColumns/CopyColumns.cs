@@ -131,6 +131,7 @@ namespace RevitTools.PanelSchedules.CopyColumns
         public void SetupForm()
         {
             DataContext = VM_CopyColumns;
+            VM_CopyColumns.ControlsManager.Window = this;
 
             InitializeForm(VM_CopyColumns.SelectedRule, false);
         }
@@ -171,6 +172,7 @@ namespace RevitTools.PanelSchedules.CopyColumns
         private void btnNewRule_Click(Object sender, RoutedEventArgs e)
         {
             EditRuleForm form = new EditRuleForm();
+            form.VM_EditRule = new VM_EditRule(new Rule());
             form.SetParentWindow(this);
             form.SetupForm();
             form.ShowDialog();
@@ -181,12 +183,17 @@ namespace RevitTools.PanelSchedules.CopyColumns
                 InitializeForm(VM_CopyColumns.SelectedRule, true);
             }
             else
-                CopyColumns.Activate();
+                Activate();
         }
 
         private void btnEditRule_Click(Object sender, RoutedEventArgs e)
         {
+            if (VM_CopyColumns.SelectedRule == null)
+                return;
+
             EditRuleForm form = new EditRuleForm();
+            form.VM_EditRule = new VM_EditRule(VM_CopyColumns.SelectedRule);
+            form.SetParentWindow(this);
             form.SetupForm();
             form.ShowDialog();
 

@@ -22,6 +22,7 @@ namespace RevitTools.PanelSchedules.CopyColumns
 
         public void SetupForm()
         {
+            DataContext = VM_Progress;
         }
 
         /// <summary>

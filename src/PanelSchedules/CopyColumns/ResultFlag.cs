@@ -10,6 +10,8 @@ namespace RevitTools.PanelSchedules.CopyColumns
 
         public ResultFlag(bool validate, string message)
         {
+            Validate = validate;
+            Message = message;
         }
     }
 }

@@ -1,11 +1,7 @@
 namespace RevitTools.PanelSchedules.CopyColumns
 {
     /// <summary>
-    /// Standard is 0, the value of an unset field; BySet is 1.
+    /// A progress step of the copy window.
     /// </summary>
-    public enum UpdateProgress
-    {
-        Standard,
-        BySet
-    }
+    public delegate void UpdateProgress();
 }

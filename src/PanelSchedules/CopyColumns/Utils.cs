@@ -34,8 +34,15 @@ namespace RevitTools.PanelSchedules.CopyColumns
         {
             // Field names and types here must match what LoadOptions reads, such as the bool
             // "RunOnSave".
+            // The schema keeps one GUID, so stored data can be read back.
+            Schema schema = Schema.Lookup(Dataset.RulesGuid);
+            if (schema != null)
+            {
+                return schema;
+            }
+
             SchemaBuilder solidFillGraphicsSchemaBuilder
-                = new SchemaBuilder(Guid.NewGuid());
+                = new SchemaBuilder(Dataset.RulesGuid);
 
             // Public read and write access lets any add-in read or change this data.
             solidFillGraphicsSchemaBuilder.SetReadAccessLevel(AccessLevel.Public);

@@ -66,6 +66,13 @@ namespace RevitTools.PanelSchedules.CopyColumns
         {
             Document.GetFeatureData(Dataset.RulesGuid, out CopyColumnsData);
         }
+
+        private void InitializeControlsManager()
+        {
+            ControlsManager = new ControlsManager();
+            ControlsManager.SetCollection(Collection);
+            CopyColumnsData.ControlsManager = ControlsManager;
+        }
         #endregion
 
         private void SaveRules()
@@ -103,6 +110,7 @@ namespace RevitTools.PanelSchedules.CopyColumns
         {
             CopyColumnsData data = CopyColumnsData.FromXmlFile(filePath);
             CopyColumnsData.Rules = data.Rules;
+            ControlsManager.SetCollection(Collection);
         }
 
         public void SaveToXML(String filePath)
@@ -111,15 +119,15 @@ namespace RevitTools.PanelSchedules.CopyColumns
         }
 
         /// <summary>
-        /// ShowDialog blocks, so copying starts only after the progress window closes. Every
-        /// checked rule is applied to every selected schedule, and then the rules are saved to the
-        /// document.
+        /// The progress window shows while the copy runs. Every checked rule is applied to every
+        /// selected schedule, and then the rules are saved to the document.
         /// </summary>
         public void CopyData()
         {
             ProgressForm form = ProgressForm.Initialize();
+            form.VM_Progress = new VM_Progress() { ControlsManager = ControlsManager };
             form.SetupForm();
-            form.ShowDialog();
+            form.Show();
 
             // The copy runs between DetachEventHandler(false) and DetachEventHandler(true).
             CopyColumnsData.ControlsManager.DetachEventHandler(false);
@@ -145,7 +153,9 @@ namespace RevitTools.PanelSchedules.CopyColumns
             CopyColumnsData.ControlsManager.LoadFromElement();
 
             CopyColumnsData.ControlsManager.DetachEventHandler(true);
+            form.Close();
 
+            CopyColumnsData.RunOnSave = RunOnSave;
             SaveRules();
         }
 
@@ -204,8 +214,7 @@ namespace RevitTools.PanelSchedules.CopyColumns
 
         public void UpdateCollection()
         {
-            Collection.PropertyChanged -= null;
-            Collection.PropertyChanged += null;
+            NotifyPropertyChanged(nameof(Rules));
         }
 
         /// <summary>

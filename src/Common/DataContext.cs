@@ -23,5 +23,13 @@ namespace RevitTools.Common
         {
             NotifyPropertyChanged(string.Empty);
         }
+
+        /// <summary>
+        /// Values the view models share: the number of views the last view list held.
+        /// </summary>
+        public static class Companion
+        {
+            public static int ViewCount;
+        }
     }
 }

@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace RevitTools
 {
@@ -18,6 +19,26 @@ namespace RevitTools
             return type == null
                 ? collector.WhereElementIsNotElementType().ToElements()
                 : collector.OfClass(type).ToElements();
+        }
+
+        /// <summary>
+        /// Alphabetical order of the key in the current culture.
+        /// </summary>
+        public static IOrderedEnumerable<T> OrdAlpha<T>(this IEnumerable<T> source, Func<T, string> key)
+        {
+            return source.OrderBy(key, StringComparer.CurrentCulture);
+        }
+
+        /// <summary>
+        /// The opening's own detail, now pending in ProstupyCacheModel: its instance changed.
+        /// </summary>
+        public static List<PanelOpenings.Openings.ProstupDetail> FindInstersectingProstups(this FamilyInstance fi, Document document)
+        {
+            var pds = new List<PanelOpenings.Openings.ProstupDetail>();
+            if (BIMBI.ProstupyCacheModel.GetProstups(document).TryGetValue(fi.Id, out var pd))
+                pds.Add(pd);
+            BIMBI.ProstupyCacheModel.AddPending(document, pds);
+            return pds;
         }
     }
 }

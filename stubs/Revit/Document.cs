@@ -81,6 +81,30 @@ namespace Autodesk.Revit.DB
         OST_Rooms = -2000160,
         OST_Levels = -2000240,
         OST_Views = -2000279,
+        OST_Lines = -2000051,
+        OST_DuctCurves = -2008000,
+        OST_DuctFitting = -2008010,
+        OST_DuctAccessory = -2008016,
+        OST_DuctTerminal = -2008013,
+        OST_PlaceHolderDucts = -2008160,
+        OST_FlexDuctCurves = -2008020,
+        OST_CableTray = -2008130,
+        OST_CableTrayFitting = -2008126,
+        OST_PipeCurves = -2008044,
+        OST_PipeFitting = -2008049,
+        OST_MechanicalEquipment = -2001140,
+        OST_Viewers = -2000280,
+        OST_StairsRailingBaluster = -2000127,
+        OST_DetailComponents = -2002000,
+        OST_SketchLines = -2000045,
+        OST_Constraints = -2000215,
+        OST_Stairs = -2000120,
+        OST_MEPSpaces = -2003600,
+        OST_Floors = -2000032,
+        OST_GenericModel = -2000151,
+        OST_ShaftOpening = -2000996,
+        OST_ProjectBasePoint = -2001271,
+        OST_SharedBasePoint = -2001272,
     }
 
     public partial class Element
@@ -116,6 +140,13 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         ALL_MODEL_MARK = -1001203,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
+        ROOF_UNDERSIDE_ELEV = -1007109,
+        SYMBOL_ID_PARAM = -1002050,
+        ELEM_TYPE_PARAM = -1002052,
+        ROOM_NAME = -1006901,
+        ROOM_NUMBER = -1006902,
+        BUILDING_NAME = -1012860,
+        HOST_PERIMETER_COMPUTED = -1001105,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -127,12 +158,12 @@ namespace Autodesk.Revit.DB
             Name = name;
             BuiltInParameter = builtInParameter;
             // A project or shared parameter has an id of its own; a built-in one is its enum value.
-            Id = builtInParameter == BuiltInParameter.INVALID ? new ElementId(System.Threading.Interlocked.Increment(ref nextId)) : new ElementId(builtInParameter);
+            OwnId = builtInParameter == BuiltInParameter.INVALID ? new ElementId(System.Threading.Interlocked.Increment(ref nextId)) : new ElementId(builtInParameter);
         }
         static long nextId = 900000;
         public string Name { get; }
         public BuiltInParameter BuiltInParameter { get; }
-        internal ElementId Id { get; }
+        internal ElementId OwnId { get; }
     }
 
     public partial class Parameter
@@ -151,7 +182,7 @@ namespace Autodesk.Revit.DB
         public Element Element { get; internal set; }
         public bool IsReadOnly { get; set; }
         public bool HasValue => value != null;
-        public ElementId Id => Definition.Id;
+        public ElementId Id => Definition is InternalDefinition d ? d.Id : Definition.OwnId;
 
         public string AsString() => value as string;
         public double AsDouble() => value is double d ? d : 0;

@@ -20,12 +20,6 @@ namespace Autodesk.Revit.DB
         public ElementId GetTypeId() => TypeId;
     }
 
-    public partial class Transaction
-    {
-        public TransactionStatus Start(string name) => Start();
-        public TransactionStatus GetStatus() => status;
-    }
-
     public partial class Parameter
     {
         /// <summary>Sets a number from its display text (invariant digits, no units).</summary>
@@ -43,18 +37,6 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class FilteredElementCollector
-    {
-        /// <summary>The elements a view shows: a schedule lists the elements of its category.</summary>
-        public FilteredElementCollector(Document document, ElementId viewId)
-        {
-            var view = (View)document.GetElement(viewId);
-            elements = view is ViewSchedule schedule
-                ? schedule.ScheduledElements().ToList()
-                : document.Elements.Where(e => !(e is View) && !view.IsHidden(e.Id)).ToList();
-        }
-    }
-
     public partial class Definition
     {
         /// <summary>Stand-in only: the parameter's type (the API before 2022).</summary>
@@ -68,20 +50,6 @@ namespace Autodesk.Revit.DB
         /// <summary>Stand-in only: the picture the type holds.</summary>
         public System.Drawing.Bitmap Image { get; set; }
         public System.Drawing.Bitmap GetImage() => Image;
-    }
-
-    public partial class CategorySet : IEnumerable<Category>
-    {
-        readonly List<Category> categories = new List<Category>();
-        public bool Insert(Category category)
-        {
-            if (categories.Contains(category)) return false;
-            categories.Add(category);
-            return true;
-        }
-        public int Size => categories.Count;
-        public IEnumerator<Category> GetEnumerator() => categories.GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public partial class Instance : Element { }
@@ -298,61 +266,28 @@ namespace Autodesk.Revit.DB
     }
 }
 
+
 namespace Autodesk.Revit.DB.ExtensibleStorage
 {
-    public enum AccessLevel { Public = 1, Vendor = 2, Application = 3 }
-
-    /// <summary>Schemas live for the session, by GUID, as in Revit.</summary>
     public partial class Schema
     {
-        static readonly Dictionary<Guid, Schema> schemas = new Dictionary<Guid, Schema>();
-        internal Schema(Guid guid, string name, IEnumerable<string> fieldNames)
-        {
-            GUID = guid;
-            SchemaName = name;
-            FieldNames = fieldNames.ToList();
-        }
-        public Guid GUID { get; }
-        public string SchemaName { get; }
-        internal List<string> FieldNames { get; }
-        public static Schema Lookup(Guid guid) => schemas.TryGetValue(guid, out var schema) ? schema : null;
-        internal static Schema Register(Schema schema)
-        {
-            if (schemas.ContainsKey(schema.GUID))
-                throw new Exceptions.ArgumentException("A schema with this GUID already exists.");
-            return schemas[schema.GUID] = schema;
-        }
+        public string Documentation { get; internal set; }
     }
 
     public partial class SchemaBuilder
     {
-        readonly Guid guid;
-        readonly List<string> fields = new List<string>();
-        string name = "";
-        public SchemaBuilder(Guid guid) { this.guid = guid; }
-        public SchemaBuilder SetReadAccessLevel(AccessLevel level) => this;
-        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) => this;
-        public SchemaBuilder SetVendorId(string vendorId) => this;
-        public SchemaBuilder SetDocumentation(string documentation) => this;
-        public SchemaBuilder SetSchemaName(string schemaName) { name = schemaName; return this; }
-        public SchemaBuilder AddSimpleField(string fieldName, Type type) { fields.Add(fieldName); return this; }
-        public Schema Finish() => Schema.Register(new Schema(guid, name, fields));
+        public void SetDocumentation(string documentation) => schema.Documentation = documentation;
+
+        public FieldBuilder AddSimpleField(string name, Type type)
+        {
+            schema.fields.Add(new Field(name, type));
+            return new FieldBuilder();
+        }
     }
 
     public partial class Entity
     {
-        readonly Dictionary<string, object> values = new Dictionary<string, object>();
-        public Entity() { }
-        public Entity(Schema schema) { Schema = schema; }
-        public Schema Schema { get; }
-        public bool IsValid() => Schema != null;
-        public T Get<T>(string fieldName) => values.TryGetValue(fieldName, out var value) ? (T)value : default(T);
-        public void Set<T>(string fieldName, T value)
-        {
-            if (Schema == null || !Schema.FieldNames.Contains(fieldName))
-                throw new Exceptions.ArgumentException("The field is not in the entity's schema.");
-            values[fieldName] = value;
-        }
+        public T Get<T>(string fieldName) => Get<T>(fieldName, null);
     }
 
     /// <summary>An element that only carries entities.</summary>
@@ -368,52 +303,11 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
 namespace Autodesk.Revit.DB
 {
-    public partial class Element
-    {
-        readonly Dictionary<Guid, ExtensibleStorage.Entity> entities = new Dictionary<Guid, ExtensibleStorage.Entity>();
-
-        public ExtensibleStorage.Entity GetEntity(ExtensibleStorage.Schema schema) =>
-            entities.TryGetValue(schema.GUID, out var entity) ? entity : new ExtensibleStorage.Entity();
-
-        public void SetEntity(ExtensibleStorage.Entity entity)
-        {
-            Document?.CheckModifiable();
-            entities[entity.Schema.GUID] = entity;
-        }
-    }
-}
-
-namespace Autodesk.Revit.DB
-{
-    public partial class Document
-    {
-        BindingMap parameterBindings;
-        ApplicationServices.Application application;
-
-        public ApplicationServices.Application Application
-        {
-            get => application ?? (application = new ApplicationServices.Application());
-            set => application = value;
-        }
-
-        /// <summary>Which categories each project or shared parameter is bound to.</summary>
-        public BindingMap ParameterBindings => parameterBindings ?? (parameterBindings = new BindingMap(this));
-    }
-
     public partial class Category
     {
         public static Category GetCategory(Document document, ElementId categoryId) =>
             document.Elements.Select(e => e.Category).FirstOrDefault(c => c != null && c.Id == categoryId)
             ?? (Enum.IsDefined(typeof(BuiltInCategory), categoryId.Value) ? new Category((BuiltInCategory)categoryId.Value, ((BuiltInCategory)categoryId.Value).ToString()) : null);
-    }
-
-    public partial class ForgeTypeId : IEquatable<ForgeTypeId>
-    {
-        public ForgeTypeId(string typeId) { TypeId = typeId ?? ""; }
-        public string TypeId { get; }
-        public bool Equals(ForgeTypeId other) => !(other is null) && other.TypeId == TypeId;
-        public override bool Equals(object obj) => Equals(obj as ForgeTypeId);
-        public override int GetHashCode() => TypeId.GetHashCode();
     }
 
     public static partial class SpecTypeId
@@ -433,123 +327,28 @@ namespace Autodesk.Revit.DB
         public Guid GUID { get; set; } = Guid.NewGuid();
     }
 
-    public partial class ExternalDefinition : Definition
+    public partial class Definitions
     {
-        public ExternalDefinition(string name, Guid guid) : base(name) { GUID = guid; }
-        public Guid GUID { get; }
-    }
+        [System.Runtime.CompilerServices.IndexerName("ItemByName")]
+        public Definition this[string name] => get_Item(name);
 
-    public partial class Definitions : IEnumerable<Definition>
-    {
-        readonly List<Definition> items = new List<Definition>();
-        public Definition this[string name] => items.FirstOrDefault(d => d.Name == name);
         public Definition Create(ExternalDefinitionCreationOptions options)
         {
-            var definition = new ExternalDefinition(options.Name, options.GUID);
+            var definition = new ExternalDefinition(options.Name, options.GUID, options.DataType) { UserModifiable = options.UserModifiable };
             items.Add(definition);
             return definition;
         }
-        public IEnumerator<Definition> GetEnumerator() => items.GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public partial class DefinitionGroup
+    public partial class DefinitionGroups
     {
-        public DefinitionGroup(string name) { Name = name; }
-        public string Name { get; }
-        public Definitions Definitions { get; } = new Definitions();
-    }
-
-    public partial class DefinitionGroups : IEnumerable<DefinitionGroup>
-    {
-        readonly List<DefinitionGroup> items = new List<DefinitionGroup>();
-        public DefinitionGroup this[string name] => items.FirstOrDefault(g => g.Name == name);
-        public DefinitionGroup Create(string name)
-        {
-            var group = new DefinitionGroup(name);
-            items.Add(group);
-            return group;
-        }
-        public IEnumerator<DefinitionGroup> GetEnumerator() => items.GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
-    }
-
-    /// <summary>The shared parameter file, held in memory.</summary>
-    public partial class DefinitionFile
-    {
-        public DefinitionGroups Groups { get; } = new DefinitionGroups();
-    }
-
-    public partial class Binding { }
-
-    public partial class ElementBinding : Binding
-    {
-        public ElementBinding(CategorySet categories) { Categories = categories; }
-        public CategorySet Categories { get; set; }
-    }
-
-    public partial class InstanceBinding : ElementBinding
-    {
-        public InstanceBinding(CategorySet categories) : base(categories) { }
-    }
-
-    /// <summary>Binding a shared parameter puts its element into the document and the parameter on the bound elements.</summary>
-    public partial class BindingMap
-    {
-        readonly Document document;
-        readonly Dictionary<Definition, Binding> entries = new Dictionary<Definition, Binding>();
-        internal BindingMap(Document document) { this.document = document; }
-
-        public bool Insert(Definition key, Binding item)
-        {
-            document.CheckModifiable();
-            if (entries.ContainsKey(key)) return false;
-            entries[key] = item;
-            if (key is ExternalDefinition external && SharedParameterElement.Lookup(document, external.GUID) == null)
-                document.AddElement(new SharedParameterElement(external));
-            var categories = (item as ElementBinding)?.Categories?.Select(c => c.Id).ToList() ?? new List<ElementId>();
-            foreach (var element in document.Elements.Where(e => !(e is ElementType) && e.Category != null && categories.Contains(e.Category.Id)).ToList())
-                element.AddParameter(new Parameter(key, StorageType.String));
-            return true;
-        }
-    }
-
-    public enum BuiltInParameterGroup : long { INVALID = -1, PG_DATA = -5000100 }
-
-    public partial class BindingMap
-    {
-        public bool Insert(Definition key, Binding item, BuiltInParameterGroup parameterGroup) => Insert(key, item);
-
-        public bool Remove(Definition key)
-        {
-            document.CheckModifiable();
-            return entries.Remove(key);
-        }
-    }
-
-    public partial class Document
-    {
-        /// <summary>Stand-in only: whether it is a family document, and its file.</summary>
-        public bool IsFamilyDocument { get; set; }
-        public string PathName { get; set; } = "";
-
-        /// <summary>Saving tells the application first (DocumentSaving), as Revit does.</summary>
-        public void Save()
-        {
-            Application.RaiseDocumentSaving(new Events.DocumentSavingEventArgs(this));
-        }
-    }
-
-    public partial class AddInId
-    {
-        public AddInId(Guid guid) { GUID = guid; }
-        public Guid GUID { get; }
+        [System.Runtime.CompilerServices.IndexerName("ItemByName")]
+        public DefinitionGroup this[string name] => get_Item(name);
     }
 
     public partial class SharedParameterElement : Element
     {
-        internal SharedParameterElement(ExternalDefinition definition) { Name = definition.Name; GuidValue = definition.GUID; }
-        public Guid GuidValue { get; }
+        public Guid GuidValue { get; set; }
         public static SharedParameterElement Lookup(Document document, Guid guid) =>
             document.Elements.OfType<SharedParameterElement>().FirstOrDefault(e => e.GuidValue == guid);
     }
@@ -567,18 +366,6 @@ namespace Autodesk.Revit.DB.Events
     {
         public DocumentSavingEventArgs(Document document) : base(document) { }
     }
-
-    public partial class DocumentClosingEventArgs : RevitAPIPreDocEventArgs
-    {
-        public DocumentClosingEventArgs(Document document) : base(document) { }
-    }
-
-    public partial class DocumentChangedEventArgs : EventArgs
-    {
-        public DocumentChangedEventArgs(Document document) { Document = document; }
-        public Document GetDocument() => Document;
-        internal Document Document { get; }
-    }
 }
 
 namespace Autodesk.Revit.ApplicationServices
@@ -587,35 +374,5 @@ namespace Autodesk.Revit.ApplicationServices
     {
         public event EventHandler<DB.Events.DocumentSavingEventArgs> DocumentSaving;
         internal void RaiseDocumentSaving(DB.Events.DocumentSavingEventArgs e) => DocumentSaving?.Invoke(this, e);
-
-        /// <summary>Stand-in only: the open documents.</summary>
-        public DB.DocumentSet Documents { get; } = new DB.DocumentSet();
-
-        public Creation.Application Create { get; } = new Creation.Application();
-
-        /// <summary>Stand-in only: the shared parameter file Revit is set to, if any.</summary>
-        public DB.DefinitionFile SharedParameterFile { get; set; }
-        public DB.DefinitionFile OpenSharedParameterFile() => SharedParameterFile;
-    }
-}
-
-namespace Autodesk.Revit.Creation
-{
-    public partial class Application
-    {
-        public DB.CategorySet NewCategorySet() => new DB.CategorySet();
-        public DB.InstanceBinding NewInstanceBinding(DB.CategorySet categories) => new DB.InstanceBinding(categories);
-    }
-}
-
-namespace Autodesk.Revit.DB
-{
-    public partial class DocumentSet : IEnumerable<Document>
-    {
-        readonly List<Document> documents = new List<Document>();
-        public bool Insert(Document document) { if (documents.Contains(document)) return false; documents.Add(document); return true; }
-        public int Size => documents.Count;
-        public IEnumerator<Document> GetEnumerator() => documents.GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -79,7 +79,6 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public enum ParameterType { Invalid, Text, Integer, Number, Length }
 
     public partial class FamilyManager
     {

@@ -151,6 +151,31 @@ namespace RevitTools.Tests
         }
     }
 
+    public class UnitsTests
+    {
+        static Parameter Flow(BuiltInParameter parameter, string value) =>
+            new Parameter(new Definition(parameter.ToString(), parameter), StorageType.String, value);
+
+        [Fact]
+        public void FlowTextIsTheSupplyElseTheExhaustFlowElseFamilyAndTypeAndVelocityIsReadForDucts()
+        {
+            var model = new MepModel();
+            model.RoundDuct.AddParameter(Flow(BuiltInParameter.RBS_EXHAUST_FLOW_PARAM, "200 m3/h"));
+            model.RoundDuct.AddParameter(Flow(BuiltInParameter.RBS_SUPPLY_FLOW_PARAM, "300 m3/h"));
+            model.RoundDuct.AddParameter(Flow(BuiltInParameter.RBS_VELOCITY, "2 m/s"));
+            model.RectangularDuct.AddParameter(Flow(BuiltInParameter.RBS_EXHAUST_FLOW_PARAM, "150 m3/h"));
+            model.Pipe1.AddParameter(Flow(BuiltInParameter.ELEM_FAMILY_AND_TYPE_PARAM, "Pipe: Steel"));
+            model.Pipe1.AddParameter(Flow(BuiltInParameter.RBS_VELOCITY, "1 m/s"));
+
+            Assert.Equal("300 m3/h", PanelParametersMEP.Units.SmallClasses.GetUnitForElement(model.RoundDuct));
+            Assert.Equal("150 m3/h", PanelParametersMEP.Units.SmallClasses.GetUnitForElement(model.RectangularDuct));
+            Assert.Equal("Pipe: Steel", PanelParametersMEP.Units.SmallClasses.GetUnitForElement(model.Pipe1));
+            Assert.Equal("", PanelParametersMEP.Units.SmallClasses.GetUnitForElement(model.Pipe2));
+            Assert.Equal("2 m/s", PanelParametersMEP.Units.SmallClasses.GetUnitForDuctCurvesCategory(model.RoundDuct));
+            Assert.Equal("", PanelParametersMEP.Units.SmallClasses.GetUnitForDuctCurvesCategory(model.Pipe1));
+        }
+    }
+
     public class DuctDescriptionTests
     {
         static readonly ElementId RoundTag = new ElementId(1L), RectangularTag = new ElementId(2L);

@@ -288,9 +288,11 @@ namespace RevitTools.Tests
             AssertRefused(() => new PanelParametersMEP.Units.VM_Jednotky());
             AssertRefused(() => new PanelParametersMEP.RouteLength.Command());
             AssertRefused(() => PanelParametersMEP.RouteLength.Service.Start(model.App));
-            var routeLength = new PanelParametersMEP.RouteLength.RouteLength(model.App.ActiveUIDocument, model.Document);
-            model.App.ActiveUIDocument.Selection.ElementsToPick.AddRange(model.Curves.Select(c => c.Id));
-            Assert.Equal("Command undone by user.", routeLength.InitContent());
+            var routeLength = new PanelParametersMEP.RouteLength.RouteLength(model.App.ActiveUIDocument, model.Document)
+            {
+                IdElements = model.Curves.Select(c => c.Id).ToList()
+            };
+            AssertRefused(() => routeLength.GetContent());
         }
     }
 }

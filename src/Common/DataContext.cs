@@ -43,5 +43,13 @@ namespace RevitTools.Common
             if (Errors.Remove(propertyName))
                 NotifyPropertyChanged(nameof(HasError));
         }
+
+        /// <summary>
+        /// Values the view models share: the number of views the last view list held.
+        /// </summary>
+        public static class Companion
+        {
+            public static int ViewCount;
+        }
     }
 }

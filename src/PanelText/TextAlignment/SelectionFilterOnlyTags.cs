@@ -12,7 +12,7 @@ namespace RevitTools.PanelText.TextAlignment
         /// </summary>
         public bool AllowElement(Element elem)
         {
-            return true;
+            return elem is IndependentTag;
         }
 
         public bool AllowReference(Reference reference, XYZ position)

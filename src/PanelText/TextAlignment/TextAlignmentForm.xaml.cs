@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -23,6 +24,12 @@ namespace RevitTools.PanelText.TextAlignment
         public SelectedEl selectedEl;
 
         public double Odsazeni;
+        public bool kolmo;
+        public bool podel;
+        /// <summary>
+        /// 0 start, 1 centre, 2 end.
+        /// </summary>
+        public int zarovnaniNa;
 
         public TextAlignmentForm()
         {
@@ -33,6 +40,10 @@ namespace RevitTools.PanelText.TextAlignment
         public void Start(Element el)
         {
             // logika tlačítek v UI podle vstupu elementu
+            selectedEl = el is TextNote ? SelectedEl.TextNote : el is IndependentTag ? SelectedEl.IndependentTag : SelectedEl.DetailLine;
+            rb_kolmo.IsChecked = true;
+            rb_1.IsChecked = true;
+            txb_velikost.Text = "0";
         }
 
         /// <summary>
@@ -41,13 +52,12 @@ namespace RevitTools.PanelText.TextAlignment
         /// </summary>
         private void NumberValidationTextBox(object sender, TextCompositionEventArgs e)
         {
-
+            e.Handled = !DoubleCharChecker(txb_velikost.Text + e.Text);
         }
 
         private bool DoubleCharChecker(string str)
         {
-
-            return true;
+            return str == "-" || double.TryParse(str.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out _);
         }
 
         #region UI
@@ -58,28 +68,41 @@ namespace RevitTools.PanelText.TextAlignment
         private void btnStorno_Click(object sender, RoutedEventArgs e)
         {
             // zavření okna
+            pokracovat = false;
+            Close();
         }
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            // tlačítko vyvolání 
+            // tlačítko vyvolání: the offset is typed in millimetres, the model is in feet
+            if (!double.TryParse(txb_velikost.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out double millimetres))
+                millimetres = 0;
+            Odsazeni = millimetres / 304.8;
+            pokracovat = true;
+            Close();
         }
 
         private void rb_1_Checked(object sender, RoutedEventArgs e)
         {
             // Začátek smeru
+            zarovnaniNa = 0;
         }
         private void rb_2_Checked(object sender, RoutedEventArgs e)
         {
             // Centrum smeru
+            zarovnaniNa = 1;
         }
         private void rb_3_Checked(object sender, RoutedEventArgs e)
         {
             // Konec smeru
+            zarovnaniNa = 2;
         }
         private void rb_podel_Checked(object sender, RoutedEventArgs e)
         {
             // Zarovnání podél
+            podel = true;
+            kolmo = false;
+            rb_kolmo.IsChecked = false;
         }
         /// <summary>
         /// Kolmo and Podél are check boxes, not a radio group, so both can be on; unchecking raises
@@ -88,6 +111,9 @@ namespace RevitTools.PanelText.TextAlignment
         private void rb_kolmo_Checked(object sender, RoutedEventArgs e)
         {
             // Zarovnání kolmé
+            kolmo = true;
+            podel = false;
+            rb_podel.IsChecked = false;
         }
 
         #endregion

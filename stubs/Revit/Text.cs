@@ -1,0 +1,55 @@
+// Stand-in for Revit's API (text notes, moving annotations, picks with a filter), written from this project's calls.
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.UI.Selection;
+
+namespace Autodesk.Revit.DB
+{
+    public partial class TextElement : Element
+    {
+        public XYZ Coord { get; set; } = XYZ.Zero;
+        public string Text { get; set; } = "";
+    }
+
+    public partial class TextNote : TextElement
+    {
+        internal override void MoveBy(XYZ translation)
+        {
+            Coord = Coord + translation;
+            if (BoundingBox != null)
+                BoundingBox = new BoundingBoxXYZ { Min = BoundingBox.Min + translation, Max = BoundingBox.Max + translation };
+        }
+    }
+
+    public partial class IndependentTag
+    {
+        internal override void MoveBy(XYZ translation)
+        {
+            TagHeadPosition = TagHeadPosition + translation;
+            if (BoundingBox != null)
+                BoundingBox = new BoundingBoxXYZ { Min = BoundingBox.Min + translation, Max = BoundingBox.Max + translation };
+        }
+    }
+
+    public partial class View
+    {
+        public XYZ RightDirection { get; set; } = XYZ.BasisX;
+        public XYZ UpDirection { get; set; } = XYZ.BasisY;
+    }
+
+    public partial class Document
+    {
+        public Element GetElement(Reference reference) => GetElement(reference.ElementId);
+    }
+}
+
+namespace Autodesk.Revit.UI.Selection
+{
+    using Autodesk.Revit.DB;
+
+    public partial class Selection
+    {
+        /// <summary>The pick the test set; the stand-in does not ask the filter.</summary>
+        public Reference PickObject(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt) => PickObject(objectType);
+    }
+}

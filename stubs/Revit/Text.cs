@@ -53,3 +53,39 @@ namespace Autodesk.Revit.UI.Selection
         public Reference PickObject(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt) => PickObject(objectType);
     }
 }
+
+namespace Autodesk.Revit.DB
+{
+    public enum MaterialFunctionAssignment { None, Structure, Substrate, Insulation, Finish1, Finish2, Membrane, StructuralDeck }
+
+    public partial class Material : Element { }
+
+    public partial class CompoundStructureLayer
+    {
+        public CompoundStructureLayer(double width, MaterialFunctionAssignment function, ElementId materialId)
+        {
+            Width = width;
+            Function = function;
+            MaterialId = materialId;
+        }
+        public double Width { get; set; }
+        public MaterialFunctionAssignment Function { get; set; }
+        public ElementId MaterialId { get; set; }
+    }
+
+    /// <summary>The layers of a wall, floor, roof or ceiling type, outside first.</summary>
+    public partial class CompoundStructure
+    {
+        readonly List<CompoundStructureLayer> layers;
+        public CompoundStructure(IList<CompoundStructureLayer> layers) { this.layers = layers.ToList(); }
+        public IList<CompoundStructureLayer> GetLayers() => layers.ToList();
+        public static CompoundStructure CreateSimpleCompoundStructure(IList<CompoundStructureLayer> layers) => new CompoundStructure(layers);
+    }
+
+    public partial class HostObjAttributes : ElementType
+    {
+        CompoundStructure structure;
+        public CompoundStructure GetCompoundStructure() => structure;
+        public void SetCompoundStructure(CompoundStructure compoundStructure) { Document?.CheckModifiable(); structure = compoundStructure; }
+    }
+}

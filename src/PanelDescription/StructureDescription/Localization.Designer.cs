@@ -24,7 +24,11 @@ namespace RevitTools.PanelDescription.StructureDescription {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("RevitTools.PanelDescription.StructureDescription.Localization", typeof(Localization).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
             }
         }
         
@@ -35,9 +39,10 @@ namespace RevitTools.PanelDescription.StructureDescription {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
             }
         }
         
@@ -45,7 +50,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         ///   Looks up a localized string similar to Otevírá pop-up okno, kde je možné volat okna Popisu skladby a Přednastavení.</summary>
         public static string Description {
             get {
-                return null;
+                return ResourceManager.GetString("Description", resourceCulture);
             }
         }
         
@@ -53,7 +58,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         ///   Looks up a localized string similar to Popis skladby.</summary>
         public static string Popis_skladby {
             get {
-                return null;
+                return ResourceManager.GetString("Popis_skladby", resourceCulture);
             }
         }
         
@@ -61,7 +66,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         ///   Looks up a localized string similar to Text štítku.</summary>
         public static string Popis_skladby_DialogHeadLine {
             get {
-                return null;
+                return ResourceManager.GetString("Popis_skladby_DialogHeadLine", resourceCulture);
             }
         }
         
@@ -70,7 +75,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string Popis_skladby_Msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("Popis_skladby_Msg1", resourceCulture);
             }
         }
         
@@ -81,7 +86,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string Popis_skladby_Msg2 {
             get {
-                return null;
+                return ResourceManager.GetString("Popis_skladby_Msg2", resourceCulture);
             }
         }
         
@@ -90,7 +95,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string Popis_skladby_Msg3 {
             get {
-                return null;
+                return ResourceManager.GetString("Popis_skladby_Msg3", resourceCulture);
             }
         }
         
@@ -100,7 +105,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string Popis_skladby_Msg4 {
             get {
-                return null;
+                return ResourceManager.GetString("Popis_skladby_Msg4", resourceCulture);
             }
         }
         
@@ -109,7 +114,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string Popis_skladby_promt {
             get {
-                return null;
+                return ResourceManager.GetString("Popis_skladby_promt", resourceCulture);
             }
         }
         
@@ -118,7 +123,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string Popis_skladby_Setup {
             get {
-                return null;
+                return ResourceManager.GetString("Popis_skladby_Setup", resourceCulture);
             }
         }
         
@@ -127,7 +132,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string Save {
             get {
-                return null;
+                return ResourceManager.GetString("Save", resourceCulture);
             }
         }
         
@@ -136,7 +141,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string Setup_PS_help {
             get {
-                return null;
+                return ResourceManager.GetString("Setup_PS_help", resourceCulture);
             }
         }
         
@@ -145,7 +150,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string Setup_PS_msg1 {
             get {
-                return null;
+                return ResourceManager.GetString("Setup_PS_msg1", resourceCulture);
             }
         }
         
@@ -154,7 +159,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string TextReplace_co_jsou_reg {
             get {
-                return null;
+                return ResourceManager.GetString("TextReplace_co_jsou_reg", resourceCulture);
             }
         }
         
@@ -163,7 +168,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string TextReplace_nahradit_cim {
             get {
-                return null;
+                return ResourceManager.GetString("TextReplace_nahradit_cim", resourceCulture);
             }
         }
         
@@ -172,7 +177,7 @@ namespace RevitTools.PanelDescription.StructureDescription {
         /// </summary>
         public static string TextReplace_regularni_vyraz {
             get {
-                return null;
+                return ResourceManager.GetString("TextReplace_regularni_vyraz", resourceCulture);
             }
         }
     }

@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
-using RevitTools.PanelDescription.ArrowInStairs.Properties;
+
 
 namespace RevitTools.PanelDescription.StructureDescription
 {
@@ -11,8 +11,8 @@ namespace RevitTools.PanelDescription.StructureDescription
         /// </summary>
         public bool AllowElement(Element elem)
         {
-            // Every element passes, whatever its category.
-            return true;
+            // Walls, floors, roofs and ceilings: the elements whose type has layers.
+            return elem is HostObject;
         }
         /// <summary>
         /// ISelectionFilter interface implementation

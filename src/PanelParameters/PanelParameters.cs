@@ -55,6 +55,20 @@ namespace RevitTools.PanelParameters
             Style = ButtonStyle.Stacked
         };
 
+        public static FeatureData ElementID = new FeatureData
+        {
+            ID = 96,
+            Name = "ElementID",
+            Text = Internal.Buttons.Localization.BtnElementID,
+            ToolTip = "Element-ID in Parameter schreiben",
+            Description = "Schreibt die ID jedes Elements in einen Parameter.",
+            CommandPath = "RevitTools.PanelParameters.ElementID.Command",
+            HashTag = "#ElementID",
+            ImageName = "ElementID.png",
+            RequiredLicenseType = LicenseType.Free,
+            Style = ButtonStyle.Stacked
+        };
+
         public static FeatureData ElementLevel = new FeatureData
         {
             ID = 80,
@@ -115,6 +129,7 @@ namespace RevitTools.PanelParameters
                 {
                     Coordinates,
                     Doors,
+                    ElementID,
                     ElementLevel,
                     FloorPerimeter,
                     ItemPlacement

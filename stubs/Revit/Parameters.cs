@@ -31,6 +31,45 @@ namespace Autodesk.Revit.DB
 
     public partial class Instance : Element { }
 
+    public partial class Element
+    {
+        public bool CanBeHidden(View view) => Category != null && !(this is View);
+    }
+
+    public partial class Category
+    {
+        public bool AllowsBoundParameters { get; set; } = true;
+    }
+
+    /// <summary>
+    /// The document's settings (Revit's Settings, named apart here: files that import both this
+    /// namespace and the project's Properties would find two Settings). Its categories are those of
+    /// the document's elements.
+    /// </summary>
+    public partial class DocumentSettings
+    {
+        readonly Document document;
+        internal DocumentSettings(Document document) { this.document = document; }
+        public CategoryNameMap Categories => new CategoryNameMap(document.Elements.Select(e => e.Category).Where(c => c != null)
+            .GroupBy(c => c.Id).Select(g => g.First()));
+    }
+
+    public partial class CategoryNameMap : IEnumerable<Category>
+    {
+        readonly List<Category> categories;
+        internal CategoryNameMap(IEnumerable<Category> categories) { this.categories = categories.ToList(); }
+        public int Size => categories.Count;
+        public IEnumerator<Category> GetEnumerator() => categories.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public partial class ElementIsElementTypeFilter : ElementQuickFilter
+    {
+        readonly bool inverted;
+        public ElementIsElementTypeFilter(bool inverted = false) { this.inverted = inverted; }
+        public override bool PassesElement(Element element) => (element is ElementType) != inverted;
+    }
+
     public partial class FamilyInstance : Instance
     {
         public Element Host { get; set; }
@@ -151,6 +190,7 @@ namespace Autodesk.Revit.DB
     public partial class Document
     {
         public BindingMap ParameterBindings { get; } = new BindingMap();
+        public DocumentSettings Settings => new DocumentSettings(this);
     }
     public partial class Wall : HostObject { }
     public partial class Phase : Element { }
@@ -186,6 +226,10 @@ namespace Autodesk.Revit.DB
 
     public partial class Document
     {
+        readonly Units units = new Units();
+        public Units GetUnits() => units;
+        public ProjectLocation ActiveProjectLocation { get; set; } = new ProjectLocation();
+
         public void Regenerate() { }
 
         /// <summary>The room whose bounding box holds the point.</summary>
@@ -199,6 +243,101 @@ namespace Autodesk.Revit.DB
     public partial class XYZ
     {
         public XYZ Add(XYZ source) => this + source;
+        public XYZ Subtract(XYZ source) => this - source;
+        public double DotProduct(XYZ source) => X * source.X + Y * source.Y + Z * source.Z;
+        public XYZ CrossProduct(XYZ source) => new XYZ(Y * source.Z - Z * source.Y, Z * source.X - X * source.Z, X * source.Y - Y * source.X);
+        public double AngleTo(XYZ source) => Math.Atan2(CrossProduct(source).GetLength(), DotProduct(source));
+        public static XYZ operator /(XYZ a, double d) => new XYZ(a.X / d, a.Y / d, a.Z / d);
+    }
+
+    public partial class Transform
+    {
+        /// <summary>A rotation by the angle about the axis through the point (Rodrigues' formula).</summary>
+        public static Transform CreateRotation(XYZ axis, double angle) => CreateRotationAtPoint(axis, angle, XYZ.Zero);
+
+        public static Transform CreateRotationAtPoint(XYZ axis, double angle, XYZ origin)
+        {
+            var k = axis.Normalize();
+            XYZ Rotate(XYZ v) => v * Math.Cos(angle) + k.CrossProduct(v) * Math.Sin(angle) + k * (k.DotProduct(v) * (1 - Math.Cos(angle)));
+            var rotation = Identity;
+            rotation.BasisX = Rotate(XYZ.BasisX);
+            rotation.BasisY = Rotate(XYZ.BasisY);
+            rotation.BasisZ = Rotate(XYZ.BasisZ);
+            rotation.Origin = origin - rotation.OfVector(origin);
+            return rotation;
+        }
+    }
+
+    /// <summary>The project base point and the survey point: where they stand in the shared coordinates.</summary>
+    public partial class BasePoint : Element
+    {
+        public bool IsShared { get; set; }
+        public XYZ SharedPosition { get; set; } = XYZ.Zero;
+        public XYZ Position { get; set; } = XYZ.Zero;
+    }
+
+    public partial class ProjectLocation : Element
+    {
+        /// <summary>Stand-in only: the transform from internal to shared coordinates.</summary>
+        public Transform TotalTransform { get; set; } = Transform.Identity;
+        public Transform GetTotalTransform() => TotalTransform;
+    }
+
+    public partial class LocationCurve : Location
+    {
+        public LocationCurve(Curve curve) { Curve = curve; }
+        public Curve Curve { get; set; }
+    }
+
+    public partial class ForgeTypeId : IEquatable<ForgeTypeId>
+    {
+        public ForgeTypeId(string typeId) { TypeId = typeId; }
+        public string TypeId { get; }
+        public bool Equals(ForgeTypeId other) => other?.TypeId == TypeId;
+        public override bool Equals(object obj) => Equals(obj as ForgeTypeId);
+        public override int GetHashCode() => TypeId.GetHashCode();
+    }
+
+    public static partial class UnitTypeId
+    {
+        public static ForgeTypeId Meters { get; } = new ForgeTypeId("autodesk.unit.unit:meters-1.0.1");
+        public static ForgeTypeId Centimeters { get; } = new ForgeTypeId("autodesk.unit.unit:centimeters-1.0.1");
+        public static ForgeTypeId Millimeters { get; } = new ForgeTypeId("autodesk.unit.unit:millimeters-1.0.1");
+        public static ForgeTypeId Feet { get; } = new ForgeTypeId("autodesk.unit.unit:feet-1.0.1");
+    }
+
+    public static partial class SpecTypeId
+    {
+        public static ForgeTypeId Length { get; } = new ForgeTypeId("autodesk.spec.aec:length-2.0.0");
+    }
+
+    public static partial class UnitUtils
+    {
+        static readonly Dictionary<ForgeTypeId, double> perMetre = new Dictionary<ForgeTypeId, double>
+        {
+            { UnitTypeId.Meters, 1 }, { UnitTypeId.Centimeters, 100 }, { UnitTypeId.Millimeters, 1000 }, { UnitTypeId.Feet, 1 / 0.3048 },
+        };
+
+        public static double Convert(double value, ForgeTypeId from, ForgeTypeId to) => value / perMetre[from] * perMetre[to];
+        public static double ConvertFromInternalUnits(double value, ForgeTypeId to) => Convert(value, UnitTypeId.Feet, to);
+        public static double ConvertToInternalUnits(double value, ForgeTypeId from) => Convert(value, from, UnitTypeId.Feet);
+    }
+
+    public partial class FormatOptions
+    {
+        public FormatOptions(ForgeTypeId unitTypeId) { UnitTypeId = unitTypeId; }
+        ForgeTypeId UnitTypeId { get; set; }
+        public ForgeTypeId GetUnitTypeId() => UnitTypeId;
+        public void SetUnitTypeId(ForgeTypeId unitTypeId) => UnitTypeId = unitTypeId;
+    }
+
+    /// <summary>The document's display units: one format per spec, metres for lengths unless set.</summary>
+    public partial class Units
+    {
+        readonly Dictionary<ForgeTypeId, FormatOptions> formats = new Dictionary<ForgeTypeId, FormatOptions>();
+        public FormatOptions GetFormatOptions(ForgeTypeId specTypeId) =>
+            formats.TryGetValue(specTypeId, out var options) ? options : formats[specTypeId] = new FormatOptions(UnitTypeId.Meters);
+        public void SetFormatOptions(ForgeTypeId specTypeId, FormatOptions options) => formats[specTypeId] = options;
     }
 
     public abstract partial class Location { }
@@ -309,6 +448,7 @@ namespace Autodesk.Revit.DB
         }
 
         public FilteredElementCollector OfCategory(BuiltInCategory category) => WherePasses(new ElementCategoryFilter(category));
+        public FilteredElementCollector OfCategoryId(ElementId categoryId) => WherePasses(new ElementCategoryFilter(categoryId));
         public FilteredElementCollector WherePasses(ElementFilter filter) { elements = elements.Where(filter.PassesElement); return this; }
         public ICollection<ElementId> ToElementIds() => elements.Select(e => e.Id).ToList();
         public Element FirstElement() => elements.FirstOrDefault();
@@ -524,6 +664,7 @@ namespace Autodesk.Revit.DB
     public partial class Reference
     {
         public Reference(ElementId elementId) { ElementId = elementId; }
+        public Reference(Element element) : this(element.Id) { }
         public ElementId ElementId { get; }
     }
 }

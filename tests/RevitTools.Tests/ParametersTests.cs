@@ -134,4 +134,69 @@ namespace RevitTools.Tests
             Assert.Single(PanelParameters.FloorPerimeter.Command.WarningBuilder.ParametersFailedToSet);
         }
     }
+
+    public class CoordinatesTests
+    {
+        /// <summary>
+        /// The command and the classes that compute and write the coordinates validate their licence,
+        /// which the licence client refuses: nothing runs (the rest is followed in the code).
+        /// </summary>
+        [Fact]
+        public void WithoutLicenceTheCommandAndTheMapperAreRefused()
+        {
+            var model = new ParametersModel();
+
+            var command = Assert.Throws<TypeInitializationException>(() => new PanelParameters.Coordinates.Command());
+            var mapper = Assert.Throws<TypeInitializationException>(() => PanelParameters.Coordinates.CoordMapper.Create(model.Document));
+
+            Assert.IsType<LicenseException>(command.InnerException);
+            Assert.IsType<LicenseException>(mapper.InnerException);
+        }
+    }
+
+    public class ElementIDTests
+    {
+        /// <summary>
+        /// What the dialog (WPF) leads to with the updater checked: the document's updater gives every
+        /// element added later its own id, as text or as a number.
+        /// </summary>
+        [Fact]
+        public void TheUpdaterWritesTheIdOfEachAddedElement()
+        {
+            UpdaterRegistry.Reset();
+            var model = new ParametersModel();
+            var updater = new PanelParameters.ElementID.Updater.UpdaterContainer(model.App.ActiveAddInId, model.Document, "Element ID");
+            updater.Register();
+            var copy = new FamilyInstance { Category = ParametersModel.Furniture };
+            copy.AddParameter(new Parameter(new Definition("Element ID"), StorageType.String, "1003"));
+            var counted = new FamilyInstance { Category = ParametersModel.Furniture };
+            counted.AddParameter(new Parameter(new Definition("Element ID"), StorageType.Integer));
+            model.Document.AddElement(copy);
+            model.Document.AddElement(counted);
+
+            UpdaterRegistry.Changed(model.Document, new[] { copy.Id, counted.Id }, new ElementId[0]);
+
+            Assert.Equal(copy.Id.ToString(), copy.LookupParameter("Element ID").AsString());
+            Assert.Equal(counted.Id.IntegerValue, counted.LookupParameter("Element ID").AsInteger());
+            updater.Unregister();
+            Assert.False(UpdaterRegistry.IsUpdaterRegistered(updater.GetUpdaterId(), model.Document));
+        }
+
+        /// <summary>The dialog confirms only with a parameter name: an existing one or a new one.</summary>
+        [Fact]
+        public void ConfirmNeedsAParameterName()
+        {
+            var model = new ParametersModel();
+            model.Document.ParameterBindings.Insert(new Definition("Element ID"), new InstanceBinding(new CategorySet()));
+            var viewModel = new PanelParameters.ElementID.VM_ElementID(model.Document);
+
+            Assert.Equal("Element ID", viewModel.GetParameterName());
+            Assert.True(viewModel.IsConfirmEnabled);
+            viewModel.UseExistingParameter = false;
+            Assert.False(viewModel.IsConfirmEnabled);
+            viewModel.CreateNewParameter = true;
+            Assert.Equal(viewModel.ParameterName, viewModel.GetParameterName());
+            Assert.True(viewModel.IsConfirmEnabled);
+        }
+    }
 }

@@ -9,6 +9,7 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using RevitTools.Common;
 
+using static RevitTools.PanelParameters.Coordinates.ActiveContext;
 namespace RevitTools.PanelParameters.Coordinates;
 
 /// <summary>
@@ -18,6 +19,8 @@ namespace RevitTools.PanelParameters.Coordinates;
 [LicenseProvider(typeof(AddinLicenseProvider))]
 public class Command : CommandProxy, IExternalCommand
 {
+    static UIApplication Application => ActiveContext.Application;
+
     static Command()
     {
         LicenseManager.Validate(typeof(Command));
@@ -25,6 +28,7 @@ public class Command : CommandProxy, IExternalCommand
 
     public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
     {
+        ActiveContext.Application = commandData.Application;
         // Selection
         IList<Reference> pickedRefs = ActiveUIDocument.Selection.PickObjects(ObjectType.Element);
         if (pickedRefs == null)
@@ -76,9 +80,12 @@ public class Command : CommandProxy, IExternalCommand
         updaterProperties.GlobalParameters = dialog.VM_Coordinates.GlobalParameters;
         updaterProperties.LocalParameters = dialog.VM_Coordinates.LocalParameters;
 
-        // A null result shows neither message and processing continues.
-        if (emptyReference == false)
+        // Without confirmation (Abbrechen or closing the window) nothing is written.
+        if (emptyReference != true)
+        {
             MessageBox.Show(DialogText.MessageBoxMissingConfirmation, DialogText.MessageBoxMissingConfirmationTitle, MessageBoxButton.OK);
+            return Result.Cancelled;
+        }
         if (emptyReference == true)
             MessageBox.Show($@"{updaterProperties.DefaultPoint}{Environment.NewLine}{Environment.NewLine}Globale Koordinaten-Zuweisung{Environment.NewLine}{string.Join(Environment.NewLine, updaterProperties.GlobalParameters.Select(item => $"{item.Key}: {item.Value}"))}{Environment.NewLine}{Environment.NewLine}Lokale Koordinaten-Zuweisung{Environment.NewLine}{string.Join(Environment.NewLine, updaterProperties.LocalParameters.Select(item => $"{item.Key}: {item.Value}"))}", "Bitte kontrollieren:");
 
@@ -93,7 +100,7 @@ public class Command : CommandProxy, IExternalCommand
 
         // Initial write for the picked elements; later geometry changes are handled by the
         // updater.
-        updater.Document.SetCoordinates(selectedElements, updaterProperties.DefaultPoint, updaterProperties.GlobalParameters);
+        updater.Document.SetCoordinates(selectedElements, updaterProperties.DefaultPoint, updaterProperties.GlobalParameters, updaterProperties.LocalParameters);
         return Result.Succeeded;
     }
 }

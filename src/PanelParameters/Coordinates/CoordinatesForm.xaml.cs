@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using Autodesk.Revit.DB;
 
+using static RevitTools.PanelParameters.Coordinates.ActiveContext;
 namespace RevitTools.PanelParameters.Coordinates;
 
 [LicenseProvider(typeof(AddinLicenseProvider))]

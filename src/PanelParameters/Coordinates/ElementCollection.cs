@@ -3,6 +3,7 @@ using System.ComponentModel;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
+using static RevitTools.PanelParameters.Coordinates.ActiveContext;
 namespace RevitTools.PanelParameters.Coordinates;
 
 /// <summary>

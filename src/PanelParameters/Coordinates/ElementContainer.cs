@@ -76,12 +76,12 @@ public class ElementContainer
 
     /// <summary>
     /// values maps an axis to the parameter name to fill; axes not in the dictionary are left
-    /// untouched. Global writes the raw location, any other choice writes the mapped GlobalPoint.
+    /// untouched. Local writes the point relative to the survey point, any other choice the global
+    /// point.
     /// </summary>
     public void SetCoordinates(Dictionary<Coordinate, string> values, DefaultPoint defaultPoint)
     {
-        bool globalvalues = defaultPoint == DefaultPoint.Global;
-        XYZ globalPoint = globalvalues ? Location : GlobalPoint;
+        XYZ globalPoint = defaultPoint == DefaultPoint.Local ? LocalPoint : GlobalPoint;
 
         foreach (Coordinate coordinate in values.Keys)
         {

@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using Autodesk.Revit.DB;
 
+using static RevitTools.PanelParameters.Coordinates.ActiveContext;
 namespace RevitTools.PanelParameters.Coordinates;
 
 [LicenseProvider(typeof(AddinLicenseProvider))]
@@ -60,8 +62,46 @@ public static class Extensions
 
     public static double ConvertByUnits(this double value)
     {
-        // Treats the input as meters and converts it into the document's length display unit.
-        double valueInDocUnits = UnitUtils.Convert(value, UnitTypeId.Meters, ActiveUIDocument.Document.GetUnits().GetFormatOptions(SpecTypeId.Length).GetUnitTypeId());
+        // Converts a length in internal units (feet) into the document's length display unit.
+        double valueInDocUnits = UnitUtils.Convert(value, UnitTypeId.Feet, ActiveUIDocument.Document.GetUnits().GetFormatOptions(SpecTypeId.Length).GetUnitTypeId());
         return valueInDocUnits;
+    }
+
+    public static BuiltInCategory EvalCategoryId(this Element element)
+    {
+        return element.Category is null ? BuiltInCategory.INVALID : (BuiltInCategory)element.Category.Id.Value;
+    }
+
+    public static Element GetElement(this ElementId idElement)
+    {
+        return ActiveDocument.GetElement(idElement);
+    }
+
+    /// <summary>
+    /// Writes the coordinates of the elements of the supported categories, in one transaction:
+    /// the global ones for Global or Both, the local ones for Local or Both.
+    /// </summary>
+    public static void SetCoordinates(this Document document, IEnumerable<Element> elements, DefaultPoint defaultPoint,
+        Dictionary<Coordinate, string> globalParameters, Dictionary<Coordinate, string> localParameters = null)
+    {
+        CoordMapper coordMapper = CoordMapper.Create(document);
+        using var transaction = new Transaction(document, nameof(SetCoordinates));
+        // Inside an updater the document is already modifiable and no transaction may start.
+        if (!document.IsModifiable)
+            transaction.Start();
+
+        foreach (Element element in elements)
+        {
+            ElementContainer container = ElementContainer.Initialize(element, coordMapper);
+            if (container is null)
+                continue;
+            if (defaultPoint is DefaultPoint.Global or DefaultPoint.Both && globalParameters != null)
+                container.SetCoordinates(globalParameters, DefaultPoint.Global);
+            if (defaultPoint is DefaultPoint.Local or DefaultPoint.Both && localParameters != null)
+                container.SetCoordinates(localParameters, DefaultPoint.Local);
+        }
+
+        if (transaction.GetStatus() == TransactionStatus.Started)
+            transaction.Commit();
     }
 }

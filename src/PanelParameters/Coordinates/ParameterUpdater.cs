@@ -109,18 +109,20 @@ public class ParameterUpdater : IUpdater
         // Select is lazy: GetElement runs each time SetCoordinates enumerates the sequence.
         IEnumerable<Element> elements = idElements.Select(x => Document.GetElement(x));
 
-        // Falls back to the standard global parameter names when none were supplied. DefaultPoint
-        // is then forced to Global, so the updater always writes global values whatever the dialog
-        // chose.
-        UpdaterProperties.GlobalParameters ??= new Dictionary<Coordinate, string>() {
-            { Coordinate.X, ParameterNames.GlobalXCoordinate },
-            { Coordinate.Y, ParameterNames.GlobalYCoordinate },
-            { Coordinate.Z, ParameterNames.GlobalZCoordinate },
-        };
+        // Falls back to the standard global parameter names, and to global values, when none were
+        // supplied; otherwise it keeps what the dialog chose.
+        if (UpdaterProperties.GlobalParameters is null)
+        {
+            UpdaterProperties.GlobalParameters = new Dictionary<Coordinate, string>() {
+                { Coordinate.X, ParameterNames.GlobalXCoordinate },
+                { Coordinate.Y, ParameterNames.GlobalYCoordinate },
+                { Coordinate.Z, ParameterNames.GlobalZCoordinate },
+            };
 
-        UpdaterProperties.DefaultPoint = DefaultPoint.Global;
+            UpdaterProperties.DefaultPoint = DefaultPoint.Global;
+        }
 
-        Document.SetCoordinates(elements, UpdaterProperties.DefaultPoint, UpdaterProperties.GlobalParameters);
+        Document.SetCoordinates(elements, UpdaterProperties.DefaultPoint, UpdaterProperties.GlobalParameters, UpdaterProperties.LocalParameters);
     }
 
     /// <summary>

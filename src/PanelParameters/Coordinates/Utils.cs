@@ -4,6 +4,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
 
+using static RevitTools.PanelParameters.Coordinates.ActiveContext;
 namespace RevitTools.PanelParameters.Coordinates;
 
 [LicenseProvider(typeof(AddinLicenseProvider))]

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
+using static RevitTools.PanelParameters.Coordinates.ActiveContext;
 
 namespace RevitTools.PanelParameters.Coordinates
 {
@@ -31,7 +32,23 @@ namespace RevitTools.PanelParameters.Coordinates
         public double SurveyPointOpacity { get => 0f; }
         public double ProjectPointOpacity { get => 0f;  }
 
-        public bool IsConfirmEnabled { get => true; }
+        /// <summary>
+        /// Confirm needs a point to write and, for the picked selection, picked elements.
+        /// </summary>
+        public bool IsConfirmEnabled => (GlobalPointChecked || LocalPointChecked)
+            && (!OnlySelectionChecked || SelectedElements?.Count > 0);
+
+        public DefaultPoint DefaultPoint => GetDefaultPoint();
+
+        public Dictionary<Coordinate, string> GlobalParameters => new()
+        {
+            { Coordinate.X, GlobalXName }, { Coordinate.Y, GlobalYName }, { Coordinate.Z, GlobalZName }
+        };
+
+        public Dictionary<Coordinate, string> LocalParameters => new()
+        {
+            { Coordinate.X, LocalXName }, { Coordinate.Y, LocalYName }, { Coordinate.Z, LocalZName }
+        };
 
         public VM_Coordinates()
         {
@@ -40,25 +57,56 @@ namespace RevitTools.PanelParameters.Coordinates
 
         private void InitializeProperties()
         {
+            GetSelection();
+            GetCategories();
+            SetDefaultOptions();
+            SetDefaultParameterNames();
         }
 
         private void GetSelection() 
         {
+            SelectedElements = ActiveUIDocument.Selection.GetElementIds().ToList();
         }
 
+        /// <summary>
+        /// The supported categories the document's elements are of, by name.
+        /// </summary>
         private void GetCategories()
         {
+            Categories = new FilteredElementCollector(ActiveDocument)
+                .WherePasses(Filters.CategoryFilter)
+                .WhereElementIsNotElementType()
+                .Select(element => element.Category)
+                .GroupBy(category => category.Id)
+                .Select(group => group.First())
+                .OrderBy(category => category.Name)
+                .ToList();
+            SelectedCategory = Categories.FirstOrDefault();
         }
 
         private void SetDefaultOptions()
         {
+            OnlySelectionChecked = SelectedElements.Count > 0;
+            AllElementsInViewChecked = !OnlySelectionChecked;
+            OnlySelectedCategoryChecked = false;
+            GlobalPointChecked = true;
+            LocalPointChecked = false;
+            IsUpdaterChecked = true;
         }
 
         private void SetDefaultParameterNames()
         {
+            GlobalXName = ParameterNames.GlobalXCoordinate;
+            GlobalYName = ParameterNames.GlobalYCoordinate;
+            GlobalZName = ParameterNames.GlobalZCoordinate;
+            LocalXName = ParameterNames.LocalXCoordinate;
+            LocalYName = ParameterNames.LocalYCoordinate;
+            LocalZName = ParameterNames.LocalZCoordinate;
         }
 
-        private DefaultPoint GetDefaultPoint() => GlobalPointChecked ? DefaultPoint.BasePoint : DefaultPoint.SurveyPoint;
+        private DefaultPoint GetDefaultPoint() => GlobalPointChecked
+            ? LocalPointChecked ? DefaultPoint.Both : DefaultPoint.Global
+            : LocalPointChecked ? DefaultPoint.Local : DefaultPoint.None;
 
         /// <summary>
         /// Builds a new snapshot each call, so later changes to the form do not reach updaters
@@ -68,17 +116,9 @@ namespace RevitTools.PanelParameters.Coordinates
         {
             var updaterProperties = new UpdaterProperties
             {
-                UpdateAllElementsInView = AllElementsInViewChecked,
-                UpdateOnlySelectedElements = OnlySelectionChecked,
-                UpdateOnlySelectedCategory = OnlySelectedCategoryChecked,
-                IsGlobalPointOn = GlobalPointChecked,
-                SelectedCategory = SelectedCategory,
-                GlobalXName = GlobalXName,
-                GlobalYName = GlobalYName,
-                GlobalZName = GlobalZName,
-                LocalXName = LocalXName,
-                LocalYName = LocalYName,
-                LocalZName = LocalZName
+                DefaultPoint = DefaultPoint,
+                GlobalParameters = GlobalParameters,
+                LocalParameters = LocalParameters
             };
 
             return updaterProperties;
@@ -93,7 +133,7 @@ namespace RevitTools.PanelParameters.Coordinates
             if (OnlySelectionChecked)
                 return SelectedElements;
 
-            return new FilteredElementCollector(Service.Document)
+            return new FilteredElementCollector(ActiveDocument)
                 .OfCategoryId(SelectedCategory.Id)
                 .WhereElementIsNotElementType()
                 .ToElementIds()
@@ -102,6 +142,7 @@ namespace RevitTools.PanelParameters.Coordinates
 
         public void CheckConfirmButton()
         {
+            NotifyPropertyChanged(nameof(IsConfirmEnabled));
         }
     }
 }

@@ -95,7 +95,33 @@ namespace RevitTools.PanelParameters.ElementID
 
                     RevitTools.Common.Service.Logger.WriteToTextBox(LogLevel.Info, "Parameter {0} was applied on {1} elements.\r\n", Service.Form.VM_ElementID.GetParameterName(), counter);
                 }
+
+                SetupUpdater(Form.VM_ElementID.GetParameterName(), Form.VM_ElementID.UpdaterChecked);
             }
+        }
+
+        /// <summary>
+        /// Replaces the document's updater by one for the parameter when the dialog asks for it, so
+        /// the ids stay current; otherwise the document keeps none.
+        /// </summary>
+        private static void SetupUpdater(string parameterName, bool isUpdaterChecked)
+        {
+            Updaters ??= new List<UpdaterContainer>();
+            foreach (var updater in Updaters.Where(u => u.Document == Document).ToList())
+            {
+                updater.Unregister();
+                Updaters.Remove(updater);
+            }
+
+            if (!isUpdaterChecked)
+            {
+                RevitTools.Common.Service.Logger.WriteToTextBox(LogLevel.Info, RevitTools.PanelParameters.ElementID.Localization.UpdaterOff);
+                return;
+            }
+
+            var documentUpdater = new UpdaterContainer(UIApplication.ActiveAddInId, Document, parameterName);
+            documentUpdater.Register();
+            Updaters.Add(documentUpdater);
         }
 
         /// <summary>

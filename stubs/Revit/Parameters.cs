@@ -22,14 +22,165 @@ namespace Autodesk.Revit.DB
         public BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox;
         public GeometryElement get_Geometry(Options options) => new GeometryElement(Geometry);
 
-        public static ChangeType GetChangeTypeAny() => ChangeType.Any;
-        public static ChangeType GetChangeTypeElementAddition() => ChangeType.Addition;
-        public static ChangeType GetChangeTypeGeometry() => ChangeType.Geometry;
-        public static ChangeType GetChangeTypeElementDeletion() => ChangeType.Deletion;
-        public static ChangeType GetChangeTypeParameter(ElementId parameterId) => ChangeType.Parameter;
+        public static ChangeType GetChangeTypeAny() => ChangeType.Of(true, true, true);
+        public static ChangeType GetChangeTypeElementAddition() => ChangeType.Of(true, false, false);
+        public static ChangeType GetChangeTypeGeometry() => ChangeType.Of(false, true, false);
+        public static ChangeType GetChangeTypeElementDeletion() => ChangeType.Of(false, false, true);
+        public static ChangeType GetChangeTypeParameter(ElementId parameterId) => ChangeType.Of(false, true, false);
     }
 
     public partial class Instance : Element { }
+
+    public partial class View
+    {
+        public bool IsTemplate { get; set; }
+    }
+
+    public partial class View3D : View { }
+
+    /// <summary>Casts a ray: the nearest element whose bounding box the ray meets (plan extent, top below the origin).</summary>
+    public partial class ReferenceIntersector
+    {
+        readonly View3D view;
+        public ReferenceIntersector(View3D view) { this.view = view; }
+
+        public ReferenceWithContext FindNearest(XYZ origin, XYZ direction) =>
+            view.Document.Elements.Where(e => e.BoundingBox != null && !(e is View)
+                    && e.BoundingBox.Min.X <= origin.X && origin.X <= e.BoundingBox.Max.X
+                    && e.BoundingBox.Min.Y <= origin.Y && origin.Y <= e.BoundingBox.Max.Y
+                    && e.BoundingBox.Max.Z < origin.Z)
+                .OrderBy(e => origin.Z - e.BoundingBox.Max.Z)
+                .Select(e => new ReferenceWithContext(new Reference(e.Id), origin.Z - e.BoundingBox.Max.Z))
+                .FirstOrDefault();
+    }
+
+    public partial class ReferenceWithContext
+    {
+        readonly Reference reference;
+        internal ReferenceWithContext(Reference reference, double proximity) { this.reference = reference; Proximity = proximity; }
+        public double Proximity { get; }
+        public Reference GetReference() => reference;
+    }
+
+    public partial class Element
+    {
+        public IList<Parameter> GetOrderedParameters() => Parameters.ToList();
+        internal void RemoveParameters(Definition definition) => parameters.RemoveAll(p => p.Definition == definition);
+    }
+
+    public partial class Category
+    {
+        public bool HasMaterialQuantities { get; set; } = true;
+    }
+
+    public enum BuiltInParameterGroup { INVALID = -1, PG_DATA = -5000100, PG_TEXT = -5000020, PG_CONSTRAINTS = -5000000 }
+
+    public partial class Definition
+    {
+        public ForgeTypeId DataType { get; set; } = SpecTypeId.String.Text;
+        public ForgeTypeId GetDataType() => DataType;
+    }
+
+    public partial class InternalDefinition : Definition
+    {
+        public InternalDefinition(string name, BuiltInParameter builtInParameter = BuiltInParameter.INVALID) : base(name, builtInParameter) { }
+        public BuiltInParameterGroup ParameterGroup { get; set; } = BuiltInParameterGroup.PG_DATA;
+    }
+
+    public partial class ExternalDefinition : Definition
+    {
+        public ExternalDefinition(string name, Guid guid) : base(name) { GUID = guid; }
+        public Guid GUID { get; }
+    }
+
+    public partial class Parameter
+    {
+        public Guid GUID => (Definition as ExternalDefinition)?.GUID ?? Guid.Empty;
+    }
+
+    public partial class FamilyInstance
+    {
+        public bool CanRotate { get; set; }
+    }
+
+    public enum TransactionGroupStatus { }
+
+    /// <summary>Groups transactions into one undo step; Assimilate and Commit end it, RollBack too (no undo here).</summary>
+    public partial class TransactionGroup : IDisposable
+    {
+        TransactionStatus status = TransactionStatus.Uninitialized;
+        public TransactionGroup(Document document, string name = null) { }
+        public TransactionStatus Start(string name) => status = TransactionStatus.Started;
+        public TransactionStatus Assimilate() => status = TransactionStatus.Committed;
+        public TransactionStatus Commit() => status = TransactionStatus.Committed;
+        public TransactionStatus RollBack() => status = TransactionStatus.RolledBack;
+        public TransactionStatus GetStatus() => status;
+        public void Dispose() { }
+    }
+
+    public partial class Document
+    {
+        public string FullPath { get; set; } = "";
+        public bool IsFamilyDocument { get; set; }
+        public ApplicationServices.Application Application { get; set; } = new ApplicationServices.Application();
+    }
+
+    public static partial class SpecTypeId
+    {
+        public static partial class String
+        {
+            public static ForgeTypeId Text { get; } = new ForgeTypeId("autodesk.spec:spec.string-2.0.0");
+        }
+    }
+
+    public static partial class UnitUtils
+    {
+        public static bool IsMeasurableSpec(ForgeTypeId specTypeId) => specTypeId == SpecTypeId.Length;
+    }
+
+    // Shared parameters: a file of groups of definitions, kept in memory under its name.
+    public partial class ExternalDefinitionCreationOptions
+    {
+        public ExternalDefinitionCreationOptions(string name, ForgeTypeId dataType) { Name = name; Type = dataType; }
+        public string Name { get; set; }
+        public ForgeTypeId Type { get; set; }
+    }
+
+    public partial class DefinitionFile
+    {
+        public string Filename { get; internal set; }
+        public DefinitionGroups Groups { get; } = new DefinitionGroups();
+    }
+
+    public partial class DefinitionGroups : IEnumerable<DefinitionGroup>
+    {
+        readonly List<DefinitionGroup> groups = new List<DefinitionGroup>();
+        public DefinitionGroup get_Item(string name) => groups.FirstOrDefault(g => g.Name == name);
+        public DefinitionGroup Create(string name) { var group = new DefinitionGroup(name); groups.Add(group); return group; }
+        public IEnumerator<DefinitionGroup> GetEnumerator() => groups.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public partial class DefinitionGroup
+    {
+        internal DefinitionGroup(string name) { Name = name; }
+        public string Name { get; }
+        public Definitions Definitions { get; } = new Definitions();
+    }
+
+    public partial class Definitions : IEnumerable<Definition>
+    {
+        readonly List<Definition> definitions = new List<Definition>();
+        public Definition get_Item(string name) => definitions.FirstOrDefault(d => d.Name == name);
+        public Definition Create(ExternalDefinitionCreationOptions options)
+        {
+            var definition = new ExternalDefinition(options.Name, Guid.NewGuid()) { DataType = options.Type };
+            definitions.Add(definition);
+            return definition;
+        }
+        public IEnumerator<Definition> GetEnumerator() => definitions.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
 
     public partial class Element
     {
@@ -158,12 +309,30 @@ namespace Autodesk.Revit.DB
         public Binding get_Item(Definition definition) => bindings.FirstOrDefault(b => b.Key == definition).Value;
         public bool Contains(Definition definition) => bindings.Any(b => b.Key == definition);
 
+        internal Document Document;
+
+        /// <summary>Binds the definition: the elements of its categories get the parameter.</summary>
         public bool Insert(Definition definition, Binding binding)
         {
             if (Contains(definition))
                 return false;
+            Document?.CheckModifiable();
             bindings.Add(new KeyValuePair<Definition, Binding>(definition, binding));
+            var categories = (binding as ElementBinding)?.Categories;
+            var storage = definition.GetDataType() == SpecTypeId.String.Text ? StorageType.String : StorageType.Double;
+            bool typeBinding = binding is TypeBinding;
+            foreach (var element in Document?.Elements.Where(e => e.Category != null && categories != null && categories.Contains(e.Category)
+                         && (e is ElementType) == typeBinding && e.LookupParameter(definition.Name) == null).ToList() ?? new List<Element>())
+                element.AddParameter(new Parameter(definition, storage));
             return true;
+        }
+
+        /// <summary>Unbinds the definition: the elements lose the parameter.</summary>
+        public bool Remove(Definition definition)
+        {
+            foreach (var element in Document?.Elements.ToList() ?? new List<Element>())
+                element.RemoveParameters(definition);
+            return bindings.RemoveAll(b => b.Key == definition) > 0;
         }
 
         public bool ReInsert(Definition definition, Binding binding)
@@ -189,7 +358,8 @@ namespace Autodesk.Revit.DB
 
     public partial class Document
     {
-        public BindingMap ParameterBindings { get; } = new BindingMap();
+        BindingMap parameterBindings;
+        public BindingMap ParameterBindings => parameterBindings ??= new BindingMap { Document = this };
         public DocumentSettings Settings => new DocumentSettings(this);
     }
     public partial class Wall : HostObject { }
@@ -400,6 +570,44 @@ namespace Autodesk.Revit.DB
     public abstract partial class ElementFilter
     {
         public abstract bool PassesElement(Element element);
+        public bool PassesFilter(Element element) => PassesElement(element);
+    }
+
+    public partial class LogicalAndFilter : ElementFilter
+    {
+        readonly List<ElementFilter> filters;
+        public LogicalAndFilter(IList<ElementFilter> filters) { this.filters = filters.ToList(); }
+        public override bool PassesElement(Element element) => filters.All(f => f.PassesElement(element));
+    }
+
+    public abstract partial class FilterRule
+    {
+        /// <summary>An element without the parameter fails the rule.</summary>
+        public abstract bool ElementPasses(Element element);
+    }
+
+    public partial class FilterStringRule : FilterRule
+    {
+        readonly ElementId parameterId;
+        readonly Func<string, bool> test;
+        internal FilterStringRule(ElementId parameterId, Func<string, bool> test) { this.parameterId = parameterId; this.test = test; }
+        public override bool ElementPasses(Element element) =>
+            element.get_Parameter((BuiltInParameter)parameterId.Value)?.AsString() is string value && test(value);
+    }
+
+    public static partial class ParameterFilterRuleFactory
+    {
+        public static FilterRule CreateBeginsWithRule(ElementId parameterId, string value, bool caseSensitive) =>
+            new FilterStringRule(parameterId, s => s.StartsWith(value, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase));
+    }
+
+    /// <summary>Passes elements that pass every rule; inverted, those that fail one.</summary>
+    public partial class ElementParameterFilter : ElementSlowFilter
+    {
+        readonly List<FilterRule> rules;
+        readonly bool inverted;
+        public ElementParameterFilter(IList<FilterRule> rules, bool inverted = false) { this.rules = rules.ToList(); this.inverted = inverted; }
+        public override bool PassesElement(Element element) => rules.All(r => r.ElementPasses(element)) != inverted;
     }
 
     public abstract partial class ElementQuickFilter : ElementFilter { }
@@ -423,6 +631,11 @@ namespace Autodesk.Revit.DB
             categoryIds = new HashSet<ElementId>(categories.Select(c => new ElementId(c)));
             this.inverted = inverted;
         }
+        public ElementMulticategoryFilter(ICollection<ElementId> categoryIds, bool inverted = false)
+        {
+            this.categoryIds = new HashSet<ElementId>(categoryIds);
+            this.inverted = inverted;
+        }
         public override bool PassesElement(Element element) => (element.Category != null && categoryIds.Contains(element.Category.Id)) != inverted;
     }
 
@@ -433,8 +646,10 @@ namespace Autodesk.Revit.DB
         public override bool PassesElement(Element element) => type.IsInstanceOfType(element);
     }
 
-    public partial class FilteredElementCollector
+    public partial class FilteredElementCollector : IDisposable
     {
+        public void Dispose() { }
+
         public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)
         {
             elements = elementIds.Select(document.GetElement).Where(e => e != null).ToList();
@@ -481,7 +696,14 @@ namespace Autodesk.Revit.DB
         MEPSystems, Structure, FreeStandingComponents, Rebar, Connections
     }
 
-    public enum ChangeType { Any, Addition, Deletion, Geometry, Parameter }
+    /// <summary>What changes fire a trigger: additions, modifications, deletions, or several.</summary>
+    public partial class ChangeType
+    {
+        internal bool Addition, Modification, Deletion;
+        internal static ChangeType Of(bool addition, bool modification, bool deletion) => new ChangeType { Addition = addition, Modification = modification, Deletion = deletion };
+        public static ChangeType ConcatenateChangeTypes(ChangeType first, ChangeType second) =>
+            Of(first.Addition || second.Addition, first.Modification || second.Modification, first.Deletion || second.Deletion);
+    }
 
     public interface IUpdater
     {
@@ -579,7 +801,7 @@ namespace Autodesk.Revit.DB
                     continue;
                 bool Fires(ElementId id, bool isAddition) => registration.Triggers.Any(t =>
                     (t.document == null || t.document == document)
-                    && (t.change == ChangeType.Any || (t.change == ChangeType.Addition) == isAddition)
+                    && (isAddition ? t.change.Addition : t.change.Modification)
                     && t.filter.PassesElement(document.GetElement(id)));
                 var addedIds = added.Where(id => Fires(id, true)).ToList();
                 var modifiedIds = modified.Where(id => Fires(id, false)).ToList();
@@ -624,6 +846,28 @@ namespace Autodesk.Revit.DB.Structure
     public enum StructuralType { NonStructural, Beam, Brace, Column, Footing, UnknownFraming }
 }
 
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application
+    {
+        readonly Dictionary<string, DB.DefinitionFile> files = new Dictionary<string, DB.DefinitionFile>();
+
+        public DB.AddInId ActiveAddInId { get; set; } = new DB.AddInId(new Guid("5A5E1D2C-0000-4000-8000-000000000001"));
+        public string SharedParametersFilename { get; set; } = "";
+        public event EventHandler<DB.Events.DocumentClosingEventArgs> DocumentClosing;
+
+        /// <summary>The shared parameter file named by SharedParametersFilename; null when none is named.</summary>
+        public DB.DefinitionFile OpenSharedParameterFile()
+        {
+            if (string.IsNullOrEmpty(SharedParametersFilename))
+                return null;
+            if (!files.TryGetValue(SharedParametersFilename, out var file))
+                files[SharedParametersFilename] = file = new DB.DefinitionFile { Filename = SharedParametersFilename };
+            return file;
+        }
+    }
+}
+
 namespace Autodesk.Revit.DB.Events
 {
     public partial class DocumentClosingEventArgs : EventArgs
@@ -637,6 +881,7 @@ namespace Autodesk.Revit.UI
 {
     public partial class UIApplication
     {
+        public ApplicationServices.Application Application => ActiveUIDocument?.Document.Application;
         public DB.AddInId ActiveAddInId { get; set; } = new DB.AddInId(new Guid("5A5E1D2C-0000-4000-8000-000000000001"));
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -187,7 +188,7 @@ namespace RevitTools.Tests
         public void ConfirmNeedsAParameterName()
         {
             var model = new ParametersModel();
-            model.Document.ParameterBindings.Insert(new Definition("Element ID"), new InstanceBinding(new CategorySet()));
+            Model.Change(model.Document, () => model.Document.ParameterBindings.Insert(new Definition("Element ID"), new InstanceBinding(new CategorySet())));
             var viewModel = new PanelParameters.ElementID.VM_ElementID(model.Document);
 
             Assert.Equal("Element ID", viewModel.GetParameterName());
@@ -198,5 +199,76 @@ namespace RevitTools.Tests
             Assert.Equal(viewModel.ParameterName, viewModel.GetParameterName());
             Assert.True(viewModel.IsConfirmEnabled);
         }
+    }
+
+    public class ElementLevelTests
+    {
+        /// <summary>A plumbing fixture on level "Planta 2", with an empty LEVEL text and a "Level Name" target.</summary>
+        static FamilyInstance Fixture(ParametersModel model, out Level level)
+        {
+            level = model.Document.AddElement(new Level { Name = "Planta 2", Elevation = 3, Category = new Category(BuiltInCategory.OST_Levels, "Levels") });
+            var fixture = new FamilyInstance
+            {
+                Category = new Category(BuiltInCategory.OST_PlumbingFixtures, "Plumbing Fixtures"),
+                BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, 0, 3), Max = new XYZ(1, 1, 4) }
+            };
+            fixture.AddParameter(new Parameter(new Definition("Level", BuiltInParameter.FAMILY_LEVEL_PARAM), StorageType.ElementId, level.Id));
+            fixture.AddParameter(new Parameter(new Definition("LEVEL"), StorageType.String));
+            fixture.AddParameter(new Parameter(new Definition("Level Name"), StorageType.String));
+            return model.Document.AddElement(fixture);
+        }
+
+        static void WithLevelNames(Action test)
+        {
+            var settings = Properties.Settings.Default;
+            settings.ParameterLevel = true;
+            try { test(); }
+            finally { settings.ParameterLevel = false; }
+        }
+
+        /// <summary>
+        /// The updater registers before its triggers, fires for the categories it filters, and reads
+        /// the level the fixture's level parameter holds as an element id.
+        /// </summary>
+        [Fact]
+        public void TheUpdaterWritesTheLevelOfAChangedElement() => WithLevelNames(() =>
+        {
+            UpdaterRegistry.Reset();
+            var model = new ParametersModel();
+            var fixture = Fixture(model, out _);
+            var updater = new PanelParameters.ElementLevel.Updater(model.App.ActiveAddInId, model.Document);
+
+            Assert.True(updater.EnableUpdater(new PanelParameters.ElementLevel.ParameterProperties("Level Name")));
+            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { fixture.Id, model.Chair.Id });
+
+            Assert.Equal("PLANTA2", fixture.LookupParameter("Level Name").AsString());
+            Assert.True(updater.DisableUpdater());
+            Assert.False(UpdaterRegistry.IsUpdaterRegistered(updater.GetUpdaterId(), model.Document));
+        });
+
+        /// <summary>
+        /// What the dialog (WPF) runs on confirm, for the selection and an existing parameter; and a
+        /// new parameter, which the project gets bound from the shared parameter file.
+        /// </summary>
+        [Fact]
+        public void TheDialogRunWritesTheSelectionAndCreatesNewParameters() => WithLevelNames(() =>
+        {
+            var model = new ParametersModel();
+            var fixture = Fixture(model, out _);
+            PanelParameters.ElementLevel.Database.Semantic.Document.Active = model.Document;
+            var properties = new PanelParameters.ElementLevel.ParameterProperties { Definition = fixture.LookupParameter("Level Name").Definition };
+            var selection = new PanelParameters.ElementLevel.ElementCollection { Elements = new List<Element> { fixture, model.Chair }, CollectorType = PanelParameters.ElementLevel.CollectorType.SelectedElements };
+
+            PanelParameters.Project.ParameterProcess.SetParameter(properties, selection, new TransactionGroup(model.Document));
+            var created = new PanelParameters.ElementLevel.ParameterProperties { Name = "Ebene", CreateAsInstance = true };
+            Assert.False(PanelParameters.Project.ParameterProcess.CheckIfParameterExistsInProject("Ebene"));
+            Assert.True(PanelParameters.Project.ParameterProcess.AddParameterToProject(created, new TransactionGroup(model.Document)));
+
+            Assert.Equal("PLANTA2", fixture.LookupParameter("Level Name").AsString());
+            Assert.Null(model.Chair.LookupParameter("Level Name"));
+            Assert.True(PanelParameters.Project.ParameterProcess.CheckIfParameterExistsInProject("Ebene"));
+            Assert.NotNull(fixture.LookupParameter("Ebene"));
+            Assert.NotNull(model.Chair.LookupParameter("Ebene"));
+        });
     }
 }

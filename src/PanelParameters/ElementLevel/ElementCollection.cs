@@ -10,6 +10,17 @@ namespace RevitTools.PanelParameters.ElementLevel
     /// </summary>
     public class ElementCollection : List<Element>
     {
+        /// <summary>
+        /// The elements of a selection; null for the view and project scopes, which collect them.
+        /// </summary>
+        public List<Element> Elements;
+
+        public CollectorType CollectorType;
+
+        public ElementCollection()
+        {
+        }
+
         public ElementCollection(List<Element> elements)
         {
         }

@@ -213,13 +213,13 @@ namespace RevitTools.PanelParameters.ElementLevel
         }
 
         /// <summary>
-        /// Reads a level id stored as an integer in the given built-in parameter. If that id is not
+        /// Reads the level id stored in the given built-in parameter. If that id is not
         /// a Level, it falls back to the LEVEL text parameter.
         /// </summary>
         private void GetParameterLevel(BuiltInParameter builtInParameter)
         {
             Parameter pLevel = Element.get_Parameter(builtInParameter);
-            Level = Element.Document.GetElement(new ElementId(pLevel.AsInteger())) as Level;
+            Level = Element.Document.GetElement(pLevel.AsElementId()) as Level;
 
             if(Level == null)
             {

@@ -51,6 +51,35 @@ namespace RevitTools.PanelParameters.ElementLevel
         /// Midpoint of the top and bottom Z, times 0.3048. For example, top 10 and bottom 0 give 5
         /// × 0.3048 = 1.524.
         /// </summary>
+        public static DBManager CreateDBManager(this ElementId idElement)
+        {
+            return new DBManager(Database.Semantic.Document.GetActiveAsReturned().GetElement(idElement));
+        }
+
+        /// <summary>
+        /// The text of a parameter, or the value it shows.
+        /// </summary>
+        public static string GetParameterAsString(this Element element, Parameter parameter)
+        {
+            return parameter.StorageType == StorageType.String ? parameter.AsString() ?? string.Empty : parameter.AsValueString();
+        }
+
+        /// <summary>
+        /// Takes the shared parameter of this GUID out of the project.
+        /// </summary>
+        public static void DeleteParameter(this Element element, Guid guid)
+        {
+            var iterator = element.Document.ParameterBindings.ForwardIterator();
+            while (iterator.MoveNext())
+            {
+                if ((iterator.Key as ExternalDefinition)?.GUID == guid)
+                {
+                    element.Document.ParameterBindings.Remove(iterator.Key);
+                    return;
+                }
+            }
+        }
+
         public static double GetCenterElevation(this Element element)
         {
 

@@ -10,14 +10,19 @@ namespace RevitTools.PanelParameters.ElementLevel
         // ******************************************************************************* //
         // PRIVATE FIELDS
         // ******************************************************************************* //
-        private Definition Definition;
-        private string Name;
+        public Definition Definition;
+        public string Name;
+        public ElementParameterType Type;
+        public bool CreateAsInstance;
+        public bool UseUpdater;
+        public bool UpdateExistingValues;
+        public bool OnlyEmptyValues;
 
         // ******************************************************************************* //
         // PUBLIC PROPERTIES
         // ******************************************************************************* //
 
-        public string ParameterName => Name;
+        public string ParameterName => Name ?? Definition?.Name;
         /// <summary>
         /// Needs a Definition, so this throws for instances built from a name alone.
         /// </summary>
@@ -30,6 +35,10 @@ namespace RevitTools.PanelParameters.ElementLevel
         // ******************************************************************************* //
         // CONSTRUCTOR
         // ******************************************************************************* //
+
+        public ParameterProperties()
+        {
+        }
 
         public ParameterProperties(Definition definition)
         {

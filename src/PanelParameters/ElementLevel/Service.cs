@@ -39,18 +39,17 @@ namespace RevitTools.PanelParameters.ElementLevel
             if (Service.UpdaterCollection == null)
             {
                 Service.UpdaterCollection = new UpdaterCollection();
-
-                UpdaterRegistry.RegisterUpdater(Service.UpdaterCollection);
-
-                var categoryFilter = new ElementCategoryFilter(BuiltInCategory.OST_GenericModel);
-                // Fires only when Generic Model elements are added, not when they change.
-                UpdaterRegistry.AddTrigger(Service.UpdaterCollection.GetUpdaterId(), categoryFilter, Element.GetChangeTypeElementAddition());
+                // A closing document drops its updater.
+                Service.UIApplication.Application.DocumentClosing += Service.UpdaterCollection.DocumentClosingEvent;
             }
+            Service.UpdaterCollection.SetActiveUpdater(Service.Document);
+            Database.Semantic.Document.Active = Service.Document;
         }
         
         private static void InitializeForm()
         {
             Service.Form = new Form();
+            Service.Form.SetupForm();
             // Blocks until the dialog closes.
             Service.Form.ShowDialog();
         }
@@ -94,6 +93,8 @@ namespace RevitTools.PanelParameters.ElementLevel
                     UpdaterCollection.NewElements.UnionWith(elements.Elements);
 
                 ParameterProcess.SetParameter(properties, elements, transactionGroup);
+                if (properties.UseUpdater)
+                    UpdaterCollection.SetupUpdater(properties);
                 transactionGroup.Assimilate();
             }
             else

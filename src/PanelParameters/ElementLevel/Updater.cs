@@ -36,7 +36,7 @@ namespace RevitTools.PanelParameters.ElementLevel
 
         public ChangePriority GetChangePriority()
         {
-            return ChangePriority.FreeStandingAndInPlace;
+            return ChangePriority.FreeStandingComponents;
         }
 
         public UpdaterId GetUpdaterId()
@@ -55,6 +55,7 @@ namespace RevitTools.PanelParameters.ElementLevel
         /// </summary>
         public void Execute(UpdaterData data)
         {
+            Database.Semantic.Document.Active = Document;
             List<Element> elements = GetModifiedElements(data);
 
             if (elements == null)
@@ -153,10 +154,8 @@ namespace RevitTools.PanelParameters.ElementLevel
                 }
 
                 Properties = properties;
-
-                AddTrigger();
-
                 RegisterUpdater();
+                AddTrigger();
               
                 return true;
             }
@@ -210,6 +209,10 @@ namespace RevitTools.PanelParameters.ElementLevel
 
             List<ElementId> categoryIds = new List<ElementId>
             {
+                { new ElementId((int)BuiltInCategory.OST_PipeAccessory)},
+                { new ElementId((int)BuiltInCategory.OST_PlumbingFixtures)},
+                { new ElementId((int)BuiltInCategory.OST_Sprinklers)},
+                { new ElementId((int)BuiltInCategory.OST_SprinklerPipeDrop)},
                 { new ElementId((int)BuiltInCategory.OST_Lines)},
                 { new ElementId((int)BuiltInCategory.OST_Cornices)},
                 { new ElementId((int)BuiltInCategory.OST_DuctCurves)},
@@ -269,10 +272,9 @@ namespace RevitTools.PanelParameters.ElementLevel
             // always runs.
             if (!UpdaterRegistry.IsUpdaterRegistered(UpdaterID, Document))
             {
+                RegisterUpdater();
                 AddTrigger();
             }
-
-            UpdaterRegistry.RegisterUpdater(this);
         }
 
         /// <summary>
@@ -280,7 +282,7 @@ namespace RevitTools.PanelParameters.ElementLevel
         /// </summary>
         private void RegisterUpdater()
         {
-            UpdaterRegistry.RegisterUpdater(this);
+            UpdaterRegistry.RegisterUpdater(this, Document);
         }
 
         /// <summary>

@@ -14,6 +14,11 @@ namespace RevitTools.PanelParameters.ElementLevel
 
         public Updater ActiveUpdater;
 
+        /// <summary>
+        /// Elements written with the updater on.
+        /// </summary>
+        public HashSet<Element> NewElements = new HashSet<Element>();
+
         public UpdaterCollection()
         {
             InitializeProperties();
@@ -35,8 +40,13 @@ namespace RevitTools.PanelParameters.ElementLevel
         /// <param name="document">Active document.</param>
         public void SetActiveUpdater(Document document)
         {
-            // Null when no updater matches the document, in which case SetupUpdater does nothing.
+            // A document seen for the first time gets its updater.
             ActiveUpdater = GetDocumentUpdater(document);
+            if (ActiveUpdater == null)
+            {
+                ActiveUpdater = new Updater(document.Application.ActiveAddInId, document);
+                Updaters.Add(ActiveUpdater);
+            }
         }
 
         /// <summary>
@@ -55,6 +65,7 @@ namespace RevitTools.PanelParameters.ElementLevel
 
         public void DisableUpdater()
         {
+            ActiveUpdater?.DisableUpdater();
         }
 
         /// <summary>

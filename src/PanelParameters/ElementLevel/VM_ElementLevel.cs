@@ -232,10 +232,10 @@ namespace RevitTools.PanelParameters.ElementLevel
                 // The new parameter is created as a type parameter, and values on elements that
                 // already exist are written too.
                 parameterProperties.CreateAsInstance = false;
-                parameterProperties.UseUpdater = this.UseUpdater;
                 parameterProperties.UpdateExistingValues = true;
             }
 
+            parameterProperties.UseUpdater = this.UseUpdater;
             return parameterProperties;
         }
 

@@ -261,14 +261,15 @@ namespace RevitTools.Tests
 
             PanelParameters.Project.ParameterProcess.SetParameter(properties, selection, new TransactionGroup(model.Document));
             var created = new PanelParameters.ElementLevel.ParameterProperties { Name = "Ebene", CreateAsInstance = true };
+            model.Document.Settings.Categories.Add(ParametersModel.Furniture);
             Assert.False(PanelParameters.Project.ParameterProcess.CheckIfParameterExistsInProject("Ebene"));
             Assert.True(PanelParameters.Project.ParameterProcess.AddParameterToProject(created, new TransactionGroup(model.Document)));
 
             Assert.Equal("PLANTA2", fixture.LookupParameter("Level Name").AsString());
             Assert.Null(model.Chair.LookupParameter("Level Name"));
             Assert.True(PanelParameters.Project.ParameterProcess.CheckIfParameterExistsInProject("Ebene"));
-            Assert.NotNull(fixture.LookupParameter("Ebene"));
-            Assert.NotNull(model.Chair.LookupParameter("Ebene"));
+            var binding = Assert.IsType<InstanceBinding>(model.Document.ParameterBindings.get_Item(created.Definition));
+            Assert.True(binding.Categories.Contains(ParametersModel.Furniture));
         });
     }
 }

@@ -160,7 +160,7 @@ namespace RevitTools.PanelParameters.FloorPerimeter
         /// </summary>
         /// <returns>Validity of selection.</returns>
         private bool AreElementsSelected() => Selection.UIDocument.Selection.GetElementIds()
-            .Any(id => Dataset.FloorFilter.PassesElement(Selection.UIDocument.Document.GetElement(id)));
+            .Any(id => Dataset.FloorFilter.PassesFilter(Selection.UIDocument.Document.GetElement(id)));
 
         /// <summary>
         /// Get the selected elements.

@@ -652,3 +652,107 @@ namespace Autodesk.Revit.ApplicationServices
         public event EventHandler<DB.Events.DocumentClosingEventArgs> DocumentClosing;
     }
 }
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Element
+    {
+        public bool IsValidObject => Document?.GetElement(Id) == this;
+    }
+
+    public partial class FamilyInstance
+    {
+        public XYZ HandOrientation { get; set; } = XYZ.BasisX;
+        public bool HandFlipped { get; set; }
+        /// <summary>Stand-in only: the nested instances.</summary>
+        public List<ElementId> SubComponentIds { get; } = new List<ElementId>();
+        public ICollection<ElementId> GetSubComponentIds() => SubComponentIds.ToList();
+    }
+
+    public partial class XYZ
+    {
+        public XYZ Negate() => -this;
+    }
+
+    public partial class UV
+    {
+        public UV(double u, double v) { U = u; V = v; }
+        public double U { get; }
+        public double V { get; }
+    }
+
+    /// <summary>A circular arc: its centre and radius; its end points at the start and end angles.</summary>
+    public partial class Arc : Curve
+    {
+        public XYZ Center { get; private set; }
+        public double Radius { get; private set; }
+
+        public static Arc Create(XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis)
+        {
+            XYZ At(double angle) => center + xAxis * (radius * Math.Cos(angle)) + yAxis * (radius * Math.Sin(angle));
+            return new Arc { Center = center, Radius = radius, start = At(startAngle), end = At(endAngle) };
+        }
+    }
+
+    public partial class ParameterValueProvider
+    {
+        public ParameterValueProvider(ElementId parameter) { Parameter = parameter; }
+        public ElementId Parameter { get; }
+    }
+
+    public abstract partial class FilterStringRuleEvaluator
+    {
+        internal abstract bool Evaluate(string value, string ruleString, bool caseSensitive);
+    }
+
+    public partial class FilterStringEquals : FilterStringRuleEvaluator
+    {
+        internal override bool Evaluate(string value, string ruleString, bool caseSensitive) =>
+            string.Equals(value, ruleString, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
+    }
+
+    public partial class FilterStringRule
+    {
+        public FilterStringRule(ParameterValueProvider provider, FilterStringRuleEvaluator evaluator, string ruleString, bool caseSensitive)
+            : this(provider.Parameter, value => evaluator.Evaluate(value, ruleString, caseSensitive)) { }
+    }
+
+    public partial class ElementParameterFilter
+    {
+        public ElementParameterFilter(FilterRule rule, bool inverted = false) : this(new List<FilterRule> { rule }, inverted) { }
+    }
+}
+
+namespace Autodesk.Revit.DB.ExtensibleStorage
+{
+    /// <summary>An element that only holds entities.</summary>
+    public partial class DataStorage : Element
+    {
+        public static DataStorage Create(Document document)
+        {
+            document.CheckModifiable();
+            return document.AddElement(new DataStorage());
+        }
+    }
+
+    public partial class Schema
+    {
+        public Field LookupField(string name) => GetField(name);
+    }
+
+    public partial class SchemaBuilder
+    {
+        public FieldBuilder AddSimpleField(string name, Type type)
+        {
+            schema.fields.Add(new Field(name, type));
+            return new FieldBuilder();
+        }
+    }
+
+    public partial class Entity
+    {
+        public Entity(Guid schemaGuid) : this(Schema.Lookup(schemaGuid)) { }
+        public void Set<T>(Field field, T value) => Set(field.FieldName, value);
+        public T Get<T>(Field field) => Get<T>(field.FieldName, null);
+    }
+}

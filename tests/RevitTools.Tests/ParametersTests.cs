@@ -272,4 +272,60 @@ namespace RevitTools.Tests
             Assert.True(binding.Categories.Contains(ParametersModel.Furniture));
         });
     }
+
+    public class DoorsTests
+    {
+        /// <summary>A single door at (5,5) whose leaf swings about a hinge at the given x.</summary>
+        static FamilyInstance Door(Document document, Level level, double hingeX)
+        {
+            var doors = new Category(BuiltInCategory.OST_Doors, "Doors");
+            var swing = Arc.Create(new XYZ(hingeX, 5, 0), 1, 0, Math.PI / 2, XYZ.BasisX, XYZ.BasisY);
+            var leaf = new FamilyInstance { Category = doors, Location = new LocationPoint(new XYZ(5, 5, 0)) };
+            leaf.Geometry.Add(swing);
+            document.AddElement(leaf);
+            var door = new FamilyInstance
+            {
+                Category = doors,
+                Location = new LocationPoint(new XYZ(5, 5, 0)),
+                LevelId = level.Id,
+                BoundingBox = new BoundingBoxXYZ { Min = new XYZ(4, 4, 0), Max = new XYZ(6, 6, 2) }
+            };
+            door.Geometry.Add(swing);
+            door.SubComponentIds.Add(leaf.Id);
+            door.AddParameter(new Parameter(new Definition("Comments", BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS), StorageType.String));
+            return document.AddElement(door);
+        }
+
+        /// <summary>
+        /// The command switches the updater on (and keeps the switch in the document); a changed door
+        /// then gets the marker of the side its hinge is on; a second click switches it off.
+        /// </summary>
+        [Fact]
+        public void TheSwitchedOnUpdaterMarksEachDoorsSwing()
+        {
+            UpdaterRegistry.Reset();
+            var model = new ParametersModel();
+            var level = new Level { Name = "00", Category = new Category(BuiltInCategory.OST_Levels, "Levels") };
+            level.AddParameter(new Parameter(new Definition("Name", BuiltInParameter.DATUM_TEXT), StorageType.String, PanelParameters.Doors.DatasetDoors.DefaultActiveViewLevelName));
+            model.Document.AddElement(level);
+            var right = Door(model.Document, level, 4.5);
+            var left = Door(model.Document, level, 5.5);
+
+            var (result, _) = Model.Run(new PanelParameters.Doors.Command(), model.App);
+            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { right.Id, left.Id });
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal("--------->", right.LookupParameter("Comments").AsString());
+            Assert.Equal("<---------", left.LookupParameter("Comments").AsString());
+            var storage = new FilteredElementCollector(model.Document).OfClass(typeof(Autodesk.Revit.DB.ExtensibleStorage.DataStorage)).Single();
+            Assert.True(storage.GetEntity(PanelParameters.Doors.SchemaProxy.DatasetDoors).Get<bool>("Activity", null));
+
+            Model.Run(new PanelParameters.Doors.Command(), model.App);
+            Model.Change(model.Document, () => right.LookupParameter("Comments").Set(""));
+            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { right.Id });
+
+            Assert.Equal("", right.LookupParameter("Comments").AsString());
+            Assert.False(storage.GetEntity(PanelParameters.Doors.SchemaProxy.DatasetDoors).Get<bool>("Activity", null));
+        }
+    }
 }

@@ -1,7 +1,6 @@
 using System;
 using Autodesk.Revit.DB;
 
-using RevitTools.Licence;
 
 namespace RevitTools.PanelParameters.Doors
 {

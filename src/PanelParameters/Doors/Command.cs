@@ -6,13 +6,8 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using RevitTools.Common;
 using RevitTools.Internal;
-using RevitTools.Licence;
 using RevitTools.PanelParameters.Doors;
-using RevitTools.Profiles;
 using RevitTools.Properties;
-using RevitTools.Tabs;
-using Resources = RevitTools.Properties.Resources;
-
 namespace RevitTools.PanelParameters.Doors
 {
     /// <summary>
@@ -24,11 +19,24 @@ namespace RevitTools.PanelParameters.Doors
     public class Command : CommandProxy, IExternalCommand
     {
         /// <summary>
-        /// Because the class restates IExternalCommand, Revit calls this Execute, which hides
-        /// CommandProxy's and reports success without changing anything.
+        /// Switches the doors updater of the active document on or off and keeps the switch in the
+        /// document.
         /// </summary>
-        public new Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
+            Autodesk.Revit.DB.Document document = commandData.Application.ActiveUIDocument.Document;
+            var updater = new Updater(commandData.Application.ActiveAddInId, document);
+            bool isEnabled = !UpdaterRegistry.IsUpdaterRegistered(updater.GetUpdaterId());
+            if (!(isEnabled ? updater.Enable() : updater.Disable()))
+                return Result.Cancelled;
+
+            DatasetDoors.IsEnabled = isEnabled;
+            using (var transaction = new Autodesk.Revit.DB.Transaction(document, Updater.Name))
+            {
+                transaction.Start();
+                document.SaveStatus(isEnabled);
+                transaction.Commit();
+            }
             return Result.Succeeded;
         }
     }

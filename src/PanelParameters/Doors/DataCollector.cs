@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using RevitTools.Licence;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 
-using RevitTools.Licence;
 
 namespace RevitTools.PanelParameters.Doors
 {

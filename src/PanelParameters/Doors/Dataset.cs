@@ -1,7 +1,6 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using RevitTools.Internal;
-using RevitTools.Licence;
 
 namespace RevitTools.PanelParameters.Doors
 {

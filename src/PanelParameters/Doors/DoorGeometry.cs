@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 
-using RevitTools.Licence;
 
 namespace RevitTools.PanelParameters.Doors
 {
@@ -52,7 +51,7 @@ namespace RevitTools.PanelParameters.Doors
 
         private void GetDoorFacing()
         {
-            XYZ facing = Data.Door.HandFlipped
+            DoorFacing = Data.Door.HandFlipped
                         ? Data.Door.HandOrientation
                         : Data.Door.HandOrientation.Negate();
         }
@@ -68,9 +67,10 @@ namespace RevitTools.PanelParameters.Doors
             else
                 DoorType = DoorType.Unknown;
 
-            // Only Single doors get a side; every other type keeps DoorSwing.Unknown.
+            // Only Single doors get a side, from where the hinge (the arc's centre) lies against the
+            // facing; every other type keeps DoorSwing.Unknown.
             DoorSwing = DoorType == DoorType.Single
-                        ? (Arc.Radius > 0)
+                        ? (Arc.StartEndCenter - Data.Door.GetLocationPoint()).DotProduct(DoorFacing) > 0
                               ? DoorSwing.RightSide
                               : DoorSwing.LeftSide
                         : DoorSwing.Unknown;

@@ -1,12 +1,12 @@
 namespace RevitTools.PanelParameters.Doors
 {
     /// <summary>
-    /// Left is 0, so an unset swing reads as Left, not Invalid.
+    /// LeftSide is 0, so an unset swing reads as LeftSide, not Unknown.
     /// </summary>
     public enum DoorSwing
     {
-        Left,
-        Right,
-        Invalid
+        LeftSide,
+        RightSide,
+        Unknown
     }
 }

@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
-using RevitTools.Licence;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -125,8 +124,14 @@ namespace RevitTools.PanelParameters.Doors
 
         #region Dataset
 
+        /// <summary>
+        /// Writes the marker text into the door's comments.
+        /// </summary>
         public static void SetParameter(this FamilyInstance instance, string value)
         {
+            Parameter parameter = instance.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS);
+            if (parameter != null && !parameter.IsReadOnly)
+                parameter.Set(value);
         }
 
         /// <summary>
@@ -236,13 +241,12 @@ namespace RevitTools.PanelParameters.Doors
         #endregion
 
         /// <summary>
-        /// The first parameter whose ToString() equals the name wins; the result is null when none
-        /// does.
+        /// The first parameter of this name wins; the result is null when none has it.
         /// </summary>
         public static Parameter LookParameter(this Element element, string parameterName)
         {
             ParameterSet parameters   = element.Parameters;
-            Func<Parameter, bool> selection = _ => _.ToString().Equals(parameterName);
+            Func<Parameter, bool> selection = _ => _.Definition.Name.Equals(parameterName);
             return parameters.Cast<Parameter>().FirstOrDefault(selection);
         }
     }

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using Autodesk.Revit.DB;
 
 using RevitTools.Controls;
-using RevitTools.Licence;
-
-using Resources = RevitTools.Properties.Resources;
 
 namespace RevitTools.PanelParameters.Doors
 {
@@ -81,7 +78,7 @@ namespace RevitTools.PanelParameters.Doors
         public ChangePriority GetChangePriority()
         {
             // ChangePriority orders this updater against the others that run in the same pass.
-            return ChangePriority.AreaTags;
+            return ChangePriority.DoorsOpeningsWindows;
         }
 
         public UpdaterId GetUpdaterId()
@@ -139,6 +136,8 @@ namespace RevitTools.PanelParameters.Doors
             try
             {
                 Name.ToMessageBox();
+                if (UnregisterUpdater() == false)
+                    return false;
             }
             catch (Exception ex)
             {

@@ -2,7 +2,6 @@ using System;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 
-using RevitTools.Licence;
 
 namespace RevitTools.PanelParameters.Doors
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 
-using RevitTools.Licence;
 
 namespace RevitTools.PanelParameters.Doors
 {

@@ -58,7 +58,7 @@ namespace RevitTools.PanelParameters.ElementID
                 }
 
                 // Runs before elements are collected and in its own transaction. A name with no
-                // element binding in the project is left untouched.
+                // element binding in the project gets a new parameter.
                 Service.CreateParameter(Service.Form.VM_ElementID.GetParameterName(), categorySet);
 
                 var idList = Form.VM_ElementID.GetElements();
@@ -126,7 +126,7 @@ namespace RevitTools.PanelParameters.ElementID
 
         /// <summary>
         /// Extends the first element binding named parameterName to the given categories. Only
-        /// categories the binding lacks are added.
+        /// categories the binding lacks are added. A name no binding has gets a new parameter.
         /// </summary>
         private static void CreateParameter(string parameterName, CategorySet categorySet)
         {
@@ -184,6 +184,15 @@ namespace RevitTools.PanelParameters.ElementID
                     RevitTools.Common.Service.Logger.WriteToTextBox(LogLevel.Info, "No change on ProjectParameter {0}.\r\n", itor.Key.Name);
                 }
                 return;
+            }
+
+            // No binding has this name: a new text parameter is bound to the categories.
+            using (Autodesk.Revit.DB.Transaction t = new Autodesk.Revit.DB.Transaction(Document))
+            {
+                t.Start(RevitTools.PanelParameters.ElementID.Localization.ToolTitle);
+                RevitTools.PanelParameters.ElementLevel.CreateSharedParameter.Bind(Document, parameterName, categorySet, true);
+                t.Commit();
+                RevitTools.Common.Service.Logger.WriteToTextBox(LogLevel.Info, "Created ProjectParameter {0}\r\n", parameterName);
             }
         }
     }

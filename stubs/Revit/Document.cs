@@ -105,6 +105,20 @@ namespace Autodesk.Revit.DB
         OST_ShaftOpening = -2000996,
         OST_ProjectBasePoint = -2001271,
         OST_SharedBasePoint = -2001272,
+        OST_FlexPipeCurves = -2008050,
+        OST_PipeAccessory = -2008055,
+        OST_ElectricalCircuit = -2008039,
+        OST_ConduitFitting = -2008128,
+        OST_Conduit = -2008132,
+        OST_FabricationDuctwork = -2008193,
+        OST_FabricationPipework = -2008208,
+        OST_ProjectInformation = -2003101,
+        OST_Sheets = -2003100,
+        OST_Materials = -2000700,
+        OST_Grids = -2000220,
+        OST_Schedules = -2000573,
+        OST_Roofs = -2000035,
+        OST_FabricationHangerAssemblies = -2008204,
         OST_DataDevices = -2100000,
         OST_PlumbingFixtures = -2100001,
         OST_CommunicationDevices = -2100002,
@@ -121,29 +135,23 @@ namespace Autodesk.Revit.DB
         OST_Parking = -2100014,
         OST_Site = -2100015,
         OST_FireAlarmDevices = -2100016,
-        OST_PipeAccessory = -2100018,
         OST_Sprinklers = -2100019,
         OST_Columns = -2100020,
         OST_SpecialityEquipment = -2100021,
         OST_Entourage = -2100022,
         OST_Casework = -2100023,
         OST_TelephoneDevices = -2100024,
-        OST_ConduitFitting = -2100027,
         OST_Planting = -2100029,
         OST_SecurityDevices = -2100031,
         OST_NurseCallDevices = -2100032,
         OST_SprinklerPipeDrop = -2200000,
-        OST_FabricationDuctwork = -2200001,
         OST_FabricationHangers = -2200003,
         OST_Cornices = -2200005,
-        OST_ElectricalCircuit = -2200006,
         OST_ElectricalCircuitNotification = -2200007,
         OST_ElectricalFixtureTags = -2200008,
         OST_ElectricalLoadClassifications = -2200009,
         OST_Wire = -2200010,
-        OST_Conduit = -2200011,
         OST_ConduitTags = -2200012,
-        OST_Grids = -2200013,
         OST_RailingSystem = -2200014,
         OST_Pipe = -2200015,
         OST_MultiCategoryAnnoSymbols = -2200016,
@@ -151,7 +159,6 @@ namespace Autodesk.Revit.DB
         OST_MechanicalEquipmentTags = -2200019,
         OST_MechanicalEquipmentSet = -2200020,
         OST_PlaceHolderPipes = -2200022,
-        OST_FlexPipeCurves = -2200023,
         OST_DuctInsulations = -2200025,
         OST_PipeInsulations = -2200026,
         OST_FoodServiceEquipment = -2100033,
@@ -197,6 +204,23 @@ namespace Autodesk.Revit.DB
         ROOM_NUMBER = -1006902,
         BUILDING_NAME = -1012860,
         HOST_PERIMETER_COMPUTED = -1001105,
+        ELEM_FAMILY_AND_TYPE_PARAM = -1002053,
+        CURVE_ELEM_LENGTH = -1004005,
+        RBS_PIPE_OUTER_DIAMETER = -1140243,
+        RBS_PIPE_INNER_DIAM_PARAM = -1140222,
+        RBS_START_LEVEL_PARAM = -1140221,
+        RBS_FABRICATION_PART_LEVEL_PARAM = -1140904,
+        RBS_SUPPLY_FLOW_PARAM = -1150337,
+        RBS_EXHAUST_FLOW_PARAM = -1150338,
+        RBS_VELOCITY = -1150335,
+        RBS_CALCULATED_SIZE = -1140326,
+        RBS_CONNECTOR_TRANSITION_TYPE = -1140919,
+        RBS_CURVE_HEIGHT_PARAM = -1140236,
+        RBS_CURVE_DIAMETER_PARAM = -1140237,
+        RBS_DUCT_PIPE_SYSTEM_TYPE_PARAM = -1140325,
+        RBS_ELEC_CIRCUIT_TYPE = -1140139,
+        RBS_PIPE_DIAMETER_PARAM = -1140223,
+        SYMBOL_NAME_PARAM = -1002002,
         DATUM_TEXT = -1002500,
         RBS_SYSTEM_NAME_PARAM = -1200000,
         ELEM_REFERENCE_LEVEL_PARAM = -1200001,
@@ -207,7 +231,6 @@ namespace Autodesk.Revit.DB
         LEVEL_RELATIVE_ELEVATION_PARAM = -1200006,
         ROOM_LEVEL_ID = -1200007,
         RBS_REFERENCE_LEVEL_PARAM = -1200008,
-        RBS_START_LEVEL_PARAM = -1200009,
         ROOM_TEMPLATE_LEVEL_ID_PARAM = -1200010,
         SCHEDULE_BASE_LEVEL_PARAM = -1200011,
         SCHEDULE_BASE_LEVEL_OFFSET_PARAM = -1200012,
@@ -227,9 +250,13 @@ namespace Autodesk.Revit.DB
         {
             Name = name;
             BuiltInParameter = builtInParameter;
+            // A project or shared parameter has an id of its own; a built-in one is its enum value.
+            OwnId = builtInParameter == BuiltInParameter.INVALID ? new ElementId(System.Threading.Interlocked.Increment(ref nextId)) : new ElementId(builtInParameter);
         }
+        static long nextId = 900000;
         public string Name { get; }
         public BuiltInParameter BuiltInParameter { get; }
+        internal ElementId OwnId { get; }
     }
 
     public partial class Parameter
@@ -248,7 +275,7 @@ namespace Autodesk.Revit.DB
         public Element Element { get; internal set; }
         public bool IsReadOnly { get; set; }
         public bool HasValue => value != null;
-        public ElementId Id => Definition is InternalDefinition d ? d.Id : new ElementId(Definition.BuiltInParameter);
+        public ElementId Id => Definition is InternalDefinition d ? d.Id : Definition.OwnId;
 
         public string AsString() => value as string;
         public double AsDouble() => value is double d ? d : 0;

@@ -498,7 +498,6 @@ namespace Autodesk.Revit.DB
 
     public partial class FilteredElementCollector : IDisposable
     {
-        public FilteredElementCollector OfCategoryId(ElementId categoryId) => WherePasses(new ElementCategoryFilter(categoryId));
         public void Dispose() { }
     }
 
@@ -550,9 +549,6 @@ namespace Autodesk.Revit.DB
     public partial class XYZ
     {
         public XYZ Subtract(XYZ source) => this - source;
-        public double DotProduct(XYZ source) => X * source.X + Y * source.Y + Z * source.Z;
-        public XYZ CrossProduct(XYZ source) => new XYZ(Y * source.Z - Z * source.Y, Z * source.X - X * source.Z, X * source.Y - Y * source.X);
-        public double AngleTo(XYZ source) => Math.Atan2(CrossProduct(source).GetLength(), DotProduct(source));
         public static XYZ operator /(XYZ a, double d) => new XYZ(a.X / d, a.Y / d, a.Z / d);
     }
 
@@ -582,11 +578,6 @@ namespace Autodesk.Revit.DB
     public static partial class SpecTypeId
     {
         public static ForgeTypeId Length { get; } = new ForgeTypeId("autodesk.spec.aec:length-2.0.0");
-
-        public static partial class String
-        {
-            public static ForgeTypeId Text { get; } = new ForgeTypeId("autodesk.spec:spec.string-2.0.0");
-        }
     }
 
     public static partial class UnitUtils
@@ -600,48 +591,18 @@ namespace Autodesk.Revit.DB
         public static bool IsMeasurableSpec(ForgeTypeId specTypeId) => specTypeId == SpecTypeId.Length;
     }
 
-    public partial class FormatOptions
-    {
-        ForgeTypeId unitTypeId;
-        public FormatOptions(ForgeTypeId unitTypeId) { this.unitTypeId = unitTypeId; }
-        public ForgeTypeId GetUnitTypeId() => unitTypeId;
-        public void SetUnitTypeId(ForgeTypeId unitTypeId) => this.unitTypeId = unitTypeId;
-    }
-
-    /// <summary>The document's display units: one format per spec, metres for lengths unless set.</summary>
     public partial class Units
     {
-        readonly Dictionary<ForgeTypeId, FormatOptions> formats = new Dictionary<ForgeTypeId, FormatOptions>();
-        public FormatOptions GetFormatOptions(ForgeTypeId specTypeId) =>
-            formats.TryGetValue(specTypeId, out var options) ? options : formats[specTypeId] = new FormatOptions(UnitTypeId.Meters);
-        public void SetFormatOptions(ForgeTypeId specTypeId, FormatOptions options) => formats[specTypeId] = options;
+        public FormatOptions GetFormatOptions(ForgeTypeId specTypeId) => new FormatOptions();
     }
 
     public partial class Document
     {
-        readonly Units units = new Units();
-        public Units GetUnits() => units;
         public ProjectLocation ActiveProjectLocation { get; set; } = new ProjectLocation();
         public string FullPath { get; set; } = "";
     }
 
-    // Shared parameters: new groups and definitions are added to the opened file.
-    public partial class ExternalDefinitionCreationOptions
-    {
-        public ExternalDefinitionCreationOptions(string name, ForgeTypeId dataType) { Name = name; Type = dataType; }
-        public string Name { get; set; }
-        public ForgeTypeId Type { get; set; }
-    }
 
-    public partial class Definitions
-    {
-        public Definition Create(ExternalDefinitionCreationOptions options)
-        {
-            var definition = new ExternalDefinition(options.Name, Guid.NewGuid(), options.Type);
-            items.Add(definition);
-            return definition;
-        }
-    }
 }
 
 namespace Autodesk.Revit.ApplicationServices
@@ -664,9 +625,6 @@ namespace Autodesk.Revit.DB
     {
         public XYZ HandOrientation { get; set; } = XYZ.BasisX;
         public bool HandFlipped { get; set; }
-        /// <summary>Stand-in only: the nested instances.</summary>
-        public List<ElementId> SubComponentIds { get; } = new List<ElementId>();
-        public ICollection<ElementId> GetSubComponentIds() => SubComponentIds.ToList();
     }
 
     public partial class XYZ
@@ -684,9 +642,6 @@ namespace Autodesk.Revit.DB
     /// <summary>A circular arc: its centre and radius; its end points at the start and end angles.</summary>
     public partial class Arc : Curve
     {
-        public XYZ Center { get; private set; }
-        public double Radius { get; private set; }
-
         public static Arc Create(XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis)
         {
             XYZ At(double angle) => center + xAxis * (radius * Math.Cos(angle)) + yAxis * (radius * Math.Sin(angle));
@@ -725,28 +680,9 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.DB.ExtensibleStorage
 {
-    /// <summary>An element that only holds entities.</summary>
-    public partial class DataStorage : Element
-    {
-        public static DataStorage Create(Document document)
-        {
-            document.CheckModifiable();
-            return document.AddElement(new DataStorage());
-        }
-    }
-
     public partial class Schema
     {
         public Field LookupField(string name) => GetField(name);
-    }
-
-    public partial class SchemaBuilder
-    {
-        public FieldBuilder AddSimpleField(string name, Type type)
-        {
-            schema.fields.Add(new Field(name, type));
-            return new FieldBuilder();
-        }
     }
 
     public partial class Entity

@@ -57,7 +57,7 @@ namespace RevitTools.PanelParameters
 
         public static FeatureData ElementID = new FeatureData
         {
-            ID = 96,
+            ID = 97,
             Name = "ElementID",
             Text = Internal.Buttons.Localization.BtnElementID,
             ToolTip = "Element-ID in Parameter schreiben",

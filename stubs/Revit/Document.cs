@@ -139,6 +139,7 @@ namespace Autodesk.Revit.DB
     {
         INVALID = -1,
         ALL_MODEL_MARK = -1001203,
+        TEXT_SIZE = -1006918,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
         ROOF_UNDERSIDE_ELEV = -1007109,
         SYMBOL_ID_PARAM = -1002050,

@@ -9,6 +9,6 @@ namespace RevitTools.PanelLegends.FloorLegend
     [Serializable]
     public class FloorCollection
     {
-        public List<FloorInfo> describedFloors;
+        public List<FloorInfo> describedFloors = new List<FloorInfo>();
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 
@@ -10,6 +12,13 @@ namespace RevitTools.PanelLegends.FloorLegend
     /// </summary>
     public class FloorDataHandler
     {
+        /// <summary>
+        /// The schema of the data, kept on the document's project information as XML text.
+        /// </summary>
+        private static readonly Guid SchemaGuid = new Guid("8E4B2D71-5C3A-4F0E-A6B9-2D7C1E9F4A36");
+
+        private const string FieldName = "FloorData";
+
         public Document doc;
         public FloorDataHandler(Document doc)
         {
@@ -18,7 +27,11 @@ namespace RevitTools.PanelLegends.FloorLegend
 
         public void Save(FloorCollection df)
         {
-
+            using (StringWriter writer = new StringWriter())
+            {
+                new XmlSerializer(typeof(FloorCollection)).Serialize(writer, df);
+                this.StoreDataInGroup(writer.ToString());
+            }
         }
 
         /// <summary>
@@ -29,8 +42,16 @@ namespace RevitTools.PanelLegends.FloorLegend
         {
             try
             {
-                Schema schema = Schema.ListSchemas().Where(p => true).FirstOrDefault();
-                return new FloorCollection();
+                Schema schema = Schema.ListSchemas().Where(p => p.GUID == SchemaGuid).FirstOrDefault();
+                Entity entity = schema == null ? null : this.doc.ProjectInformation.GetEntity(schema);
+                if (entity == null || !entity.IsValid())
+                {
+                    return new FloorCollection();
+                }
+                using (StringReader reader = new StringReader(entity.Get<string>(FieldName)))
+                {
+                    return (FloorCollection)new XmlSerializer(typeof(FloorCollection)).Deserialize(reader);
+                }
             }
             catch
             {
@@ -50,6 +71,9 @@ namespace RevitTools.PanelLegends.FloorLegend
                     {
                         if (transaction.Start() == TransactionStatus.Started)
                         {
+                            Entity entity = new Entity(Schema.Lookup(SchemaGuid) ?? CreateSchema());
+                            entity.Set(FieldName, dataFormat);
+                            this.doc.ProjectInformation.SetEntity(entity);
                             if (transaction.Commit() != TransactionStatus.Committed)
                             {
                                 transaction.RollBack();
@@ -66,6 +90,16 @@ namespace RevitTools.PanelLegends.FloorLegend
                     }
                 }
             }
+        }
+
+        private static Schema CreateSchema()
+        {
+            SchemaBuilder builder = new SchemaBuilder(SchemaGuid);
+            builder.SetSchemaName("FloorLegendData");
+            builder.SetReadAccessLevel(AccessLevel.Public);
+            builder.SetWriteAccessLevel(AccessLevel.Public);
+            builder.AddSimpleField(FieldName, typeof(string));
+            return builder.Finish();
         }
     }
 }

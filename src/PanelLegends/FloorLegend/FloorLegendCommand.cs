@@ -32,6 +32,27 @@ namespace RevitTools.PanelLegends.FloorLegend
         private int selectedfloorIndex;
 
         /// <summary>
+        /// Text height of the legend's note type in millimetres; the column width and row height
+        /// of the legend in feet.
+        /// </summary>
+        private double TextSize;
+
+        private double maxWidth;
+
+        private double rowHeight;
+
+        /// <summary>
+        /// The text note type of the legend's notes.
+        /// </summary>
+        private ElementId Type;
+
+        /// <summary>
+        /// What the legend describes: read from the document before a legend is drawn, and the
+        /// notes drawn added to it.
+        /// </summary>
+        private FloorCollection floorData;
+
+        /// <summary>
         /// Shows the dialog modally. Legends are created in the LegendCreate callback while the
         /// dialog is still open. If setup throws, this returns Failed with the exception text in
         /// message.
@@ -43,8 +64,10 @@ namespace RevitTools.PanelLegends.FloorLegend
 
             int safetyCoef = 2;
 
-            int maxWidth = (int)(this.TextSize * safetyCoef * 10);//mm
-            int rowHeight = (int)(1.5 * this.TextSize * safetyCoef);
+            // The sizes are millimetres on paper; the legend view is drawn at scale 1, so they are
+            // turned into feet, the model's unit.
+            this.maxWidth = (int)(this.TextSize * safetyCoef * 10) / 304.8;//mm
+            this.rowHeight = (int)(1.5 * this.TextSize * safetyCoef) / 304.8;
 
 
             try
@@ -119,32 +142,33 @@ namespace RevitTools.PanelLegends.FloorLegend
                         {
                             number++;
                         }
-                        while (filteredViews.Where((View v) => v.Name == "Floor Legend " + number).FirstOrDefault() != null);
+                        while (filteredViews.Where((View v) => v.Name == Localization.FloorLegend + " " + number).FirstOrDefault() != null);
                         // Revit rejects a duplicate view name, which is why the free number is
                         // searched for first.
                         legendView = ViewDrafting.Create(FloorLegendCommand.Document, FloorLegendCommand.Document.GetDefaultElementTypeId(ElementTypeGroup.ViewTypeDrafting));
-                        legendView.Name = "Floor Legend " + number;
+                        legendView.Name = Localization.FloorLegend + " " + number;
                         this.GenerateLegend(legendView, form, "");
                         transaction.Commit();
                     }
+                    this.SaveLegend();
                     this.selectedfloorIndex++;
                 }
             }
             else
             {
-                // The displayed item text is read here. GenerateLegend matches it against "Code",
-                // "Mark", "Name" and "Note", and any other text leaves every label empty.
-                string text = form.ComboBoxMaterials.SelectedItem.ToString();
+                // The chosen item gives the mode GenerateLegend matches: the description, "Code"
+                // (the item "Kód"), "Mark", "Name" or "Note" (the comment).
+                string text = new[] { "", "Code", "Mark", "Name", "Note" }[form.ComboBoxMaterials.SelectedIndex];
                 this.initForm(form);
                 using (Transaction transaction = new Transaction(FloorLegendCommand.Document))
                 {
                     transaction.Start("Create floor legend");
-                    // This sets the scale on the view that is active now, not on the static
-                    // ActiveView that receives the notes.
+                    // The form has made the new drafting view the active one: the notes go there.
                     FloorLegendCommand.Document.ActiveView.Scale = 1;
-                    this.GenerateLegend(FloorLegendCommand.ActiveView, form, text);
+                    this.GenerateLegend(FloorLegendCommand.Document.ActiveView, form, text);
                     transaction.Commit();
                 }
+                this.SaveLegend();
             }
         }
 
@@ -172,28 +196,7 @@ namespace RevitTools.PanelLegends.FloorLegend
                 Element floor = (from p in collection.ToElements()
                     where p.Id == new ElementId(id)
                     select p).FirstOrDefault();
-                string text = "";
-                if (material == "")
-                {
-                    this.GetLegendText(floor as HostObjAttributes, ref text, "");
-                }
-                else if (material == "Code")
-                {
-                    this.GetLegendText(floor as HostObjAttributes, ref text, "C");
-                }
-                else if (material == "Mark")
-                {
-                    this.GetLegendText(floor as HostObjAttributes, ref text, "M");
-                }
-                else if (material == "Name")
-                {
-                    this.GetLegendText(floor as HostObjAttributes, ref text, "N");
-                }
-                else if (material == "Note")
-                {
-                    this.GetLegendText(floor as HostObjAttributes, ref text, "O");
-                }
-                legenda[0].Add(text);
+                legenda[0].Add(this.GetFloorText(floor, material));
             }
             FloorLegendCommand.Document.Regenerate();
             int row = 0;
@@ -211,12 +214,19 @@ namespace RevitTools.PanelLegends.FloorLegend
                 }
                 this.GetLayerText(mat, ref text, "");
                 // row goes 0, -1, -2 …, and each note is placed at the row after decrementing.
-                // With column index 0 and rowHeight 7, the notes sit at y = -7, -14, -21. In the
-                // other layout C# integer division truncates toward zero. For example, with index
-                // -3 and rows index 2, x = maxWidth * (-1) and the y offset adds maxWidth * (-1).
+                // With column index 0 the notes sit one row height apart. In the other layout
+                // the rows combo's index + 1 is the number of rows of a column, and C# integer
+                // division truncates toward zero.
                 int index = row;
                 row = index - 1;
-                this.CreateText(FloorLegendCommand.Document, text, new XYZ((form.ComboBoxColumns.SelectedIndex == 0) ? 0.0 : (this.maxWidth * (double)(index / form.ComboBoxRows.SelectedIndex)), (form.ComboBoxColumns.SelectedIndex == 0) ? ((double)row * this.rowHeight) : ((double)row * this.rowHeight + this.maxWidth * (double)(index % form.ComboBoxRows.SelectedIndex)), 0.0), view, this.Type);
+                TextNote note = this.CreateText(FloorLegendCommand.Document, text, new XYZ((form.ComboBoxColumns.SelectedIndex == 0) ? 0.0 : (this.maxWidth * (double)(index / (form.ComboBoxRows.SelectedIndex + 1))), (form.ComboBoxColumns.SelectedIndex == 0) ? ((double)row * this.rowHeight) : ((double)row * this.rowHeight + this.maxWidth * (double)(index % (form.ComboBoxRows.SelectedIndex + 1))), 0.0), view, this.Type);
+                this.floorData.describedFloors.Add(new FloorInfo
+                {
+                    floorTypeID = form.selectedFloors[-index],
+                    isGenerated = true,
+                    generatedElement = note.Id.IntegerValue,
+                    material = material
+                });
             }
             // Distinct keeps the first occurrence of each category and its order.
             materialy[0] = Enumerable.ToList(Enumerable.Distinct(materialy[0]));
@@ -229,11 +239,41 @@ namespace RevitTools.PanelLegends.FloorLegend
                 {
                     if (materialx != materialy[0][i])
                     {
-                        this.CreateText(FloorLegendCommand.Document, materialy[0][i], new XYZ((form.ComboBoxColumns.SelectedIndex == 0) ? 0.0 : (this.maxWidth * (double)(row / form.ComboBoxRows.SelectedIndex)), (form.ComboBoxColumns.SelectedIndex == 0) ? ((double)row * this.rowHeight) : ((double)row * this.rowHeight + this.maxWidth * (double)(row % form.ComboBoxRows.SelectedIndex)), 0.0), view, this.Type);
+                        this.CreateText(FloorLegendCommand.Document, materialy[0][i], new XYZ((form.ComboBoxColumns.SelectedIndex == 0) ? 0.0 : (this.maxWidth * (double)(row / (form.ComboBoxRows.SelectedIndex + 1))), (form.ComboBoxColumns.SelectedIndex == 0) ? ((double)row * this.rowHeight) : ((double)row * this.rowHeight + this.maxWidth * (double)(row % (form.ComboBoxRows.SelectedIndex + 1))), 0.0), view, this.Type);
                         row--;
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The label of one floor type in the chosen mode: "" the description, "Code", "Mark",
+        /// "Name" or "Note"; any other mode gives "".
+        /// </summary>
+        internal string GetFloorText(Element floor, string material)
+        {
+            string text = "";
+            if (material == "")
+            {
+                this.GetLegendText(floor as HostObjAttributes, ref text, "");
+            }
+            else if (material == "Code")
+            {
+                this.GetLegendText(floor as HostObjAttributes, ref text, "C");
+            }
+            else if (material == "Mark")
+            {
+                this.GetLegendText(floor as HostObjAttributes, ref text, "M");
+            }
+            else if (material == "Name")
+            {
+                this.GetLegendText(floor as HostObjAttributes, ref text, "N");
+            }
+            else if (material == "Note")
+            {
+                this.GetLegendText(floor as HostObjAttributes, ref text, "O");
+            }
+            return text;
         }
 
         /// <summary>
@@ -243,7 +283,7 @@ namespace RevitTools.PanelLegends.FloorLegend
         /// 30-character description keeps its first 25. The other modes ignore the length, and both
         /// branches treat them the same way.
         /// </summary>
-        private void GetLegendText(HostObjAttributes el, ref string text, string material)
+        internal void GetLegendText(HostObjAttributes el, ref string text, string material)
         {
             string mark = (el.LookupParameter("Mark") != null && !string.IsNullOrEmpty(el.LookupParameter("Mark").AsString())) ? el.LookupParameter("Mark").AsString() : ((!string.IsNullOrEmpty(el.Document.GetElement(el.GetTypeId())?.LookupParameter("Mark")?.AsString())) ? el.Document.GetElement(el.GetTypeId()).LookupParameter("Mark").AsString() : "");
             string description = mark + "  " + el.LookupParameter("Comments")?.AsString();
@@ -304,11 +344,66 @@ namespace RevitTools.PanelLegends.FloorLegend
         }
 
         /// <summary>
-        /// The updater is registered for this document only.
+        /// The updater is registered once; it keeps the legends of this document current when a
+        /// floor type changes.
         /// </summary>
         public static void RegisterUpdater(Document document)
         {
-            UpdaterRegistry.RegisterUpdater(new FloorUpdater(document.Application.ActiveAddInId), document);
+            FloorUpdater updater = new FloorUpdater(document.Application.ActiveAddInId);
+            if (!UpdaterRegistry.IsUpdaterRegistered(updater.GetUpdaterId()))
+            {
+                UpdaterRegistry.RegisterUpdater(updater, document);
+            }
+            UpdaterRegistry.RemoveDocumentTriggers(updater.GetUpdaterId(), document);
+            UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), document, new ElementClassFilter(typeof(FloorType)), Element.GetChangeTypeAny());
+        }
+
+        /// <summary>
+        /// The legend's notes use the document's default text note type and its text size.
+        /// </summary>
+        private void Initialize()
+        {
+            this.Type = FloorLegendCommand.Document.GetDefaultElementTypeId(ElementTypeGroup.TextNoteType);
+            this.TextSize = FloorLegendCommand.Document.GetElement(this.Type).get_Parameter(BuiltInParameter.TEXT_SIZE).AsDouble() * 304.8;
+        }
+
+        /// <summary>
+        /// Reads what the document's legends already describe, so that the new notes are added to it.
+        /// </summary>
+        private void initForm(FloorListForm form)
+        {
+            this.floorData = new FloorDataHandler(FloorLegendCommand.Document).Read() ?? new FloorCollection();
+        }
+
+        /// <summary>
+        /// Stores what the legends describe in the document and lets the updater keep them current.
+        /// </summary>
+        private void SaveLegend()
+        {
+            new FloorDataHandler(FloorLegendCommand.Document).Save(this.floorData);
+            RegisterUpdater(FloorLegendCommand.Document);
+        }
+
+        /// <summary>
+        /// Places one note of the given text note type in the view.
+        /// </summary>
+        private TextNote CreateText(Document document, string text, XYZ position, View view, ElementId type)
+        {
+            return TextNote.Create(document, view.Id, position, text, type);
+        }
+
+        /// <summary>
+        /// The first free name "Floor Legend N" of a drafting view in the document.
+        /// </summary>
+        internal static string FreeLegendName(Document document)
+        {
+            IEnumerable<string> names = new FilteredElementCollector(document).OfClass(typeof(View)).ToElements().Select(v => v.Name);
+            int number = 1;
+            while (names.Contains(Localization.FloorLegend + " " + number))
+            {
+                number++;
+            }
+            return Localization.FloorLegend + " " + number;
         }
     }
 }

@@ -132,6 +132,7 @@ namespace RevitTools.PanelLegends.FloorLegend
                 floorTypeInGrid.Add(new FloorInfo()
                 {
                     floorTypeID = item.Id.IntegerValue,
+                    name = item.Name,
                     isGenerated = false,
                     generatedElement = null
                 });
@@ -150,7 +151,7 @@ namespace RevitTools.PanelLegends.FloorLegend
             this.DataGridFloors.Columns[0].Width = 40;
             this.DataGridFloors.Columns[1].ReadOnly = true;
             this.DataGridFloors.Columns[1].Width = 130;
-            this.DataGridFloors.Columns[2].ReadOnly = true;
+            this.DataGridFloors.Columns[2].ReadOnly = false;
             this.DataGridFloors.Columns[2].Width = 30;
 
             BindingSource bindingSource = new BindingSource
@@ -218,8 +219,8 @@ namespace RevitTools.PanelLegends.FloorLegend
             {
                 transaction.Start("Create transaction");
                 view = ViewDrafting.Create(this.Document, FloorLegendCommand.Document.GetDefaultElementTypeId(ElementTypeGroup.ViewTypeDrafting));
-                // The name is fixed, and Revit requires view names to be unique within a document.
-                view.Name = Localization.FloorLegend;
+                // Revit requires view names to be unique within a document.
+                view.Name = FloorLegendCommand.FreeLegendName(this.Document);
                 transaction.Commit();
             }
             FloorLegendCommand.UIDocument.ActiveView = view;

@@ -5,13 +5,6 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class Element
-    {
-        /// <summary>Stand-in only: the id of the element's type.</summary>
-        public ElementId TypeId { get; set; } = ElementId.InvalidElementId;
-        public ElementId GetTypeId() => TypeId;
-    }
-
     public enum ElementTypeGroup { TextNoteType, ViewTypeDrafting }
 
     public partial class Document
@@ -119,23 +112,6 @@ namespace Autodesk.Revit.ApplicationServices
     public partial class Application
     {
         public DB.AddInId ActiveAddInId { get; set; } = new DB.AddInId(new Guid("5A5E1D2C-0000-4000-8000-000000000001"));
-    }
-}
-
-namespace Autodesk.Revit.DB.ExtensibleStorage
-{
-    public partial class SchemaBuilder
-    {
-        public FieldBuilder AddSimpleField(string name, Type type)
-        {
-            schema.fields.Add(new Field(name, type));
-            return new FieldBuilder();
-        }
-    }
-
-    public partial class Entity
-    {
-        public T Get<T>(string fieldName) => Get<T>(fieldName, null);
     }
 }
 

@@ -15,6 +15,7 @@ namespace Autodesk.Revit.DB
         PG_CONSTRAINTS = -5000119,
         PG_GEOMETRY = -5000101,
         PG_IDENTITY_DATA = -5000100,
+        PG_MECHANICAL_AIRFLOW = -5000212,
     }
 
     /// <summary>A spec or group identifier; equal when the type ids are.</summary>
@@ -165,7 +166,19 @@ namespace Autodesk.Revit.DB
                 internalDefinition.Id = element.Id;
             }
             entries.Add(new KeyValuePair<Definition, Binding>(internalDefinition, item));
+            AddToElements(internalDefinition, item);
             return true;
+        }
+
+        /// <summary>The elements of the binding's categories carry the parameter (text or number, by its data type).</summary>
+        void AddToElements(Definition definition, Binding item)
+        {
+            var categories = (item as ElementBinding)?.Categories;
+            if (Document == null || categories == null)
+                return;
+            var storage = definition.GetDataType().TypeId == "TEXT" ? StorageType.String : StorageType.Double;
+            foreach (var element in Document.Elements.Where(e => e.Category != null && categories.Contains(e.Category) && e.LookupParameter(definition.Name) == null).ToList())
+                element.AddParameter(new Parameter(definition, storage));
         }
 
         public bool Insert(Definition key, Binding item) => Insert(key, item, key.ParameterGroup);
@@ -178,6 +191,7 @@ namespace Autodesk.Revit.DB
                 return false;
             entries[index].Key.ParameterGroup = parameterGroup;
             entries[index] = new KeyValuePair<Definition, Binding>(entries[index].Key, item);
+            AddToElements(entries[index].Key, item);
             return true;
         }
 

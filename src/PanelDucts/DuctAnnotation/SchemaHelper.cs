@@ -27,7 +27,8 @@ namespace RevitTools.PanelDucts.DuctAnnotation
                 SchemaIDinElement = AddSchemaToElement();
             }
 
-            Entity entityElNumber = el.GetEntity(SchemaIDinElement);
+            // A new entity: the one an element without it gives back is not valid and takes no value.
+            Entity entityElNumber = new Entity(SchemaIDinElement);
             entityElNumber.Set<int>("intAnnoID", id.GetIdValue());
             // SetEntity changes the element and needs an open transaction.
             el.SetEntity(entityElNumber);

@@ -34,7 +34,6 @@ namespace Autodesk.Revit.DB
     public partial class TextElement : Element
     {
         public XYZ Coord { get; set; }
-        public ElementId OwnerViewId { get; set; }
     }
 
     /// <summary>A text note: its text, where it stands and the view that owns it.</summary>

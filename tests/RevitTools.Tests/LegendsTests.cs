@@ -140,5 +140,17 @@ namespace RevitTools.Tests
             Assert.Equal(new[] { "K1 F1", "K2 F2" }, notes.Select(n => n.Text));
             Assert.NotEqual(notes[0].Coord.X, notes[1].Coord.X);
         }
+
+        [Fact]
+        public void FloorLegend_more_views_draws_into_new_views_named_after_the_legend()
+        {
+            var model = new LegendsModel();
+
+            model.RunFloorLegend(form => form.CheckBoxMoreViews.Checked = true);
+
+            var views = new FilteredElementCollector(model.Document).OfClass(typeof(ViewDrafting)).Cast<View>().ToArray();
+            Assert.Equal(new[] { "FloorLegend 1", "FloorLegend 2", "FloorLegend 3" }, views.Select(v => v.Name));
+            Assert.All(views.Skip(1), view => Assert.Equal(2, model.Notes(view).Length));
+        }
     }
 }

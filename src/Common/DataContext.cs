@@ -34,6 +34,7 @@ namespace RevitTools.Common
         /// <summary>
         /// The error messages of the properties, by property name.
         /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
         public Dictionary<string, string> Errors { get; } = new Dictionary<string, string>();
         public bool HasError => Errors.Count > 0;
         public bool CanConfirm => !HasError;
@@ -42,6 +43,14 @@ namespace RevitTools.Common
         {
             if (Errors.Remove(propertyName))
                 NotifyPropertyChanged(nameof(HasError));
+        }
+
+        /// <summary>
+        /// Tells the bindings that every property may have changed.
+        /// </summary>
+        public void UpdateVisual()
+        {
+            NotifyPropertyChanged(string.Empty);
         }
 
         /// <summary>

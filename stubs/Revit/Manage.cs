@@ -535,8 +535,12 @@ namespace Autodesk.Revit.DB
         public string PathName { get; set; } = "";
         public int SaveCount { get; private set; }
         public void Regenerate() { }
-        /// <summary>Stand-in: counts the saves; the model is not written to disk.</summary>
-        public void Save() { SaveCount++; }
+        /// <summary>Stand-in: tells the application (DocumentSaving) and counts the saves; the model is not written to disk.</summary>
+        public void Save()
+        {
+            Application.RaiseDocumentSaving(new Events.DocumentSavingEventArgs(this));
+            SaveCount++;
+        }
     }
 
     public partial class ExternalDefinition

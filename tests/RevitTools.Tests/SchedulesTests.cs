@@ -1,0 +1,212 @@
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.DB;
+using OfficeOpenXml;
+using RevitTools.Helpers;
+using RevitTools.PanelSchedules.CopyColumns;
+using RevitTools.PanelSchedules.Schedules.Export;
+using RevitTools.PanelSchedules.Schedules.Import;
+using Xunit;
+
+namespace RevitTools.Tests
+{
+    /// <summary>A wall schedule "Walls" listing Mark, Comments and the group number of two walls.</summary>
+    class WallSchedule
+    {
+        public readonly Definition Mark = new Definition("Mark", BuiltInParameter.ALL_MODEL_MARK);
+        public readonly Definition Comments = new Definition("Comments", BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS);
+        public readonly Definition Group = new Definition(Constants.GroupNumber);
+        public readonly Definition CopyA = new Definition("Copy A");
+        public readonly Definition CopyB = new Definition("Copy B");
+        public readonly Element[] Walls;
+        public readonly ViewSchedule Schedule = new ViewSchedule { Name = "Walls" };
+        public readonly Document Document;
+
+        public WallSchedule(int walls = 2)
+        {
+            var category = new Category(BuiltInCategory.OST_Walls, "Walls");
+            Walls = Enumerable.Range(1, walls).Select(i => Wall(category, $"W{i}", $"old {i}")).ToArray();
+            Document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan }, Walls.Append<Element>(Schedule).ToArray());
+            Schedule.Definition.CategoryId = category.Id;
+            Model.Change(Document, () =>
+            {
+                foreach (var definition in new[] { Mark, Comments })
+                    Schedule.Definition.AddField(ScheduleFieldType.Instance, Walls[0].LookupParameter(definition.Name).Id);
+            });
+        }
+
+        Element Wall(Category category, string mark, string comments)
+        {
+            var wall = new Element { Name = "Wall", Category = category };
+            wall.AddParameter(new Parameter(Mark, StorageType.String, mark));
+            wall.AddParameter(new Parameter(Comments, StorageType.String, comments));
+            wall.AddParameter(new Parameter(Group, StorageType.String, ""));
+            wall.AddParameter(new Parameter(CopyA, StorageType.String, ""));
+            wall.AddParameter(new Parameter(CopyB, StorageType.String, ""));
+            return wall;
+        }
+
+        public string Value(int wall, Definition definition) => Walls[wall].LookupParameter(definition.Name).AsString();
+
+        /// <summary>A sheet as the export writes it: headers in row 1, then id, group and values.</summary>
+        public static void AddSheet(ExcelPackage package, string name, params object[][] rows)
+        {
+            var sheet = package.Workbook.Worksheets.Add(name);
+            var header = new object[] { name, "Id", Constants.GroupNumber, "Mark", "Comments" };
+            foreach (var (row, r) in new[] { header }.Concat(rows).Select((row, r) => (row, r)))
+                for (int c = 0; c < row.Length; c++)
+                    sheet.Cells[r + 1, c + 1].Value = row[c];
+        }
+    }
+
+    public class ExportSchedulesTests
+    {
+        [Fact]
+        public void CheckedSchedulesAreWrittenOneFileEachWithHiddenIdsAndReadBackByTheImport()
+        {
+            var model = new WallSchedule(3);
+            Model.Change(model.Document, () => model.Walls[2].LookupParameter(Constants.GroupNumber).Set("G"));
+            var doors = new ViewSchedule { Name = "Doors" };
+            var other = new ViewSchedule { Name = "Not checked" };
+            model.Document.AddElement(doors);
+            model.Document.AddElement(other);
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            var collection = new ScheduleCollection(model.Document);
+            collection.Schedules.Single(s => s.Name == "Not checked").IsChecked = false;
+
+            collection.ToFolder(folder, new ExportOptions { ImportExpected = true });
+
+            Assert.Equal(new[] { "Doors.xlsx", "Walls.xlsx" }, folder.GetFiles().Select(f => f.Name).OrderBy(n => n));
+            using (var package = new ExcelPackage(new FileInfo(Path.Combine(folder.FullName, "Walls.xlsx"))))
+            {
+                var sheet = package.Workbook.Worksheets.Single();
+                Assert.Equal("Walls", sheet.Name);
+                string[] Row(int row) => Enumerable.Range(1, 5).Select(c => sheet.Cells[row, c].Text).ToArray();
+                Assert.Equal(new[] { "Walls", "Id", Constants.GroupNumber, "Mark", "Comments" }, Row(1));
+                Assert.Equal(new[] { "", model.Walls[0].Id.ToString(), "", "W1", "old 1" }, Row(2));
+                Assert.Equal(new[] { "", model.Walls[2].Id.ToString(), "G", "W3", "old 3" }, Row(4));
+                Assert.Equal("", sheet.Cells[5, 2].Text);
+                Assert.Equal(0, sheet.Column(2).Width);
+
+                // The user's schedule keeps its columns.
+                Assert.Equal(new[] { "Mark", "Comments" }, Enumerable.Range(0, 2).Select(c => model.Schedule.GetCellText(SectionType.Body, 0, c)));
+                Assert.Equal(2, model.Schedule.GetTableData().GetSectionData(SectionType.Body).NumberOfColumns);
+
+                sheet.Cells[3, 4].Value = "N2";
+                var manager = new ImportManager(model.Document);
+                Model.Change(model.Document, () => manager.Import(package));
+                Assert.Equal(("N2", "W3", "Imported"), (model.Value(1, model.Mark), model.Value(2, model.Mark), manager.ImportResults.Single().Description));
+            }
+        }
+    }
+
+    public class CopyColumnsTests
+    {
+        static Rule Rule(string source, string target) =>
+            new Rule { Name = target, SourceAndTargetColumns = new ColumnPair { SourceColumn = source, TargetParameter = target } };
+
+        [Fact]
+        public void SavingCopiesTheColumnsByTheStoredRulesAndKeepsTheRulesInTheProject()
+        {
+            var model = new WallSchedule();
+            model.Document.GetFeatureData(PanelSchedules.CopyColumns.Dataset.RulesGuid, out CopyColumnsData data);
+            data.RunOnSave = true;
+            data.Rules.Add(Rule("Mark", "Copy A"));
+            data.Rules.Add(Rule("Comments", "Copy B"));
+
+            model.Document.Save();
+
+            Assert.Equal(new[] { "W1", "old 1", "W2", "old 2" },
+                new[] { model.Value(0, model.CopyA), model.Value(0, model.CopyB), model.Value(1, model.CopyA), model.Value(1, model.CopyB) });
+            var stored = new CopyColumnsData(new Internal.DocumentData(model.Document, null));
+            Assert.True(stored.RunOnSave);
+            Assert.Equal(new[] { ("Mark", "Copy A"), ("Comments", "Copy B") },
+                stored.Rules.Rules.Select(r => (r.SourceAndTargetColumns.SourceColumn, r.SourceAndTargetColumns.TargetParameter)));
+        }
+
+        [Fact]
+        public void WithoutRunOnSaveSavingCopiesNothing()
+        {
+            var model = new WallSchedule();
+            model.Document.GetFeatureData(PanelSchedules.CopyColumns.Dataset.RulesGuid, out CopyColumnsData data);
+            data.Rules.Add(Rule("Mark", "Copy A"));
+
+            model.Document.Save();
+
+            Assert.Equal("", model.Value(0, model.CopyA));
+        }
+
+        [Fact]
+        public void ReadOnlyTargetAndMissingColumnAreReported()
+        {
+            var model = new WallSchedule();
+            model.Walls[1].LookupParameter("Copy A").IsReadOnly = true;
+
+            var message = PanelScheduleSheetInstanceHelper.Instance.Copy(model.Schedule, new ColumnPair { SourceColumn = "Mark", TargetParameter = "Copy A" });
+
+            Assert.Equal(("W1", ""), (model.Value(0, model.CopyA), model.Value(1, model.CopyA)));
+            Assert.Equal($"Walls : {model.Walls[1].Id} {Flags.ReadOnly.Message}", message);
+            Assert.Equal(Flags.SourceNotFound.Message, new ColumnPair { SourceColumn = "Width", TargetParameter = "Copy A" }.CouldColumnNamesBeApplied(model.Schedule));
+        }
+    }
+
+    public class ImportSchedulesTests
+    {
+        [Fact]
+        public void ImportSetsTheSheetsValuesAndReportsTheSheetImported()
+        {
+            var model = new WallSchedule();
+            var manager = new ImportManager(model.Document);
+            using (var package = new ExcelPackage())
+            {
+                WallSchedule.AddSheet(package, "Walls",
+                    new object[] { null, model.Walls[0].Id.IntegerValue, "", "N1", "new 1" },
+                    new object[] { null, model.Walls[1].Id.IntegerValue, "", "N2", "new 2" });
+                Model.Change(model.Document, () => manager.Import(package));
+            }
+
+            Assert.Equal(new[] { "N1", "new 1", "N2", "new 2" },
+                new[] { model.Value(0, model.Mark), model.Value(0, model.Comments), model.Value(1, model.Mark), model.Value(1, model.Comments) });
+            var result = Assert.Single(manager.ImportResults);
+            Assert.Equal(("Walls", "Imported", false), (result.WorksheetName, result.Description, manager.AnyFailed));
+        }
+
+        [Fact]
+        public void ReadOnlyParameterUnknownElementAndUnknownScheduleAreReported()
+        {
+            var model = new WallSchedule();
+            model.Walls[1].LookupParameter("Comments").IsReadOnly = true;
+            var manager = new ImportManager(model.Document);
+            using (var package = new ExcelPackage())
+            {
+                WallSchedule.AddSheet(package, "Walls",
+                    new object[] { null, 999999, "", "X", "X" },
+                    new object[] { null, model.Walls[1].Id.IntegerValue, "", "N2", "new 2" });
+                WallSchedule.AddSheet(package, "Doors", new object[] { null, model.Walls[0].Id.IntegerValue, "", "D", "D" });
+                Model.Change(model.Document, () => manager.Import(package));
+            }
+
+            Assert.Equal(("W1", "old 1", "N2", "old 2"),
+                (model.Value(0, model.Mark), model.Value(0, model.Comments), model.Value(1, model.Mark), model.Value(1, model.Comments)));
+            Assert.Equal(new[] { ("Walls", "Imported with errors"), ("Doors", "Not imported") },
+                manager.ImportResults.Select(r => (r.WorksheetName, r.Description)));
+            Assert.Equal("Walls\n- Walls : E3 No match for value: new 2\n", manager.ImportResults[0].GetFormated());
+            Assert.True(manager.AnyFailed);
+        }
+
+        [Fact]
+        public void SheetWithoutAnyKnownElementIsReportedAsFailed()
+        {
+            var model = new WallSchedule();
+            var manager = new ImportManager(model.Document);
+            using (var package = new ExcelPackage())
+            {
+                WallSchedule.AddSheet(package, "Walls", new object[] { null, 999999, "", "X", "X" });
+                Model.Change(model.Document, () => manager.Import(package));
+            }
+
+            Assert.Equal("Imported with errors", manager.ImportResults.Single().Description);
+            Assert.Equal("Walls\n- There is no changes.\n", manager.ImportResults[0].GetFormated());
+        }
+    }
+}

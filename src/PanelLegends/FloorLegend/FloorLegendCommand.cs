@@ -115,7 +115,7 @@ namespace RevitTools.PanelLegends.FloorLegend
         /// <summary>
         /// The form raises this after filling selectedFloors and creating and activating a new
         /// drafting view. When the check box is ticked, one new drafting view is made per selected
-        /// id. Otherwise notes go into the ActiveView captured at start.
+        /// id. Otherwise notes go into the new view the form made active.
         /// </summary>
         private void OnFloorListFormLegendCreate(object sender, EventArgs e)
         {
@@ -135,7 +135,7 @@ namespace RevitTools.PanelLegends.FloorLegend
                             where v.ViewType == ViewType.DraftingView && v.Name.ToUpper().StartsWith(Localization.FloorLegend.ToUpper())
                             select v;
                         // number is incremented before the first test, so the first name tried is
-                        // "Floor Legend 2". It keeps rising until no view in filteredViews has
+                        // "Floor Legend 2" (in the texts' language). It keeps rising until no view in filteredViews has
                         // that exact name.
                         int number = 1;
                         do

@@ -184,8 +184,8 @@ namespace RevitTools.PanelLegends.FloorLegend
             this.ComboBoxRows.Items.Add(Localization.Legenda_podlahy_grid2);
             this.ComboBoxRows.Items.Add(Localization.Legenda_podlahy_grid3);
             this.ComboBoxRows.SelectedItem = 0;
-            // These item texts are what GenerateLegend compares with "Code", "Mark", "Name" and
-            // "Note". "Kód" is added as a literal.
+            // The item's index gives the mode GenerateLegend compares with "Code", "Mark", "Name"
+            // and "Note". "Kód" is added as a literal.
             this.ComboBoxMaterials.Items.Add(Localization.Legenda_podlahy_form4);
             this.ComboBoxMaterials.Items.Add("Kód");
             this.ComboBoxMaterials.Items.Add(Localization.CbMark);

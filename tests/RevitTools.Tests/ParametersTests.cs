@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -132,6 +133,199 @@ namespace RevitTools.Tests
             Assert.Equal(12, model.Terrace.LookupParameter("Net Perimeter").AsDouble(), 9);
             Assert.False(model.Floor.LookupParameter("Net Perimeter").HasValue);
             Assert.Single(PanelParameters.FloorPerimeter.Command.WarningBuilder.ParametersFailedToSet);
+        }
+    }
+
+    public class CoordinatesTests
+    {
+        /// <summary>
+        /// The command and the classes that compute and write the coordinates validate their licence,
+        /// which the licence client refuses: nothing runs (the rest is followed in the code).
+        /// </summary>
+        [Fact]
+        public void WithoutLicenceTheCommandAndTheMapperAreRefused()
+        {
+            var model = new ParametersModel();
+
+            var command = Assert.Throws<TypeInitializationException>(() => new PanelParameters.Coordinates.Command());
+            var mapper = Assert.Throws<TypeInitializationException>(() => PanelParameters.Coordinates.CoordMapper.Create(model.Document));
+
+            Assert.IsType<LicenseException>(command.InnerException);
+            Assert.IsType<LicenseException>(mapper.InnerException);
+        }
+    }
+
+    public class ElementIDTests
+    {
+        /// <summary>
+        /// What the dialog (WPF) leads to with the updater checked: the document's updater gives every
+        /// element added later its own id, as text or as a number.
+        /// </summary>
+        [Fact]
+        public void TheUpdaterWritesTheIdOfEachAddedElement()
+        {
+            UpdaterRegistry.Reset();
+            var model = new ParametersModel();
+            var updater = new PanelParameters.ElementID.Updater.UpdaterContainer(model.App.ActiveAddInId, model.Document, "Element ID");
+            updater.Register();
+            var copy = new FamilyInstance { Category = ParametersModel.Furniture };
+            copy.AddParameter(new Parameter(new Definition("Element ID"), StorageType.String, "1003"));
+            var counted = new FamilyInstance { Category = ParametersModel.Furniture };
+            counted.AddParameter(new Parameter(new Definition("Element ID"), StorageType.Integer));
+            model.Document.AddElement(copy);
+            model.Document.AddElement(counted);
+
+            UpdaterRegistry.Changed(model.Document, new[] { copy.Id, counted.Id }, new ElementId[0]);
+
+            Assert.Equal(copy.Id.ToString(), copy.LookupParameter("Element ID").AsString());
+            Assert.Equal(counted.Id.IntegerValue, counted.LookupParameter("Element ID").AsInteger());
+            updater.Unregister();
+            Assert.False(UpdaterRegistry.IsUpdaterRegistered(updater.GetUpdaterId(), model.Document));
+        }
+
+        /// <summary>The dialog confirms only with a parameter name: an existing one or a new one.</summary>
+        [Fact]
+        public void ConfirmNeedsAParameterName()
+        {
+            var model = new ParametersModel();
+            Model.Change(model.Document, () => model.Document.ParameterBindings.Insert(new Definition("Element ID"), new InstanceBinding(new CategorySet())));
+            var viewModel = new PanelParameters.ElementID.VM_ElementID(model.Document);
+
+            Assert.Equal("Element ID", viewModel.GetParameterName());
+            Assert.True(viewModel.IsConfirmEnabled);
+            viewModel.UseExistingParameter = false;
+            Assert.False(viewModel.IsConfirmEnabled);
+            viewModel.CreateNewParameter = true;
+            Assert.Equal(viewModel.ParameterName, viewModel.GetParameterName());
+            Assert.True(viewModel.IsConfirmEnabled);
+        }
+    }
+
+    public class ElementLevelTests
+    {
+        /// <summary>A plumbing fixture on level "Planta 2", with an empty LEVEL text and a "Level Name" target.</summary>
+        static FamilyInstance Fixture(ParametersModel model, out Level level)
+        {
+            level = model.Document.AddElement(new Level { Name = "Planta 2", Elevation = 3, Category = new Category(BuiltInCategory.OST_Levels, "Levels") });
+            var fixture = new FamilyInstance
+            {
+                Category = new Category(BuiltInCategory.OST_PlumbingFixtures, "Plumbing Fixtures"),
+                BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, 0, 3), Max = new XYZ(1, 1, 4) }
+            };
+            fixture.AddParameter(new Parameter(new Definition("Level", BuiltInParameter.FAMILY_LEVEL_PARAM), StorageType.ElementId, level.Id));
+            fixture.AddParameter(new Parameter(new Definition("LEVEL"), StorageType.String));
+            fixture.AddParameter(new Parameter(new Definition("Level Name"), StorageType.String));
+            return model.Document.AddElement(fixture);
+        }
+
+        static void WithLevelNames(Action test)
+        {
+            var settings = Properties.Settings.Default;
+            settings.ParameterLevel = true;
+            try { test(); }
+            finally { settings.ParameterLevel = false; }
+        }
+
+        /// <summary>
+        /// The updater registers before its triggers, fires for the categories it filters, and reads
+        /// the level the fixture's level parameter holds as an element id.
+        /// </summary>
+        [Fact]
+        public void TheUpdaterWritesTheLevelOfAChangedElement() => WithLevelNames(() =>
+        {
+            UpdaterRegistry.Reset();
+            var model = new ParametersModel();
+            var fixture = Fixture(model, out _);
+            var updater = new PanelParameters.ElementLevel.Updater(model.App.ActiveAddInId, model.Document);
+
+            Assert.True(updater.EnableUpdater(new PanelParameters.ElementLevel.ParameterProperties("Level Name")));
+            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { fixture.Id, model.Chair.Id });
+
+            Assert.Equal("PLANTA2", fixture.LookupParameter("Level Name").AsString());
+            Assert.True(updater.DisableUpdater());
+            Assert.False(UpdaterRegistry.IsUpdaterRegistered(updater.GetUpdaterId(), model.Document));
+        });
+
+        /// <summary>
+        /// What the dialog (WPF) runs on confirm, for the selection and an existing parameter; and a
+        /// new parameter, which the project gets bound from the shared parameter file.
+        /// </summary>
+        [Fact]
+        public void TheDialogRunWritesTheSelectionAndCreatesNewParameters() => WithLevelNames(() =>
+        {
+            var model = new ParametersModel();
+            var fixture = Fixture(model, out _);
+            PanelParameters.ElementLevel.Database.Semantic.Document.Active = model.Document;
+            var properties = new PanelParameters.ElementLevel.ParameterProperties { Definition = fixture.LookupParameter("Level Name").Definition };
+            var selection = new PanelParameters.ElementLevel.ElementCollection { Elements = new List<Element> { fixture, model.Chair }, CollectorType = PanelParameters.ElementLevel.CollectorType.SelectedElements };
+
+            PanelParameters.Project.ParameterProcess.SetParameter(properties, selection, new TransactionGroup(model.Document));
+            var created = new PanelParameters.ElementLevel.ParameterProperties { Name = "Ebene", CreateAsInstance = true };
+            model.Document.Settings.Categories.Add(ParametersModel.Furniture);
+            Assert.False(PanelParameters.Project.ParameterProcess.CheckIfParameterExistsInProject("Ebene"));
+            Assert.True(PanelParameters.Project.ParameterProcess.AddParameterToProject(created, new TransactionGroup(model.Document)));
+
+            Assert.Equal("PLANTA2", fixture.LookupParameter("Level Name").AsString());
+            Assert.Null(model.Chair.LookupParameter("Level Name"));
+            Assert.True(PanelParameters.Project.ParameterProcess.CheckIfParameterExistsInProject("Ebene"));
+            var binding = Assert.IsType<InstanceBinding>(model.Document.ParameterBindings.get_Item(created.Definition));
+            Assert.True(binding.Categories.Contains(ParametersModel.Furniture));
+        });
+    }
+
+    public class DoorsTests
+    {
+        /// <summary>A single door at (5,5) whose leaf swings about a hinge at the given x.</summary>
+        static FamilyInstance Door(Document document, Level level, double hingeX)
+        {
+            var doors = new Category(BuiltInCategory.OST_Doors, "Doors");
+            var swing = Arc.Create(new XYZ(hingeX, 5, 0), 1, 0, Math.PI / 2, XYZ.BasisX, XYZ.BasisY);
+            var leaf = new FamilyInstance { Category = doors, Location = new LocationPoint(new XYZ(5, 5, 0)) };
+            leaf.Geometry.Add(swing);
+            document.AddElement(leaf);
+            var door = new FamilyInstance
+            {
+                Category = doors,
+                Location = new LocationPoint(new XYZ(5, 5, 0)),
+                LevelId = level.Id,
+                BoundingBox = new BoundingBoxXYZ { Min = new XYZ(4, 4, 0), Max = new XYZ(6, 6, 2) }
+            };
+            door.Geometry.Add(swing);
+            door.SubComponentIds.Add(leaf.Id);
+            door.AddParameter(new Parameter(new Definition("Comments", BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS), StorageType.String));
+            return document.AddElement(door);
+        }
+
+        /// <summary>
+        /// The command switches the updater on (and keeps the switch in the document); a changed door
+        /// then gets the marker of the side its hinge is on; a second click switches it off.
+        /// </summary>
+        [Fact]
+        public void TheSwitchedOnUpdaterMarksEachDoorsSwing()
+        {
+            UpdaterRegistry.Reset();
+            var model = new ParametersModel();
+            var level = new Level { Name = "00", Category = new Category(BuiltInCategory.OST_Levels, "Levels") };
+            level.AddParameter(new Parameter(new Definition("Name", BuiltInParameter.DATUM_TEXT), StorageType.String, PanelParameters.Doors.DatasetDoors.DefaultActiveViewLevelName));
+            model.Document.AddElement(level);
+            var right = Door(model.Document, level, 4.5);
+            var left = Door(model.Document, level, 5.5);
+
+            var (result, _) = Model.Run(new PanelParameters.Doors.Command(), model.App);
+            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { right.Id, left.Id });
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal("--------->", right.LookupParameter("Comments").AsString());
+            Assert.Equal("<---------", left.LookupParameter("Comments").AsString());
+            var storage = new FilteredElementCollector(model.Document).OfClass(typeof(Autodesk.Revit.DB.ExtensibleStorage.DataStorage)).Single();
+            Assert.True(storage.GetEntity(PanelParameters.Doors.SchemaProxy.DatasetDoors).Get<bool>("Activity", null));
+
+            Model.Run(new PanelParameters.Doors.Command(), model.App);
+            Model.Change(model.Document, () => right.LookupParameter("Comments").Set(""));
+            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { right.Id });
+
+            Assert.Equal("", right.LookupParameter("Comments").AsString());
+            Assert.False(storage.GetEntity(PanelParameters.Doors.SchemaProxy.DatasetDoors).Get<bool>("Activity", null));
         }
     }
 }

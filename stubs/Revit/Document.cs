@@ -118,6 +118,7 @@ namespace Autodesk.Revit.DB
         OST_Grids = -2000220,
         OST_Schedules = -2000573,
         OST_Roofs = -2000035,
+        OST_Ceilings = -2000038,
         OST_FabricationHangerAssemblies = -2008204,
         OST_DataDevices = -2100000,
         OST_PlumbingFixtures = -2100001,

@@ -307,12 +307,15 @@ namespace Autodesk.Revit.DB
             set { application = value; application?.Documents.Insert(this); }
         }
 
-        /// <summary>Removes the element; a parameter element takes its binding with it.</summary>
+        /// <summary>Removes the element; a parameter element takes its binding with it, a group its members.</summary>
         public ICollection<ElementId> Delete(ElementId id)
         {
             CheckModifiable();
             if (GetElement(id) is ParameterElement parameter)
                 ParameterBindings.entries.RemoveAll(e => e.Key.Name == parameter.GetDefinition().Name);
+            if (GetElement(id) is Group)
+                foreach (var member in Elements.Where(e => e.GroupId == id).ToList())
+                    elements.Remove(member.Id);
             if (!elements.Remove(id))
                 throw new Exceptions.ArgumentException("The element does not exist in the document.");
             return new List<ElementId> { id };

@@ -5,12 +5,6 @@ using Autodesk.Revit.UI.Selection;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class TextElement : Element
-    {
-        public XYZ Coord { get; set; } = XYZ.Zero;
-        public string Text { get; set; } = "";
-    }
-
     public partial class TextNote : TextElement
     {
         internal override void MoveBy(XYZ translation)
@@ -41,6 +35,12 @@ namespace Autodesk.Revit.DB
     {
         public Element GetElement(Reference reference) => GetElement(reference.ElementId);
     }
+
+    public partial class Group
+    {
+        public ElementId OwnerViewId { get; internal set; } = ElementId.InvalidElementId;
+    }
+
 }
 
 namespace Autodesk.Revit.UI.Selection
@@ -87,5 +87,36 @@ namespace Autodesk.Revit.DB
         CompoundStructure structure;
         public CompoundStructure GetCompoundStructure() => structure;
         public void SetCompoundStructure(CompoundStructure compoundStructure) { Document?.CheckModifiable(); structure = compoundStructure; }
+    }
+}
+
+namespace Autodesk.Revit.Creation
+{
+    using Autodesk.Revit.DB;
+
+    public partial class Document
+    {
+        /// <summary>Groups the elements: the group takes the first one's view, they take its id.</summary>
+        public Group NewGroup(ICollection<ElementId> elementIds)
+        {
+            var members = elementIds.Select(document.GetElement).ToList();
+            var group = document.AddElement(new Group { OwnerViewId = (members.FirstOrDefault() as DetailCurve)?.OwnerViewId ?? ElementId.InvalidElementId });
+            foreach (var member in members)
+                member.GroupId = group.Id;
+            return group;
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB.ExtensibleStorage
+{
+    public partial class FieldBuilder
+    {
+        public FieldBuilder SetSpec(ForgeTypeId spec) => this;
+    }
+
+    public partial class Entity
+    {
+        public void Set<T>(string fieldName, T value, ForgeTypeId unitTypeId) => Set(fieldName, value);
     }
 }

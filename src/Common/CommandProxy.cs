@@ -16,6 +16,37 @@ namespace RevitTools.Common
         public ExternalCommandData ExternalCommandData { get; set; }
 
         /// <summary>
+        /// Takes the application and document from Revit and runs the command's work.
+        /// </summary>
+        public Result Execute(ExternalCommandData commandData)
+        {
+            ExternalCommandData = commandData;
+            UIApplication = commandData.Application;
+            UIDocument = UIApplication.ActiveUIDocument;
+            Document = UIDocument.Document;
+
+            try
+            {
+                Run();
+            }
+            catch (Exception exception)
+            {
+                Log.LogException(exception, System.Reflection.MethodBase.GetCurrentMethod());
+                return LogException(Document, exception);
+            }
+
+            return Result.Succeeded;
+        }
+
+        /// <summary>
+        /// The work of a command that runs through Execute(ExternalCommandData).
+        /// </summary>
+        protected virtual void Run()
+        {
+            throw new NotSupportedException(GetType().FullName);
+        }
+
+        /// <summary>
         /// A cancelled pick or selection cancels the command; any other exception is shown to the
         /// user and fails it.
         /// </summary>

@@ -16,6 +16,11 @@ namespace RevitTools.Common
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
+        public void OnPropertyChanged(string propertyName)
+        {
+            NotifyPropertyChanged(propertyName);
+        }
+
         /// <summary>
         /// Values the view models share: the number of views the last view list held.
         /// </summary>

@@ -24,8 +24,7 @@ namespace RevitTools.PanelDimensions
         }
 
         /// <summary>
-        /// Defined here with its ID and command path but not returned by Features, so no button is
-        /// built for it.
+        /// Picks objects one after another and dimensions each to the one before it.
         /// </summary>
         public static FeatureData ContinousDimension = new FeatureData
         {
@@ -97,7 +96,7 @@ namespace RevitTools.PanelDimensions
 
 
         /// <summary>
-        /// The duct and wall tools and the text mover are listed, in this order; a new list is built
+        /// The continous line, duct and wall tools and the text mover are listed, in this order; a new list is built
         /// on every read, so callers can change it without affecting the panel.
         /// </summary>
         public override List<FeatureData> Features
@@ -106,6 +105,7 @@ namespace RevitTools.PanelDimensions
             {
                 return new List<FeatureData>
                 {
+                    ContinousDimension,
                     DuctDimension,
                     WallDimension,
                     DimensionTextMover

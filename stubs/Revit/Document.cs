@@ -105,6 +105,9 @@ namespace Autodesk.Revit.DB
         OST_ShaftOpening = -2000996,
         OST_ProjectBasePoint = -2001271,
         OST_SharedBasePoint = -2001272,
+        OST_Dimensions = -2000260,
+        OST_Windows = -2000014,
+        OST_TitleBlocks = -2000281,
     }
 
     public partial class Element
@@ -147,6 +150,12 @@ namespace Autodesk.Revit.DB
         ROOM_NUMBER = -1006902,
         BUILDING_NAME = -1012860,
         HOST_PERIMETER_COMPUTED = -1001105,
+        WALL_USER_HEIGHT_PARAM = -1001300,
+        FAMILY_WIDTH_PARAM = -1001301,
+        FAMILY_HEIGHT_PARAM = -1001302,
+        INSTANCE_SILL_HEIGHT_PARAM = -1001364,
+        SHEET_WIDTH = -1010105,
+        SHEET_HEIGHT = -1010104,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -4,7 +4,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
 using Autodesk.Revit.UI.Selection;
-using Autodesk.Revit.DB;
 
 using RevitTools.Common;
 
@@ -23,5 +22,15 @@ public class Command : CommandProxy, IExternalCommand
     {
         // Delegates to the shared CommandProxy execution.
         return this.Execute(commandData);
+    }
+
+    /// <summary>
+    /// Opens the dialog on the active document.
+    /// </summary>
+    protected override void Run()
+    {
+        var viewModel = new VM_DimensionTextMover(this.UIDocument);
+        viewModel.Form.SetupForm();
+        viewModel.Form.ShowDialog();
     }
 }

@@ -19,31 +19,33 @@ public class ControlsManager : DataContext
     private double UpdateValue;
     private int UpdateCounter;
     public bool CancelRequested;
+    private bool processActive;
 
     public bool ProcessActive
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-
-            // The getter returns the licence check result, not the value last assigned.
-            return (bool)App.DimensionTextMoverLicenceManager.CheckLicence();
+            return this.processActive;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
-
+            this.processActive = value;
             this.RefreshProcessState();
         }
     }
 
+    /// <summary>
+    /// The dialog works only with a valid licence and while no run is going.
+    /// </summary>
     public bool IsEnabled
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return !this.ProcessActive;
+            return !this.ProcessActive && (bool)App.DimensionTextMoverLicenceManager.CheckLicence();
         }
     }
 
@@ -78,6 +80,7 @@ public class ControlsManager : DataContext
         this.RefreshConfirm = refreshConfirm;
 
         this.UpdateProgress = new UpdateProgress();
+        this.UpdateProgress.CancelClicked += () => this.CancelRequested = true;
         // The window is shown at construction, before any process starts.
         this.UpdateProgress.Show();
 

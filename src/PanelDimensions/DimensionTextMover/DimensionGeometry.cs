@@ -8,9 +8,18 @@ using Autodesk.Revit.DB;
 namespace RevitTools.PanelDimensions.DimensionTextMover
 {
     /// <summary>
+    /// A witness line of a dimension: the direction it leaves the dimension line in, and the vector to its far end.
+    /// </summary>
+    public class DimensionLeader
+    {
+        public XYZ Direction;
+        public XYZ End;
+    }
+
+    /// <summary>
     /// Geometry wrapper around one Revit dimension. It caches direction, extension lengths, draw
-    /// type and the view axis mask when it is built. The text, position, center and length members
-    /// return null here; subclasses override them.
+    /// type, witness lines and the view axis mask when it is built. The text, position, center and
+    /// length members are the whole dimension's; SegmentGeometry overrides them for one segment.
     /// </summary>
     public class DimensionGeometry
     {
@@ -25,6 +34,8 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
         /// the view direction.
         /// </summary>
         public XYZ          ExcludedViewAxis;           // e.g. if you are in a front view, then Front axis will be excluded
+        public DimensionLeader Leader1;
+        public DimensionLeader Leader2;
 
         public Document Document
         {
@@ -40,7 +51,7 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.Dimension.ValueString;
             }
         }
 
@@ -49,7 +60,7 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.Dimension.TextPosition;
             }
         }
 
@@ -58,7 +69,18 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.Dimension.Origin;
+            }
+        }
+
+        /// <summary>
+        /// The measured value, 0 when the dimension has none of its own (a segmented one).
+        /// </summary>
+        public virtual double Value
+        {
+            get
+            {
+                return this.Dimension.Value ?? 0;
             }
         }
 
@@ -67,7 +89,7 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return this.Dimension.Value;
             }
         }
 
@@ -96,6 +118,11 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
         {
             this.DrawType = this.GetDrawType();
             this.ExcludedViewAxis = this.GetExcludedAxis();
+
+            // Both witness lines leave the dimension line square to it in the view's plane.
+            XYZ witness = this.Document.ActiveView.ViewDirection.CrossProduct(this.Direction).Normalize();
+            this.Leader1 = new DimensionLeader { Direction = witness, End = witness.Negate() };
+            this.Leader2 = new DimensionLeader { Direction = witness, End = witness.Negate() };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -139,27 +166,13 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
 
 
 
+        /// <summary>
+        /// The direction of the dimension line, from its end 0 to its end 1.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public XYZ GetDirection()
         {
-            // Value is nullable and must hold a value here. Math.Abs covers negative remainders.
-            // For example, Value = PI gives remainder 0, so the direction follows the curve from
-            // end 0 to end 1.
-            if (Math.Abs(this.Dimension.Value.Value % (Math.PI / 2)) < 1e-6)
-            {
-                return this.Dimension.Curve.GetEndPoint(1).Subtract(this.Dimension.Curve.GetEndPoint(0)).Normalize();
-            }
-            if (Math.Abs(this.Dimension.Value.Value % (Math.PI / 3)) < 1e-6)
-            {
-                return new XYZ(1, -1, 0);
-            }
-            if (Math.Abs(this.Dimension.Value.Value % (Math.PI / 4)) < 1e-6)
-            {
-                return new XYZ(1, -1, 0);
-            }
-
-            // The fallback points from end 1 to end 0, the reverse of the 90° case.
-            return this.Dimension.Curve.GetEndPoint(0).Subtract(this.Dimension.Curve.GetEndPoint(1)).Normalize();
+            return this.Dimension.Curve.GetEndPoint(1).Subtract(this.Dimension.Curve.GetEndPoint(0)).Normalize();
         }
     }
 }

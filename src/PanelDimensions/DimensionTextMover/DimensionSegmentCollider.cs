@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 
 namespace RevitTools.PanelDimensions.DimensionTextMover
@@ -31,22 +32,18 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
 
         protected void CreateWitnessLines()
         {
-            // The first two calls create detail lines that are never stored, so Clear never
-            // deletes them.
-            CreateWitnessLine(Geometry.Leader1.Direction, true);
-            CreateWitnessLine(Geometry.Leader2.Direction, false);
-            // Only the lines drawn from the leader ends are kept in WitnessLines, which must
-            // already be non-null here.
+            // Every line drawn is kept, so Clear deletes them all.
+            WitnessLines = new List<DetailCurve>();
+            WitnessLines.Add(CreateWitnessLine(Geometry.Leader1.Direction, true));
+            WitnessLines.Add(CreateWitnessLine(Geometry.Leader2.Direction, false));
             WitnessLines.Add(CreateWitnessLine(Geometry.Leader1.End, true));
             WitnessLines.Add(CreateWitnessLine(Geometry.Leader2.End, false));
         }
 
         private DetailCurve CreateWitnessLine(XYZ vector, bool firstLine)
         {
-            // Casts straight to LocationCurve and Line; a dimension with any other location
-            // throws.
-            LocationCurve locationCurve = (LocationCurve)Dimension.Location;
-            Line leaderLine = (Line)locationCurve.Curve;
+            // A linear dimension's curve is a line.
+            Line leaderLine = (Line)Dimension.Curve;
             XYZ vectorOffset = GetVector(vector, firstLine);
 
             // Starts at endpoint 0 for the first leader and endpoint 1 for the second, then runs
@@ -62,6 +59,11 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
             detailLine.LineStyle = Dimension.LineStyle;
 
             return detailLine;
+        }
+
+        private static Line GetDimensionLeaderLine(Dimension dimension)
+        {
+            return (Line)dimension.Curve;
         }
 
         private XYZ GetVector(XYZ vector, bool firstLine)
@@ -127,11 +129,42 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
         }
 
         /// <summary>
-        /// Always returns null, so callers must handle a missing position.
+        /// On the dimension line: the middle of the line. Outside the dimension: past the end of the line by the
+        /// leader length (set in centimetres). Null when neither is chosen.
         /// </summary>
         public XYZ CalculateTextPosition(Properties properties)
         {
+            if (properties.MoveOnDimension)
+                return Geometry.CenterPoint;
+
+            if (properties.MoveOutsideDimension)
+                return Geometry.CenterPoint + Geometry.Direction * (Geometry.Value / 2 + properties.LeaderValue / 30.48);
+
             return null;
+        }
+
+        /// <summary>
+        /// Moves the text where the properties set; with a reference, the witness lines are drawn to it.
+        /// </summary>
+        public void Repair(Properties properties)
+        {
+            XYZ position = CalculateTextPosition(properties);
+            if (position is null)
+                return;
+
+            SetTextPosition(position);
+
+            if (properties.WithReference)
+                CreateWitnessLines();
+        }
+
+        /// <summary>
+        /// Puts the text back at the dimension line and deletes the lines drawn for it.
+        /// </summary>
+        public virtual void Reset()
+        {
+            Clear();
+            Dimension.ResetTextPosition();
         }
     }
 
@@ -141,45 +174,69 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
 
         public DimensionContainer(Dimension dimension) : base(dimension)
         {
+            InitializeProperties(dimension);
         }
 
         public bool IsSegmented
         {
             get
             {
-                // Always reports segmented, whatever the dimension is.
-                return true;
+                return Dimension.NumberOfSegments > 0;
             }
         }
 
         private void InitializeProperties(Dimension dimension)
         {
+            InitializeGeometry();
+            InitializeSegments();
         }
 
         private void InitializeGeometry()
         {
+            Geometry = new DimensionGeometry(Dimension);
         }
 
         private void InitializeSegments()
         {
+            Segments = Dimension.Segments.Cast<DimensionSegment>().Select(segment => new DimensionSegmentContainer(Dimension, segment)).ToList();
         }
 
         private void AnalyzeSegments(Properties properties)
         {
+            foreach (DimensionSegmentContainer segment in Segments)
+                segment.Repair(properties);
         }
 
+        /// <summary>
+        /// Clears what an earlier run drew, then moves the text of each segment, or the dimension's own.
+        /// </summary>
         public void AnalyzeAndRepair(Properties properties)
         {
+            Clear();
+            Segments.ForEach(segment => segment.Clear());
+
+            if (IsSegmented)
+                AnalyzeSegments(properties);
+            else
+                Repair(properties);
+        }
+
+        public override void Reset()
+        {
+            base.Reset();
+            Segments.ForEach(segment => segment.Reset());
         }
 
         #region STATIC
 
         public override void SetTextPosition(XYZ position)
         {
+            Dimension.TextPosition = position;
         }
 
         public static void Analyze(Dimension dimension, Properties properties)
         {
+            new DimensionContainer(dimension).AnalyzeAndRepair(properties);
         }
 
         #endregion
@@ -189,19 +246,26 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
     {
         private DimensionSegment Segment;
 
-        /// <summary>
-        /// The segment argument is never stored, so Segment stays null.
-        /// </summary>
         public DimensionSegmentContainer(Dimension dimension, DimensionSegment segment) : base(dimension)
         {
+            InitializeProperties(dimension, segment);
         }
 
         private void InitializeProperties(Dimension dimension, DimensionSegment segment)
         {
+            Segment = segment;
+            Geometry = new SegmentGeometry(dimension, segment);
         }
 
         public override void SetTextPosition(XYZ position)
         {
+            Segment.TextPosition = position;
+        }
+
+        public override void Reset()
+        {
+            Clear();
+            Segment.ResetTextPosition();
         }
     }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -19,6 +21,27 @@ public static class Extensions
         }
 
         return false;
+    }
+
+    public static bool IsOneOf(this XYZ vector, params XYZ[] vectors)
+    {
+        return vectors.Any(vector.IsAlmostEqualTo);
+    }
+
+    /// <summary>
+    /// The dimensions drawn in the active view.
+    /// </summary>
+    public static List<Element> GetDimensions(this Document document)
+    {
+        return new FilteredElementCollector(document, document.ActiveView.Id).OfClass(typeof(Dimension)).ToElements().ToList();
+    }
+
+    /// <summary>
+    /// The selected dimensions.
+    /// </summary>
+    public static List<Element> GetDimensions(this Selection selection)
+    {
+        return selection.GetElements().OfType<Dimension>().Cast<Element>().ToList();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

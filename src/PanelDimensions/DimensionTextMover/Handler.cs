@@ -2,23 +2,24 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
 using Autodesk.Revit.UI.Selection;
-using RevitTools.Dialogs;
-using RevitTools.Settings;
-using RevitTools.Toolkit;
 
 namespace RevitTools.PanelDimensions.DimensionTextMover;
 
 /// <summary>
-/// Invalid is last, with value 2. The default value is LeftToRight, not Invalid.
+/// The default value is LeftToRight, not Invalid. Reference, DoubleWitness and Line are how DimensionGeometry
+/// draws a dimension.
 /// </summary>
 public enum DrawType
 {
     LeftToRight,
     RightToLeft,
-    Invalid
+    Invalid,
+    Reference,
+    DoubleWitness,
+    Line
 }
 
-public enum UpdateProgress
+public enum UpdateProgressMode
 {
     Standard,
     BySet

@@ -19,6 +19,11 @@ public class Properties
     public List<Element> Dimensions;
     public int LeaderValue;
     public bool MoveOnLine;
+    public bool AllDimensionsInView;
+    public bool OnlySelectedDimensions;
+    public bool MoveOnDimension;
+    public bool MoveOutsideDimension;
+    public bool WithReference;
 
     /// <summary>
     /// ControlsManager must be assigned before either SetDimensions overload runs, because both

@@ -14,6 +14,20 @@ public class SegmentGeometry : DimensionGeometry
 {
     private DimensionSegment Segment;
 
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public SegmentGeometry(Dimension dimension, DimensionSegment segment) : base(dimension)
+    {
+        this.Segment = segment;
+    }
+
+    public override double Value
+    {
+        get
+        {
+            return this.Segment.Value ?? 0;
+        }
+    }
+
     public override string Text
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -39,8 +53,7 @@ public class SegmentGeometry : DimensionGeometry
         get
         {
 
-            // The center is taken as the start of the dimension curve, not its midpoint.
-            return this.Dimension.Curve.GetEndPoint(0);
+            return this.Segment.Origin;
         }
     }
 

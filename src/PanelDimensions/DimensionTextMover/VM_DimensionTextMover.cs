@@ -18,6 +18,8 @@ public class VM_DimensionTextMover : DataContext
     private Document Document;
     public Selection Selection;
     public DimensionManager DimensionManager;
+    public DimensionTextMoverForm Form;
+    public Properties Properties;
 
     public ControlsManager ControlsManager
     {
@@ -45,6 +47,8 @@ public class VM_DimensionTextMover : DataContext
         set
         {
             this.Properties.AllDimensionsInView = value;
+            if (value)
+                this.Properties.SetDimensions(this.Document);
             this.OnPropertyChanged(nameof(this.AllDimensionsInView));
         }
     }
@@ -60,6 +64,8 @@ public class VM_DimensionTextMover : DataContext
         set
         {
             this.Properties.OnlySelectedDimensions = value;
+            if (value)
+                this.Properties.SetDimensions(this.Selection);
             this.OnPropertyChanged(nameof(this.OnlySelectedDimensions));
         }
     }
@@ -182,6 +188,41 @@ public class VM_DimensionTextMover : DataContext
             LeaderValue = this.GetLeaderValue(),
             MoveOnLine = this.GetMoveOnLine()
         };
+
+        // The selected dimensions when there are any, otherwise all of the view; the text goes on the line when
+        // the settings say so, otherwise outside.
+        this.Properties.SetDimensions(this.Selection);
+        this.Properties.OnlySelectedDimensions = this.Properties.Dimensions.Count > 0;
+        this.Properties.AllDimensionsInView = !this.Properties.OnlySelectedDimensions;
+        if (this.Properties.AllDimensionsInView)
+            this.Properties.SetDimensions(this.Document);
+        this.Properties.MoveOnDimension = this.Properties.MoveOnLine;
+        this.Properties.MoveOutsideDimension = !this.Properties.MoveOnLine;
+
+        this.DimensionManager.Properties = this.Properties;
+    }
+
+    /// <summary>
+    /// A value of DimensionTextMover.ini beside the add-in ("[section]" lines, then "key=value" lines), or the
+    /// default when the file or the key is missing.
+    /// </summary>
+    private string ReadINI(string section, string key, string defaultValue)
+    {
+        string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "DimensionTextMover.ini");
+        if (!File.Exists(path))
+            return defaultValue;
+
+        string current = null;
+        foreach (string line in File.ReadAllLines(path))
+        {
+            string text = line.Trim();
+            if (text.StartsWith("[") && text.EndsWith("]"))
+                current = text.Substring(1, text.Length - 2);
+            else if (current == section && text.StartsWith(key + "="))
+                return text.Substring(key.Length + 1).Trim();
+        }
+
+        return defaultValue;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

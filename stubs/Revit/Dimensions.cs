@@ -193,3 +193,29 @@ namespace Autodesk.Revit.UI.Selection
         public Reference PickObject(ObjectType objectType, string statusPrompt) => PickObject(objectType);
     }
 }
+
+namespace Autodesk.Revit.DB
+{
+    public partial class SharedParameterElement : ParameterElement
+    {
+        public SharedParameterElement(Definition definition, Guid guid) : base(definition) { GuidValue = guid; }
+        public Guid GuidValue { get; }
+    }
+}
+
+namespace Autodesk.Revit.DB.ExtensibleStorage
+{
+    public partial class SchemaBuilder
+    {
+        public FieldBuilder AddSimpleField(string name, Type type)
+        {
+            schema.fields.Add(new Field(name, type));
+            return new FieldBuilder();
+        }
+    }
+
+    public partial class Entity
+    {
+        public T Get<T>(string fieldName) => Get<T>(fieldName, null);
+    }
+}

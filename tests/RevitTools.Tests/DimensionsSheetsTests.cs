@@ -1,8 +1,11 @@
+using System.IO;
 using System.Linq;
+using System.Xml;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.UI;
 using RevitTools.PanelDimensions.DimensionTextMover;
+using RevitTools.PanelSheets.SheetFormats;
 using MoverProperties = RevitTools.PanelDimensions.DimensionTextMover.Properties;
 using Xunit;
 
@@ -144,6 +147,122 @@ namespace RevitTools.Tests
         public void TextMoverDialogStaysDisabledWithoutLicence()
         {
             Assert.False((bool)App.DimensionTextMoverLicenceManager.CheckLicence());
+        }
+    }
+
+    public class SheetFormatsTests : System.IDisposable
+    {
+        readonly string file = Path.GetTempFileName(), saved = RevitTools.Properties.Settings.Default.SettingsFile;
+
+        public SheetFormatsTests() { RevitTools.Properties.Settings.Default.SettingsFile = file; }
+
+        public void Dispose()
+        {
+            RevitTools.Properties.Settings.Default.SettingsFile = saved;
+            File.Delete(file);
+        }
+
+        static Parameter Text(string name, string value = "") => new Parameter(new Definition(name), StorageType.String, value);
+        static Parameter Size(BuiltInParameter parameter, double millimetres) => new Parameter(new Definition(parameter.ToString(), parameter), StorageType.Double, millimetres / 304.8);
+
+        /// <summary>A model whose settings entry names its "Format" parameter: a sheet with an A3 title block and a sheet without one.</summary>
+        (Document, ViewSheet, ViewSheet, FamilyInstance) Model(bool stamped = true)
+        {
+            var format = new ParameterElement(new Definition("Format"));
+            var sheet = new ViewSheet();
+            sheet.AddParameter(Text("Format"));
+            var bare = new ViewSheet();
+            bare.AddParameter(Text("Format", "old"));
+            var document = Tests.Model.Document(new View(), new ProjectInfo(), format, sheet, bare);
+            document.PathName = "C:/Projects/House.rvt";
+            var titleBlock = new FamilyInstance { Category = new Category(BuiltInCategory.OST_TitleBlocks, "Title Blocks"), OwnerViewId = sheet.Id };
+            titleBlock.AddParameter(Size(BuiltInParameter.SHEET_WIDTH, 420));
+            titleBlock.AddParameter(Size(BuiltInParameter.SHEET_HEIGHT, 297));
+            titleBlock.AddParameter(Text("Format"));
+            document.AddElement(titleBlock);
+            File.WriteAllText(file, $"<DocumentSettings><DocumentSetting Key=\"{format.Id}\" Project=\"{document.PathName}\" /></DocumentSettings>");
+            if (stamped)
+                Tests.Model.Change(document, () => SheetUtil.SetProjectInfo(document, format.Id.ToString(), true));
+            return (document, sheet, bare, titleBlock);
+        }
+
+        [Fact]
+        public void SheetsTakeTheirTitleBlocksFormatAndTheUpdaterKeepsThemInStep()
+        {
+            var (document, sheet, bare, titleBlock) = Model();
+            var app = Tests.Model.App(document);
+            var updater = new TitleBlockUpdater(app.ActiveAddInId, null).GetUpdaterId();
+            try
+            {
+                var (result, _) = Tests.Model.Run(new CommandSheetFormats(), app);
+
+                Assert.Equal(Result.Succeeded, result);
+                Assert.Equal("A3", sheet.LookupParameter("Format").AsString());
+                Assert.Equal("A3", titleBlock.LookupParameter("Format").AsString());
+                Assert.Equal("old", bare.LookupParameter("Format").AsString());
+
+                Tests.Model.Change(document, () => titleBlock.get_Parameter(BuiltInParameter.SHEET_WIDTH).Set(841 / 304.8));
+                Tests.Model.Change(document, () => titleBlock.get_Parameter(BuiltInParameter.SHEET_HEIGHT).Set(594 / 304.8));
+                UpdaterRegistry.Changed(document, new ElementId[0], new[] { titleBlock.Id });
+
+                Assert.Equal("A1", sheet.LookupParameter("Format").AsString());
+                Assert.Equal("old", bare.LookupParameter("Format").AsString());
+            }
+            finally
+            {
+                if (UpdaterRegistry.IsUpdaterRegistered(updater))
+                    UpdaterRegistry.UnregisterUpdater(updater);
+            }
+        }
+
+        [Fact]
+        public void ModelWithoutKeyAndWithoutPromptIsLeftAlone()
+        {
+            var (document, sheet, _, _) = Model(stamped: false);
+            var prompt = RevitTools.Properties.Settings.Default.PromptForParameter;
+            RevitTools.Properties.Settings.Default.PromptForParameter = false;
+            try
+            {
+                Assert.Equal(Result.Succeeded, Tests.Model.Run(new CommandSheetFormats(), Tests.Model.App(document)).result);
+                Assert.Equal("", sheet.LookupParameter("Format").AsString());
+            }
+            finally
+            {
+                RevitTools.Properties.Settings.Default.PromptForParameter = prompt;
+            }
+        }
+
+        [Fact]
+        public void BrokenSettingsFileFailsTheCommand()
+        {
+            var (document, sheet, _, _) = Model();
+            File.WriteAllText(file, "<DocumentSettings><DocumentSetting Project=\"x\" /></DocumentSettings>");
+
+            var (result, output) = Tests.Model.Run(new CommandSheetFormats(), Tests.Model.App(document));
+
+            Assert.Equal(Result.Failed, result);
+            Assert.Equal("", sheet.LookupParameter("Format").AsString());
+        }
+
+        [Fact]
+        public void SaveAsCopiesTheEntryUnderTheNewPathAndSaveMakesItCurrent()
+        {
+            var (document, _, _, _) = Model(stamped: false);
+            var manager = new SettingsManager(file);
+            manager.Load();
+            var key = manager.DocumentSettings.Single().Key;
+
+            Tests.Model.Change(document, () => manager.SetSettingsForSavedDocument(new Autodesk.Revit.DB.Events.DocumentSavingAsEventArgs(document, "C:/Projects/Copy.rvt")));
+            document.PathName = "C:/Projects/Copy.rvt";
+            manager.Save();
+
+            Assert.Equal(key, SheetUtil.GetProjectInfoId(document).ToString());
+            var reloaded = new SettingsManager(file);
+            reloaded.Load();
+            Assert.Equal(new[] { ("C:/Projects/House.rvt", key), ("C:/Projects/Copy.rvt", key) }, reloaded.DocumentSettings.Select(s => (s.Project, s.Key)));
+            DocumentSettingInfo current = null;
+            Tests.Model.Change(document, () => current = reloaded.SetSettingsForSavedDocument(new Autodesk.Revit.DB.Events.DocumentSavedEventArgs(document)));
+            Assert.Equal("Copy", current.GetTitle());
         }
     }
 }

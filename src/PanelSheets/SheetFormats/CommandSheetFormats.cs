@@ -28,6 +28,7 @@ namespace RevitTools.PanelSheets.SheetFormats
                 DocumentSettingInfo setting = settingsManager.SetSettingsForDocument(uiDocument.Document, Properties.Settings.Default.PromptForParameter);
                 if (setting == null)
                     return;
+                settingsManager.Save();
 
                 Format format = document.GetFormat(setting);
                 int[] selectedSheetIndices = document.QuerySelectedSheetIndices(setting);
@@ -53,8 +54,9 @@ namespace RevitTools.PanelSheets.SheetFormats
                     document.SetParameterValue(document.QueryTitleBlock(sheetIndex, setting), sheetIndex, setting, format, viewSheetsDict, list);
                 }
 
-                // Redraws so the changed sheets show at once.
+                // Redraws so the changed sheets show at once; from now on title block changes keep them in step.
                 uidoc.RefreshActiveView();
+                Manager.RegisterUpdater(uiDocument.Document, commandData.Application.ActiveAddInId, settingsManager);
             }, (ex) => MessageBox.Critical(ex.Message));
 
 

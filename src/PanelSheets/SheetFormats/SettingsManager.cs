@@ -124,7 +124,7 @@ namespace RevitTools.PanelSheets.SheetFormats
         }
 
         /// <summary>
-        /// Lookup order: by the project-info key, then a NewProjects entry with the same title,
+        /// Lookup order: by the project-info key, then a NewProjects entry with the same path,
         /// then the parameter prompt. The prompt is shown only when prompt is set or NewProjects
         /// has entries.
         /// </summary>
@@ -142,12 +142,10 @@ namespace RevitTools.PanelSheets.SheetFormats
             CurrentSettings = setting;
             if (setting == null)
             {
-                setting = NewProjects.Find(p => p.Project == document.Title);
+                setting = NewProjects.Find(p => p.Project == document.PathName);
                 if (setting != null)
                 {
-                    // Key must parse as a Guid here, or the Guid constructor throws
-                    // FormatException.
-                    SheetUtil.SetProjectInfo(document, new Guid(setting.Key), true);
+                    SheetUtil.SetProjectInfo(document, setting.Key, true);
 
                     CurrentSettings = setting;
                 }
@@ -157,14 +155,14 @@ namespace RevitTools.PanelSheets.SheetFormats
                     if (info != null)
                     {
                         setting = new DocumentSettingInfo();
-                        setting.Project = document.Title;
+                        setting.Project = document.PathName;
                         setting.Key = info.ID.ToString();
                         setting.ProjectParameter = info;
                         // Non-shared parameters keep no GUID.
                         setting.ProjectParameterGuid = info.IsShared ? new Guid(info.GUID).ToString() : null;
 
                         if (info.Owner != null)
-                            SheetUtil.SetProjectInfo(document, new Guid(info.GUID), true);
+                            SheetUtil.SetProjectInfo(document, setting.Key, true);
 
                         DocumentSettings.Add(setting);
                         CurrentSettings = setting;
@@ -177,7 +175,7 @@ namespace RevitTools.PanelSheets.SheetFormats
             if (setting != null && setting.ProjectParameter == null)
             {
                 if (!document.IsReadOnly)
-                    SheetUtil.SetProjectInfo(document, new Guid(setting.Key), true);
+                    SheetUtil.SetProjectInfo(document, setting.Key, true);
             }
 
             return setting;
@@ -212,7 +210,7 @@ namespace RevitTools.PanelSheets.SheetFormats
 
             DocumentSettings.Add(CurrentSettings);
 
-            SheetUtil.SetProjectInfo(args.Document, new Guid(CurrentSettings.Key), true);
+            SheetUtil.SetProjectInfo(args.Document, CurrentSettings.Key, true);
 
             return CurrentSettings;
         }
@@ -230,7 +228,7 @@ namespace RevitTools.PanelSheets.SheetFormats
 
             CurrentSettings = setting;
 
-            SheetUtil.SetProjectInfo(args.Document, new Guid(setting.Key), true);
+            SheetUtil.SetProjectInfo(args.Document, setting.Key, true);
 
             return CurrentSettings;
         }

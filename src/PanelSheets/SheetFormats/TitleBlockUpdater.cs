@@ -63,9 +63,11 @@ namespace RevitTools.PanelSheets.SheetFormats
                 string name = document.GetTitleBlockFamilyName(sheetIndex, setting, out num2);
 
                 // ToList evaluates the viewport query once, so the table and title-block steps see
-                // the same list.
+                // the same list. Sheets with no viewport list are skipped, as the command does.
                 List<Tuple<int, Element[]>> list =
-                    document.QueryViewports(sheetIndex, setting, format, name, num2).ToList();
+                    document.QueryViewports(sheetIndex, setting, format, name, num2)?.ToList();
+                if (list == null)
+                    continue;
 
                 document.TableUpdater(sheetIndex, format, viewSheetsDict, list, setting);
 

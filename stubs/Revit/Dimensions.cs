@@ -175,6 +175,32 @@ namespace Autodesk.Revit.DB.Events
     }
 }
 
+namespace Autodesk.Revit.ApplicationServices
+{
+    using Autodesk.Revit.DB.Events;
+
+    public partial class Application
+    {
+        public event EventHandler<DocumentSavingAsEventArgs> DocumentSavingAs;
+        public event EventHandler<DocumentSavedEventArgs> DocumentSaved;
+
+        internal void OnDocumentSavingAs(DocumentSavingAsEventArgs args) => DocumentSavingAs?.Invoke(this, args);
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Document
+    {
+        /// <summary>Tells the application before the model takes its new path; nothing is written to disk.</summary>
+        public void SaveAs(string filepath)
+        {
+            Application.OnDocumentSavingAs(new Events.DocumentSavingAsEventArgs(this, filepath));
+            PathName = filepath;
+        }
+    }
+}
+
 namespace Autodesk.Revit.UI
 {
     public partial class UIDocument

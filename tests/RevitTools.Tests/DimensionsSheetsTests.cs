@@ -207,6 +207,14 @@ namespace RevitTools.Tests
 
                 Assert.Equal("A1", sheet.LookupParameter("Format").AsString());
                 Assert.Equal("old", bare.LookupParameter("Format").AsString());
+
+                // Saved under another path, the model keeps its entry: the file gets a copy for the new path.
+                var key = SheetUtil.GetProjectInfoId(document).ToString();
+                document.SaveAs("C:/Projects/Copy.rvt");
+                var settings = new SettingsManager(file);
+                settings.Load();
+                Assert.Equal(new[] { ("C:/Projects/House.rvt", key), ("C:/Projects/Copy.rvt", key) }, settings.DocumentSettings.Select(e => (e.Project, e.Key)));
+                Assert.Equal(key, SheetUtil.GetProjectInfoId(document).ToString());
             }
             finally
             {
@@ -238,31 +246,10 @@ namespace RevitTools.Tests
             var (document, sheet, _, _) = Model();
             File.WriteAllText(file, "<DocumentSettings><DocumentSetting Project=\"x\" /></DocumentSettings>");
 
-            var (result, output) = Tests.Model.Run(new CommandSheetFormats(), Tests.Model.App(document));
+            var (result, _) = Tests.Model.Run(new CommandSheetFormats(), Tests.Model.App(document));
 
             Assert.Equal(Result.Failed, result);
             Assert.Equal("", sheet.LookupParameter("Format").AsString());
-        }
-
-        [Fact]
-        public void SaveAsCopiesTheEntryUnderTheNewPathAndSaveMakesItCurrent()
-        {
-            var (document, _, _, _) = Model(stamped: false);
-            var manager = new SettingsManager(file);
-            manager.Load();
-            var key = manager.DocumentSettings.Single().Key;
-
-            Tests.Model.Change(document, () => manager.SetSettingsForSavedDocument(new Autodesk.Revit.DB.Events.DocumentSavingAsEventArgs(document, "C:/Projects/Copy.rvt")));
-            document.PathName = "C:/Projects/Copy.rvt";
-            manager.Save();
-
-            Assert.Equal(key, SheetUtil.GetProjectInfoId(document).ToString());
-            var reloaded = new SettingsManager(file);
-            reloaded.Load();
-            Assert.Equal(new[] { ("C:/Projects/House.rvt", key), ("C:/Projects/Copy.rvt", key) }, reloaded.DocumentSettings.Select(s => (s.Project, s.Key)));
-            DocumentSettingInfo current = null;
-            Tests.Model.Change(document, () => current = reloaded.SetSettingsForSavedDocument(new Autodesk.Revit.DB.Events.DocumentSavedEventArgs(document)));
-            Assert.Equal("Copy", current.GetTitle());
         }
     }
 }

@@ -64,10 +64,14 @@ namespace RevitTools.PanelDimensions.DimensionTextMover
         }
 
         /// <summary>
-        /// Puts the texts of the run back at their dimension lines and removes the lines drawn for them.
+        /// Puts the texts of the run (or, before any run, of the chosen dimensions) back at their dimension lines
+        /// and removes the lines drawn for them.
         /// </summary>
         public void ResetDimensionText(Document document, ControlsManager controlsManager)
         {
+            if (Containers.Count == 0)
+                SetupDynamicDimensions(Properties.Dimensions, document, Properties);
+
             using (Transaction transaction = new Transaction(document, "Dimension Text Reset"))
             {
                 transaction.Start();

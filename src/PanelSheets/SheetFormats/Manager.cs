@@ -52,7 +52,8 @@ namespace RevitTools.PanelSheets.SheetFormats
         }
 
         /// <summary>
-        /// From now on a change of a title block in the document brings its sheet's format in step.
+        /// From now on a change of a title block in the document brings its sheet's format in step, and the
+        /// settings follow the model when it is saved, or saved under another path.
         /// </summary>
         public static void RegisterUpdater(Document document, AddInId addInId, SettingsManager manager)
         {
@@ -62,6 +63,21 @@ namespace RevitTools.PanelSheets.SheetFormats
 
             UpdaterRegistry.RegisterUpdater(updater, document);
             UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), document, new ElementCategoryFilter(BuiltInCategory.OST_TitleBlocks), Element.GetChangeTypeAny());
+
+            document.Application.DocumentSavingAs += (sender, args) => FollowSave(manager, args.Document, () => manager.SetSettingsForSavedDocument(args));
+            document.Application.DocumentSaved += (sender, args) => FollowSave(manager, args.Document, () => manager.SetSettingsForSavedDocument(args));
+        }
+
+        private static void FollowSave(SettingsManager manager, Document document, Func<DocumentSettingInfo> follow)
+        {
+            using (Transaction transaction = new Transaction(document, "Sheet Formats"))
+            {
+                transaction.Start();
+                follow();
+                transaction.Commit();
+            }
+
+            manager.Save();
         }
     }
 

@@ -48,7 +48,10 @@ public class VM_DimensionTextMover : DataContext
         {
             this.Properties.AllDimensionsInView = value;
             if (value)
+            {
                 this.Properties.SetDimensions(this.Document);
+                this.RefreshConfirm();
+            }
             this.OnPropertyChanged(nameof(this.AllDimensionsInView));
         }
     }
@@ -65,7 +68,10 @@ public class VM_DimensionTextMover : DataContext
         {
             this.Properties.OnlySelectedDimensions = value;
             if (value)
+            {
                 this.Properties.SetDimensions(this.Selection);
+                this.RefreshConfirm();
+            }
             this.OnPropertyChanged(nameof(this.OnlySelectedDimensions));
         }
     }

@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System;
+using System.Reflection;
 
 namespace RevitTools.Common
 {
@@ -24,6 +25,7 @@ namespace RevitTools.Common
             UIApplication = commandData.Application;
             UIDocument = UIApplication.ActiveUIDocument;
             Document = UIDocument.Document;
+            Context.UIApplication = UIApplication;
 
             try
             {
@@ -31,7 +33,7 @@ namespace RevitTools.Common
             }
             catch (Exception exception)
             {
-                Log.LogException(exception, System.Reflection.MethodBase.GetCurrentMethod());
+                Log.LogException(exception, MethodBase.GetCurrentMethod());
                 return LogException(Document, exception);
             }
 
@@ -44,6 +46,31 @@ namespace RevitTools.Common
         protected virtual void Run()
         {
             throw new NotSupportedException(GetType().FullName);
+        }
+
+        /// <summary>
+        /// Runs the command's service: the static Start(UIApplication) of the class Service in the
+        /// command's namespace, on the application the command was given.
+        /// </summary>
+        public Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            UIApplication = commandData.Application;
+            UIDocument = UIApplication.ActiveUIDocument;
+            Document = UIDocument.Document;
+            Context.UIApplication = UIApplication;
+
+            try
+            {
+                GetType().Assembly.GetType($"{GetType().Namespace}.Service").GetMethod("Start").Invoke(null, new object[] { UIApplication });
+                Log.Message(GetType().GetMethod(nameof(ExecuteCommand)));
+            }
+            catch (TargetInvocationException e)
+            {
+                Log.LogException(e.InnerException, GetType().GetMethod(nameof(ExecuteCommand)));
+                return LogException(Document, e.InnerException);
+            }
+
+            return Result.Succeeded;
         }
 
         /// <summary>

@@ -11,9 +11,6 @@ namespace Autodesk.Revit.DB
         public XYZ Subtract(XYZ source) => this - source;
         public XYZ Multiply(double value) => this * value;
         public XYZ Negate() => -this;
-        public double DotProduct(XYZ source) => X * source.X + Y * source.Y + Z * source.Z;
-        public XYZ CrossProduct(XYZ source) => new XYZ(Y * source.Z - Z * source.Y, Z * source.X - X * source.Z, X * source.Y - Y * source.X);
-        public bool IsAlmostEqualTo(XYZ source) => (this - source).GetLength() < 1e-9;
     }
 
     public partial class Document
@@ -101,24 +98,6 @@ namespace Autodesk.Revit.DB
     }
 }
 
-namespace Autodesk.Revit.DB.Mechanical
-{
-    public partial class DuctInsulation : InsulationLiningBase { }
-}
-
-namespace Autodesk.Revit.DB
-{
-    /// <summary>Insulation or lining on a host duct or pipe.</summary>
-    public partial class InsulationLiningBase : Element
-    {
-        public ElementId HostElementId { get; set; } = ElementId.InvalidElementId;
-        public double Thickness { get; set; }
-
-        public static ICollection<ElementId> GetInsulationIds(Document document, ElementId hostElementId) =>
-            document.Elements.OfType<InsulationLiningBase>().Where(i => i.HostElementId == hostElementId).Select(i => i.Id).ToList();
-    }
-}
-
 namespace Autodesk.Revit.Creation
 {
     using Autodesk.Revit.DB;
@@ -145,16 +124,6 @@ namespace Autodesk.Revit.Creation
                 }
             }
             return document.AddElement(dimension);
-        }
-
-        /// <summary>A detail line (a straight curve) or detail curve drawn in the view.</summary>
-        public DetailCurve NewDetailCurve(View view, Curve curve)
-        {
-            document.CheckModifiable();
-            DetailCurve detailCurve = curve is Line ? new DetailLine() : new DetailCurve();
-            detailCurve.GeometryCurve = curve;
-            detailCurve.OwnerViewId = view.Id;
-            return document.AddElement(detailCurve);
         }
     }
 }
@@ -217,31 +186,5 @@ namespace Autodesk.Revit.UI.Selection
     public partial class Selection
     {
         public Reference PickObject(ObjectType objectType, string statusPrompt) => PickObject(objectType);
-    }
-}
-
-namespace Autodesk.Revit.DB
-{
-    public partial class SharedParameterElement : ParameterElement
-    {
-        public SharedParameterElement(Definition definition, Guid guid) : base(definition) { GuidValue = guid; }
-        public Guid GuidValue { get; }
-    }
-}
-
-namespace Autodesk.Revit.DB.ExtensibleStorage
-{
-    public partial class SchemaBuilder
-    {
-        public FieldBuilder AddSimpleField(string name, Type type)
-        {
-            schema.fields.Add(new Field(name, type));
-            return new FieldBuilder();
-        }
-    }
-
-    public partial class Entity
-    {
-        public T Get<T>(string fieldName) => Get<T>(fieldName, null);
     }
 }

@@ -108,6 +108,20 @@ namespace Autodesk.Revit.DB
         OST_Dimensions = -2000260,
         OST_Windows = -2000014,
         OST_TitleBlocks = -2000281,
+        OST_FlexPipeCurves = -2008050,
+        OST_PipeAccessory = -2008055,
+        OST_ElectricalCircuit = -2008039,
+        OST_ConduitFitting = -2008128,
+        OST_Conduit = -2008132,
+        OST_FabricationDuctwork = -2008193,
+        OST_FabricationPipework = -2008208,
+        OST_ProjectInformation = -2003101,
+        OST_Sheets = -2003100,
+        OST_Materials = -2000700,
+        OST_Grids = -2000220,
+        OST_Schedules = -2000573,
+        OST_Roofs = -2000035,
+        OST_FabricationHangerAssemblies = -2008204,
     }
 
     public partial class Element
@@ -156,6 +170,23 @@ namespace Autodesk.Revit.DB
         INSTANCE_SILL_HEIGHT_PARAM = -1001364,
         SHEET_WIDTH = -1010105,
         SHEET_HEIGHT = -1010104,
+        ELEM_FAMILY_AND_TYPE_PARAM = -1002053,
+        CURVE_ELEM_LENGTH = -1004005,
+        RBS_PIPE_OUTER_DIAMETER = -1140243,
+        RBS_PIPE_INNER_DIAM_PARAM = -1140222,
+        RBS_START_LEVEL_PARAM = -1140221,
+        RBS_FABRICATION_PART_LEVEL_PARAM = -1140904,
+        RBS_SUPPLY_FLOW_PARAM = -1150337,
+        RBS_EXHAUST_FLOW_PARAM = -1150338,
+        RBS_VELOCITY = -1150335,
+        RBS_CALCULATED_SIZE = -1140326,
+        RBS_CONNECTOR_TRANSITION_TYPE = -1140919,
+        RBS_CURVE_HEIGHT_PARAM = -1140236,
+        RBS_CURVE_DIAMETER_PARAM = -1140237,
+        RBS_DUCT_PIPE_SYSTEM_TYPE_PARAM = -1140325,
+        RBS_ELEC_CIRCUIT_TYPE = -1140139,
+        RBS_PIPE_DIAMETER_PARAM = -1140223,
+        SYMBOL_NAME_PARAM = -1002002,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -166,9 +197,13 @@ namespace Autodesk.Revit.DB
         {
             Name = name;
             BuiltInParameter = builtInParameter;
+            // A project or shared parameter has an id of its own; a built-in one is its enum value.
+            OwnId = builtInParameter == BuiltInParameter.INVALID ? new ElementId(System.Threading.Interlocked.Increment(ref nextId)) : new ElementId(builtInParameter);
         }
+        static long nextId = 900000;
         public string Name { get; }
         public BuiltInParameter BuiltInParameter { get; }
+        internal ElementId OwnId { get; }
     }
 
     public partial class Parameter
@@ -187,7 +222,7 @@ namespace Autodesk.Revit.DB
         public Element Element { get; internal set; }
         public bool IsReadOnly { get; set; }
         public bool HasValue => value != null;
-        public ElementId Id => Definition is InternalDefinition d ? d.Id : new ElementId(Definition.BuiltInParameter);
+        public ElementId Id => Definition is InternalDefinition d ? d.Id : Definition.OwnId;
 
         public string AsString() => value as string;
         public double AsDouble() => value is double d ? d : 0;

@@ -15,11 +15,14 @@ namespace Autodesk.Revit.DB
 
     public partial class FilteredElementCollector
     {
-        /// <summary>The elements a view shows: those not hidden in it (the stand-in has no geometry to clip).</summary>
+        /// <summary>The elements a view shows: those not hidden in it (the stand-in has no geometry to clip); a
+        /// schedule lists the elements of its category.</summary>
         public FilteredElementCollector(Document document, ElementId viewId) : this(document)
         {
             var view = (View)document.GetElement(viewId);
-            elements = elements.Where(e => e.Id != viewId && !view.IsHidden(e.Id));
+            elements = view is ViewSchedule schedule
+                ? schedule.ScheduledElements().ToList()
+                : elements.Where(e => e.Id != viewId && !view.IsHidden(e.Id));
         }
 
         public FilteredElementCollector WherePasses(ElementFilter filter) { elements = elements.Where(filter.PassesFilter); return this; }

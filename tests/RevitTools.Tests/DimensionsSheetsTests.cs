@@ -49,7 +49,7 @@ namespace RevitTools.Tests
             var duct = new Duct { Diameter = 0.5, Location = new LocationCurve { Curve = Line.CreateBound(new XYZ(0, 0, 0), new XYZ(10, 0, 0)) } };
             var bare = new Duct { Width = 0.8, Location = new LocationCurve { Curve = Line.CreateBound(new XYZ(0, 5, 0), new XYZ(10, 5, 0)) } };
             var (document, app) = Picked(duct, bare);
-            Model.Change(document, () => document.AddElement(new DuctInsulation { HostElementId = duct.Id, Thickness = 0.1 }));
+            Model.Change(document, () => DuctInsulation.Create(document, duct.Id, document.AddElement(new InsulationLiningType()).Id, 0.1));
 
             Model.Run(new PanelDimensions.DuctDimension.DuctDimensionsCommand(), app);
             Model.Run(new PanelDimensions.DuctDimension.DuctDimensionsCommand(), app);

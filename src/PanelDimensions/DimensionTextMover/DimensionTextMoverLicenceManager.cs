@@ -1,22 +1,25 @@
 using System;
 
-namespace RevitTools.App
+namespace RevitTools
 {
-    /// <summary>
-    /// The licence check of the dimension text mover: true only while the licence client holds a valid licence.
-    /// </summary>
-    public static class DimensionTextMoverLicenceManager
+    public partial class App
     {
-        public static object CheckLicence()
+        /// <summary>
+        /// The licence check of the dimension text mover: true only while the licence client holds a valid licence.
+        /// </summary>
+        public static class DimensionTextMoverLicenceManager
         {
-            try
+            public static object CheckLicence()
             {
-                Ixsato.Licence.Client.Shared.LicenceManager.Instance.ThrowIfInvalidLicence();
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
+                try
+                {
+                    Ixsato.Licence.Client.Shared.LicenceManager.Instance.ThrowIfInvalidLicence();
+                    return true;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
             }
         }
     }

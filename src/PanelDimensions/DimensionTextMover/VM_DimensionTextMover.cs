@@ -209,26 +209,12 @@ public class VM_DimensionTextMover : DataContext
     }
 
     /// <summary>
-    /// A value of DimensionTextMover.ini beside the add-in ("[section]" lines, then "key=value" lines), or the
-    /// default when the file or the key is missing.
+    /// A value of the tools' settings file, or the default when it holds none.
     /// </summary>
     private string ReadINI(string section, string key, string defaultValue)
     {
-        string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "DimensionTextMover.ini");
-        if (!File.Exists(path))
-            return defaultValue;
-
-        string current = null;
-        foreach (string line in File.ReadAllLines(path))
-        {
-            string text = line.Trim();
-            if (text.StartsWith("[") && text.EndsWith("]"))
-                current = text.Substring(1, text.Length - 2);
-            else if (current == section && text.StartsWith(key + "="))
-                return text.Substring(key.Length + 1).Trim();
-        }
-
-        return defaultValue;
+        string value = SettingsIni.GetIni(section, key);
+        return value == string.Empty ? defaultValue : value;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

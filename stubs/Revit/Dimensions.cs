@@ -1,4 +1,4 @@
-// Stand-in for Revit's API (dimensions, detail lines, duct insulation, sheets, viewports, save events), written from this project's calls.
+// Stand-in for Revit's API (dimensions, detail lines, sheets, viewports, save events), written from this project's calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;

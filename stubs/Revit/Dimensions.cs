@@ -8,20 +8,12 @@ namespace Autodesk.Revit.DB
 {
     public partial class XYZ
     {
-        public XYZ Subtract(XYZ source) => this - source;
         public XYZ Multiply(double value) => this * value;
-        public XYZ Negate() => -this;
     }
 
     public partial class Document
     {
         public bool IsReadOnly { get; set; }
-    }
-
-    public partial class Element
-    {
-        /// <summary>False once the element is deleted from its document.</summary>
-        public bool IsValidObject => Document?.GetElement(Id) == this;
     }
 
     public partial class ReferenceArray : IEnumerable<Reference>

@@ -58,7 +58,7 @@ namespace RevitTools.PanelParameters.ElementID
                 }
 
                 // Runs before elements are collected and in its own transaction. A name with no
-                // element binding in the project is left untouched.
+                // element binding in the project gets a new parameter.
                 Service.CreateParameter(Service.Form.VM_ElementID.GetParameterName(), categorySet);
 
                 var idList = Form.VM_ElementID.GetElements();
@@ -95,12 +95,38 @@ namespace RevitTools.PanelParameters.ElementID
 
                     RevitTools.Common.Service.Logger.WriteToTextBox(LogLevel.Info, "Parameter {0} was applied on {1} elements.\r\n", Service.Form.VM_ElementID.GetParameterName(), counter);
                 }
+
+                SetupUpdater(Form.VM_ElementID.GetParameterName(), Form.VM_ElementID.UpdaterChecked);
             }
         }
 
         /// <summary>
+        /// Replaces the document's updater by one for the parameter when the dialog asks for it, so
+        /// the ids stay current; otherwise the document keeps none.
+        /// </summary>
+        private static void SetupUpdater(string parameterName, bool isUpdaterChecked)
+        {
+            Updaters ??= new List<UpdaterContainer>();
+            foreach (var updater in Updaters.Where(u => u.Document == Document).ToList())
+            {
+                updater.Unregister();
+                Updaters.Remove(updater);
+            }
+
+            if (!isUpdaterChecked)
+            {
+                RevitTools.Common.Service.Logger.WriteToTextBox(LogLevel.Info, RevitTools.PanelParameters.ElementID.Localization.UpdaterOff);
+                return;
+            }
+
+            var documentUpdater = new UpdaterContainer(UIApplication.ActiveAddInId, Document, parameterName);
+            documentUpdater.Register();
+            Updaters.Add(documentUpdater);
+        }
+
+        /// <summary>
         /// Extends the first element binding named parameterName to the given categories. Only
-        /// categories the binding lacks are added.
+        /// categories the binding lacks are added. A name no binding has gets a new parameter.
         /// </summary>
         private static void CreateParameter(string parameterName, CategorySet categorySet)
         {
@@ -158,6 +184,15 @@ namespace RevitTools.PanelParameters.ElementID
                     RevitTools.Common.Service.Logger.WriteToTextBox(LogLevel.Info, "No change on ProjectParameter {0}.\r\n", itor.Key.Name);
                 }
                 return;
+            }
+
+            // No binding has this name: a new text parameter is bound to the categories.
+            using (Autodesk.Revit.DB.Transaction t = new Autodesk.Revit.DB.Transaction(Document))
+            {
+                t.Start(RevitTools.PanelParameters.ElementID.Localization.ToolTitle);
+                RevitTools.PanelParameters.ElementLevel.CreateSharedParameter.Bind(Document, parameterName, categorySet, true);
+                t.Commit();
+                RevitTools.Common.Service.Logger.WriteToTextBox(LogLevel.Info, "Created ProjectParameter {0}\r\n", parameterName);
             }
         }
     }

@@ -17,6 +17,38 @@ namespace RevitTools.Common
         public ExternalCommandData ExternalCommandData { get; set; }
 
         /// <summary>
+        /// Takes the application and document from Revit and runs the command's work.
+        /// </summary>
+        public Result Execute(ExternalCommandData commandData)
+        {
+            ExternalCommandData = commandData;
+            UIApplication = commandData.Application;
+            UIDocument = UIApplication.ActiveUIDocument;
+            Document = UIDocument.Document;
+            Context.UIApplication = UIApplication;
+
+            try
+            {
+                Run();
+            }
+            catch (Exception exception)
+            {
+                Log.LogException(exception, MethodBase.GetCurrentMethod());
+                return LogException(Document, exception);
+            }
+
+            return Result.Succeeded;
+        }
+
+        /// <summary>
+        /// The work of a command that runs through Execute(ExternalCommandData).
+        /// </summary>
+        protected virtual void Run()
+        {
+            throw new NotSupportedException(GetType().FullName);
+        }
+
+        /// <summary>
         /// Runs the command's service: the static Start(UIApplication) of the class Service in the
         /// command's namespace, on the application the command was given.
         /// </summary>

@@ -276,10 +276,14 @@ namespace Autodesk.Revit.Creation
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, DB.Structure.StructuralType structuralType) =>
             NewFamilyInstance(location, symbol, null, structuralType);
 
+        /// <summary>A detail line (a straight curve) or detail curve drawn in the view.</summary>
         public DetailCurve NewDetailCurve(View view, Curve geometryCurve)
         {
             document.CheckModifiable();
-            return document.AddElement(new DetailCurve { GeometryCurve = geometryCurve, OwnerViewId = view.Id });
+            DetailCurve detailCurve = geometryCurve is Line ? new DetailLine() : new DetailCurve();
+            detailCurve.GeometryCurve = geometryCurve;
+            detailCurve.OwnerViewId = view.Id;
+            return document.AddElement(detailCurve);
         }
     }
 }

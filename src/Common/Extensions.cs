@@ -22,6 +22,14 @@ namespace RevitTools
         }
 
         /// <summary>
+        /// The id's number, as the API of 2024 and later gives it.
+        /// </summary>
+        public static long ToLong(this ElementId id)
+        {
+            return id.Value;
+        }
+
+        /// <summary>
         /// Alphabetical order of the key in the current culture.
         /// </summary>
         public static IOrderedEnumerable<T> OrdAlpha<T>(this IEnumerable<T> source, Func<T, string> key)

@@ -4,8 +4,7 @@ using RevitTools.Internal;
 namespace RevitTools.PanelModify
 {
     /// <summary>
-    /// Ribbon panel for the modify tools; no command of them stands in this commit, so it lists no
-    /// features. A single shared instance is exposed through Instance.
+    /// Ribbon panel for the modify tools. A single shared instance is exposed through Instance.
     /// </summary>
     public class PanelModify : PanelData
     {
@@ -22,15 +21,25 @@ namespace RevitTools.PanelModify
             }
         }
 
+        public static FeatureData JoinGeometry = new FeatureData
+        {
+            ID = 131,
+            Name = "JoinGeometry",
+            Text = Internal.Buttons.Localization.BtnJoinGeometry,
+            CommandPath = "RevitTools.PanelModify.JoinGeometry.Command",
+            HashTag = "#JoinGeometry",
+            ImageName = "JoinGeometry.png",
+            RequiredLicenseType = LicenseType.Full
+        };
+
         /// <summary>
-        /// Empty, not null: no command of this panel stands in this commit. A new list is built on
-        /// every read.
+        /// A new list is built on every read.
         /// </summary>
         public override List<FeatureData> Features
         {
             get
             {
-                return new List<FeatureData>();
+                return new List<FeatureData> { JoinGeometry };
             }
         }
 

@@ -101,6 +101,8 @@ namespace Autodesk.Revit.DB
         OST_Stairs = -2000120,
         OST_MEPSpaces = -2003600,
         OST_Floors = -2000032,
+        OST_Roofs = -2000035,
+        OST_Furniture = -2000080,
         OST_GenericModel = -2000151,
         OST_ShaftOpening = -2000996,
         OST_ProjectBasePoint = -2001271,

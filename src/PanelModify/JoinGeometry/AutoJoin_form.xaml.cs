@@ -74,14 +74,14 @@ public partial class AutoJoin_Form : Window
 	{
 		InitializeComponent();
 		gdProgress.Visibility = System.Windows.Visibility.Hidden;
-		initForm();
 		autoJoinItems = new ObservableCollection<AutoJoinItem>();
 		DataContext = autoJoinItems;
+		initForm();
 	}
 
 	/// <summary>
 	/// Loads only when document is set and the setting is "True". In the constructor document is
-	/// still null.
+	/// still null, so the command calls it again once it has set the document.
 	/// </summary>
 	public void initForm()
 	{
@@ -144,13 +144,12 @@ public partial class AutoJoin_Form : Window
 	}
 
 	/// <summary>
-	/// Runs in two phases. First it collects pairs from the active view where one element is in
-	/// each category, either order; same-category pairs drop out. Then it joins them inside one
-	/// transaction group.
+	/// Runs in two phases through AutoJoin: first it collects the pairs of the row, then it joins
+	/// them inside one transaction group, moving the progress bar.
 	/// </summary>
 	private void joinCategory(AutoJoinItem cats)
 	{
-		List<ElementPair> list = new List<ElementPair>();
+		AutoJoin autoJoin = new AutoJoin(document);
 		ElementMulticategoryFilter elementType = new ElementMulticategoryFilter(new List<BuiltInCategory>
 		{
 			(BuiltInCategory)cats.cat1ID,
@@ -167,171 +166,17 @@ public partial class AutoJoin_Form : Window
 			return pgProgress.Maximum;
 		};
 		Func<double> func2 = func;
-		CollectorToSolids collectorToSolids = new CollectorToSolids(document, document.ActiveView.Id, elementType, onlyOverLaps: false);
-		for (int i = 0; i < collectorToSolids.Solids.Count; i++)
+		autoJoin.Progress = delegate
 		{
-			Element element = document.GetElement(collectorToSolids.Solids[i].Item1);
-			ElementDetail item2 = new ElementDetail
-			{
-				DesignOptionID = collectorToSolids.Solids[i].Item3,
-				Element = element,
-				Solids = collectorToSolids.Solids[i].Item2
-			};
-			pgProgress.Minimum = 0.0;
 			pgProgress.Value += 1.0;
 			pgProgress.Dispatcher.Invoke(new Action(UpdateLayout));
-			// j starts at i and skips i, so each unordered pair is tested once. With 4 elements
-			// that is 6 tests.
-			for (int j = i; j < collectorToSolids.Solids.Count; j++)
-			{
-				if (i != j)
-				{
-					ElementDetail elementDetail = new ElementDetail
-					{
-						DesignOptionID = collectorToSolids.Solids[j].Item3,
-						Element = document.GetElement(collectorToSolids.Solids[j].Item1),
-						Solids = collectorToSolids.Solids[j].Item2
-					};
-					// Furniture on either side is never joined.
-					if ((int)elementDetail.Element.Category.Id.ToLong() != (int)BuiltInCategory.OST_Furniture && element.Category.Id.ToLong() != (int)BuiltInCategory.OST_Furniture)
-					{
-						try
-						{
-							// A failed intersection test drops the pair.
-							if (isIntersect(item2, elementDetail, (bool)cbOnlyOverLaps.IsChecked) && ((cats.cat1ID == (int)item2.Element.Category.Id.ToLong() && cats.cat2ID == (int)elementDetail.Element.Category.Id.ToLong()) || (cats.cat1ID == (int)elementDetail.Element.Category.Id.ToLong() && cats.cat2ID == (int)item2.Element.Category.Id.ToLong())))
-							{
-								list.Add(new ElementPair
-								{
-									elementA = item2.Element,
-									elementB = elementDetail.Element
-								});
-							}
-						}
-						catch
-						{
-						}
-					}
-				}
-			}
-		}
-		if (document != null && !document.IsReadOnly)
+		};
+		List<ElementPair> list = autoJoin.FindPairs(cats, elementType, (bool)cbOnlyOverLaps.IsChecked);
+		if (document != null && !document.IsReadOnly && !document.IsModifiable)
 		{
-			// Only runs when no transaction is already open on the document.
-			if (!document.IsModifiable)
-			{
-				int num = 0;
-				using (TransactionGroup val = new TransactionGroup(this.document))
-				{
-					val.Start("AutoJoin");
-					bool flag = true;
-					func2();
-					for (int k = 0; k < list.Count; k++)
-					{
-						pgProgress.Value += 1.0;
-						pgProgress.Dispatcher.Invoke(new Action(UpdateLayout));
-						Element elementA = this.document.GetElement(list[k].elementA.Id);
-						Element elementB = this.document.GetElement(list[k].elementB.Id);
-						bool flag2 = false;
-						// Each pair gets at most two attempts. The loop stops after one success or
-						// a cancel.
-						int num3 = 2;
-						while (!flag2 && num3 > 0)
-						{
-							try
-							{
-								// Merges what the group holds, then reopens it for this pair.
-								// Errors from Commit or Start here are ignored.
-								val.Assimilate();
-								try
-								{
-									val.Commit();
-								}
-								catch
-								{
-								}
-								try
-								{
-									val.Start("AutoJoin");
-								}
-								catch
-								{
-								}
-								using (Transaction t = new Transaction(this.document, "Set joins for JoinGeometry"))
-								{
-									t.Start();
-									// A wall pair that is already joined only has its order
-									// switched and is counted; continue leaves the retry loop
-									// because flag2 is set.
-									if (skipJoinIfWallsConnected(elementA, elementB))
-									{
-										try
-										{
-											if (JoinGeometryUtils.AreElementsJoined(this.document, elementA, elementB))
-											{
-												num++;
-												try
-												{
-													JoinGeometryUtils.SwitchJoinOrder(this.document, elementB, elementA);
-												}
-												catch
-												{
-												}
-												t.Commit();
-												flag2 = true;
-												continue;
-											}
-										}
-										catch
-										{
-										}
-									}
-									// Unjoins when B cuts A, so the join and switch below set the
-									// order this pair needs.
-									if (needSwitchOrder(cats.cat1ID, cats.cat2ID) && JoinGeometryUtils.AreElementsJoined(this.document, elementA, elementB) && JoinGeometryUtils.IsCuttingElementInJoin(this.document, elementB, elementA))
-									{
-										JoinGeometryUtils.UnjoinGeometry(this.document, elementA, elementB);
-									}
-									// Overwrite mode drops any existing join so it is rebuilt
-									// below.
-									if ((bool)cbOverWrite.IsChecked && JoinGeometryUtils.AreElementsJoined(this.document, elementA, elementB))
-									{
-										JoinGeometryUtils.UnjoinGeometry(this.document, elementA, elementB);
-									}
-									// Non-wall pairs are always joined. Wall pairs are joined only
-									// when A cuts B and B does not cut A.
-									if (!skipJoinIfWallsConnected(elementA, elementB) || (JoinGeometryUtils.IsCuttingElementInJoin(this.document, elementA, elementB) && !JoinGeometryUtils.IsCuttingElementInJoin(this.document, elementB, elementA)))
-									{
-										JoinGeometryUtils.JoinGeometry(this.document, elementA, elementB);
-									}
-									if (needSwitchOrder(cats.cat1ID, cats.cat2ID))
-									{
-										JoinGeometryUtils.SwitchJoinOrder(this.document, elementB, elementA);
-									}
-									t.Commit();
-									num++;
-									flag2 = true;
-								}
-							}
-							catch (Autodesk.Revit.Exceptions.OperationCanceledException)
-							{
-								// A cancel skips the final commit, so disposing the group rolls
-								// back all its work.
-								flag = false;
-								flag2 = true;
-							}
-							catch
-							{
-							}
-							num3--;
-						}
-					}
-					if (flag)
-					{
-						val.Commit();
-					}
-				}
-			}
+			func2();
 		}
+		autoJoin.Join(list, cats, (bool)cbOverWrite.IsChecked);
 		Dispatcher.Invoke(new Action(UpdateLayout));
 		if (++step < autoJoinItems.Count)
 		{
@@ -344,116 +189,6 @@ public partial class AutoJoin_Form : Window
 			// ShowDialog.
 			DialogResult = true;
 		}
-	}
-
-	/// <summary>
-	/// True only when both elements are walls or wall types.
-	/// </summary>
-	private bool skipJoinIfWallsConnected(Element elementA, Element elementB)
-	{
-		return (elementA is Wall || elementA is WallType) && (elementB is Wall || elementB is WallType);
-	}
-
-	/// <summary>
-	/// Depends only on cat1, so swapping a row changes it. Floors/Walls gives true, Floors/Roofs
-	/// false, Roofs/any true, Walls/Floors false. Both branches give the same result.
-	/// </summary>
-	private bool needSwitchOrder(int cat1ID, int cat2ID)
-	{
-		if (document.Application.VersionNumber == "2021")
-		{
-			return (cat1ID == (int)BuiltInCategory.OST_Floors && cat2ID != (int)BuiltInCategory.OST_Roofs) || cat1ID == (int)BuiltInCategory.OST_Roofs;
-		}
-		return ((cat1ID == (int)BuiltInCategory.OST_Floors) & (cat2ID != (int)BuiltInCategory.OST_Roofs)) || cat1ID == (int)BuiltInCategory.OST_Roofs;
-	}
-
-	/// <summary>
-	/// Needs an intersection with positive volume. Zero-volume solids and failed boolean operations
-	/// never count. Without onlyOverlaps, both elements' geometry is read again. With it, B's
-	/// collected solids are cloned.
-	/// </summary>
-	private bool isIntersect(ElementDetail elementA, ElementDetail elementB, bool onlyOverlaps)
-	{
-		if (onlyOverlaps == false)
-		{
-			List<Solid> list = getSolids(elementA.Element);
-			List<Solid> list2 = getSolids(elementB.Element);
-			foreach (Solid item in list)
-			{
-				if (item.Volume == 0.0)
-				{
-					continue;
-				}
-				foreach (Solid item2 in list2)
-				{
-					if (item2.Volume == 0.0)
-					{
-						continue;
-					}
-					try
-					{
-						if (BooleanOperationsUtils.ExecuteBooleanOperation(item, item2, BooleanOperationsType.Intersect).Volume > 0.0)
-						{
-							return true;
-						}
-					}
-					catch
-					{
-					}
-				}
-			}
-			return false;
-		}
-		List<Solid> source = getSolids(elementA.Element);
-		foreach (Solid item3 in source)
-		{
-			if (item3.Volume == 0.0)
-			{
-				continue;
-			}
-			foreach (Solid item4 in elementB.Solids.Select(SolidUtils.Clone))
-			{
-				if (item4.Volume == 0.0)
-				{
-					continue;
-				}
-				try
-				{
-					if (BooleanOperationsUtils.ExecuteBooleanOperation(item3, item4, BooleanOperationsType.Intersect).Volume > 0.0)
-					{
-						return true;
-					}
-				}
-				catch
-				{
-				}
-			}
-		}
-		return false;
-	}
-
-	/// <summary>
-	/// Expands one level of instance geometry. Null geometry gives an empty list.
-	/// </summary>
-	private List<Solid> getSolids(Element el)
-	{
-		List<Solid> lst_Solids = new List<Solid>();
-		GeometryElement geometryElement = el.get_Geometry(new Options());
-		if (geometryElement != null)
-		{
-			foreach (GeometryObject geometryObject in geometryElement)
-			{
-				if (geometryObject is Solid solid)
-				{
-					lst_Solids.Add(solid);
-				}
-				else if (geometryObject is GeometryInstance geometryInstance)
-				{
-					lst_Solids.AddRange(geometryInstance.GetInstanceGeometry().OfType<Solid>());
-				}
-			}
-		}
-		return lst_Solids;
 	}
 
 	private void btnLoad_Click(object sender, RoutedEventArgs e)

@@ -6,10 +6,10 @@ namespace RevitTools.PanelModify.JoinGeometry;
 [Serializable]
 public class SaveItems
 {
-	public ObservableCollection<AutoJoinItem> autojoinItems { get; set; }
+	public ObservableCollection<AutoJoinItem> autojoinItems { get; set; } = new ObservableCollection<AutoJoinItem>();
 
 	/// <summary>
-	/// Both modes are on for any newly created instance.
+	/// Both modes are on, and the list is empty, for any newly created instance.
 	/// </summary>
 	public bool rewriteJoins { get; set; } = true;
 

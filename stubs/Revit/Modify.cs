@@ -1,0 +1,173 @@
+// Stand-in for Revit's API (join geometry, box solids, transaction groups, 3D views, DWG export, toposurfaces), written from this project's calls.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Document
+    {
+        /// <summary>The joined pairs: the first element of each cuts the second.</summary>
+        internal readonly List<(ElementId cutting, ElementId cut)> Joins = new List<(ElementId, ElementId)>();
+
+        public bool IsReadOnly { get; set; }
+    }
+
+    public partial class DesignOption : Element { }
+
+    public partial class Element
+    {
+        public DesignOption DesignOption { get; set; }
+    }
+
+    /// <summary>A solid is an axis-aligned box here: its volume and intersections are the box's.</summary>
+    public partial class Solid
+    {
+        public Solid() : this(XYZ.Zero, XYZ.Zero) { }
+
+        /// <summary>Stand-in only: the box between two corners.</summary>
+        public Solid(XYZ min, XYZ max)
+        {
+            Min = min;
+            Max = max;
+        }
+
+        public XYZ Min { get; }
+        public XYZ Max { get; }
+        public double Volume => Math.Max(0, Max.X - Min.X) * Math.Max(0, Max.Y - Min.Y) * Math.Max(0, Max.Z - Min.Z);
+    }
+
+    public enum BooleanOperationsType { Union, Difference, Intersect }
+
+    public static partial class BooleanOperationsUtils
+    {
+        /// <summary>Only the intersection is called: the common box, empty when the boxes are apart.</summary>
+        public static Solid ExecuteBooleanOperation(Solid solid0, Solid solid1, BooleanOperationsType booleanType)
+        {
+            if (booleanType != BooleanOperationsType.Intersect)
+                throw new Exceptions.InvalidOperationException("Only intersections are computed here.");
+            var min = new XYZ(Math.Max(solid0.Min.X, solid1.Min.X), Math.Max(solid0.Min.Y, solid1.Min.Y), Math.Max(solid0.Min.Z, solid1.Min.Z));
+            var max = new XYZ(Math.Min(solid0.Max.X, solid1.Max.X), Math.Min(solid0.Max.Y, solid1.Max.Y), Math.Min(solid0.Max.Z, solid1.Max.Z));
+            return min.X < max.X && min.Y < max.Y && min.Z < max.Z ? new Solid(min, max) : new Solid();
+        }
+    }
+
+    public static partial class SolidUtils
+    {
+        public static Solid Clone(Solid solid) => new Solid(solid.Min, solid.Max);
+    }
+
+    public partial class GeometryInstance : GeometryObject
+    {
+        /// <summary>Stand-in only: the geometry of the instance's symbol, placed.</summary>
+        public List<GeometryObject> Geometry { get; } = new List<GeometryObject>();
+
+        public GeometryElement GetInstanceGeometry() => new GeometryElement(Geometry);
+    }
+
+    /// <summary>Joins kept by the document: joining makes the first element cut the second.</summary>
+    public static partial class JoinGeometryUtils
+    {
+        public static bool AreElementsJoined(Document document, Element firstElement, Element secondElement) =>
+            Find(document, firstElement, secondElement) >= 0;
+
+        public static void JoinGeometry(Document document, Element firstElement, Element secondElement)
+        {
+            document.CheckModifiable();
+            if (AreElementsJoined(document, firstElement, secondElement))
+                throw new Exceptions.ArgumentException("The elements are already joined.");
+            document.Joins.Add((firstElement.Id, secondElement.Id));
+        }
+
+        public static void UnjoinGeometry(Document document, Element firstElement, Element secondElement)
+        {
+            document.CheckModifiable();
+            document.Joins.RemoveAt(Joined(document, firstElement, secondElement));
+        }
+
+        public static void SwitchJoinOrder(Document document, Element firstElement, Element secondElement)
+        {
+            document.CheckModifiable();
+            var index = Joined(document, firstElement, secondElement);
+            document.Joins[index] = (document.Joins[index].cut, document.Joins[index].cutting);
+        }
+
+        public static bool IsCuttingElementInJoin(Document document, Element firstElement, Element secondElement) =>
+            document.Joins[Joined(document, firstElement, secondElement)].cutting == firstElement.Id;
+
+        static int Find(Document document, Element a, Element b) =>
+            document.Joins.FindIndex(j => (j.cutting == a.Id && j.cut == b.Id) || (j.cutting == b.Id && j.cut == a.Id));
+
+        static int Joined(Document document, Element a, Element b)
+        {
+            var index = Find(document, a, b);
+            if (index < 0)
+                throw new Exceptions.ArgumentException("The elements are not joined.");
+            return index;
+        }
+    }
+
+    /// <summary>Groups transactions; it does not make the document modifiable itself.</summary>
+    public partial class TransactionGroup : IDisposable
+    {
+        TransactionStatus status = TransactionStatus.Uninitialized;
+
+        public TransactionGroup(Document document, string name = null) { }
+
+        public TransactionStatus Start(string name)
+        {
+            if (status == TransactionStatus.Started)
+                throw new Exceptions.InvalidOperationException("The group has already been started.");
+            return status = TransactionStatus.Started;
+        }
+
+        public TransactionStatus Commit() => End(TransactionStatus.Committed);
+        public TransactionStatus Assimilate() => End(TransactionStatus.Committed);
+        public TransactionStatus RollBack() => End(TransactionStatus.RolledBack);
+        public TransactionStatus GetStatus() => status;
+
+        TransactionStatus End(TransactionStatus end)
+        {
+            if (status != TransactionStatus.Started)
+                throw new Exceptions.InvalidOperationException("The group has not been started.");
+            return status = end;
+        }
+
+        public void Dispose()
+        {
+            if (status == TransactionStatus.Started)
+                RollBack();
+        }
+    }
+
+    public partial class HostObjAttributes : ElementType { }
+    public partial class WallType : HostObjAttributes { }
+
+    public partial class FilteredElementCollector
+    {
+        public FilteredElementCollector WhereElementIsViewIndependent() { elements = elements.Where(e => e.OwnerViewId == ElementId.InvalidElementId); return this; }
+        public int GetElementCount() => elements.Count();
+    }
+}
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application
+    {
+        public string VersionNumber { get; set; } = "2024";
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    public enum ContextualHelpType { Url, ContextId, ChmFile }
+
+    public partial class ContextualHelp
+    {
+        public ContextualHelp(ContextualHelpType helpType, string helpPath) { }
+
+        /// <summary>No help viewer here: it opens nothing.</summary>
+        public void Launch() { }
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.DB;
+using RevitTools.PanelModify.JoinGeometry;
+using Xunit;
+
+namespace RevitTools.Tests
+{
+    /// <summary>
+    /// Two walls crossing each other, both standing in a floor, and a third wall set on the floor's
+    /// top face (touching it only), in a 3D view.
+    /// </summary>
+    class JoinModel
+    {
+        public static readonly Category Walls = new Category(BuiltInCategory.OST_Walls, "Walls");
+        public static readonly Category Floors = new Category(BuiltInCategory.OST_Floors, "Floors");
+
+        public Document Document;
+        public Wall North, Cross, OnTop;
+        public Floor Floor;
+
+        public JoinModel()
+        {
+            North = Box(new Wall { Category = Walls }, new XYZ(0, 0, -0.5), new XYZ(10, 0.5, 3));
+            Cross = Box(new Wall { Category = Walls }, new XYZ(5, -2, -0.5), new XYZ(5.5, 2, 3));
+            OnTop = Box(new Wall { Category = Walls }, new XYZ(0, -3, 0), new XYZ(10, -2.5, 3));
+            Floor = Box(new Floor { Category = Floors }, new XYZ(-1, -4, -1), new XYZ(11, 4, 0));
+            Document = Model.Document(new View3D { ViewType = ViewType.ThreeD }, North, Cross, OnTop, Floor);
+        }
+
+        static T Box<T>(T element, XYZ min, XYZ max) where T : Element
+        {
+            element.Geometry.Add(new Solid(min, max));
+            element.BoundingBox = new BoundingBoxXYZ { Min = min, Max = max };
+            return element;
+        }
+
+        public static AutoJoinItem Row(Category first, Category second) =>
+            new AutoJoinItem { cat1Nazev = first.Name, cat2Nazev = second.Name, cat1ID = (int)first.Id.Value, cat2ID = (int)second.Id.Value };
+
+        /// <summary>What the window's Join button runs for one row (AutoJoin_Form.joinCategory).</summary>
+        public void Join(AutoJoinItem row, bool onlyOverLaps, bool overWrite)
+        {
+            var filter = new ElementMulticategoryFilter(new List<BuiltInCategory> { (BuiltInCategory)row.cat1ID, (BuiltInCategory)row.cat2ID });
+            var autoJoin = new AutoJoin(Document);
+            autoJoin.Join(autoJoin.FindPairs(row, filter, onlyOverLaps), row, overWrite);
+        }
+
+        public bool Joined(Element a, Element b) => JoinGeometryUtils.AreElementsJoined(Document, a, b);
+    }
+
+    public class JoinGeometryTests
+    {
+        /// <summary>
+        /// The rows are saved as the Join button writes them, read back as the window shows them, and
+        /// joined: walls with the floor they stand in, and the crossing walls with each other.
+        /// </summary>
+        [Fact]
+        public void SavedRowsJoinTheOverlappingWallsAndFloor()
+        {
+            var model = new JoinModel();
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            var file = Path.Combine(folder, "JoinGeometrySettings.ax");
+            var helper = new XmlHelper(folder);
+            helper.append(file, new SaveItems { autojoinItems = { JoinModel.Row(JoinModel.Walls, JoinModel.Floors), JoinModel.Row(JoinModel.Walls, JoinModel.Walls) }, rewriteJoins = false });
+            helper.append(file, new JoinItemSetting { autoJoinAllAttached = "True" });
+
+            helper.set(File.ReadAllText(file));
+            var saved = helper.get<SaveItems>();
+            foreach (var row in saved.autojoinItems)
+                model.Join(row, saved.onlyOverLaps, saved.rewriteJoins);
+
+            Assert.Equal(new[] { "Walls", "Walls" }, saved.autojoinItems.Select(r => r.cat1Nazev));
+            Assert.Equal("True", helper.get<JoinItemSetting>(file).autoJoinAllAttached);
+            Assert.True(model.Joined(model.North, model.Floor));
+            Assert.True(model.Joined(model.Cross, model.Floor));
+            Assert.True(model.Joined(model.North, model.Cross));
+            Assert.False(model.Joined(model.OnTop, model.Floor));
+            Assert.False(model.Joined(model.OnTop, model.North));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void ElementsThatOnlyTouchAreJoinedWhenOnlyOverlappingIsOff()
+        {
+            var model = new JoinModel();
+
+            model.Join(JoinModel.Row(JoinModel.Walls, JoinModel.Floors), onlyOverLaps: false, overWrite: false);
+
+            Assert.True(model.Joined(model.OnTop, model.Floor));
+            Assert.True(model.Joined(model.North, model.Floor));
+            Assert.False(model.Joined(model.North, model.Cross));
+        }
+
+        /// <summary>
+        /// A floor row puts the wall first in the join (Revit's switch of the order); a wall pair that
+        /// is joined already is switched, not joined twice.
+        /// </summary>
+        [Fact]
+        public void FloorRowsSwitchTheOrderAndJoinedWallsAreOnlySwitched()
+        {
+            var model = new JoinModel();
+            Model.Change(model.Document, () => JoinGeometryUtils.JoinGeometry(model.Document, model.North, model.Cross));
+
+            model.Join(JoinModel.Row(JoinModel.Floors, JoinModel.Walls), onlyOverLaps: true, overWrite: false);
+            model.Join(JoinModel.Row(JoinModel.Walls, JoinModel.Walls), onlyOverLaps: true, overWrite: false);
+
+            Assert.True(JoinGeometryUtils.IsCuttingElementInJoin(model.Document, model.Floor, model.North));
+            Assert.True(JoinGeometryUtils.IsCuttingElementInJoin(model.Document, model.Cross, model.North));
+            Assert.True(model.Joined(model.Cross, model.Floor));
+        }
+    }
+}

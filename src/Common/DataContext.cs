@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
@@ -10,6 +11,26 @@ namespace RevitTools.Common
     public class DataContext : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
+
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        /// <summary>
+        /// The value stored under the name; null while none is stored.
+        /// </summary>
+        public dynamic GetValue(string name)
+        {
+            return values.TryGetValue(name, out object value) ? value : null;
+        }
+
+        public void SetValue(string name, object value)
+        {
+            values[name] = value;
+        }
+
+        public void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            NotifyPropertyChanged(propertyName);
+        }
 
         public void NotifyPropertyChanged([CallerMemberName] string propertyName = null)
         {

@@ -17,6 +17,17 @@ namespace RevitTools.Helper
     }
 
     /// <summary>
+    /// Names the tools give to what they create.
+    /// </summary>
+    public static class DefaultSettings
+    {
+        /// <summary>
+        /// The 3D view the geometry export reuses or creates.
+        /// </summary>
+        public static string ET_VIEW3D_NAME => PanelCivil3D.GeometryExport.Localization.ViewName;
+    }
+
+    /// <summary>
     /// The project information of the document last loaded, by parameter name.
     /// </summary>
     public static class ProjectData

@@ -27,6 +27,16 @@ namespace RevitTools.Common
         public string Name { get; }
 
         /// <summary>
+        /// The number of selected elements.
+        /// </summary>
+        public int Count => GetElementIds().Count;
+
+        public ICollection<ElementId> GetElementIds()
+        {
+            return UIDocument.Selection.GetElementIds();
+        }
+
+        /// <summary>
         /// The selected elements, in the order of the selection.
         /// </summary>
         /// <returns></returns>

@@ -1,4 +1,4 @@
-// Stand-in for Revit's API (join geometry, box solids, transaction groups, 3D views, DWG export, toposurfaces), written from this project's calls.
+// Stand-in for Revit's API (join geometry, box solids, transaction groups, 3D export views, DWG export, toposurfaces), written from this project's calls.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -149,6 +149,106 @@ namespace Autodesk.Revit.DB
         public FilteredElementCollector WhereElementIsViewIndependent() { elements = elements.Where(e => e.OwnerViewId == ElementId.InvalidElementId); return this; }
         public int GetElementCount() => elements.Count();
     }
+
+    public enum ExportUnit { Default, Inch, Foot, Millimeter, Centimeter, Meter }
+    public enum SolidGeometry { Polymesh, ACIS }
+
+    public partial class DWGExportOptions
+    {
+        public bool SharedCoords { get; set; }
+        public ExportUnit TargetUnit { get; set; }
+        public SolidGeometry ExportOfSolids { get; set; }
+    }
+
+    public partial class Document
+    {
+        /// <summary>
+        /// Writes the file name.dwg into the folder: a plain text, not a drawing, naming each view with
+        /// the options and the model elements the view shows (those not hidden, of categories shown).
+        /// </summary>
+        public bool Export(string folder, string name, ICollection<ElementId> views, DWGExportOptions options)
+        {
+            var lines = new List<string>();
+            foreach (View view in views.Select(GetElement))
+            {
+                lines.Add($"view {view.Name} units {options.TargetUnit} solids {options.ExportOfSolids} shared {options.SharedCoords}");
+                lines.AddRange(new FilteredElementCollector(this, view.Id).WhereElementIsNotElementType()
+                    .Where(e => !(e is View) && (e.Category == null || !view.GetCategoryHidden(e.Category.Id)))
+                    .Select(e => $"{e.Id} {e.Category?.Name}"));
+            }
+            File.WriteAllLines(Path.Combine(folder, name + ".dwg"), lines);
+            return true;
+        }
+    }
+
+    public partial class View
+    {
+        readonly HashSet<ElementId> hiddenCategories = new HashSet<ElementId>();
+
+        public ViewDetailLevel DetailLevel { get; set; }
+
+        /// <summary>The view's name under its older API member.</summary>
+        public string ViewName { get => Name; set => Name = value; }
+
+        public bool GetCategoryHidden(ElementId categoryId) => hiddenCategories.Contains(categoryId);
+
+        public void SetCategoryHidden(ElementId categoryId, bool hide)
+        {
+            Document.CheckModifiable();
+            if (hide) hiddenCategories.Add(categoryId); else hiddenCategories.Remove(categoryId);
+        }
+    }
+
+    public partial class Element
+    {
+        /// <summary>Model elements can be hidden; views and element types can't.</summary>
+        public bool CanBeHidden(View view) => !(this is View) && !(this is ElementType);
+    }
+
+    public partial class View3D
+    {
+        /// <summary>A new isometric 3D view of the type, named "{3D}" as Revit names it first.</summary>
+        public static View3D CreateIsometric(Document document, ElementId viewFamilyTypeId)
+        {
+            document.CheckModifiable();
+            if (!(document.GetElement(viewFamilyTypeId) is ViewFamilyType type) || type.ViewFamily != ViewFamily.ThreeDimensional)
+                throw new Exceptions.ArgumentException("The type is no 3D view family type.");
+            return document.AddElement(new View3D { ViewType = ViewType.ThreeD, Name = "{3D}" });
+        }
+    }
+
+    public partial class Category
+    {
+        public static Category GetCategory(Document document, ElementId categoryId) =>
+            document.Settings.Categories.items.FirstOrDefault(c => c.Id == categoryId);
+    }
+
+    public static partial class LabelUtils
+    {
+        /// <summary>The category's name without its prefix (OST_Walls: Walls).</summary>
+        public static string GetLabelFor(BuiltInCategory category) => category.ToString().Replace("OST_", "");
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    public partial class UIDocument
+    {
+        /// <summary>The application with this document active.</summary>
+        public UIApplication Application => new UIApplication { ActiveUIDocument = this };
+
+        public void RefreshActiveView() { }
+    }
+}
+
+namespace Autodesk.Revit.UI.Events
+{
+    public partial class DialogBoxShowingEventArgs : EventArgs { }
+}
+
+namespace Autodesk.Revit.DB.Architecture
+{
+    public partial class TopographySurface : Element { }
 }
 
 namespace Autodesk.Revit.ApplicationServices

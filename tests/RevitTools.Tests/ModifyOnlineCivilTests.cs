@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
 using RevitTools.PanelModify.JoinGeometry;
+using GeometryExport = RevitTools.PanelCivil3D.GeometryExport;
 using Xunit;
 
 namespace RevitTools.Tests
@@ -110,6 +112,76 @@ namespace RevitTools.Tests
             Assert.True(JoinGeometryUtils.IsCuttingElementInJoin(model.Document, model.Floor, model.North));
             Assert.True(JoinGeometryUtils.IsCuttingElementInJoin(model.Document, model.Cross, model.North));
             Assert.True(model.Joined(model.Cross, model.Floor));
+        }
+    }
+
+    public class GeometryExportTests
+    {
+        /// <summary>
+        /// What the command runs once the dialog is confirmed and the file chosen: the DWG export of
+        /// the 3D view the tool makes, showing what the options take. Gives the exported lines.
+        /// </summary>
+        static string[] Export(JoinModel model, Action<GeometryExport.VM_ExportSettings> choose = null, params Element[] selected)
+        {
+            model.Document.AddElement(new ViewFamilyType { ViewFamily = ViewFamily.ThreeDimensional });
+            var app = Model.App(model.Document);
+            app.ActiveUIDocument.Selection.SetElementIds(selected.Select(e => e.Id).ToList());
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            try
+            {
+                GeometryExport.Service.Start(app);
+                var settings = new GeometryExport.VM_ExportSettings(app.ActiveUIDocument);
+                choose?.Invoke(settings);
+                GeometryExport.Service.SavePath = Path.Combine(folder, "terrain.dwg");
+                GeometryExport.Service.RunProcess(settings);
+                return File.ReadAllLines(GeometryExport.Service.SavePath);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        static string Line(Element element) => $"{element.Id} {element.Category.Name}";
+
+        [Fact]
+        public void AllModelsOfTheActiveViewAreExportedOnceAsSolidsInMillimetres()
+        {
+            var model = new JoinModel();
+            Model.Change(model.Document, () => model.Document.ActiveView.HideElements(new[] { model.OnTop.Id }));
+
+            var lines = Export(model);
+
+            Assert.Equal("view In Revit Model units Millimeter solids ACIS shared True", lines[0]);
+            Assert.Equal(new Element[] { model.North, model.Cross, model.Floor }.Select(Line), lines.Skip(1));
+        }
+
+        [Fact]
+        public void ASelectionExportsOnlyItsElements()
+        {
+            var model = new JoinModel();
+
+            var lines = Export(model, null, model.Cross);
+
+            Assert.Equal(new[] { Line(model.Cross) }, lines.Skip(1));
+        }
+
+        [Fact]
+        public void UncheckedCategoriesAreLeftOut()
+        {
+            var model = new JoinModel();
+            var floors = GeometryExport.Dataset.AllowedCategories.First(i => i.BuiltInCategory == BuiltInCategory.OST_Floors);
+            string[] lines;
+            try
+            {
+                lines = Export(model, settings => floors.Checked = false);
+            }
+            finally
+            {
+                floors.Checked = true;
+            }
+
+            Assert.Equal(new Element[] { model.North, model.Cross, model.OnTop }.Select(Line), lines.Skip(1));
         }
     }
 }

@@ -8,16 +8,21 @@ namespace RevitTools.PanelCivil3D.GeometryExport
         #region Fields
         public BuiltInCategory BuiltInCategory;
 
-        public bool IsChecked
+        /// <summary>
+        /// Checked until the user clears it; the form's check box is bound to it.
+        /// </summary>
+        public bool Checked
         {
-            // Always true, and the setter discards its value, so every category counts as
-            // selected.
-            get => true;
+            get => GetValue("Checked");
             set
             {
-                // Method intentionally left empty.
+                SetValue("Checked", value);
+                OnPropertyChanged();
             }
         }
+
+        public ElementId Id => GetElementId(null);
+
         public string Name
         {
             // Looks up Revit's display label for the category, so the shown name follows Revit's
@@ -30,6 +35,7 @@ namespace RevitTools.PanelCivil3D.GeometryExport
         public CategoryContainer(BuiltInCategory builtInCategory)
         {
             BuiltInCategory = builtInCategory;
+            Checked = true;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.Windows;
+using System.Windows.Forms;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -13,13 +14,22 @@ public class Command : CommandProxy, IExternalCommand
     {
         UIDocument uiDocument = commandData.Application.ActiveUIDocument;
 
-        // Start must run before SetupForm because it creates ExportForm and sets
-        // Service.UIDocument, which SetupForm reads.
+        // Start must run before SetupForm because it sets Service.UIDocument, which SetupForm
+        // reads.
         Service.Start(uiDocument.Application);
-        Service.ExportForm.SetupForm();
-        
-        if (Service.ExportForm.ShowDialog() == true)
-            Service.RunProcess();
+        ExportSettingsForm exportForm = new ExportSettingsForm();
+        exportForm.SetupForm();
+
+        // The export runs once the dialog is confirmed and a file is chosen.
+        if (exportForm.ShowDialog() == true)
+        {
+            SaveFileDialog saveFileDialog = Utils.GetSaveFileDialog();
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                Service.SavePath = saveFileDialog.FileName;
+                Service.RunProcess(exportForm.VM_ExportSettings);
+            }
+        }
         
         // Succeeded is returned whether the dialog was confirmed or cancelled.
         return Result.Succeeded;

@@ -1,19 +1,30 @@
-using System.Text.Json;
-using System.Windows;
-using Autodesk.Civil.DatabaseServices;
-using Autodesk.Revit.DB;
-using RevitTools.PanelCivil3D.GeometryExport.DataMembers;
-using RevitTools.Toolkit;
-using Level = Autodesk.Revit.DB.Level;
-
 namespace RevitTools.PanelCivil3D.GeometryExport;
 
 /// <summary>
-/// None is last, with value 2. The default value is Elements.
+/// What the export takes: the selected elements or the checked categories, of the active view or
+/// of the whole document.
 /// </summary>
-public enum ExportOption
+public class ExportOption
+{
+    public PropertyElements Elements { get; }
+
+    public PropertyView View { get; }
+
+    public ExportOption(PropertyElements elements, PropertyView view)
+    {
+        Elements = elements;
+        View = view;
+    }
+}
+
+public enum PropertyElements
 {
     Elements,
-    Categories,
-    None
+    Category
+}
+
+public enum PropertyView
+{
+    View,
+    Document
 }

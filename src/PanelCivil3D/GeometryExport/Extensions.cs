@@ -41,7 +41,7 @@ public static class Extensions
 
     public static string GetFormated(this DateTime dateTime)
     {
-        return dateTime.ToString("yyyy-MM-dd_hh-mm-ss");
+        return dateTime.ToString("yyyy-MM-dd_HH-mm-ss");
     }
 
     public static ViewFamilyType GetViewFamilyType(this Document document)

@@ -22,11 +22,18 @@ namespace RevitTools.PanelCivil3D.GeometryExport
         }
 
         /// <summary>
-        /// Returns null, so callers must check before calling ShowDialog.
+        /// Asks for a DWG file, named after the document and the time by default.
         /// </summary>
         public static SaveFileDialog GetSaveFileDialog()
         {
-            return null;
+            return new SaveFileDialog
+            {
+                Title = Localization.SaveDialogTitle,
+                Filter = Localization.SaveDialogFilter,
+                DefaultExt = "dwg",
+                AddExtension = true,
+                FileName = Service.Document.Title + "_" + System.DateTime.Now.GetFormated()
+            };
         }
     }
 }

@@ -87,7 +87,7 @@ public class VM_ExportSettings : DataContext
 
     public VM_ExportSettings(UIDocument uiDocument)
     {
-        Selection = new Selection(uiDocument.Document, OnSelectionChanged);
+        Selection = new Selection(uiDocument);
         InitializeProperties(uiDocument);
     }
 
@@ -105,7 +105,7 @@ public class VM_ExportSettings : DataContext
 
         if (uiDocument.Selection.GetElementIds().Count > 0)
         {
-            Selection = new Selection(uiDocument.Document, OnSelectionChanged);
+            Selection = new Selection(uiDocument);
             uiDocument.Selection.SetElementIds(Selection.GetElementIds());
             uiDocument.RefreshActiveView();
             OnlySelectedElementsChecked = true;

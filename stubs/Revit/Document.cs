@@ -103,6 +103,7 @@ namespace Autodesk.Revit.DB
         OST_Floors = -2000032,
         OST_Roofs = -2000035,
         OST_Furniture = -2000080,
+        OST_Topography = -2001340,
         // The categories geometry export names; the tag categories' values are the stand-in's own.
         OST_AdaptiveComponentTags = -2099001,
         OST_AnalyticalLinkAboveTag = -2099002,

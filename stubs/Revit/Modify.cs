@@ -153,6 +153,18 @@ namespace Autodesk.Revit.DB
     public enum ExportUnit { Default, Inch, Foot, Millimeter, Centimeter, Meter }
     public enum SolidGeometry { Polymesh, ACIS }
 
+    public static partial class UnitTypeId
+    {
+        public static ForgeTypeId Meters { get; } = new ForgeTypeId("autodesk.unit.unit:meters-1.0.1");
+    }
+
+    public static partial class UnitUtils
+    {
+        /// <summary>Only metres are converted here: to feet.</summary>
+        public static double ConvertToInternalUnits(double value, ForgeTypeId unitTypeId) =>
+            unitTypeId == UnitTypeId.Meters ? value / 0.3048 : throw new Exceptions.ArgumentException("Only metres are converted here.");
+    }
+
     public partial class DWGExportOptions
     {
         public bool SharedCoords { get; set; }
@@ -248,7 +260,23 @@ namespace Autodesk.Revit.UI.Events
 
 namespace Autodesk.Revit.DB.Architecture
 {
-    public partial class TopographySurface : Element { }
+    /// <summary>A terrain surface through its points.</summary>
+    public partial class TopographySurface : Element
+    {
+        readonly List<XYZ> points = new List<XYZ>();
+
+        public static TopographySurface Create(Document document, IList<XYZ> points)
+        {
+            document.CheckModifiable();
+            if (points.Count < 3)
+                throw new Exceptions.ArgumentException("A surface needs three points at least.");
+            var surface = new TopographySurface { Category = new Category(BuiltInCategory.OST_Topography, "Topography") };
+            surface.points.AddRange(points);
+            return document.AddElement(surface);
+        }
+
+        public IList<XYZ> GetPoints() => points.ToList();
+    }
 }
 
 namespace Autodesk.Revit.ApplicationServices

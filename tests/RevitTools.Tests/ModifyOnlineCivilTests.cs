@@ -184,4 +184,25 @@ namespace RevitTools.Tests
             Assert.Equal(new Element[] { model.North, model.Cross, model.OnTop }.Select(Line), lines.Skip(1));
         }
     }
+
+    public class ImportDTMTests
+    {
+        /// <summary>
+        /// The import's service validates its licence provider, which refuses without a licence: the
+        /// command fails before any file is asked for (its reading and the toposurface are followed in
+        /// the code).
+        /// </summary>
+        [Fact]
+        public void WithoutLicenceTheImportIsRefused()
+        {
+            var model = new JoinModel();
+
+            var (result, output) = Model.Run(new PanelCivil3D.ImportDTM.Command(), Model.App(model.Document));
+
+            Assert.Equal(Result.Failed, result);
+            Assert.Contains("ImportDTM.Service", output);
+            Assert.IsType<System.ComponentModel.LicenseException>(Assert.Throws<TypeInitializationException>(() => PanelCivil3D.ImportDTM.Dataset.Filter).InnerException);
+            Assert.Empty(new FilteredElementCollector(model.Document).OfClass(typeof(Autodesk.Revit.DB.Architecture.TopographySurface)));
+        }
+    }
 }

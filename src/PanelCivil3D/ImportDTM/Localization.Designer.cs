@@ -22,36 +22,40 @@ namespace RevitTools.PanelCivil3D.ImportDTM
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Resources.ResourceManager ResourceManager
-
         {
-            get { return null; }
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                    resourceMan = new global::System.Resources.ResourceManager("RevitTools.PanelCivil3D.ImportDTM.Localization", typeof(Localization).Assembly);
+                return resourceMan;
+            }
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public static global::System.Globalization.CultureInfo Culture { get { return null; } set { } }
+        public static global::System.Globalization.CultureInfo Culture { get { return resourceCulture; } set { resourceCulture = value; } }
 
-        public static string ButtonNo { get { return null; } }
-        public static string ButtonNoCreateNew { get { return null; } }
-        public static string ButtonOK { get { return null; } }
-        public static string ButtonSelectAgain { get { return null; } }
-        public static string ButtonStorno { get { return null; } }
-        public static string ButtonYes { get { return null; } }
-        public static string InterfacesDetected { get { return null; } }
-        public static string LayerClass { get { return null; } }
-        public static string LayerCut { get { return null; } }
-        public static string LayerName { get { return null; } }
-        public static string ParamCut { get { return null; } }
-        public static string ParamFill { get { return null; } }
-        public static string ParamLayers { get { return null; } }
-        public static string ParamNet { get { return null; } }
-        public static string ParamType { get { return null; } }
-        public static string ParseProblemDetailedException { get { return null; } }
-        public static string ParseProblemUserException { get { return null; } }
-        public static string RememberPathFormContent { get { return null; } }
-        public static string RemoveSurfaceFormContent { get { return null; } }
-        public static string SavedXMLNotFound { get { return null; } }
-        public static string ToolTitle { get { return null; } }
-        public static string XMLOriginCheckFalse { get { return null; } }
-        public static string XMLSelectFormTitle { get { return null; } }
+        public static string ButtonNo { get { return ResourceManager.GetString("ButtonNo", resourceCulture); } }
+        public static string ButtonNoCreateNew { get { return ResourceManager.GetString("ButtonNoCreateNew", resourceCulture); } }
+        public static string ButtonOK { get { return ResourceManager.GetString("ButtonOK", resourceCulture); } }
+        public static string ButtonSelectAgain { get { return ResourceManager.GetString("ButtonSelectAgain", resourceCulture); } }
+        public static string ButtonStorno { get { return ResourceManager.GetString("ButtonStorno", resourceCulture); } }
+        public static string ButtonYes { get { return ResourceManager.GetString("ButtonYes", resourceCulture); } }
+        public static string InterfacesDetected { get { return ResourceManager.GetString("InterfacesDetected", resourceCulture); } }
+        public static string LayerClass { get { return ResourceManager.GetString("LayerClass", resourceCulture); } }
+        public static string LayerCut { get { return ResourceManager.GetString("LayerCut", resourceCulture); } }
+        public static string LayerName { get { return ResourceManager.GetString("LayerName", resourceCulture); } }
+        public static string ParamCut { get { return ResourceManager.GetString("ParamCut", resourceCulture); } }
+        public static string ParamFill { get { return ResourceManager.GetString("ParamFill", resourceCulture); } }
+        public static string ParamLayers { get { return ResourceManager.GetString("ParamLayers", resourceCulture); } }
+        public static string ParamNet { get { return ResourceManager.GetString("ParamNet", resourceCulture); } }
+        public static string ParamType { get { return ResourceManager.GetString("ParamType", resourceCulture); } }
+        public static string ParseProblemDetailedException { get { return ResourceManager.GetString("ParseProblemDetailedException", resourceCulture); } }
+        public static string ParseProblemUserException { get { return ResourceManager.GetString("ParseProblemUserException", resourceCulture); } }
+        public static string RememberPathFormContent { get { return ResourceManager.GetString("RememberPathFormContent", resourceCulture); } }
+        public static string RemoveSurfaceFormContent { get { return ResourceManager.GetString("RemoveSurfaceFormContent", resourceCulture); } }
+        public static string SavedXMLNotFound { get { return ResourceManager.GetString("SavedXMLNotFound", resourceCulture); } }
+        public static string ToolTitle { get { return ResourceManager.GetString("ToolTitle", resourceCulture); } }
+        public static string XMLOriginCheckFalse { get { return ResourceManager.GetString("XMLOriginCheckFalse", resourceCulture); } }
+        public static string XMLSelectFormTitle { get { return ResourceManager.GetString("XMLSelectFormTitle", resourceCulture); } }
     }
 }

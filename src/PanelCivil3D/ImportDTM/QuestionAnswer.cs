@@ -21,9 +21,12 @@ namespace RevitTools.PanelCivil3D.ImportDTM
             return true;
         }
 
+        /// <summary>
+        /// Asks whether the existing surface is removed and replaced by the imported one.
+        /// </summary>
         public static bool UpdateSurface()
         {
-            return true;
+            return TaskDialog.Show(Localization.ToolTitle, Localization.RemoveSurfaceFormContent, TaskDialogCommonButtons.Yes | TaskDialogCommonButtons.No) == TaskDialogResult.Yes;
         }
 
 
@@ -32,8 +35,12 @@ namespace RevitTools.PanelCivil3D.ImportDTM
             return true;
         }
 
+        /// <summary>
+        /// Tells that the file is not a terrain export this tool reads.
+        /// </summary>
         public static void XMLOriginCheckFailed()
         {
+            TaskDialog.Show(Localization.ToolTitle, Localization.XMLOriginCheckFalse);
         }
     }
 }

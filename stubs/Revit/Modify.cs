@@ -153,6 +153,51 @@ namespace Autodesk.Revit.DB
     public enum ExportUnit { Default, Inch, Foot, Millimeter, Centimeter, Meter }
     public enum SolidGeometry { Polymesh, ACIS }
 
+    public enum DuplicateTypeAction { Abort, UseDestinationTypes }
+
+    public partial class DuplicateTypeNamesHandlerArgs { }
+
+    public interface IDuplicateTypeNamesHandler
+    {
+        DuplicateTypeAction OnDuplicateTypeNamesFound(DuplicateTypeNamesHandlerArgs args);
+    }
+
+    public partial class CopyPasteOptions
+    {
+        internal IDuplicateTypeNamesHandler Handler { get; private set; }
+
+        public void SetDuplicateTypeNamesHandler(IDuplicateTypeNamesHandler handler) => Handler = handler;
+    }
+
+    public static partial class ElementTransformUtils
+    {
+        /// <summary>
+        /// Copies the family types into the other document (a type of the same family and name there is
+        /// taken instead when the handler says so, else the copy aborts); gives the ids in that document.
+        /// </summary>
+        public static ICollection<ElementId> CopyElements(Document sourceDocument, ICollection<ElementId> elementsToCopy, Document destinationDocument, Transform transform, CopyPasteOptions options)
+        {
+            destinationDocument.CheckModifiable();
+            var ids = new List<ElementId>();
+            foreach (FamilySymbol symbol in elementsToCopy.Select(sourceDocument.GetElement))
+            {
+                var same = destinationDocument.Elements.OfType<FamilySymbol>().FirstOrDefault(s => s.Name == symbol.Name && s.FamilyName == symbol.FamilyName);
+                if (same != null && options.Handler?.OnDuplicateTypeNamesFound(new DuplicateTypeNamesHandlerArgs()) != DuplicateTypeAction.UseDestinationTypes)
+                    throw new Exceptions.InvalidOperationException("The copy was aborted: a type of the same name exists.");
+                var family = same?.Family ?? destinationDocument.Elements.OfType<Family>().FirstOrDefault(f => f.Name == symbol.FamilyName)
+                    ?? destinationDocument.AddElement(new Family { Name = symbol.FamilyName, Category = symbol.Category });
+                ids.Add((same ?? destinationDocument.AddElement(new FamilySymbol { Name = symbol.Name, Category = symbol.Category, Family = family })).Id);
+            }
+            return ids;
+        }
+    }
+
+    public partial class FamilySymbol
+    {
+        /// <summary>A blank picture of the size.</summary>
+        public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) => new System.Drawing.Bitmap(size.Width, size.Height);
+    }
+
     public static partial class UnitTypeId
     {
         public static ForgeTypeId Meters { get; } = new ForgeTypeId("autodesk.unit.unit:meters-1.0.1");
@@ -284,6 +329,12 @@ namespace Autodesk.Revit.ApplicationServices
     public partial class Application
     {
         public string VersionNumber { get; set; } = "2024";
+
+        /// <summary>The model a file holds: an empty one named by the file here (no file format is read); a missing file throws.</summary>
+        public Autodesk.Revit.DB.Document OpenDocumentFile(string fileName) =>
+            File.Exists(fileName)
+                ? new Autodesk.Revit.DB.Document { PathName = fileName, Title = Path.GetFileNameWithoutExtension(fileName) }
+                : throw new Autodesk.Revit.Exceptions.ArgumentException("The file does not exist.");
     }
 }
 

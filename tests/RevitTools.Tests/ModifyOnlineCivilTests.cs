@@ -205,4 +205,21 @@ namespace RevitTools.Tests
             Assert.Empty(new FilteredElementCollector(model.Document).OfClass(typeof(Autodesk.Revit.DB.Architecture.TopographySurface)));
         }
     }
+
+    public class FamilyDownloaderTests
+    {
+        /// <summary>
+        /// The catalogue and the family types validate their licence provider, which refuses without a
+        /// licence: the downloader's window can't read a catalogue nor copy a type (followed in the code).
+        /// </summary>
+        [Fact]
+        public void WithoutLicenceTheCatalogueAndTheTypesAreRefused()
+        {
+            var catalogue = Assert.Throws<TypeInitializationException>(() => new PanelOnline.FamilyDownloader.FamilyManager(null, new System.Xml.XmlDocument(), "", "catalogue.xml", "DE", true));
+            var type = Assert.Throws<TypeInitializationException>(() => new PanelOnline.FamilyDownloader.FamilySymbolInfo(null, new FamilySymbol()));
+
+            Assert.IsType<System.ComponentModel.LicenseException>(catalogue.InnerException);
+            Assert.IsType<System.ComponentModel.LicenseException>(type.InnerException);
+        }
+    }
 }

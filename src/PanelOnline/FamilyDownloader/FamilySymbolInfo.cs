@@ -52,10 +52,11 @@ namespace RevitTools.PanelOnline.FamilyDownloader
             CopyPasteOptions options = new CopyPasteOptions();
             // Types with the same name in the target are overwritten instead of duplicated.
             options.SetDuplicateTypeNamesHandler(new OverwriteTypeHandler());
-            // Modifies doc, so the caller must have a transaction open on it.
-            ElementTransformUtils.CopyElements(doc1, new List<ElementId> { ID }, doc, Transform.Identity, options);
+            // Modifies doc, so the caller must have a transaction open on it. The copy has an id of
+            // its own in doc.
+            ICollection<ElementId> copied = ElementTransformUtils.CopyElements(doc1, new List<ElementId> { ID }, doc, Transform.Identity, options);
             Application.DoEvents();
-            return Handler.GetSymbols(doc, Family.Info, IsSylmbol).Last();
+            return Handler.GetSymbols(doc, Family.Info, e => copied.Contains(e.Id)).Last();
         }
 
         /// <summary>
@@ -68,7 +69,5 @@ namespace RevitTools.PanelOnline.FamilyDownloader
             PreviewImage = null;
             Family = null;
         }
-
-        private bool IsSylmbol(Element e) => e.Id.Equals(ID);
     }
 }

@@ -17,587 +17,590 @@ namespace RevitTools.PanelOnline.FamilyDownloader {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("RevitTools.PanelOnline.FamilyDownloader.Localization", typeof(Localization).Assembly);
+                }
+                return resourceMan;
             }
         }
         
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
-
             set {
+                resourceCulture = value;
             }
         }
         
         public static string ApplicationTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ApplicationTitle", resourceCulture);
             }
         }
         
         public static string ButtonBackTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonBackTitle", resourceCulture);
             }
         }
         
         public static string ButtonCancelTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonCancelTitle", resourceCulture);
             }
         }
         
         public static string ButtonCloseTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonCloseTitle", resourceCulture);
             }
         }
         
         public static string ButtonDeleteTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonDeleteTitle", resourceCulture);
             }
         }
         
         public static string ButtonForwardTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonForwardTitle", resourceCulture);
             }
         }
         
         public static string ButtonGetFamiliesTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonGetFamiliesTitle", resourceCulture);
             }
         }
         
         public static string ButtonHomeTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonHomeTitle", resourceCulture);
             }
         }
         
         public static string ButtonInsertTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonInsertTitle", resourceCulture);
             }
         }
         
         public static string ButtonSelectFolderTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonSelectFolderTitle", resourceCulture);
             }
         }
         
         public static string ButtonStornoTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonStornoTitle", resourceCulture);
             }
         }
         
         public static string DatagridFamiliesColumnAttachment {
             get {
-                return null;
+                return ResourceManager.GetString("DatagridFamiliesColumnAttachment", resourceCulture);
             }
         }
         
         public static string DatagridFamiliesColumnDescription {
             get {
-                return null;
+                return ResourceManager.GetString("DatagridFamiliesColumnDescription", resourceCulture);
             }
         }
         
         public static string DatagridFamiliesColumnDynamic {
             get {
-                return null;
+                return ResourceManager.GetString("DatagridFamiliesColumnDynamic", resourceCulture);
             }
         }
         
         public static string DatagridFamiliesColumnKeywords {
             get {
-                return null;
+                return ResourceManager.GetString("DatagridFamiliesColumnKeywords", resourceCulture);
             }
         }
         
         public static string DatagridFamiliesColumnManufacturer {
             get {
-                return null;
+                return ResourceManager.GetString("DatagridFamiliesColumnManufacturer", resourceCulture);
             }
         }
         
         public static string DatagridFamiliesColumnName {
             get {
-                return null;
+                return ResourceManager.GetString("DatagridFamiliesColumnName", resourceCulture);
             }
         }
         
         public static string DatagridFamiliesColumnPreview {
             get {
-                return null;
+                return ResourceManager.GetString("DatagridFamiliesColumnPreview", resourceCulture);
             }
         }
         
         public static string DatagridFamiliesColumnUploader {
             get {
-                return null;
+                return ResourceManager.GetString("DatagridFamiliesColumnUploader", resourceCulture);
             }
         }
         
         public static string DatagridSymbolsColumnCategory {
             get {
-                return null;
+                return ResourceManager.GetString("DatagridSymbolsColumnCategory", resourceCulture);
             }
         }
         
         public static string DatagridSymbolsColumnName {
             get {
-                return null;
+                return ResourceManager.GetString("DatagridSymbolsColumnName", resourceCulture);
             }
         }
         
         public static string DownloadFormTitle {
             get {
-                return null;
+                return ResourceManager.GetString("DownloadFormTitle", resourceCulture);
             }
         }
         
         public static string DownloadSubjectText {
             get {
-                return null;
+                return ResourceManager.GetString("DownloadSubjectText", resourceCulture);
             }
         }
         
         public static string Error_NoFilterOperatorSelected {
             get {
-                return null;
+                return ResourceManager.GetString("Error_NoFilterOperatorSelected", resourceCulture);
             }
         }
         
         public static string Error_NoFilterParameterSelected {
             get {
-                return null;
+                return ResourceManager.GetString("Error_NoFilterParameterSelected", resourceCulture);
             }
         }
         
         public static string Error_NoGroupByParameterSelected {
             get {
-                return null;
+                return ResourceManager.GetString("Error_NoGroupByParameterSelected", resourceCulture);
             }
         }
         
         public static string ErrorAddingSymbol {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorAddingSymbol", resourceCulture);
             }
         }
         
         public static string ErrorBadViewForPlacement {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorBadViewForPlacement", resourceCulture);
             }
         }
         
         public static string ErrorCreatingFolders {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorCreatingFolders", resourceCulture);
             }
         }
         
         public static string ErrorDownloadedFamilyAlreadyExists {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorDownloadedFamilyAlreadyExists", resourceCulture);
             }
         }
         
         public static string ErrorDownloadingFamily {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorDownloadingFamily", resourceCulture);
             }
         }
         
         public static string ErrorFileNotDownloaded {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorFileNotDownloaded", resourceCulture);
             }
         }
         
         public static string ErrorFileNotFound {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorFileNotFound", resourceCulture);
             }
         }
         
         public static string ErrorImportFamilyFail {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorImportFamilyFail", resourceCulture);
             }
         }
         
         public static string ErrorInvalidStorageFolder {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorInvalidStorageFolder", resourceCulture);
             }
         }
         
         public static string ErrorLaunchingWebBrowser {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorLaunchingWebBrowser", resourceCulture);
             }
         }
         
         public static string ErrorNoCommandForPlacement {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorNoCommandForPlacement", resourceCulture);
             }
         }
         
         public static string ErrorNoFamilySymbolSelected {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorNoFamilySymbolSelected", resourceCulture);
             }
         }
         
         public static string ErrorNoSymbolLoaded {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorNoSymbolLoaded", resourceCulture);
             }
         }
         
         public static string ErrorReadingFamily {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorReadingFamily", resourceCulture);
             }
         }
         
         public static string ErrorReadingXml {
             get {
-                return null;
+                return ResourceManager.GetString("ErrorReadingXml", resourceCulture);
             }
         }
         
         public static string FormAddSymbolTitle {
             get {
-                return null;
+                return ResourceManager.GetString("FormAddSymbolTitle", resourceCulture);
             }
         }
         
         public static string GroupBoxCategoriesText {
             get {
-                return null;
+                return ResourceManager.GetString("GroupBoxCategoriesText", resourceCulture);
             }
         }
         
         public static string GroupBoxFamiliesText {
             get {
-                return null;
+                return ResourceManager.GetString("GroupBoxFamiliesText", resourceCulture);
             }
         }
         
         public static string GroupBoxSymbolsText {
             get {
-                return null;
+                return ResourceManager.GetString("GroupBoxSymbolsText", resourceCulture);
             }
         }
         
         public static string HelpBaloonButtonCloseWindowContent {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonButtonCloseWindowContent", resourceCulture);
             }
         }
         
         public static string HelpBaloonButtonCloseWindowTitle {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonButtonCloseWindowTitle", resourceCulture);
             }
         }
         
         public static string HelpBaloonButtonDeleteFamilyContent {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonButtonDeleteFamilyContent", resourceCulture);
             }
         }
         
         public static string HelpBaloonButtonDeleteFamilyTitle {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonButtonDeleteFamilyTitle", resourceCulture);
             }
         }
         
         public static string HelpBaloonButtonGetFamiliesContent {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonButtonGetFamiliesContent", resourceCulture);
             }
         }
         
         public static string HelpBaloonButtonGetFamiliesTitle {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonButtonGetFamiliesTitle", resourceCulture);
             }
         }
         
         public static string HelpBaloonButtonInsertFamilyContent {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonButtonInsertFamilyContent", resourceCulture);
             }
         }
         
         public static string HelpBaloonButtonInsertFamilyTitle {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonButtonInsertFamilyTitle", resourceCulture);
             }
         }
         
         public static string HelpBaloonCategoryTreeViewContent {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonCategoryTreeViewContent", resourceCulture);
             }
         }
         
         public static string HelpBaloonCategoryTreeViewTitle {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonCategoryTreeViewTitle", resourceCulture);
             }
         }
         
         public static string HelpBaloonCbxOnlySelectedCategoryContent {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonCbxOnlySelectedCategoryContent", resourceCulture);
             }
         }
         
         public static string HelpBaloonCbxOnlySelectedCategoryTitle {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonCbxOnlySelectedCategoryTitle", resourceCulture);
             }
         }
         
         public static string HelpBaloonDataGridFamiliesTitle {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonDataGridFamiliesTitle", resourceCulture);
             }
         }
         
         public static string HelpBaloonHelpBaloonDataGridFamiliesContent {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonHelpBaloonDataGridFamiliesContent", resourceCulture);
             }
         }
         
         public static string HelpBaloonSearchTextBoxContent {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonSearchTextBoxContent", resourceCulture);
             }
         }
         
         public static string HelpBaloonSearchTextBoxTitle {
             get {
-                return null;
+                return ResourceManager.GetString("HelpBaloonSearchTextBoxTitle", resourceCulture);
             }
         }
         
         public static string HelpUrl {
             get {
-                return null;
+                return ResourceManager.GetString("HelpUrl", resourceCulture);
             }
         }
         
         public static string CheckBoxOnlyCurrentCategoryText {
             get {
-                return null;
+                return ResourceManager.GetString("CheckBoxOnlyCurrentCategoryText", resourceCulture);
             }
         }
         
         public static string LabelCategory {
             get {
-                return null;
+                return ResourceManager.GetString("LabelCategory", resourceCulture);
             }
         }
         
         public static string LabelCurrentPathText {
             get {
-                return null;
+                return ResourceManager.GetString("LabelCurrentPathText", resourceCulture);
             }
         }
         
         public static string LabelFamilyName {
             get {
-                return null;
+                return ResourceManager.GetString("LabelFamilyName", resourceCulture);
             }
         }
         
         public static string LabelNewPathText {
             get {
-                return null;
+                return ResourceManager.GetString("LabelNewPathText", resourceCulture);
             }
         }
         
         public static string LabelSearchText {
             get {
-                return null;
+                return ResourceManager.GetString("LabelSearchText", resourceCulture);
             }
         }
         
         public static string LabelSymbol {
             get {
-                return null;
+                return ResourceManager.GetString("LabelSymbol", resourceCulture);
             }
         }
         
         public static string LabelSymbolsCount {
             get {
-                return null;
+                return ResourceManager.GetString("LabelSymbolsCount", resourceCulture);
             }
         }
         
         public static string Manufacturers {
             get {
-                return null;
+                return ResourceManager.GetString("Manufacturers", resourceCulture);
             }
         }
         
         public static string MenuItemSettingsTitle {
             get {
-                return null;
+                return ResourceManager.GetString("MenuItemSettingsTitle", resourceCulture);
             }
         }
         
         public static string ProjectTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ProjectTitle", resourceCulture);
             }
         }
         
         public static string PushButtonTitle {
             get {
-                return null;
+                return ResourceManager.GetString("PushButtonTitle", resourceCulture);
             }
         }
         
         public static string RecentlyDownloaded {
             get {
-                return null;
+                return ResourceManager.GetString("RecentlyDownloaded", resourceCulture);
             }
         }
         
         public static string RibbonButtonLegendToolTip {
             get {
-                return null;
+                return ResourceManager.GetString("RibbonButtonLegendToolTip", resourceCulture);
             }
         }
         
         public static string RibbonPanelTitle {
             get {
-                return null;
+                return ResourceManager.GetString("RibbonPanelTitle", resourceCulture);
             }
         }
         
         public static string SettingFormHelpText {
             get {
-                return null;
+                return ResourceManager.GetString("SettingFormHelpText", resourceCulture);
             }
         }
         
         public static string SettingFormTitle {
             get {
-                return null;
+                return ResourceManager.GetString("SettingFormTitle", resourceCulture);
             }
         }
         
         public static string StatusTextAddToProject {
             get {
-                return null;
+                return ResourceManager.GetString("StatusTextAddToProject", resourceCulture);
             }
         }
         
         public static string StatusTextCreating {
             get {
-                return null;
+                return ResourceManager.GetString("StatusTextCreating", resourceCulture);
             }
         }
         
         public static string StatusTextDownloadingAttachment {
             get {
-                return null;
+                return ResourceManager.GetString("StatusTextDownloadingAttachment", resourceCulture);
             }
         }
         
         public static string StatusTextDownloadingLibrary {
             get {
-                return null;
+                return ResourceManager.GetString("StatusTextDownloadingLibrary", resourceCulture);
             }
         }
         
         public static string StatusTextDownloadingPreview {
             get {
-                return null;
+                return ResourceManager.GetString("StatusTextDownloadingPreview", resourceCulture);
             }
         }
         
         public static string StatusTextLoading {
             get {
-                return null;
+                return ResourceManager.GetString("StatusTextLoading", resourceCulture);
             }
         }
         
         public static string TooltipNavigateBack {
             get {
-                return null;
+                return ResourceManager.GetString("TooltipNavigateBack", resourceCulture);
             }
         }
         
         public static string TooltipNavigateForward {
             get {
-                return null;
+                return ResourceManager.GetString("TooltipNavigateForward", resourceCulture);
             }
         }
         
         public static string TooltipNavigateHome {
             get {
-                return null;
+                return ResourceManager.GetString("TooltipNavigateHome", resourceCulture);
             }
         }
         
         public static string WebBrowserCadForumTitle {
             get {
-                return null;
+                return ResourceManager.GetString("WebBrowserCadForumTitle", resourceCulture);
             }
         }
         
         public static string DatagridSymbolsColumnIsSelected {
             get {
-                return null;
+                return ResourceManager.GetString("DatagridSymbolsColumnIsSelected", resourceCulture);
             }
         }
         
         public static string ButtonDeselectAllTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonDeselectAllTitle", resourceCulture);
             }
         }
         
         public static string ButtonSelectAllTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ButtonSelectAllTitle", resourceCulture);
             }
         }
         
         public static string FamilyDownloader {
             get {
-                return null;
+                return ResourceManager.GetString("FamilyDownloader", resourceCulture);
             }
         }
         
         public static string FamilyDownloaderDescription {
             get {
-                return null;
+                return ResourceManager.GetString("FamilyDownloaderDescription", resourceCulture);
             }
         }
         
         public static string ToolTitle {
             get {
-                return null;
+                return ResourceManager.GetString("ToolTitle", resourceCulture);
             }
         }
     }

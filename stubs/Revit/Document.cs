@@ -101,8 +101,6 @@ namespace Autodesk.Revit.DB
         OST_Stairs = -2000120,
         OST_MEPSpaces = -2003600,
         OST_Floors = -2000032,
-        OST_Roofs = -2000035,
-        OST_Furniture = -2000080,
         OST_Topography = -2001340,
         // The categories geometry export names; the tag categories' values are the stand-in's own.
         OST_AdaptiveComponentTags = -2099001,
@@ -116,18 +114,14 @@ namespace Autodesk.Revit.DB
         OST_CableTrayFittingTags = -2099008,
         OST_CableTrayTags = -2099009,
         OST_CenterLinesTags = -2099010,
-        OST_ConduitTags = -2099011,
         OST_CornerLossTags = -2099012,
         OST_CurveBasedDetailTags = -2099013,
         OST_CurveBasedFamiliesTags = -2099014,
         OST_CurveBasedStructConnectionTags = -2099015,
         OST_DetailComponentTags = -2099016,
         OST_FabricReinforcementTags = -2099017,
-        OST_FabricationDuctwork = -2099018,
         OST_FabricationHangerTags = -2099019,
-        OST_FabricationHangers = -2099020,
         OST_FabricationPartTags = -2099021,
-        OST_FabricationPipework = -2099022,
         OST_FabricationServiceTags = -2099023,
         OST_FaceTag = -2099024,
         OST_FlexDuctTags = -2099025,
@@ -146,7 +140,6 @@ namespace Autodesk.Revit.DB
         OST_MassTags_Faces = -2099035,
         OST_MaterialTags = -2099036,
         OST_MechanicalEquipmentSetTags = -2099037,
-        OST_MechanicalEquipmentTags = -2099038,
         OST_MultiCategoryTags_Annotation = -2099039,
         OST_MultiCategoryTags_EnergyAnalysis = -2099040,
         OST_MultiCategoryTags_Model = -2099041,
@@ -174,8 +167,6 @@ namespace Autodesk.Revit.DB
         OST_StructConnectionAnchorTags = -2099058,
         OST_StructConnectionTags = -2099059,
         OST_StructuralColumnTags = -2099060,
-        OST_StructuralColumns = -2001330,
-        OST_StructuralFoundation = -2001300,
         OST_StructuralFoundationTags = -2099061,
         OST_StructuralFramingTags = -2099062,
         OST_StructuralStiffenerTags = -2099063,
@@ -188,6 +179,63 @@ namespace Autodesk.Revit.DB
         OST_ShaftOpening = -2000996,
         OST_ProjectBasePoint = -2001271,
         OST_SharedBasePoint = -2001272,
+        OST_FlexPipeCurves = -2008050,
+        OST_PipeAccessory = -2008055,
+        OST_ElectricalCircuit = -2008039,
+        OST_ConduitFitting = -2008128,
+        OST_Conduit = -2008132,
+        OST_FabricationDuctwork = -2008193,
+        OST_FabricationPipework = -2008208,
+        OST_ProjectInformation = -2003101,
+        OST_Sheets = -2003100,
+        OST_Materials = -2000700,
+        OST_Grids = -2000220,
+        OST_Schedules = -2000573,
+        OST_Roofs = -2000035,
+        OST_FabricationHangerAssemblies = -2008204,
+        OST_DataDevices = -2100000,
+        OST_PlumbingFixtures = -2100001,
+        OST_CommunicationDevices = -2100002,
+        OST_StructConnections = -2100003,
+        OST_ElectricalEquipment = -2100004,
+        OST_ElectricalFixtures = -2100005,
+        OST_StructuralColumns = -2100006,
+        OST_StructuralFoundation = -2100007,
+        OST_FurnitureSystems = -2100009,
+        OST_Furniture = -2100010,
+        OST_Windows = -2100011,
+        OST_LightingFixtures = -2100012,
+        OST_LightingDevices = -2100013,
+        OST_Parking = -2100014,
+        OST_Site = -2100015,
+        OST_FireAlarmDevices = -2100016,
+        OST_Sprinklers = -2100019,
+        OST_Columns = -2100020,
+        OST_SpecialityEquipment = -2100021,
+        OST_Entourage = -2100022,
+        OST_Casework = -2100023,
+        OST_TelephoneDevices = -2100024,
+        OST_Planting = -2100029,
+        OST_SecurityDevices = -2100031,
+        OST_NurseCallDevices = -2100032,
+        OST_SprinklerPipeDrop = -2200000,
+        OST_FabricationHangers = -2200003,
+        OST_Cornices = -2200005,
+        OST_ElectricalCircuitNotification = -2200007,
+        OST_ElectricalFixtureTags = -2200008,
+        OST_ElectricalLoadClassifications = -2200009,
+        OST_Wire = -2200010,
+        OST_ConduitTags = -2200012,
+        OST_RailingSystem = -2200014,
+        OST_Pipe = -2200015,
+        OST_MultiCategoryAnnoSymbols = -2200016,
+        OST_FlexPipe = -2200017,
+        OST_MechanicalEquipmentTags = -2200019,
+        OST_MechanicalEquipmentSet = -2200020,
+        OST_PlaceHolderPipes = -2200022,
+        OST_DuctInsulations = -2200025,
+        OST_PipeInsulations = -2200026,
+        OST_FoodServiceEquipment = -2100033,
     }
 
     public partial class Element
@@ -230,6 +278,42 @@ namespace Autodesk.Revit.DB
         ROOM_NUMBER = -1006902,
         BUILDING_NAME = -1012860,
         HOST_PERIMETER_COMPUTED = -1001105,
+        ELEM_FAMILY_AND_TYPE_PARAM = -1002053,
+        CURVE_ELEM_LENGTH = -1004005,
+        RBS_PIPE_OUTER_DIAMETER = -1140243,
+        RBS_PIPE_INNER_DIAM_PARAM = -1140222,
+        RBS_START_LEVEL_PARAM = -1140221,
+        RBS_FABRICATION_PART_LEVEL_PARAM = -1140904,
+        RBS_SUPPLY_FLOW_PARAM = -1150337,
+        RBS_EXHAUST_FLOW_PARAM = -1150338,
+        RBS_VELOCITY = -1150335,
+        RBS_CALCULATED_SIZE = -1140326,
+        RBS_CONNECTOR_TRANSITION_TYPE = -1140919,
+        RBS_CURVE_HEIGHT_PARAM = -1140236,
+        RBS_CURVE_DIAMETER_PARAM = -1140237,
+        RBS_DUCT_PIPE_SYSTEM_TYPE_PARAM = -1140325,
+        RBS_ELEC_CIRCUIT_TYPE = -1140139,
+        RBS_PIPE_DIAMETER_PARAM = -1140223,
+        SYMBOL_NAME_PARAM = -1002002,
+        DATUM_TEXT = -1002500,
+        RBS_SYSTEM_NAME_PARAM = -1200000,
+        ELEM_REFERENCE_LEVEL_PARAM = -1200001,
+        IMPORT_BASE_LEVEL_PARAM = -1200002,
+        INSTANCE_ELEVATION_PARAM = -1200003,
+        INSTANCE_REFERENCE_LEVEL_PARAM = -1200004,
+        LEVEL_ELEV = -1200005,
+        LEVEL_RELATIVE_ELEVATION_PARAM = -1200006,
+        ROOM_LEVEL_ID = -1200007,
+        RBS_REFERENCE_LEVEL_PARAM = -1200008,
+        ROOM_TEMPLATE_LEVEL_ID_PARAM = -1200010,
+        SCHEDULE_BASE_LEVEL_PARAM = -1200011,
+        SCHEDULE_BASE_LEVEL_OFFSET_PARAM = -1200012,
+        SCHEDULE_TOP_LEVEL_OFFSET_PARAM = -1200013,
+        SCHEDULE_LEVEL_PARAM = -1200014,
+        WALL_BASE_CONSTRAINT = -1200015,
+        WALL_BASE_OFFSET = -1200016,
+        WALL_HEIGHT_TYPE = -1200017,
+        FAMILY_LEVEL_PARAM = -1200018,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -240,9 +324,13 @@ namespace Autodesk.Revit.DB
         {
             Name = name;
             BuiltInParameter = builtInParameter;
+            // A project or shared parameter has an id of its own; a built-in one is its enum value.
+            OwnId = builtInParameter == BuiltInParameter.INVALID ? new ElementId(System.Threading.Interlocked.Increment(ref nextId)) : new ElementId(builtInParameter);
         }
+        static long nextId = 900000;
         public string Name { get; }
         public BuiltInParameter BuiltInParameter { get; }
+        internal ElementId OwnId { get; }
     }
 
     public partial class Parameter
@@ -261,7 +349,7 @@ namespace Autodesk.Revit.DB
         public Element Element { get; internal set; }
         public bool IsReadOnly { get; set; }
         public bool HasValue => value != null;
-        public ElementId Id => Definition is InternalDefinition d ? d.Id : new ElementId(Definition.BuiltInParameter);
+        public ElementId Id => Definition is InternalDefinition d ? d.Id : Definition.OwnId;
 
         public string AsString() => value as string;
         public double AsDouble() => value is double d ? d : 0;

@@ -108,39 +108,6 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    /// <summary>Groups transactions; it does not make the document modifiable itself.</summary>
-    public partial class TransactionGroup : IDisposable
-    {
-        TransactionStatus status = TransactionStatus.Uninitialized;
-
-        public TransactionGroup(Document document, string name = null) { }
-
-        public TransactionStatus Start(string name)
-        {
-            if (status == TransactionStatus.Started)
-                throw new Exceptions.InvalidOperationException("The group has already been started.");
-            return status = TransactionStatus.Started;
-        }
-
-        public TransactionStatus Commit() => End(TransactionStatus.Committed);
-        public TransactionStatus Assimilate() => End(TransactionStatus.Committed);
-        public TransactionStatus RollBack() => End(TransactionStatus.RolledBack);
-        public TransactionStatus GetStatus() => status;
-
-        TransactionStatus End(TransactionStatus end)
-        {
-            if (status != TransactionStatus.Started)
-                throw new Exceptions.InvalidOperationException("The group has not been started.");
-            return status = end;
-        }
-
-        public void Dispose()
-        {
-            if (status == TransactionStatus.Started)
-                RollBack();
-        }
-    }
-
     public partial class HostObjAttributes : ElementType { }
     public partial class WallType : HostObjAttributes { }
 
@@ -169,45 +136,16 @@ namespace Autodesk.Revit.DB
         public void SetDuplicateTypeNamesHandler(IDuplicateTypeNamesHandler handler) => Handler = handler;
     }
 
-    public static partial class ElementTransformUtils
-    {
-        /// <summary>
-        /// Copies the family types into the other document (a type of the same family and name there is
-        /// taken instead when the handler says so, else the copy aborts); gives the ids in that document.
-        /// </summary>
-        public static ICollection<ElementId> CopyElements(Document sourceDocument, ICollection<ElementId> elementsToCopy, Document destinationDocument, Transform transform, CopyPasteOptions options)
-        {
-            destinationDocument.CheckModifiable();
-            var ids = new List<ElementId>();
-            foreach (FamilySymbol symbol in elementsToCopy.Select(sourceDocument.GetElement))
-            {
-                var same = destinationDocument.Elements.OfType<FamilySymbol>().FirstOrDefault(s => s.Name == symbol.Name && s.FamilyName == symbol.FamilyName);
-                if (same != null && options.Handler?.OnDuplicateTypeNamesFound(new DuplicateTypeNamesHandlerArgs()) != DuplicateTypeAction.UseDestinationTypes)
-                    throw new Exceptions.InvalidOperationException("The copy was aborted: a type of the same name exists.");
-                var family = same?.Family ?? destinationDocument.Elements.OfType<Family>().FirstOrDefault(f => f.Name == symbol.FamilyName)
-                    ?? destinationDocument.AddElement(new Family { Name = symbol.FamilyName, Category = symbol.Category });
-                ids.Add((same ?? destinationDocument.AddElement(new FamilySymbol { Name = symbol.Name, Category = symbol.Category, Family = family })).Id);
-            }
-            return ids;
-        }
-    }
-
     public partial class FamilySymbol
     {
         /// <summary>A blank picture of the size.</summary>
         public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) => new System.Drawing.Bitmap(size.Width, size.Height);
     }
 
-    public static partial class UnitTypeId
-    {
-        public static ForgeTypeId Meters { get; } = new ForgeTypeId("autodesk.unit.unit:meters-1.0.1");
-    }
-
     public static partial class UnitUtils
     {
-        /// <summary>Only metres are converted here: to feet.</summary>
-        public static double ConvertToInternalUnits(double value, ForgeTypeId unitTypeId) =>
-            unitTypeId == UnitTypeId.Meters ? value / 0.3048 : throw new Exceptions.ArgumentException("Only metres are converted here.");
+        /// <summary>A value in the unit in feet.</summary>
+        public static double ConvertToInternalUnits(double value, ForgeTypeId unitTypeId) => Convert(value, unitTypeId, UnitTypeId.Feet);
     }
 
     public partial class DWGExportOptions
@@ -256,12 +194,6 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class Element
-    {
-        /// <summary>Model elements can be hidden; views and element types can't.</summary>
-        public bool CanBeHidden(View view) => !(this is View) && !(this is ElementType);
-    }
-
     public partial class View3D
     {
         /// <summary>A new isometric 3D view of the type, named "{3D}" as Revit names it first.</summary>
@@ -272,12 +204,6 @@ namespace Autodesk.Revit.DB
                 throw new Exceptions.ArgumentException("The type is no 3D view family type.");
             return document.AddElement(new View3D { ViewType = ViewType.ThreeD, Name = "{3D}" });
         }
-    }
-
-    public partial class Category
-    {
-        public static Category GetCategory(Document document, ElementId categoryId) =>
-            document.Settings.Categories.items.FirstOrDefault(c => c.Id == categoryId);
     }
 
     public static partial class LabelUtils

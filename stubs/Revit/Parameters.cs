@@ -192,6 +192,11 @@ namespace Autodesk.Revit.DB
             categoryIds = new HashSet<ElementId>(categories.Select(c => new ElementId(c)));
             this.inverted = inverted;
         }
+        public ElementMulticategoryFilter(ICollection<ElementId> categoryIds, bool inverted = false)
+        {
+            this.categoryIds = new HashSet<ElementId>(categoryIds);
+            this.inverted = inverted;
+        }
         public override bool PassesFilter(Element element) => (element.Category != null && categoryIds.Contains(element.Category.Id)) != inverted;
     }
 
@@ -240,7 +245,23 @@ namespace Autodesk.Revit.DB
         MEPSystems, Structure, FreeStandingComponents, Rebar, Connections
     }
 
-    public enum ChangeType { Any, Addition, Deletion, Geometry, Parameter }
+    /// <summary>What changes fire a trigger: additions, modifications, deletions, or several.</summary>
+    public partial class ChangeType
+    {
+        readonly bool adds, modifies, deletes;
+        ChangeType(bool adds, bool modifies, bool deletes) { this.adds = adds; this.modifies = modifies; this.deletes = deletes; }
+
+        public static ChangeType Any { get; } = new ChangeType(true, true, true);
+        public static ChangeType Addition { get; } = new ChangeType(true, false, false);
+        public static ChangeType Deletion { get; } = new ChangeType(false, false, true);
+        public static ChangeType Geometry { get; } = new ChangeType(false, true, false);
+        public static ChangeType Parameter { get; } = new ChangeType(false, true, false);
+
+        public static ChangeType ConcatenateChangeTypes(ChangeType first, ChangeType second) =>
+            new ChangeType(first.adds || second.adds, first.modifies || second.modifies, first.deletes || second.deletes);
+
+        internal bool Fires(bool isAddition) => isAddition ? adds : modifies;
+    }
 
     public interface IUpdater
     {
@@ -323,7 +344,7 @@ namespace Autodesk.Revit.DB
                     continue;
                 bool Fires(ElementId id, bool isAddition) => registration.Triggers.Any(t =>
                     (t.document == null || t.document == document)
-                    && (t.change == ChangeType.Any || (t.change == ChangeType.Addition) == isAddition)
+                    && t.change.Fires(isAddition)
                     && t.filter.PassesFilter(document.GetElement(id)));
                 var addedIds = added.Where(id => Fires(id, true)).ToList();
                 var modifiedIds = modified.Where(id => Fires(id, false)).ToList();
@@ -403,5 +424,271 @@ namespace Autodesk.Revit.DB
     {
         public Reference(ElementId elementId) { ElementId = elementId; }
         public ElementId ElementId { get; }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>The project base point and the survey point: where they stand in the shared coordinates.</summary>
+    public partial class BasePoint : Element
+    {
+        public bool IsShared { get; set; }
+        public XYZ SharedPosition { get; set; } = XYZ.Zero;
+    }
+
+    public partial class ProjectLocation : Element
+    {
+        /// <summary>Stand-in only: the transform from internal to shared coordinates.</summary>
+        public Transform TotalTransform { get; set; } = Transform.Identity;
+        public Transform GetTotalTransform() => TotalTransform;
+    }
+
+    /// <summary>Groups transactions into one undo step; Assimilate and Commit end it, RollBack too (no undo here).</summary>
+    public partial class TransactionGroup : IDisposable
+    {
+        TransactionStatus status = TransactionStatus.Uninitialized;
+        public TransactionGroup(Document document, string name = null) { }
+        public TransactionStatus Start(string name) => status = TransactionStatus.Started;
+        public TransactionStatus Assimilate() => status = TransactionStatus.Committed;
+        public TransactionStatus Commit() => status = TransactionStatus.Committed;
+        public TransactionStatus RollBack() => status = TransactionStatus.RolledBack;
+        public TransactionStatus GetStatus() => status;
+        public void Dispose() { }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class LogicalAndFilter : ElementFilter
+    {
+        readonly List<ElementFilter> filters;
+        public LogicalAndFilter(IList<ElementFilter> filters) { this.filters = filters.ToList(); }
+        public override bool PassesFilter(Element element) => filters.All(f => f.PassesFilter(element));
+    }
+
+    public abstract partial class FilterRule
+    {
+        /// <summary>An element without the parameter fails the rule.</summary>
+        internal abstract bool ElementPasses(Element element);
+    }
+
+    public partial class FilterStringRule : FilterRule
+    {
+        readonly ElementId parameterId;
+        readonly Func<string, bool> test;
+        internal FilterStringRule(ElementId parameterId, Func<string, bool> test) { this.parameterId = parameterId; this.test = test; }
+        internal override bool ElementPasses(Element element) =>
+            element.get_Parameter((BuiltInParameter)parameterId.Value)?.AsString() is string value && test(value);
+    }
+
+    public static partial class ParameterFilterRuleFactory
+    {
+        public static FilterRule CreateBeginsWithRule(ElementId parameterId, string value, bool caseSensitive) =>
+            new FilterStringRule(parameterId, s => s.StartsWith(value, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase));
+    }
+
+    /// <summary>Passes elements that pass every rule; inverted, those that fail one.</summary>
+    public partial class ElementParameterFilter : ElementSlowFilter
+    {
+        readonly List<FilterRule> rules;
+        readonly bool inverted;
+        public ElementParameterFilter(IList<FilterRule> rules, bool inverted = false) { this.rules = rules.ToList(); this.inverted = inverted; }
+        public override bool PassesFilter(Element element) => rules.All(r => r.ElementPasses(element)) != inverted;
+    }
+
+    public partial class FilteredElementCollector : IDisposable
+    {
+        public void Dispose() { }
+    }
+
+    public partial class Element
+    {
+        public IList<Parameter> GetOrderedParameters() => Parameters.ToList();
+        public bool CanBeHidden(View view) => Category != null && !(this is View);
+    }
+
+    public partial class Category
+    {
+        public bool HasMaterialQuantities { get; set; } = true;
+    }
+
+    public partial class Parameter
+    {
+        public Guid GUID => (Definition as ExternalDefinition)?.GUID ?? Guid.Empty;
+    }
+
+    public partial class FamilyInstance
+    {
+        public bool CanRotate { get; set; }
+    }
+
+    /// <summary>Casts a ray down: the nearest element whose bounding box it meets (plan extent, top below the origin).</summary>
+    public partial class ReferenceIntersector
+    {
+        readonly View3D view;
+        public ReferenceIntersector(View3D view) { this.view = view; }
+
+        public ReferenceWithContext FindNearest(XYZ origin, XYZ direction) =>
+            view.Document.Elements.Where(e => e.BoundingBox != null && !(e is View)
+                    && e.BoundingBox.Min.X <= origin.X && origin.X <= e.BoundingBox.Max.X
+                    && e.BoundingBox.Min.Y <= origin.Y && origin.Y <= e.BoundingBox.Max.Y
+                    && e.BoundingBox.Max.Z < origin.Z)
+                .OrderBy(e => origin.Z - e.BoundingBox.Max.Z)
+                .Select(e => new ReferenceWithContext(new Reference(e.Id), origin.Z - e.BoundingBox.Max.Z))
+                .FirstOrDefault();
+    }
+
+    public partial class ReferenceWithContext
+    {
+        readonly Reference reference;
+        internal ReferenceWithContext(Reference reference, double proximity) { this.reference = reference; Proximity = proximity; }
+        public double Proximity { get; }
+        public Reference GetReference() => reference;
+    }
+
+    public partial class XYZ
+    {
+        public XYZ Subtract(XYZ source) => this - source;
+        public static XYZ operator /(XYZ a, double d) => new XYZ(a.X / d, a.Y / d, a.Z / d);
+    }
+
+    public partial class Transform
+    {
+        /// <summary>A rotation by the angle about the axis through the origin (Rodrigues' formula).</summary>
+        public static Transform CreateRotation(XYZ axis, double angle)
+        {
+            var k = axis.Normalize();
+            XYZ Rotate(XYZ v) => v * Math.Cos(angle) + k.CrossProduct(v) * Math.Sin(angle) + k * (k.DotProduct(v) * (1 - Math.Cos(angle)));
+            var rotation = Identity;
+            rotation.BasisX = Rotate(XYZ.BasisX);
+            rotation.BasisY = Rotate(XYZ.BasisY);
+            rotation.BasisZ = Rotate(XYZ.BasisZ);
+            return rotation;
+        }
+    }
+
+    public static partial class UnitTypeId
+    {
+        public static ForgeTypeId Meters { get; } = new ForgeTypeId("autodesk.unit.unit:meters-1.0.1");
+        public static ForgeTypeId Centimeters { get; } = new ForgeTypeId("autodesk.unit.unit:centimeters-1.0.1");
+        public static ForgeTypeId Millimeters { get; } = new ForgeTypeId("autodesk.unit.unit:millimeters-1.0.1");
+        public static ForgeTypeId Feet { get; } = new ForgeTypeId("autodesk.unit.unit:feet-1.0.1");
+    }
+
+    public static partial class SpecTypeId
+    {
+        public static ForgeTypeId Length { get; } = new ForgeTypeId("autodesk.spec.aec:length-2.0.0");
+    }
+
+    public static partial class UnitUtils
+    {
+        static readonly Dictionary<ForgeTypeId, double> perMetre = new Dictionary<ForgeTypeId, double>
+        {
+            { UnitTypeId.Meters, 1 }, { UnitTypeId.Centimeters, 100 }, { UnitTypeId.Millimeters, 1000 }, { UnitTypeId.Feet, 1 / 0.3048 },
+        };
+
+        public static double Convert(double value, ForgeTypeId from, ForgeTypeId to) => value / perMetre[from] * perMetre[to];
+        public static bool IsMeasurableSpec(ForgeTypeId specTypeId) => specTypeId == SpecTypeId.Length;
+    }
+
+    public partial class Units
+    {
+        public FormatOptions GetFormatOptions(ForgeTypeId specTypeId) => new FormatOptions();
+    }
+
+    public partial class Document
+    {
+        public ProjectLocation ActiveProjectLocation { get; set; } = new ProjectLocation();
+        public string FullPath { get; set; } = "";
+    }
+
+
+}
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application
+    {
+        public DB.AddInId ActiveAddInId { get; set; } = new DB.AddInId(new Guid("5A5E1D2C-0000-4000-8000-000000000001"));
+        public event EventHandler<DB.Events.DocumentClosingEventArgs> DocumentClosing;
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Element
+    {
+        public bool IsValidObject => Document?.GetElement(Id) == this;
+    }
+
+    public partial class FamilyInstance
+    {
+        public XYZ HandOrientation { get; set; } = XYZ.BasisX;
+        public bool HandFlipped { get; set; }
+    }
+
+    public partial class XYZ
+    {
+        public XYZ Negate() => -this;
+    }
+
+    public partial class UV
+    {
+        public UV(double u, double v) { U = u; V = v; }
+        public double U { get; }
+        public double V { get; }
+    }
+
+    /// <summary>A circular arc: its centre and radius; its end points at the start and end angles.</summary>
+    public partial class Arc : Curve
+    {
+        public static Arc Create(XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis)
+        {
+            XYZ At(double angle) => center + xAxis * (radius * Math.Cos(angle)) + yAxis * (radius * Math.Sin(angle));
+            return new Arc { Center = center, Radius = radius, start = At(startAngle), end = At(endAngle) };
+        }
+    }
+
+    public partial class ParameterValueProvider
+    {
+        public ParameterValueProvider(ElementId parameter) { Parameter = parameter; }
+        public ElementId Parameter { get; }
+    }
+
+    public abstract partial class FilterStringRuleEvaluator
+    {
+        internal abstract bool Evaluate(string value, string ruleString, bool caseSensitive);
+    }
+
+    public partial class FilterStringEquals : FilterStringRuleEvaluator
+    {
+        internal override bool Evaluate(string value, string ruleString, bool caseSensitive) =>
+            string.Equals(value, ruleString, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
+    }
+
+    public partial class FilterStringRule
+    {
+        public FilterStringRule(ParameterValueProvider provider, FilterStringRuleEvaluator evaluator, string ruleString, bool caseSensitive)
+            : this(provider.Parameter, value => evaluator.Evaluate(value, ruleString, caseSensitive)) { }
+    }
+
+    public partial class ElementParameterFilter
+    {
+        public ElementParameterFilter(FilterRule rule, bool inverted = false) : this(new List<FilterRule> { rule }, inverted) { }
+    }
+}
+
+namespace Autodesk.Revit.DB.ExtensibleStorage
+{
+    public partial class Schema
+    {
+        public Field LookupField(string name) => GetField(name);
+    }
+
+    public partial class Entity
+    {
+        public Entity(Guid schemaGuid) : this(Schema.Lookup(schemaGuid)) { }
+        public void Set<T>(Field field, T value) => Set(field.FieldName, value);
+        public T Get<T>(Field field) => Get<T>(field.FieldName, null);
     }
 }

@@ -6,6 +6,7 @@ using Ixsato.Licence;
 using Autodesk.Revit.DB;
 using System.Windows.Forms;
 using System.ComponentModel;
+using Application = System.Windows.Forms.Application;
 
 namespace RevitTools.PanelOnline.FamilyDownloader
 {

@@ -138,6 +138,14 @@ namespace Autodesk.Revit.DB
 
     public partial class FamilySymbol
     {
+        /// <summary>A copy of the type stays a type of its family.</summary>
+        internal override Element Copy()
+        {
+            var copy = (FamilySymbol)base.Copy();
+            copy.Family = Family;
+            return copy;
+        }
+
         /// <summary>A blank picture of the size.</summary>
         public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) => new System.Drawing.Bitmap(size.Width, size.Height);
     }

@@ -97,8 +97,8 @@ namespace RevitTools.Tests
         }
 
         /// <summary>
-        /// A floor row puts the wall first in the join (Revit's switch of the order); a wall pair that
-        /// is joined already is switched, not joined twice.
+        /// A row with floors first makes the floor cut the wall (the order is switched after the join);
+        /// a wall pair that is joined already is switched, not joined twice.
         /// </summary>
         [Fact]
         public void FloorRowsSwitchTheOrderAndJoinedWallsAreOnlySwitched()

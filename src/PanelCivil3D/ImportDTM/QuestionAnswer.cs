@@ -30,9 +30,12 @@ namespace RevitTools.PanelCivil3D.ImportDTM
         }
 
 
+        /// <summary>
+        /// Asks whether the chosen file is remembered for the next import.
+        /// </summary>
         public static bool RememberSourceFilePath()
         {
-            return true;
+            return TaskDialog.Show(Localization.ToolTitle, Localization.RememberPathFormContent, TaskDialogCommonButtons.Yes | TaskDialogCommonButtons.No) == TaskDialogResult.Yes;
         }
 
         /// <summary>

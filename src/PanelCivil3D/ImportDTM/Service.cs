@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -62,14 +63,24 @@ namespace RevitTools.PanelCivil3D.ImportDTM
                 TopographySurface.Create(document, points);
                 transaction.Commit();
             }
+
+            if (path != Properties.Settings.Default.ImportDTMSourceFile && QuestionAnswer.RememberSourceFilePath())
+            {
+                Properties.Settings.Default.ImportDTMSourceFile = path;
+                Properties.Settings.Default.Save();
+            }
         }
 
         /// <summary>
-        /// The XML file the user chooses; null when the dialog is cancelled.
+        /// The XML file the user chooses, the remembered one offered first; null when the dialog is
+        /// cancelled. A remembered file that is gone is told.
         /// </summary>
         private static string SelectFile()
         {
-            using (OpenFileDialog dialog = new OpenFileDialog { Title = Localization.XMLSelectFormTitle, Filter = "XML (*.xml)|*.xml" })
+            string saved = Properties.Settings.Default.ImportDTMSourceFile;
+            if (!string.IsNullOrEmpty(saved) && !File.Exists(saved))
+                TaskDialog.Show(Localization.ToolTitle, Localization.SavedXMLNotFound);
+            using (OpenFileDialog dialog = new OpenFileDialog { Title = Localization.XMLSelectFormTitle, Filter = "XML (*.xml)|*.xml", FileName = File.Exists(saved) ? saved : "" })
                 return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : null;
         }
 

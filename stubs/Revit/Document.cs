@@ -192,6 +192,7 @@ namespace Autodesk.Revit.DB
         OST_Grids = -2000220,
         OST_Schedules = -2000573,
         OST_Roofs = -2000035,
+        OST_Ceilings = -2000038,
         OST_FabricationHangerAssemblies = -2008204,
         OST_DataDevices = -2100000,
         OST_PlumbingFixtures = -2100001,
@@ -270,6 +271,7 @@ namespace Autodesk.Revit.DB
     {
         INVALID = -1,
         ALL_MODEL_MARK = -1001203,
+        TEXT_SIZE = -1006918,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
         ROOF_UNDERSIDE_ELEV = -1007109,
         SYMBOL_ID_PARAM = -1002050,

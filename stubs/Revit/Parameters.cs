@@ -442,19 +442,6 @@ namespace Autodesk.Revit.DB
         public Transform TotalTransform { get; set; } = Transform.Identity;
         public Transform GetTotalTransform() => TotalTransform;
     }
-
-    /// <summary>Groups transactions into one undo step; Assimilate and Commit end it, RollBack too (no undo here).</summary>
-    public partial class TransactionGroup : IDisposable
-    {
-        TransactionStatus status = TransactionStatus.Uninitialized;
-        public TransactionGroup(Document document, string name = null) { }
-        public TransactionStatus Start(string name) => status = TransactionStatus.Started;
-        public TransactionStatus Assimilate() => status = TransactionStatus.Committed;
-        public TransactionStatus Commit() => status = TransactionStatus.Committed;
-        public TransactionStatus RollBack() => status = TransactionStatus.RolledBack;
-        public TransactionStatus GetStatus() => status;
-        public void Dispose() { }
-    }
 }
 
 namespace Autodesk.Revit.DB
@@ -609,7 +596,6 @@ namespace Autodesk.Revit.ApplicationServices
 {
     public partial class Application
     {
-        public DB.AddInId ActiveAddInId { get; set; } = new DB.AddInId(new Guid("5A5E1D2C-0000-4000-8000-000000000001"));
         public event EventHandler<DB.Events.DocumentClosingEventArgs> DocumentClosing;
     }
 }

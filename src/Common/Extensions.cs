@@ -22,6 +22,14 @@ namespace RevitTools
         }
 
         /// <summary>
+        /// The id's number, as the API of 2024 and later gives it.
+        /// </summary>
+        public static long ToLong(this ElementId id)
+        {
+            return id.Value;
+        }
+
+        /// <summary>
         /// The built-in category of the element's category, when it has one.
         /// </summary>
         public static bool TryGetBuiltInCategory(this Element element, out BuiltInCategory builtInCategory)

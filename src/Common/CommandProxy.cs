@@ -1,6 +1,11 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using RevitTools.Internal;
+using RevitTools.Internal.Data;
 
 namespace RevitTools.Common
 {
@@ -29,5 +34,76 @@ namespace RevitTools.Common
             TaskDialog.Show(document?.Title ?? GetType().Namespace, exception.Message);
             return Result.Failed;
         }
+
+        /// <summary>
+        /// The command runs only when the licence its feature requires is held; a feature that is
+        /// free, or a command no panel lists, always runs.
+        /// </summary>
+        public bool CheckConditions(ref string message)
+        {
+            FeatureData feature = Dataset.GetCollection().FirstOrDefault(f => f.CommandPath == GetType().FullName);
+            if (Internal.Licensing.ShowUI(feature != null && feature.RequiredLicenseType != LicenseType.Free))
+                return true;
+            message = feature.Name;
+            return false;
+        }
+
+        /// <summary>
+        /// Sets the application and document, runs the command's work and turns its exception
+        /// into the result.
+        /// </summary>
+        public Result Base_Execute(ExternalCommandData commandData, ref string message, ElementSet elements, Action<RevitTask> task)
+        {
+            UIApplication = commandData.Application;
+            UIDocument = UIApplication.ActiveUIDocument;
+            Document = UIDocument?.Document;
+            try
+            {
+                task(new RevitTask(commandData, elements));
+                return Result.Succeeded;
+            }
+            catch (Exception exception)
+            {
+                message = exception.Message;
+                return LogException(Document, exception);
+            }
+        }
+
+        [DllImport("user32.dll")]
+        public static extern IntPtr GetActiveWindow();
+
+        [DllImport("user32.dll")]
+        public static extern IntPtr GetWindow(IntPtr hWnd, uint uCmd);
+
+        [DllImport("user32.dll")]
+        public static extern int SetWindowLongA(IntPtr hWnd, int nIndex, IntPtr dwNewLong);
+    }
+
+    /// <summary>
+    /// What a command's work is handed: the command data and the selected elements.
+    /// </summary>
+    public class RevitTask
+    {
+        public RevitTask(ExternalCommandData commandData, ElementSet elements)
+        {
+            CommandData = commandData;
+            Elements = elements;
+        }
+
+        public ExternalCommandData CommandData { get; }
+        public ElementSet Elements { get; }
+    }
+
+    /// <summary>
+    /// A window handle as the owner of a Windows Forms window.
+    /// </summary>
+    public class WindowWrapper : IWin32Window
+    {
+        public WindowWrapper(IntPtr handle)
+        {
+            Handle = handle;
+        }
+
+        public IntPtr Handle { get; }
     }
 }

@@ -78,6 +78,8 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         OST_Walls = -2000011,
         OST_Doors = -2000023,
+        OST_Floors = -2000032,
+        OST_Lines = -2000051,
         OST_Rooms = -2000160,
         OST_Levels = -2000240,
         OST_Views = -2000279,
@@ -116,6 +118,7 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         ALL_MODEL_MARK = -1001203,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
+        FLOOR_HEIGHTABOVELEVEL_PARAM = -1001529,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -1,3 +1,4 @@
+using System;
 using Autodesk.Revit.DB;
 
 namespace RevitTools.PanelRooms.RoomArea
@@ -25,5 +26,22 @@ namespace RevitTools.PanelRooms.RoomArea
         public double DistanceStart { get; set; }
 
         public double Area { get; set; }
+
+        /// <summary>
+        /// The opening element, and what the opening dialog shows and matches of it.
+        /// </summary>
+        public Element Element { get; set; }
+
+        public string Name { get; set; }
+
+        public string ElementName { get; set; }
+
+        public XYZ DisplayPoint { get; set; }
+
+        public XYZ LocationPoint { get; set; }
+
+        public bool isChecked { get; set; }
+
+        public Type InstanceType { get; set; }
     }
 }

@@ -37,7 +37,7 @@ namespace RevitTools.PanelRooms.RoomArea
                     // Needs the active view to have a level, since that level's elevation is
                     // passed in.
                     RoomArea.FoundRoomArea(element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve, region, element.Document.ActiveView.GenLevel.Elevation, element.Document, element as Room);
-                    if ((element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve).Document.GetElement(RoomDataHandler.ReadModelCurve(element)) == null)
+                    if (element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) == null)
                     {
                         TaskDialog.Show("Вы удалили модельную линию!", "Восстановите модельную линию или удалите помещение вручную!");
                     }
@@ -46,7 +46,7 @@ namespace RevitTools.PanelRooms.RoomArea
                         double num2 = RoomDataHandler.ReadRoomArea(element);
                         if (num == num2)
                         {
-                            return;
+                            continue;
                         }
                         // A non-positive earlier value means no area had been stored for the room.
                         if (num <= 0.0)
@@ -72,7 +72,7 @@ namespace RevitTools.PanelRooms.RoomArea
                         double num4 = WorkPlaneHoleArea.ReadHoleArea(document.GetElement(item.Key).LookupParameter("Рабочие отверстия_Площадь Родителя"));
                         if (num3 == num4)
                         {
-                            return;
+                            continue;
                         }
                         if (num3 <= 0.0)
                         {
@@ -101,6 +101,23 @@ namespace RevitTools.PanelRooms.RoomArea
             }
             IntersectionResult projection = face.Project(point);
             return projection != null && projection.Distance < 1E-06;
+        }
+
+        /// <summary>
+        /// Registers the updater once per session, triggered by changes of rooms and of family
+        /// instances (the openings and their hosts).
+        /// </summary>
+        public static void Register(AddInId addInId)
+        {
+            RoomAreaUpdater updater = new RoomAreaUpdater(addInId);
+            if (UpdaterRegistry.IsUpdaterRegistered(updater.GetUpdaterId()))
+            {
+                return;
+            }
+
+            UpdaterRegistry.RegisterUpdater(updater);
+            UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), new ElementCategoryFilter(BuiltInCategory.OST_Rooms), Element.GetChangeTypeAny());
+            UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), new ElementClassFilter(typeof(FamilyInstance)), Element.GetChangeTypeAny());
         }
 
         public string GetAdditionalInformation()

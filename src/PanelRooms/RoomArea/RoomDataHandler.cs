@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.DB.ExtensibleStorage;
@@ -7,8 +8,7 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 namespace RevitTools.PanelRooms.RoomArea
 {
     /// <summary>
-    /// Extensible-storage helpers. The readers scan every schema loaded in the session, not only
-    /// the ones built here, so any valid entity on the element is read.
+    /// Extensible-storage helpers. Each reader reads the entity of its own schema on the element.
     /// </summary>
     public static class RoomDataHandler
     {
@@ -37,12 +37,12 @@ namespace RevitTools.PanelRooms.RoomArea
             bool flag3 = !flag;
             if (flag3)
             {
-                // Fixed schema GUID. Readers never look it up by GUID; they scan all schemas.
                 SchemaBuilder schemaBuilder = new SchemaBuilder(new Guid("431c9b7c-8b2a-4818-95f8-a0d8386e4b21")).SetReadAccessLevel(AccessLevel.Public).SetWriteAccessLevel(AccessLevel.Public).SetSchemaName("UpdId");
                 schemaBuilder.AddSimpleField("Id", typeof(int));
                 Schema result = schemaBuilder.Finish();
                 Entity entity2 = new Entity(result);
-                entity2.Set<int>("id", id.IntegerValue);
+                entity2.Set<int>("Id", id.IntegerValue);
+                el.SetEntity(entity2);
             }
         }
 
@@ -53,7 +53,7 @@ namespace RevitTools.PanelRooms.RoomArea
         public static ElementId ReadModelCurve(Element el)
         {
             ElementId result = null;
-            foreach (Schema schema in Schema.ListSchemas())
+            foreach (Schema schema in Schema.ListSchemas().Where(s => s.SchemaName == "UpdId"))
             {
                 Entity entity = el.GetEntity(schema);
                 // GetEntity gives an invalid entity when the element holds no data for that
@@ -123,18 +123,19 @@ namespace RevitTools.PanelRooms.RoomArea
                 schemaBuilder.AddSimpleField("Point4Z", typeof(double)).SetUnitType(UnitType.UT_Length);
                 Schema result = schemaBuilder.Finish();
                 Entity entity2 = new Entity(result);
-                entity2.Set<double>("x1", point[0].X);
-                entity2.Set<double>("y1", point[0].Y);
-                entity2.Set<double>("z1", point[0].Z);
-                entity2.Set<double>("x2", point[1].X);
-                entity2.Set<double>("y2", point[1].Y);
-                entity2.Set<double>("z2", point[1].Z);
-                entity2.Set<double>("x3", point[2].X);
-                entity2.Set<double>("y3", point[2].Y);
-                entity2.Set<double>("z3", point[2].Z);
-                entity2.Set<double>("x4", point[3].X);
-                entity2.Set<double>("y4", point[3].Y);
-                entity2.Set<double>("z4", point[3].Z);
+                entity2.Set<double>("Point1X", point[0].X);
+                entity2.Set<double>("Point1Y", point[0].Y);
+                entity2.Set<double>("Point1Z", point[0].Z);
+                entity2.Set<double>("Point2X", point[1].X);
+                entity2.Set<double>("Point2Y", point[1].Y);
+                entity2.Set<double>("Point2Z", point[1].Z);
+                entity2.Set<double>("Point3X", point[2].X);
+                entity2.Set<double>("Point3Y", point[2].Y);
+                entity2.Set<double>("Point3Z", point[2].Z);
+                entity2.Set<double>("Point4X", point[3].X);
+                entity2.Set<double>("Point4Y", point[3].Y);
+                entity2.Set<double>("Point4Z", point[3].Z);
+                g.SetEntity(entity2);
             }
         }
 
@@ -146,7 +147,7 @@ namespace RevitTools.PanelRooms.RoomArea
         public static List<XYZ> ReadRoom(Room g)
         {
             List<XYZ> list = new List<XYZ>();
-            foreach (Schema schema in Schema.ListSchemas())
+            foreach (Schema schema in Schema.ListSchemas().Where(s => s.SchemaName == "UpdPoint"))
             {
                 Entity entity = g.GetEntity(schema);
                 bool flag = !entity.IsValid();
@@ -191,6 +192,7 @@ namespace RevitTools.PanelRooms.RoomArea
                 Schema result = schemaBuilder.Finish();
                 Entity entity2 = new Entity(result);
                 entity2.Set<double>("Area", area);
+                g.SetEntity(entity2);
             }
         }
 
@@ -201,7 +203,7 @@ namespace RevitTools.PanelRooms.RoomArea
         public static double ReadRoomArea(Element el)
         {
             double result = 0.0;
-            foreach (Schema schema in Schema.ListSchemas())
+            foreach (Schema schema in Schema.ListSchemas().Where(s => s.SchemaName == "UpdArea"))
             {
                 Entity entity = el.GetEntity(schema);
                 bool flag = !entity.IsValid();

@@ -24,6 +24,7 @@ namespace RevitTools.PanelRooms.RoomArea
             return base.Base_Execute(commandData, ref message, elements, delegate (RevitTask taskData)
             {
                 UIApplication application = commandData.Application;
+                RoomAreaUpdater.Register(application.ActiveAddInId);
                 RoomListForm roomListForm = new RoomListForm(application);
                 roomListForm.userPaneHwnd = GetActiveWindow();
                 roomListForm.activePaneHwnd = roomListForm.userPaneHwnd;

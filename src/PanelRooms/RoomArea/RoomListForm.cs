@@ -6,6 +6,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.UI;
 
 namespace RevitTools.PanelRooms.RoomArea
@@ -47,6 +48,17 @@ namespace RevitTools.PanelRooms.RoomArea
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
 
         private System.Windows.Forms.Button btn_Close;
+
+        private System.Windows.Forms.Label lblTotal;
+
+        private System.Windows.Forms.Label lblSel;
+
+        /// <summary>
+        /// Revit's window, set by the command; the form hands the focus back to it.
+        /// </summary>
+        public IntPtr userPaneHwnd;
+
+        public IntPtr activePaneHwnd;
 
         [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
         public static extern bool SetForegroundWindow([In] IntPtr hWnd);
@@ -99,7 +111,7 @@ namespace RevitTools.PanelRooms.RoomArea
         {
             this.dg_Rooms.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
             this.dg_Rooms.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.LightYellow;
-            bool flag = !(this.dg_Rooms.SelectedRows[0].Cells[3].Value is string);
+            bool flag = !(this.dg_Rooms.SelectedRows[0].Cells[2].Value is string);
             if (!flag)
             {
                 this.dg_Rooms.Rows[0].Selected = false;
@@ -154,6 +166,84 @@ namespace RevitTools.PanelRooms.RoomArea
 
             this.GiveFocusToRevit();
             this.GiveFocusToRevit();
+        }
+
+        /// <summary>
+        /// Lists the document's levels, lowest first, chooses the active view's level (or the
+        /// first) and lists its rooms: the form is not shown yet, so its button can't be clicked.
+        /// </summary>
+        public void Prepare()
+        {
+            List<Level> levels = new FilteredElementCollector(this.Document).OfClass(typeof(Level)).Cast<Level>().OrderBy(l => l.Elevation).ToList();
+            this.cbLevels.DisplayMember = "Name";
+            this.cbLevels.Items.Clear();
+            foreach (Level level in levels)
+            {
+                this.cbLevels.Items.Add(level);
+            }
+
+            this.cbLevels.SelectedItem = levels.FirstOrDefault(l => l.Id == this.ActiveView?.GenLevel?.Id) ?? levels.FirstOrDefault();
+            this.btn_Calculate_Click(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Lists the rooms of the chosen level: number, area in m2 and id. The area is the one
+        /// calculated net of the room's chosen openings where one is stored, else the room's own.
+        /// </summary>
+        private void btn_Calculate_Click(object sender, EventArgs e)
+        {
+            this.dg_Rooms.Rows.Clear();
+            Level level = this.cbLevels.SelectedItem as Level;
+            if (level != null)
+            {
+                foreach (Room room in new FilteredElementCollector(this.Document).OfCategory(BuiltInCategory.OST_Rooms).WhereElementIsNotElementType().OfType<Room>().Where(r => r.LevelId == level.Id))
+                {
+                    double area = RoomDataHandler.ReadRoomArea(room);
+                    if (area <= 0.0)
+                    {
+                        area = room.Area;
+                    }
+
+                    this.dg_Rooms.Rows.Add(room.Number, Math.Round(UnitUtils.ConvertFromInternalUnits(area, UnitTypeId.SquareMeters), 2).ToString(), room.Id.ToString());
+                }
+            }
+
+            this.lblTotal.Text = this.dg_Rooms.Rows.Count.ToString() + " items";
+        }
+
+        /// <summary>
+        /// A double-clicked room gets the openings of its level's plan offered, named by the text
+        /// notes of the active view beside them; the chosen ones are stored on the room and its area is calculated
+        /// net of them.
+        /// </summary>
+        private void dg_Rooms_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+
+            Room room = this.Document.GetElement(new ElementId(long.Parse(this.dg_Rooms.Rows[e.RowIndex].Cells[2].Value.ToString()))) as Room;
+            // The level's "План" parameter names its plan, as in RoomAreaUpdater.
+            ElementId planId = this.Document.GetElement(room.LevelId).LookupParameter("План")?.AsElementId() ?? ElementId.InvalidElementId;
+            SelectOpeningsForm form = new SelectOpeningsForm
+            {
+                Document = this.Document,
+                RoomID = room.Id,
+                nalezenyOtvors = WorkPlaneHoleArea.FoundWorkPlaneHoleArea(planId, this.Document).Values.ToList(),
+                otvoryTextNote = new FilteredElementCollector(this.Document, this.ActiveView.Id).OfClass(typeof(TextNote)).Cast<TextNote>().ToList()
+            };
+            form.OnSelect += (s, a) =>
+            {
+                if (form.vybranyotvor.Count > 0)
+                {
+                    RoomArea.StoreOpenings(room, form.vybranyotvor);
+                }
+
+                this.btn_Calculate.PerformClick();
+            };
+            form.Prepare();
+            form.Show(this);
         }
 
         private void btn_Close_Click(object sender, EventArgs e)
@@ -292,6 +382,7 @@ namespace RevitTools.PanelRooms.RoomArea
             this.dg_Rooms.TabIndex = 1;
             this.dg_Rooms.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.dg_Rooms_ColumnHeaderMouseClick);
             this.dg_Rooms.SelectionChanged += new System.EventHandler(this.dg_Rooms_SelectionChanged);
+            this.dg_Rooms.CellDoubleClick += new DataGridViewCellEventHandler(this.dg_Rooms_CellDoubleClick);
             this.btn_Close.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
             this.btn_Close.BackColor = System.Drawing.Color.WhiteSmoke;
             this.btn_Close.Location = new System.Drawing.Point(342, 536);

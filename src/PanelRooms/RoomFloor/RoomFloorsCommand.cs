@@ -24,16 +24,43 @@ namespace RevitTools.PanelRooms.RoomFloor
     public static Document Document;
 
     /// <summary>
-    /// Always returns Succeeded, whatever the setup step did.
+    /// Marks each room (the selected ones, else all placed rooms) in its parameter
+    /// "RF_IsRoomFloor": 1 when a floor bears it, else 0. The parameter is bound to rooms first
+    /// where they lack it.
     /// </summary>
     public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
     {
         InitializeProperties(commandData.Application);
+        Dictionary<Element, List<ElementId>> roomFloors = FindRoomBoundingFloors(ref message);
+        if (roomFloors.Count == 0)
+        {
+            TaskDialog.Show(Localization.RoomFloor, message);
+            return Result.Cancelled;
+        }
+
+        using (Transaction transaction = new Transaction(Document, Localization.RoomFloor))
+        {
+            transaction.Start();
+            if (roomFloors.Keys.Any(room => GetRoomParameter(room as Room) == null))
+            {
+                CreateParameter(Document.Settings.Categories.get_Item(BuiltInCategory.OST_Rooms), "RF_IsRoomFloor");
+            }
+            foreach (KeyValuePair<Element, List<ElementId>> roomFloor in roomFloors)
+            {
+                GetRoomParameter(roomFloor.Key as Room)?.Set(roomFloor.Value.Count > 0 ? 1 : 0);
+            }
+            transaction.Commit();
+        }
+
+        TaskDialog.Show(Localization.RoomFloor, Localization.RoomFloorsCreated);
         return Result.Succeeded;
     }
 
     private static void InitializeProperties(UIApplication uiApplication)
     {
+        UIApplication = uiApplication;
+        UIDocument = uiApplication.ActiveUIDocument;
+        Document = UIDocument.Document;
     }
 
     /// <summary>
@@ -41,7 +68,7 @@ namespace RevitTools.PanelRooms.RoomFloor
     /// </summary>
     public Parameter GetRoomParameter(Room room)
     {
-        return null;
+        return room.LookupParameter("RF_IsRoomFloor");
     }
 
     /// <summary>
@@ -66,14 +93,31 @@ namespace RevitTools.PanelRooms.RoomFloor
         return false || functioned;
     }
 
+    /// <summary>
+    /// Each room with the floors that bear it at its point, and the floors joined to those.
+    /// Without rooms the message says so and the result is empty.
+    /// </summary>
     public Dictionary<Element, List<ElementId>> FindRoomBoundingFloors(ref string message)
     {
-        return null;
+        Dictionary<Element, List<ElementId>> result = new Dictionary<Element, List<ElementId>>();
+        TouchingElements = new List<Int32>();
+        foreach (Element room in GetRoomsElements())
+        {
+            List<Floor> floors = GetTouchingFloor(Document, Document.ActiveView, room, (room.Location as LocationPoint).Point);
+            floors.AddRange(floors.SelectMany(FindJoinedFloor).ToList());
+            result[room] = floors.Select(f => f.Id).Distinct().ToList();
+            TouchingElements.AddRange(result[room].Select(id => id.IntegerValue));
+        }
+        if (result.Count == 0)
+        {
+            message = Localization.NoRoomsInProject;
+        }
+        return result;
     }
 
     public List<Floor> FindJoinedFloor(Floor fl)
     {
-        return null;
+        return JoinGeometryUtils.GetJoinedElements(fl.Document, fl).Select(id => fl.Document.GetElement(id)).OfType<Floor>().ToList();
     }
 
     /// <summary>
@@ -81,8 +125,13 @@ namespace RevitTools.PanelRooms.RoomFloor
     /// </summary>
     public List<Element> GetRoomsElements()
     {
-        var result = new List<Element>();
-        return result;
+        var result = UIDocument.Selection.GetElementIds().Select(id => Document.GetElement(id)).OfType<Room>().Cast<Element>().ToList();
+        if (result.Count == 0)
+        {
+            result = new FilteredElementCollector(Document).OfCategory(BuiltInCategory.OST_Rooms).WhereElementIsNotElementType().OfType<Room>().Cast<Element>().ToList();
+        }
+        // Unplaced rooms have no point to stand on.
+        return result.Where(room => room.Location is LocationPoint).ToList();
     }
 
     /// <summary>
@@ -119,10 +168,18 @@ namespace RevitTools.PanelRooms.RoomFloor
         return transform;
     }
 
+    /// <summary>
+    /// The floors whose top lies at the origin's height (within 0.01 ft) and whose extent in plan
+    /// holds the origin.
+    /// </summary>
     public List<Floor> GetTouchingFloor(Document document, View view, Element pElem, XYZ origin)
     {
-        // An element that is not a Floor gives a list holding one null.
-        return new List<Floor>() { (pElem as Floor) };
+        return new FilteredElementCollector(document).OfClass(typeof(Floor)).Cast<Floor>().Where(floor =>
+        {
+            BoundingBoxXYZ box = floor.get_BoundingBox(null);
+            return box != null && floor.Id != pElem.Id && Math.Abs(box.Max.Z - origin.Z) < 0.01
+                && box.Min.X <= origin.X && origin.X <= box.Max.X && box.Min.Y <= origin.Y && origin.Y <= box.Max.Y;
+        }).ToList();
     }
 
 }

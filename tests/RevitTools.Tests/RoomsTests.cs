@@ -1,0 +1,223 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Architecture;
+using Autodesk.Revit.UI;
+using RevitTools.PanelRooms.RoomArea;
+using Xunit;
+
+namespace RevitTools.Tests
+{
+    /// <summary>A plan with two rooms side by side on one level, two floor types and an opening in the first room.</summary>
+    class RoomsModel
+    {
+        public Document Document;
+        public UIApplication App;
+        public ViewPlan View;
+        public Level Level;
+        public Room First, Second;
+        public FloorType Concrete, Timber;
+        public FamilyInstance Opening;
+
+        public RoomsModel()
+        {
+            Level = new Level { Name = "00", Elevation = 0 };
+            View = new ViewPlan { ViewType = ViewType.FloorPlan, GenLevel = Level };
+            Concrete = new FloorType { Name = "Concrete", FamilyName = "Floor", Thickness = 0.5 };
+            Timber = new FloorType { Name = "Timber", FamilyName = "Floor", Thickness = 0.2 };
+            Document = Model.Document(View, Level, Concrete, Timber);
+            Level.AddParameter(new Parameter(new Definition("План"), StorageType.ElementId, View.Id));
+            First = Room("101", 0, 0, 4, 3);
+            Second = Room("102", 4, 0, 10, 3);
+            Opening = Document.AddElement(new FamilyInstance { Name = "Hole", BoundingBox = new BoundingBoxXYZ { Min = new XYZ(1, 1, 0), Max = new XYZ(2, 1.5, 0) } });
+            App = Model.App(Document);
+        }
+
+        public Room Room(string number, double x0, double y0, double x1, double y1)
+        {
+            var room = Document.AddElement(new Room { Number = number, LevelId = Level.Id, Category = new Category(BuiltInCategory.OST_Rooms, "Rooms"), Location = new LocationPoint(new XYZ(x0 + 0.5, y0 + 0.5, 0)) });
+            room.Boundary.Add(Loop(x0, y0, x1, y1).Select(c => new BoundarySegment(c, ElementId.InvalidElementId)).ToList());
+            return room;
+        }
+
+        public static List<Curve> Loop(double x0, double y0, double x1, double y1)
+        {
+            var p = new[] { new XYZ(x0, y0, 0), new XYZ(x1, y0, 0), new XYZ(x1, y1, 0), new XYZ(x0, y1, 0) };
+            return p.Select((a, i) => (Curve)Line.CreateBound(a, p[(i + 1) % 4])).ToList();
+        }
+
+        public static double SquareMeters(double squareFeet) => Math.Round(squareFeet * 0.3048 * 0.3048, 2);
+    }
+
+    public class RoomListAndAreaTests
+    {
+        static DataGridView Grid(Form form) => (DataGridView)form.Controls.Find("dg_Rooms", true).Single();
+
+        static List<string[]> Rows(Form form) =>
+            Grid(form).Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString()).ToArray()).ToList();
+
+        [Fact]
+        public void ListShowsRoomsOfActiveLevelWithAreaNetOfChosenOpening()
+        {
+            var model = new RoomsModel();
+            RoomArea.StoreOpenings(model.First, WorkPlaneHoleArea.FoundWorkPlaneHoleArea(model.View.Id, model.Document).Values.ToList());
+            var form = new RoomListForm(model.App);
+
+            form.Prepare();
+
+            Assert.Equal(new[]
+            {
+                new[] { "101", RoomsModel.SquareMeters(12 - 0.5).ToString(), model.First.Id.ToString() },
+                new[] { "102", RoomsModel.SquareMeters(18).ToString(), model.Second.Id.ToString() },
+            }, Rows(form));
+        }
+
+        [Fact]
+        public void UpdaterRecalculatesEveryChangedRoomAfterAnUnchangedOne()
+        {
+            var model = new RoomsModel();
+            var hole = WorkPlaneHoleArea.FoundWorkPlaneHoleArea(model.View.Id, model.Document).Values.ToList();
+            RoomArea.StoreOpenings(model.First, hole);
+            RoomArea.StoreOpenings(model.Second, hole);
+            RoomAreaUpdater.Register(model.App.ActiveAddInId);
+            // The second room grows by 6 ft²; the first is touched but keeps its area.
+            model.Second.Boundary[0] = RoomsModel.Loop(4, 0, 12, 3).Select(c => new BoundarySegment(c, ElementId.InvalidElementId)).ToList();
+
+            Model.Change(model.Document, () => UpdaterRegistry.ElementsModified(model.Document, new[] { model.First.Id, model.Second.Id }));
+
+            Assert.Equal(12 - 0.5, RoomDataHandler.ReadRoomArea(model.First), 9);
+            // The opening lies outside the second room, so nothing is taken off it.
+            Assert.Equal(24, RoomDataHandler.ReadRoomArea(model.Second), 9);
+        }
+
+        [Fact]
+        public void UpdaterWarnsWhenTheRoomsModelLineWasDeleted()
+        {
+            var model = new RoomsModel();
+            RoomArea.StoreOpenings(model.First, WorkPlaneHoleArea.FoundWorkPlaneHoleArea(model.View.Id, model.Document).Values.ToList());
+            var output = new System.IO.StringWriter();
+            var stdout = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                Model.Change(model.Document, () =>
+                {
+                    model.Document.Delete(RoomDataHandler.ReadModelCurve(model.First));
+                    new RoomAreaUpdater(model.App.ActiveAddInId).Execute(new UpdaterData(model.Document, new[] { model.First.Id }));
+                });
+            }
+            finally
+            {
+                Console.SetOut(stdout);
+            }
+
+            Assert.Contains("Вы удалили модельную линию!", output.ToString());
+            Assert.Equal(12 - 0.5, RoomDataHandler.ReadRoomArea(model.First), 9);
+        }
+
+        [Fact]
+        public void OpeningsDialogKeepsOnlyOpeningsNamedByANearbyTextNote()
+        {
+            var model = new RoomsModel();
+            var far = model.Document.AddElement(new FamilyInstance { Name = "Hole", BoundingBox = new BoundingBoxXYZ { Min = new XYZ(5, 1, 0), Max = new XYZ(6, 2, 0) } });
+            var note = model.Document.AddElement(new TextNote { Text = "O1", Coord = new XYZ(1.6, 1.25, 0), OwnerViewId = model.View.Id });
+            var form = new SelectOpeningsForm
+            {
+                Document = model.Document,
+                nalezenyOtvors = WorkPlaneHoleArea.FoundWorkPlaneHoleArea(model.View.Id, model.Document).Values.ToList(),
+                otvoryTextNote = new List<TextNote> { note }
+            };
+
+            form.Prepare();
+
+            Assert.Equal(new[] { "O1" }, form.nalezenyOtvors.Select(h => h.Name));
+            Assert.Equal(model.Opening.Id, form.nalezenyOtvors.Single().HoleElementID);
+        }
+
+        [Fact]
+        public void RoomUtilsIntersectsSegmentsInPlanOnly()
+        {
+            Assert.True(RoomUtils.LineIntersection(Line.CreateBound(new XYZ(0, 0, 0), new XYZ(2, 2, 0)), Line.CreateBound(new XYZ(0, 2, 0), new XYZ(2, 0, 0)), out var point));
+            Assert.Equal((1.0, 1.0), (point.X, point.Y));
+            Assert.False(RoomUtils.LineIntersection(Line.CreateBound(new XYZ(0, 0, 0), new XYZ(1, 1, 0)), Line.CreateBound(new XYZ(3, 0, 0), new XYZ(4, -1, 0)), out _));
+        }
+    }
+
+    public class CenterRoomsTests
+    {
+        [Fact]
+        public void RoomsAndTheirTagsMoveToTheRoomsCentre()
+        {
+            var model = new RoomsModel();
+            var tag = model.Document.AddElement(new RoomTag { Room = model.Second, Location = new LocationPoint(new XYZ(9, 2, 0)), OwnerViewId = model.View.Id });
+
+            var (result, _) = Model.Run(new PanelRooms.CenterRooms.Command(), model.App);
+
+            Assert.Equal(Result.Succeeded, result);
+            var first = ((LocationPoint)model.First.Location).Point;
+            Assert.Equal((2.0, 1.5), (first.X, first.Y));
+            var tagPoint = ((LocationPoint)tag.Location).Point;
+            Assert.Equal((7.0, 1.5), (tagPoint.X, tagPoint.Y));
+        }
+    }
+
+    public class RoomFloorsTests
+    {
+        static RoomsModel WithSharedParameter()
+        {
+            var model = new RoomsModel();
+            model.Document.Application.SharedParameterFile = new DefinitionFile();
+            model.Document.Application.SharedParameterFile.Groups.Create("Reportované parametry").Definitions.Add(new ExternalDefinition("RF_IsRoomFloor", StorageType.Integer));
+            return model;
+        }
+
+        [Fact]
+        public void RoomsStandingOnAFloorAreMarked()
+        {
+            var model = WithSharedParameter();
+            Model.Change(model.Document, () => Floor.Create(model.Document, new List<CurveLoop> { CurveLoop.Create(RoomsModel.Loop(0, 0, 4, 3)) }, model.Concrete.Id, model.Level.Id));
+
+            var (result, _) = Model.Run(new PanelRooms.RoomFloor.RoomFloorsCommand(), model.App);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(1, model.First.LookupParameter("RF_IsRoomFloor").AsInteger());
+            Assert.Equal(0, model.Second.LookupParameter("RF_IsRoomFloor").AsInteger());
+        }
+
+        [Fact]
+        public void FloorsJoinedToABearingFloorCountAndOnlySelectedRoomsAreMarked()
+        {
+            var model = WithSharedParameter();
+            Floor bearing = null, joined = null;
+            Model.Change(model.Document, () =>
+            {
+                bearing = Floor.Create(model.Document, new List<CurveLoop> { CurveLoop.Create(RoomsModel.Loop(0, 0, 1, 1)) }, model.Concrete.Id, model.Level.Id);
+                joined = Floor.Create(model.Document, new List<CurveLoop> { CurveLoop.Create(RoomsModel.Loop(20, 0, 21, 1)) }, model.Concrete.Id, model.Level.Id);
+            });
+            Model.Change(model.Document, () => JoinGeometryUtils.JoinGeometry(model.Document, bearing, joined));
+            model.App.ActiveUIDocument.Selection.SetElementIds(new[] { model.First.Id });
+            var command = new PanelRooms.RoomFloor.RoomFloorsCommand();
+            var message = "";
+
+            Model.Run(command, model.App);
+            var floors = command.FindRoomBoundingFloors(ref message);
+
+            Assert.Equal(new[] { bearing.Id, joined.Id }, floors.Single(f => f.Key == model.First).Value);
+            Assert.Equal(1, model.First.LookupParameter("RF_IsRoomFloor").AsInteger());
+        }
+
+        [Fact]
+        public void NoRoomsCancelsWithMessage()
+        {
+            var view = new ViewPlan { ViewType = ViewType.FloorPlan };
+            var document = Model.Document(view);
+
+            var (result, output) = Model.Run(new PanelRooms.RoomFloor.RoomFloorsCommand(), Model.App(document));
+
+            Assert.Equal(Result.Cancelled, result);
+            Assert.Contains("Místnosti nenalezeny", output);
+        }
+    }
+}

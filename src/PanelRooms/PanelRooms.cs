@@ -96,7 +96,7 @@ namespace RevitTools.PanelRooms
             Text = Internal.Buttons.Localization.BtnRoomToFloor,
             ToolTip = "Geschossdecken aus Räumen erstellen",
             Description = "Erstellt für die gewählten Räume Geschossdecken entlang ihrer Begrenzung.",
-            CommandPath = "RevitTools.PanelRooms.RoomToFloor.RoomToFloorCommand",
+            CommandPath = "RevitTools.PanelFloors.RoomToFloor.RoomToFloorCommand",
             HashTag = "#RoomToFloor",
             ImageName = "RoomToFloor.png",
             RequiredLicenseType = LicenseType.Free,

@@ -119,6 +119,8 @@ namespace Autodesk.Revit.DB
         ALL_MODEL_MARK = -1001203,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
         FLOOR_HEIGHTABOVELEVEL_PARAM = -1001529,
+        FAMILY_ELEM_SUBCATEGORY = -1140011,
+        DIVISION = -1018301,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -148,6 +148,7 @@ namespace Autodesk.Revit.DB
 
         public virtual Location Location { get; set; }
         public ElementId LevelId { get; set; } = ElementId.InvalidElementId;
+        public string UniqueId => Id.ToString();
         /// <summary>The view that owns a view-specific element (a text note, a tag).</summary>
         public ElementId OwnerViewId { get; set; } = ElementId.InvalidElementId;
         /// <summary>Stand-in only: the box get_BoundingBox returns.</summary>
@@ -179,6 +180,9 @@ namespace Autodesk.Revit.DB
         public BindingMap ParameterBindings => bindings ?? (bindings = new BindingMap(this));
         BindingMap bindings;
         internal readonly List<Tuple<ElementId, ElementId>> Joins = new List<Tuple<ElementId, ElementId>>();
+
+        public bool IsFamilyDocument { get; set; }
+        public void Regenerate() { }
 
         public void Delete(ElementId id)
         {
@@ -232,7 +236,7 @@ namespace Autodesk.Revit.DB
     public partial class LogicalOrFilter : ElementFilter
     {
         readonly ElementFilter[] filters;
-        public LogicalOrFilter(ElementFilter first, ElementFilter second) { filters = new[] { first, second }; }
+        public LogicalOrFilter(params ElementFilter[] filters) { this.filters = filters; }
         public override bool PassesElement(Element element) => filters.Any(f => f != null && f.PassesElement(element));
     }
 
@@ -577,6 +581,9 @@ namespace Autodesk.Revit.DB.Architecture
 {
     public partial class Room : SpatialElement
     {
+        /// <summary>The room's base above its level.</summary>
+        public double BaseOffset { get; set; }
+
         /// <summary>Inside in plan, and at or above the room's level.</summary>
         public bool IsPointInRoom(XYZ point)
         {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.UI;
+using RevitTools.PanelFloors.RoomToFloor;
 using RevitTools.PanelRooms.RoomArea;
 using Xunit;
 
@@ -218,6 +219,67 @@ namespace RevitTools.Tests
 
             Assert.Equal(Result.Cancelled, result);
             Assert.Contains("Místnosti nenalezeny", output);
+        }
+    }
+
+    public class RoomToFloorTests
+    {
+        static ListOfAll Row(Room room, string floorType) => new ListOfAll { ID = room.Id.IntegerValue, Name = room.Name, IsChecked = true, FloorType = floorType };
+
+        static RoomsModel WithFloorBuildUp()
+        {
+            var model = new RoomsModel();
+            foreach (var room in new[] { model.First, model.Second })
+                room.AddParameter(new Parameter(new Definition("KCV_Skladba_Podlahy"), StorageType.String, ""));
+            return model;
+        }
+
+        static Floor FloorOf(Document document, Room room) =>
+            new FilteredElementCollector(document).OfClass(typeof(Floor)).Cast<Floor>().Single(f => f.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString() == room.Id.ToString());
+
+        [Fact]
+        public void EachCheckedRoomGetsAFloorOfItsChosenTypeJustAboveItsLevel()
+        {
+            var model = WithFloorBuildUp();
+            var rooms = new List<Room>();
+            var errors = new List<string>();
+
+            var rows = RoomToFloorCommand.CreateFloors(model.Document, model.View, new[] { Row(model.First, "Floor\\Concrete"), Row(model.Second, "Floor\\Timber") }, rooms, errors);
+            RoomToFloorCommand.M_AndFloorDeleteFor1FubFloor(rows, model.Document);
+
+            Assert.Equal(model.Concrete.Id, FloorOf(model.Document, model.First).GetTypeId());
+            Assert.Equal(model.Timber.Id, FloorOf(model.Document, model.Second).GetTypeId());
+            Assert.Equal(0.01, FloorOf(model.Document, model.First).get_BoundingBox(null).Max.Z, 9);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void ARoomThatIsNotClosedIsFlaggedCountedAndReportedAndTheNextRoomKeepsItsOwnType()
+        {
+            var model = WithFloorBuildUp();
+            model.First.Boundary.Clear();
+            var rooms = new List<Room>();
+            var errors = new List<string>();
+
+            var rows = RoomToFloorCommand.CreateFloors(model.Document, model.View, new[] { Row(model.First, "Floor\\Timber"), Row(model.Second, "Floor\\Concrete") }, rooms, errors);
+
+            Assert.Equal("CHYBA_P", model.First.LookupParameter("KCV_Skladba_Podlahy").AsString());
+            Assert.Single(errors);
+            Assert.Contains(rows, r => r.ID == model.First.Id.IntegerValue && r.FloorType == "Floor\\Timber");
+            Assert.Equal(model.Concrete.Id, FloorOf(model.Document, model.Second).GetTypeId());
+            Assert.Single(new FilteredElementCollector(model.Document).OfClass(typeof(Floor)));
+        }
+
+        [Fact]
+        public void AFloorOutsideItsRoomIsDeleted()
+        {
+            var model = WithFloorBuildUp();
+            Floor stray = null;
+            Model.Change(model.Document, () => stray = Func.CreateFloors(new List<CurveLoop> { CurveLoop.Create(RoomsModel.Loop(20, 0, 21, 1)) }, model.Concrete, true, 0, model.Document, model.View, "Floor_x", model.First.Id.ToString()));
+
+            RoomToFloorCommand.M_AndFloorDeleteFor1FubFloor(new List<ListOfAll> { Row(model.First, "Floor\\Concrete") }, model.Document);
+
+            Assert.Null(model.Document.GetElement(stray.Id));
         }
     }
 }

@@ -4,7 +4,6 @@ using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using RevitTools.Common;
-using RevitTools.PanelFloors.WallToBeam;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,254 +36,23 @@ namespace RevitTools.PanelFloors.RoomToFloor
             if (view.ViewType != ViewType.FloorPlan) return Result.Failed;
 
             RoomToFloorForm roomToFloorForm = new RoomToFloorForm();
-            roomToFloorForm.chyba = "~" + 3;
             roomToFloorForm.continuel = false;
             while (roomToFloorForm.continuel == false)
             {
+                // Closing the dialog from its title bar leaves this code, which cancels.
+                roomToFloorForm.chyba = "~" + 3;
                 roomToFloorForm.uiApp = uiApp;
                 roomToFloorForm.Start();
                 roomToFloorForm.ShowDialog();
 
-                // Any code other than 0, including 2 and 3, runs the processing below.
+                // 1 (confirm) and 2 (pick from view) run the processing below.
                 int vse = Int32.Parse(roomToFloorForm.chyba.Split('~')[1]);
 
-                if (vse == 0) return Result.Cancelled;
+                if (vse == 0 || vse == 3) return Result.Cancelled;
                 System.Collections.Generic.List<Room> selectedRoomsPr = new System.Collections.Generic.List<Room>();
-                System.Collections.Generic.List<ListOfAll> selectedRoomsPr1 = new System.Collections.Generic.List<ListOfAll>();
-                System.Collections.Generic.List<ListOfAll> selectedRooms1 = new System.Collections.Generic.List<ListOfAll>();
-
-                // Collects the checked rows, one per room by UniqueId. For duplicates, the first
-                // row's type and offset win. selectedRoomsPr and selectedRoomsPr1 stay
-                // index-aligned.
-                foreach (ListOfAll floor in roomToFloorForm.ListOfAll)
-                {
-                    if (floor.IsChecked == true)
-                    {
-                        if (selectedRoomsPr.Count == 0)
-                        {
-                            selectedRoomsPr.Add(doc.GetElement(new ElementId(floor.ID)) as Room);
-                            selectedRoomsPr1.Add(floor);
-                        }
-                        else
-                        {
-                            bool te = true;
-                            foreach (Room floor1 in selectedRoomsPr)
-                            {
-                                if (floor1.UniqueId == Func.GetRoomBack(floor.ID, doc).UniqueId)
-                                {
-                                    te = false;
-                                }
-                            }
-                            if (te == true)
-                            {
-                                selectedRoomsPr.Add(doc.GetElement(new ElementId(floor.ID)) as Room);
-                                selectedRoomsPr1.Add(floor);
-                            }
-                        }
-
-                    }
-                }
-
-
-                IList<Element> SelectedElems = new List<Element>();
-
                 List<string> pnotana = new List<string>();
-                List<Room> jsefloor = new List<Room>();
+                List<ListOfAll> selectedRooms3 = CreateFloors(doc, view, roomToFloorForm.ListOfAll, selectedRoomsPr, pnotana);
 
-                List<Room> rooms = selectedRoomsPr;
-
-                IList<Element> floorss = new FilteredElementCollector(doc).OfClass(typeof(Floor)).ToElements();
-                List<FamilyInstances> floorsas = new List<FamilyInstances>();
-                foreach (Element etr in floorss)
-                {
-                    if (etr.Name == "") continue;
-                    FamilyInstances family = new FamilyInstances() { FamilyInstance = etr as FamilyInstance, Reverse = false };
-                    floorsas.Add(family);
-                }
-
-                List<Room> doneRooms = new List<Room>();
-                List<string> ceilingRoomIds = new List<string>();
-
-                List<string> uniqueIds = new List<string>();
-                System.Collections.Generic.List<Room> selectedRooms5 = new System.Collections.Generic.List<Room>();
-                System.Collections.Generic.List<ListOfAll> selectedRooms12 = new System.Collections.Generic.List<ListOfAll>();
-                // Up to 31 passes (ouk 0 to 30). Each pass feeds the rooms returned by
-                // GetFloorRoom1 into the next pass and stops early when a pass returns none.
-                int ouk = 0;
-                while (ouk <= 30)
-                {
-                    System.Collections.Generic.List<ListOfAll> selectedRooms2 = new System.Collections.Generic.List<ListOfAll>();
-
-                    int ppu = 0;
-                    foreach (Room room in rooms)
-                    {
-                        try
-                        {
-                            if (doneRooms.Contains(room))
-                            {
-                                ppu++;
-                                continue;
-                            }
-
-                            // Skips a room id, type and offset combination already handled.
-                            // Example: room 1234, type "Generic\Floor", offset 0.5 gives
-                            // "1234Generic\Floor0.5". The offset text follows the current culture.
-                            // On the last pass this check is skipped.
-                            if (Int32.Parse(ouk.ToString()) < 30)
-                            {
-                                string idu1 = room.Id.ToString() + selectedRoomsPr1[ppu].FloorType + selectedRoomsPr1[ppu].Offset.ToString();
-                                if (uniqueIds.Contains(idu1))
-                                {
-                                    ppu++;
-
-                                    continue;
-                                }
-                            }
-                            // 1-based pass number passed to GetFloorRoom1.
-                            int first = Int32.Parse(ouk.ToString()) + 1;
-
-                            // Matches the row text against "FamilyName\Name". First throws when
-                            // nothing matches, and the catch below skips that room.
-                            FloorType fltpe = new FilteredElementCollector(doc).OfClass(typeof(FloorType)).ToElements().Cast<FloorType>().Where((a => a.FamilyName + "\\" + a.Name == selectedRoomsPr1[ppu].FloorType)).First();
-
-                            List<ListOfAll> rez1 = Func.GetFloorRoom1(doc, room, (ceilingRoomIds.Contains(room.Id.ToString()) == false), fltpe, true, ref pnotana, floorsas, first);
-                            if (rez1 == null)
-                            {
-                                room.LookupParameter("KCV_Skladba_Podlahy").Set("CHYBA_P");
-                            }
-                            else
-                            {
-                                foreach (ListOfAll rex in rez1)
-                                {
-                                    // Keeps only results that have a floor type and a closed room.
-                                    // Offsets accumulate: result 0.2 plus row 0.5 gives 0.7.
-                                    if ((!doneRooms.Contains(Func.GetRoomBack(room.Id.GetIdValue(), doc))) && String.IsNullOrEmpty(rex.FloorType) == false && Func.GetRoomBack(rex.ID, doc).isClosed())
-                                    {
-                                        rex.Offset = rex.Offset + selectedRoomsPr1[ppu].Offset;
-                                        selectedRooms2.Add(rex);
-                                    }
-                                }
-                            }
-                            uniqueIds.Add(room.Id.ToString() + selectedRoomsPr1[ppu].FloorType + selectedRoomsPr1[ppu].Offset.ToString());
-
-                            ppu++;
-                        }
-                        catch (Exception ex)
-                        {
-                        }
-                    }
-                    // The next pass works on the rooms just returned. selectedRooms5 and
-                    // selectedRooms12 keep the last pass's output, which is empty when the loop
-                    // ends early.
-                    rooms = selectedRooms2.Select(item => doc.GetElement(new ElementId(item.ID)) as Room).ToList();
-                    selectedRooms5 = rooms;
-                    selectedRooms12 = selectedRooms2;
-                    ouk++;
-                    if (rooms.Count == 0) break;
-                }
-                try
-                {
-                    foreach (Room rooma in selectedRooms5)
-                    {
-                        jsefloor.Add(rooma);
-                        // Rooms flagged "ERROR" are added to pnotana, which sets the error count
-                        // in the report.
-                        if (rooma.LookupParameter("KCV_Skladba_Podlahy").AsString() == "ERROR") pnotana.Add("ERROR " + rooma.Id.ToString());
-                        SelectedElems.Add(rooma);
-                    }
-                }
-                catch { }
-                List<ListOfAll> selectedRooms3 = new List<ListOfAll>();
-
-                // Checked rooms missing from the final result go to the "don't fit" list with
-                // their row's type and offset.
-                if (selectedRoomsPr.Count != 0)
-                {
-                    foreach (Room floor in selectedRoomsPr)
-                    {
-                        if (selectedRooms5.Contains(floor) == false)
-                        {
-                            ListOfAll bb = new ListOfAll();
-                            bb.ID = floor.Id.IntegerValue;
-                            bb.Name = floor.Name;
-                            bb.Offset = selectedRoomsPr1[selectedRoomsPr.IndexOf(floor)].Offset;
-                            bb.FloorType = selectedRoomsPr1[selectedRoomsPr.IndexOf(floor)].FloorType;
-                            bb.LevelName = doc.GetElement(floor.LevelId).Name;
-                            selectedRooms3.Add(bb);
-                        }
-                    }
-
-                }
-
-                // Skips rooms flagged ERROR. Also skips results whose id and type already appear
-                // in the dialog.
-                foreach (ListOfAll rez1 in selectedRooms12)
-                {
-                    Room rm2 = Func.GetRoomBack(rez1.ID, doc);
-
-                    if (rm2.LookupParameter("KCV_Skladba_Podlahy").AsString() != "ERROR")
-                    {
-                        bool b = true;
-                        foreach (ListOfAll rez2 in roomToFloorForm.ListOfAll)
-                        {
-                            if (rez1.ID == rez2.ID && rez1.FloorType == rez2.FloorType) b = false;
-                        }
-                        if (b == true)
-                        {
-                            selectedRooms1.Add(rez1);
-                            SelectedElems.Add(doc.GetElement(new ElementId(rez1.ID)));
-                            jsefloor.Add(rm2);
-                            ListOfAll bb = new ListOfAll();
-                            bb.ID = rm2.Id.IntegerValue;
-                            bb.Name = rm2.Name;
-                            bb.Offset = rez1.Offset;
-                            bb.FloorType = rez1.FloorType;
-                            bb.LevelName = doc.GetElement(rm2.LevelId).Name;
-                            selectedRooms3.Add(bb);
-                        }
-                    }
-                }
-
-                // One transaction covers all slabs. Regenerate first so the room data read below
-                // reflects pending model changes.
-                using (Transaction t = new Transaction(doc, "Load Floor Type"))
-                {
-                    int poc = 1;
-                    int poc2 = 1;
-                    t.Start();
-                    doc.Regenerate();
-
-                    foreach (ListOfAll floor in selectedRooms1)
-                    {
-                        Room floor1 = Func.GetRoomBack(floor.ID, doc);
-                        floor.Name = floor1.Name;
-                        // Final offset is row offset + room UpperOffset + Func.HeightMin + 0.01.
-                        // Example: 0.5 and 1.0 give 1.51 + HeightMin.
-                        floor.Offset = floor.Offset + (floor1.UpperOffset + Func.HeightMin) + 0.01;
-
-                        List<CurveLoop> hlarectangle = Func.GetBoundarySegment1(floor1 as Room);
-
-                        // Here FloorType must hold a numeric element id. A non-numeric value
-                        // throws outside the try.
-                        FloorType temptypeslab = doc.GetElement(new ElementId(Int32.Parse(floor.FloorType))) as FloorType;
-                        // Level height is read through the parameter named "Úroveń", so a level
-                        // without that name has no value to add.
-                        double elevation = doc.GetElement(floor1.LevelId).LookupParameter("Úroveń").AsDouble() + floor.Offset;
-
-                        // A slab that fails is skipped; the others are still committed.
-                        try
-                        {
-                            Floor MaslowSlab = Func.CreateFloors(hlarectangle, temptypeslab, true, elevation, doc, view, "Floor_" + floor.FloorType, floor.ID.ToString());
-                        }
-                        catch { }
-
-                        poc++;
-                        poc2++;
-
-                    }
-
-                    t.Commit();
-                }
                 // The count shown is the number of distinct checked rooms, not the number of slabs
                 // actually created.
                 MessageBoxResult result = MessageBox.Show(
@@ -329,9 +97,9 @@ namespace RevitTools.PanelFloors.RoomToFloor
                             ID = dd.ID,
                             Offset = Func.MetersToFeets(dd.Offset),
                             IsCheckedDoors = false,
-                            FloorType = doc.GetElement(new ElementId(Int32.Parse(dd.FloorType))).get_Parameter(
+                            FloorType = Func.GetFloorType(doc, dd.FloorType).get_Parameter(
                             BuiltInParameter.FAMILY_ELEM_SUBCATEGORY)
-                            .AsValueString() + " : " + doc.GetElement(new ElementId(Int32.Parse(dd.FloorType)))
+                            .AsValueString() + " : " + Func.GetFloorType(doc, dd.FloorType)
                         .get_Parameter(BuiltInParameter.DIVISION).AsString()
 
                         };
@@ -381,6 +149,282 @@ namespace RevitTools.PanelFloors.RoomToFloor
                 else return Result.Succeeded;
             }
             return Result.Cancelled;
+        }
+
+        /// <summary>
+        /// Creates a floor of the chosen type under each checked room (one row a room, the first
+        /// wins); fills the checked rooms and the errors, and gives the rows that don't fit.
+        /// </summary>
+        public static List<ListOfAll> CreateFloors(Document doc, View view, IList<ListOfAll> rows, List<Room> selectedRoomsPr, List<string> pnotana)
+        {
+            System.Collections.Generic.List<ListOfAll> selectedRoomsPr1 = new System.Collections.Generic.List<ListOfAll>();
+            System.Collections.Generic.List<ListOfAll> selectedRooms1 = new System.Collections.Generic.List<ListOfAll>();
+
+            // Collects the checked rows, one per room by UniqueId. For duplicates, the first
+            // row's type and offset win. selectedRoomsPr and selectedRoomsPr1 stay
+            // index-aligned.
+            foreach (ListOfAll floor in rows)
+            {
+                if (floor.IsChecked == true)
+                {
+                    if (selectedRoomsPr.Count == 0)
+                    {
+                        selectedRoomsPr.Add(doc.GetElement(new ElementId(floor.ID)) as Room);
+                        selectedRoomsPr1.Add(floor);
+                    }
+                    else
+                    {
+                        bool te = true;
+                        foreach (Room floor1 in selectedRoomsPr)
+                        {
+                            if (floor1.UniqueId == Func.GetRoomBack(floor.ID, doc).UniqueId)
+                            {
+                                te = false;
+                            }
+                        }
+                        if (te == true)
+                        {
+                            selectedRoomsPr.Add(doc.GetElement(new ElementId(floor.ID)) as Room);
+                            selectedRoomsPr1.Add(floor);
+                        }
+                    }
+
+                }
+            }
+
+
+            IList<Element> SelectedElems = new List<Element>();
+
+            List<Room> jsefloor = new List<Room>();
+
+            List<Room> rooms = selectedRoomsPr;
+
+            IList<Element> floorss = new FilteredElementCollector(doc).OfClass(typeof(Floor)).ToElements();
+            List<FamilyInstances> floorsas = new List<FamilyInstances>();
+            foreach (Element etr in floorss)
+            {
+                if (etr.Name == "") continue;
+                FamilyInstances family = new FamilyInstances() { FamilyInstance = etr as FamilyInstance, Reverse = false };
+                floorsas.Add(family);
+            }
+
+            List<Room> doneRooms = new List<Room>();
+            List<string> ceilingRoomIds = new List<string>();
+
+            List<string> uniqueIds = new List<string>();
+            System.Collections.Generic.List<Room> selectedRooms5 = new System.Collections.Generic.List<Room>();
+            System.Collections.Generic.List<ListOfAll> selectedRooms12 = new System.Collections.Generic.List<ListOfAll>();
+            // Up to 31 passes (ouk 0 to 30). Each pass feeds the rooms returned by
+            // GetFloorRoom1 into the next pass and stops early when a pass returns none.
+            // The rows of the pass: the checked rows first, then the rows the last pass gave.
+            List<ListOfAll> passRows = selectedRoomsPr1;
+            int ouk = 0;
+            while (ouk <= 30)
+            {
+                System.Collections.Generic.List<ListOfAll> selectedRooms2 = new System.Collections.Generic.List<ListOfAll>();
+
+                int ppu = 0;
+                foreach (Room room in rooms)
+                {
+                    try
+                    {
+                        if (doneRooms.Contains(room))
+                        {
+                            ppu++;
+                            continue;
+                        }
+
+                        // Skips a room id, type and offset combination already handled.
+                        // Example: room 1234, type "Generic\Floor", offset 0.5 gives
+                        // "1234Generic\Floor0.5". The offset text follows the current culture.
+                        // On the last pass this check is skipped.
+                        if (Int32.Parse(ouk.ToString()) < 30)
+                        {
+                            string idu1 = room.Id.ToString() + passRows[ppu].FloorType + passRows[ppu].Offset.ToString();
+                            if (uniqueIds.Contains(idu1))
+                            {
+                                ppu++;
+
+                                continue;
+                            }
+                        }
+                        // 1-based pass number passed to GetFloorRoom1.
+                        int first = Int32.Parse(ouk.ToString()) + 1;
+
+                        // Matches the row text against "FamilyName\Name". First throws when
+                        // nothing matches, and the catch below skips that room.
+                        FloorType fltpe = Func.GetFloorType(doc, passRows[ppu].FloorType);
+
+                        List<ListOfAll> rez1 = Func.GetFloorRoom1(doc, room, (ceilingRoomIds.Contains(room.Id.ToString()) == false), fltpe, true, ref pnotana, floorsas, first);
+                        if (rez1 == null)
+                        {
+                            using (Transaction flag = new Transaction(doc, "CHYBA_P"))
+                            {
+                                flag.Start();
+                                room.LookupParameter("KCV_Skladba_Podlahy").Set("CHYBA_P");
+                                flag.Commit();
+                            }
+                        }
+                        else
+                        {
+                            foreach (ListOfAll rex in rez1)
+                            {
+                                // Keeps only results that have a floor type and a closed room.
+                                // Offsets accumulate: result 0.2 plus row 0.5 gives 0.7.
+                                if ((!doneRooms.Contains(Func.GetRoomBack(room.Id.GetIdValue(), doc))) && String.IsNullOrEmpty(rex.FloorType) == false && Func.GetRoomBack(rex.ID, doc).isClosed())
+                                {
+                                    rex.Offset = rex.Offset + passRows[ppu].Offset;
+                                    selectedRooms2.Add(rex);
+                                }
+                            }
+                        }
+                        uniqueIds.Add(room.Id.ToString() + passRows[ppu].FloorType + passRows[ppu].Offset.ToString());
+
+                        ppu++;
+                    }
+                    catch (Exception ex)
+                    {
+                        // The room is skipped; the next room reads the next row.
+                        ppu++;
+                    }
+                }
+                // The next pass works on the rooms just returned. selectedRooms5 and
+                // selectedRooms12 keep the output of the last pass that gave any.
+                rooms = selectedRooms2.Select(item => doc.GetElement(new ElementId(item.ID)) as Room).ToList();
+                if (rooms.Count == 0) break;
+                selectedRooms5 = rooms;
+                selectedRooms12 = selectedRooms2;
+                passRows = selectedRooms2;
+                ouk++;
+            }
+            try
+            {
+                foreach (Room rooma in selectedRooms5)
+                {
+                    jsefloor.Add(rooma);
+                    // Rooms flagged "CHYBA_P" are added to pnotana, which sets the error count
+                    // in the report.
+                    if (rooma.LookupParameter("KCV_Skladba_Podlahy").AsString() == "CHYBA_P") pnotana.Add("CHYBA_P " + rooma.Id.ToString());
+                    SelectedElems.Add(rooma);
+                }
+            }
+            catch { }
+            List<ListOfAll> selectedRooms3 = new List<ListOfAll>();
+
+            // Checked rooms missing from the final result go to the "don't fit" list with
+            // their row's type and offset.
+            if (selectedRoomsPr.Count != 0)
+            {
+                foreach (Room floor in selectedRoomsPr)
+                {
+                    if (selectedRooms5.Contains(floor) == false)
+                    {
+                        ListOfAll bb = new ListOfAll();
+                        bb.ID = floor.Id.IntegerValue;
+                        bb.Name = floor.Name;
+                        bb.Offset = selectedRoomsPr1[selectedRoomsPr.IndexOf(floor)].Offset;
+                        bb.FloorType = selectedRoomsPr1[selectedRoomsPr.IndexOf(floor)].FloorType;
+                        bb.LevelName = doc.GetElement(floor.LevelId).Name;
+                        selectedRooms3.Add(bb);
+                    }
+                }
+
+            }
+
+            // Skips rooms flagged CHYBA_P. Also skips results whose id and type already appear
+            // in the dialog.
+            foreach (ListOfAll rez1 in selectedRooms12)
+            {
+                Room rm2 = Func.GetRoomBack(rez1.ID, doc);
+
+                if (rm2.LookupParameter("KCV_Skladba_Podlahy").AsString() != "CHYBA_P")
+                {
+                    bool b = true;
+                    foreach (ListOfAll rez2 in rows)
+                    {
+                        if (rez1.ID == rez2.ID && rez1.FloorType == rez2.FloorType) b = false;
+                    }
+                    if (b == true)
+                    {
+                        selectedRooms1.Add(rez1);
+                        SelectedElems.Add(doc.GetElement(new ElementId(rez1.ID)));
+                        jsefloor.Add(rm2);
+                        ListOfAll bb = new ListOfAll();
+                        bb.ID = rm2.Id.IntegerValue;
+                        bb.Name = rm2.Name;
+                        bb.Offset = rez1.Offset;
+                        bb.FloorType = rez1.FloorType;
+                        bb.LevelName = doc.GetElement(rm2.LevelId).Name;
+                        selectedRooms3.Add(bb);
+                    }
+                }
+            }
+
+            // One transaction covers all slabs. Regenerate first so the room data read below
+            // reflects pending model changes.
+            using (Transaction t = new Transaction(doc, "Load Floor Type"))
+            {
+                int poc = 1;
+                int poc2 = 1;
+                t.Start();
+                doc.Regenerate();
+
+                foreach (ListOfAll floor in selectedRooms1)
+                {
+                    Room floor1 = Func.GetRoomBack(floor.ID, doc);
+                    floor.Name = floor1.Name;
+                    // Final offset is row offset + room BaseOffset + Func.HeightMin + 0.01.
+                    // Example: 0.5 and 1.0 give 1.51 + HeightMin.
+                    floor.Offset = floor.Offset + (floor1.BaseOffset + Func.HeightMin) + 0.01;
+
+                    List<CurveLoop> hlarectangle = Func.GetBoundarySegment1(floor1 as Room);
+
+                    // The rows here carry the type's id.
+                    FloorType temptypeslab = Func.GetFloorType(doc, floor.FloorType);
+                    double elevation = (doc.GetElement(floor1.LevelId) as Level).Elevation + floor.Offset;
+
+                    // A slab that fails is skipped; the others are still committed.
+                    try
+                    {
+                        Floor MaslowSlab = Func.CreateFloors(hlarectangle, temptypeslab, true, elevation, doc, view, "Floor_" + floor.FloorType, floor.ID.ToString());
+                    }
+                    catch { }
+
+                    poc++;
+                    poc2++;
+
+                }
+
+                t.Commit();
+            }
+
+            return selectedRooms3;
+        }
+
+        /// <summary>
+        /// Deletes the floors laid for the rows' rooms (marked with the room's id) whose centre
+        /// does not lie in their room.
+        /// </summary>
+        public static void M_AndFloorDeleteFor1FubFloor(List<ListOfAll> rows, Document doc)
+        {
+            using (Transaction t = new Transaction(doc, "Delete Floor"))
+            {
+                t.Start();
+                foreach (ListOfAll row in rows)
+                {
+                    Room room = Func.GetRoomBack(row.ID, doc);
+                    foreach (Floor floor in new FilteredElementCollector(doc).OfClass(typeof(Floor)).Cast<Floor>().Where(f => f.get_Parameter(BuiltInParameter.ALL_MODEL_MARK)?.AsString() == row.ID.ToString()).ToList())
+                    {
+                        BoundingBoxXYZ box = floor.get_BoundingBox(null);
+                        XYZ centre = new XYZ((box.Min.X + box.Max.X) / 2, (box.Min.Y + box.Max.Y) / 2, box.Max.Z);
+                        if (room == null || !room.IsPointInRoom(centre))
+                        {
+                            doc.Delete(floor.Id);
+                        }
+                    }
+                }
+                t.Commit();
+            }
         }
     }
 }

@@ -92,6 +92,25 @@ namespace RevitTools.PanelFloors.RoomToFloor
             List<ListOfAll> newList = new List<ListOfAll>();
             List<ListOfAll> newList2 = new List<ListOfAll>();
 
+            // One row a placed room, offering every floor type by "FamilyName\Name".
+            floorfamily.Clear();
+            levels.Clear();
+            ListOfAll.Clear();
+            foreach (FloorType floorType in new FilteredElementCollector(document).OfClass(typeof(FloorType)).Cast<FloorType>())
+            {
+                floorfamily.Add(new FloorFamily { floorFamily = floorType, Name = floorType.FamilyName + "\\" + floorType.Name });
+            }
+            liststringfloor = floorfamily.Select(f => f.Name).ToList();
+            foreach (Level level in new FilteredElementCollector(document).OfClass(typeof(Level)).Cast<Level>().OrderBy(l => l.Elevation))
+            {
+                levels.Add(new Levels { level = level, Name = level.Name });
+            }
+            foreach (Room room in collector.OfType<Room>().Where(r => r.Location != null))
+            {
+                Level level = document.GetElement(room.LevelId) as Level;
+                ListOfAll.Add(new ListOfAll { ID = room.Id.IntegerValue, Name = room.Name, Level = level, LevelName = level?.Name, FloorFamilyInside = liststringfloor, FloorType = liststringfloor.FirstOrDefault(), isVisible = true });
+            }
+
             if (continuel)
             {
                 
@@ -294,6 +313,21 @@ namespace RevitTools.PanelFloors.RoomToFloor
 
             lstview_Alldata.ItemsSource = ListOfAll;
             lstview_Alldata.Items.Refresh();
+        }
+
+        /// <summary>
+        /// The first element of the type below the given one in the visual tree, depth first.
+        /// </summary>
+        private static T FindVisualChild<T>(DependencyObject parent) where T : DependencyObject
+        {
+            for (int i = 0; i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                DependencyObject child = System.Windows.Media.VisualTreeHelper.GetChild(parent, i);
+                T found = child as T ?? FindVisualChild<T>(child);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         private void sortlist()

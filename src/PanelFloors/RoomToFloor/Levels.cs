@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
 
-namespace RevitTools.PanelRooms.RoomToFloor
+namespace RevitTools.PanelFloors.RoomToFloor
 {
     public class Levels
     {

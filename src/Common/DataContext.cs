@@ -15,5 +15,10 @@ namespace RevitTools.Common
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        public void OnPropertyChanged(string propertyName)
+        {
+            NotifyPropertyChanged(propertyName);
+        }
     }
 }

@@ -61,6 +61,20 @@ namespace RevitTools.PanelRooms
         /// Writes the finishes of walls, floors and ceilings into room parameters. Its room classes
         /// validate a licence in their static constructors, so it needs the Full license.
         /// </summary>
+        public static FeatureData RoomHeight = new FeatureData
+        {
+            ID = 96,
+            Name = "RoomHeight",
+            Text = Internal.Buttons.Localization.BtnRoomHeight,
+            ToolTip = Internal.Descriptions.Localization.RoomHeightShort,
+            Description = Internal.Descriptions.Localization.RoomHeightLong,
+            CommandPath = "RevitTools.PanelRooms.RoomHeight.Command",
+            HashTag = "#RoomHeight",
+            ImageName = "RoomHeight.png",
+            RequiredLicenseType = LicenseType.Free,
+            Style = ButtonStyle.Stacked
+        };
+
         public static FeatureData RoomFinishes = new FeatureData
         {
             ID = 85,
@@ -114,6 +128,7 @@ namespace RevitTools.PanelRooms
                 {
                     RoomList,
                     CenterRooms,
+                    RoomHeight,
                     RoomFinishes,
                     RoomFloor,
                     RoomToFloor

@@ -79,6 +79,8 @@ namespace Autodesk.Revit.DB
         OST_Walls = -2000011,
         OST_Doors = -2000023,
         OST_Floors = -2000032,
+        OST_Roofs = -2000035,
+        OST_Ceilings = -2000038,
         OST_Lines = -2000051,
         OST_Rooms = -2000160,
         OST_Levels = -2000240,

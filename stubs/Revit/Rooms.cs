@@ -182,6 +182,8 @@ namespace Autodesk.Revit.DB
         internal readonly List<Tuple<ElementId, ElementId>> Joins = new List<Tuple<ElementId, ElementId>>();
 
         public bool IsFamilyDocument { get; set; }
+        public ElementId GetDefaultElementTypeId(ElementTypeGroup group) =>
+            Elements.OfType<ViewFamilyType>().FirstOrDefault(t => t.ViewFamily == ViewFamily.ThreeDimensional)?.Id ?? ElementId.InvalidElementId;
         public void Regenerate() { }
 
         public void Delete(ElementId id)
@@ -212,6 +214,57 @@ namespace Autodesk.Revit.DB
             elements = elements.Where(filter.PassesElement);
             return this;
         }
+    }
+
+    public partial class ElementMulticategoryFilter : ElementFilter
+    {
+        readonly ICollection<BuiltInCategory> categories;
+        public ElementMulticategoryFilter(ICollection<BuiltInCategory> categories) { this.categories = categories; }
+        public override bool PassesElement(Element element) => element.Category != null && categories.Contains(element.Category.BuiltInCategory);
+    }
+
+    public enum FindReferenceTarget { Element, Mesh, Edge, Curve, Face, All }
+
+    public partial class ReferenceWithContext
+    {
+        readonly Reference reference;
+        internal ReferenceWithContext(Reference reference, double proximity) { this.reference = reference; Proximity = proximity; }
+        public double Proximity { get; }
+        public Reference GetReference() => reference;
+    }
+
+    /// <summary>Casts rays against the bounding boxes of the elements the filter passes and the view shows.</summary>
+    public partial class ReferenceIntersector
+    {
+        readonly ElementFilter filter;
+        readonly View3D view;
+        public ReferenceIntersector(ElementFilter filter, FindReferenceTarget target, View3D view) { this.filter = filter; this.view = view; }
+
+        public IList<ReferenceWithContext> Find(XYZ origin, XYZ direction)
+        {
+            var hits = new List<ReferenceWithContext>();
+            foreach (var element in view.Document.Elements.Where(e => filter.PassesElement(e) && !view.IsHidden(e.Id)))
+            {
+                var box = element.get_BoundingBox(null);
+                if (box == null)
+                    continue;
+                double near = 0, far = double.MaxValue;
+                bool Slab(double o, double d, double min, double max)
+                {
+                    if (Math.Abs(d) < 1e-12)
+                        return o >= min - 1e-9 && o <= max + 1e-9;
+                    double t1 = (min - o) / d, t2 = (max - o) / d;
+                    near = Math.Max(near, Math.Min(t1, t2));
+                    far = Math.Min(far, Math.Max(t1, t2));
+                    return near <= far;
+                }
+                if (Slab(origin.X, direction.X, box.Min.X, box.Max.X) && Slab(origin.Y, direction.Y, box.Min.Y, box.Max.Y) && Slab(origin.Z, direction.Z, box.Min.Z, box.Max.Z))
+                    hits.Add(new ReferenceWithContext(new Reference(element), near * direction.GetLength()));
+            }
+            return hits.OrderBy(h => h.Proximity).ToList();
+        }
+
+        public ReferenceWithContext FindNearest(XYZ origin, XYZ direction) => Find(origin, direction).FirstOrDefault();
     }
 
     public abstract partial class ElementFilter
@@ -254,6 +307,45 @@ namespace Autodesk.Revit.DB
     }
 
     public partial class HostObject : Element { }
+
+    public partial class Ceiling : HostObject { }
+
+    public partial class RoofBase : HostObject { }
+
+    public enum ElementTypeGroup { ViewType3D = 16 }
+
+    public partial class View
+    {
+        public bool IsTemplate { get; set; }
+    }
+
+    public partial class View3D : View
+    {
+        public bool IsSectionBoxActive { get; set; }
+        public ElementId ViewTemplateId { get; set; } = ElementId.InvalidElementId;
+
+        public static View3D CreateIsometric(Document document, ElementId viewFamilyTypeId)
+        {
+            document.CheckModifiable();
+            var view = document.AddElement(new View3D { ViewType = ViewType.ThreeD, ViewDirection = new XYZ(-1, 1, -1).Normalize() });
+            view.SetTypeId(viewFamilyTypeId);
+            return view;
+        }
+    }
+
+    public enum ParameterType { Invalid, Text, Integer, Number, Length, Area, Volume, Angle, YesNo }
+
+    public partial class Definition
+    {
+        public ParameterType ParameterType { get; set; } = ParameterType.Text;
+        public BuiltInParameterGroup ParameterGroup { get; set; } = BuiltInParameterGroup.INVALID;
+    }
+
+    /// <summary>A parameter as the document holds it.</summary>
+    public partial class InternalDefinition : Definition
+    {
+        public InternalDefinition(string name, BuiltInParameter builtInParameter = BuiltInParameter.INVALID) : base(name, builtInParameter) { }
+    }
 
     public partial class Wall : HostObject { }
 
@@ -422,17 +514,18 @@ namespace Autodesk.Revit.DB
         readonly Dictionary<Definition, Binding> items = new Dictionary<Definition, Binding>();
         internal BindingMap(Document document) { this.document = document; }
 
-        public bool Insert(Definition definition, Binding binding) => Insert(definition, binding, BuiltInParameterGroup.PG_DATA);
+        public bool Insert(Definition definition, Binding binding) => Insert(definition, binding, BuiltInParameterGroup.INVALID);
 
         public bool Insert(Definition definition, Binding binding, BuiltInParameterGroup group)
         {
             document.CheckModifiable();
-            if (definition == null || items.ContainsKey(definition))
+            if (definition == null || items.Keys.Any(d => d.Name == definition.Name))
                 return false;
-            items[definition] = binding;
+            var bound = new InternalDefinition(definition.Name) { ParameterType = definition.ParameterType, ParameterGroup = group };
+            items[bound] = binding;
             var categories = (binding as ElementBinding)?.Categories;
             foreach (var element in document.Elements.Where(e => e.Category != null && categories != null && categories.Contains(e.Category)))
-                element.AddParameter(new Parameter(definition, (definition as ExternalDefinition)?.StorageType ?? StorageType.String));
+                element.AddParameter(new Parameter(bound, (definition as ExternalDefinition)?.StorageType ?? StorageType.String));
             return true;
         }
 

@@ -282,4 +282,74 @@ namespace RevitTools.Tests
             Assert.Null(model.Document.GetElement(stray.Id));
         }
     }
+
+    public class RoomHeightTests
+    {
+        /// <summary>A ceiling at 2.5 ft over the first room, the next storey's floor at 3 ft over both, and the height parameter in the shared file.</summary>
+        static (RoomsModel, PanelRooms.RoomHeight.VM_RoomHeight) Heights(bool withSharedFile = true)
+        {
+            var model = new RoomsModel();
+            model.Document.AddElement(new Ceiling { Category = new Category(BuiltInCategory.OST_Ceilings, "Ceilings"), BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, 0, 2.5), Max = new XYZ(4, 3, 2.6) } });
+            model.Document.AddElement(new Floor { Category = new Category(BuiltInCategory.OST_Floors, "Floors"), BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, 0, 3), Max = new XYZ(10, 3, 3.5) } });
+            if (withSharedFile)
+            {
+                model.Document.Application.SharedParameterFile = new DefinitionFile();
+                model.Document.Application.SharedParameterFile.Groups.Create("RevitTools").Definitions.Add(new ExternalDefinition(PanelRooms.RoomHeight.Localization.DefaultParameterName, StorageType.Double) { ParameterType = ParameterType.Number });
+            }
+            PanelRooms.RoomHeight.Service.UIDocument = model.App.ActiveUIDocument;
+            PanelRooms.RoomHeight.Service.Document = model.Document;
+            PanelRooms.RoomHeight.Service.View3D = new PanelRooms.RoomHeight.View3DContainer(model.Document);
+            PanelRooms.RoomHeight.Service.View3D.CreateNew();
+            var vm = new PanelRooms.RoomHeight.VM_RoomHeight(new PanelRooms.RoomHeight.MemoryCube());
+            return (model, vm);
+        }
+
+        [Fact]
+        public void OkWritesEachRoomsClearHeightIntoTheBoundParameter()
+        {
+            var (model, vm) = Heights();
+            vm.Memory.SelectedParameter = vm.Parameters.Single();
+
+            new PanelRooms.RoomHeight.RoomHeightHandler(vm).Execute(model.App);
+
+            var name = PanelRooms.RoomHeight.Localization.DefaultParameterName;
+            Assert.Equal(2.5, model.First.LookupParameter(name).AsDouble(), 9);
+            Assert.Equal(3.0, model.Second.LookupParameter(name).AsDouble(), 9);
+        }
+
+        [Fact]
+        public void IgnoredCeilingsAndOnlySelectedRooms()
+        {
+            var (model, vm) = Heights();
+            vm.Memory.SelectedParameter = vm.Parameters.Single();
+            vm.Memory.IgnoreCeilings = true;
+            vm.Memory.Rooms = PanelRooms.RoomHeight.RoomContainerType.OnlySelectedRooms;
+            vm.SelectedElements = new List<Element> { model.First };
+
+            vm.SetHeights();
+
+            Assert.Equal(3.0, model.First.LookupParameter(PanelRooms.RoomHeight.Localization.DefaultParameterName).AsDouble(), 9);
+            Assert.Equal(0.0, model.Second.LookupParameter(PanelRooms.RoomHeight.Localization.DefaultParameterName).AsDouble(), 9);
+        }
+
+        [Fact]
+        public void WithoutTheSharedParameterNothingIsOfferedAndTheUserIsTold()
+        {
+            var output = new System.IO.StringWriter();
+            var stdout = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                var (_, vm) = Heights(withSharedFile: false);
+                Assert.Empty(vm.Parameters);
+                vm.CheckConfirmButton();
+                Assert.False(vm.IsConfirmButtonEnabled);
+            }
+            finally
+            {
+                Console.SetOut(stdout);
+            }
+            Assert.Contains("The one or more shared parameters does not exist.", output.ToString());
+        }
+    }
 }

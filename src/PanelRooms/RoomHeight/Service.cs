@@ -14,12 +14,14 @@ namespace RevitTools.PanelRooms.RoomHeight
         public static Document Document;
         public static View3DContainer View3D;
         public static MemoryCube Memory;
-        public static RoomHeightForm Form;
+        // Held untyped, so the service loads without WPF; only the window's own code needs it.
+        private static object form;
+        public static RoomHeightForm Form { get => (RoomHeightForm)form; set => form = value; }
 
         public static void Start(UIApplication uiApplication)
         {
             InitializeProperties(uiApplication);
-            Memory.Rooms = InitializeRooms();
+            Memory.RoomSources = InitializeRooms();
             RunProcess();
         }
 
@@ -51,9 +53,9 @@ namespace RevitTools.PanelRooms.RoomHeight
             return true;
         }
 
-        private static List<RoomContainer> InitializeRooms()
+        private static List<RoomContainerType> InitializeRooms()
         {
-            return new List<RoomContainer>
+            return new List<RoomContainerType>
             {
                 RoomContainerType.AllRoomsInDocument,
                 RoomContainerType.AllRoomsInView,

@@ -37,6 +37,14 @@ namespace RevitTools.PanelRooms.RoomHeight
         private void InitializeProperties(MemoryCube memory)
         {
             GetParameters();
+            // Without a room parameter to offer, the default one is bound from the shared
+            // parameter file.
+            if (Parameters.Count == 0)
+            {
+                CreateParameter(Localization.DefaultParameterName);
+                GetParameters();
+                if (Parameters.Count == 0) Autodesk.Revit.UI.TaskDialog.Show(Localization.ErrorDialogTitle, Localization.ErrorDialogMessage);
+            }
             Memory = memory;
             Memory.Parameters = Parameters;
             GetSelectedElements();
@@ -44,7 +52,7 @@ namespace RevitTools.PanelRooms.RoomHeight
 
         private void GetSelectedElements()
         {
-            SelectedElements = new List<Element>();
+            SelectedElements = Service.UIDocument.Selection.GetElementIds().Select(id => Service.Document.GetElement(id)).OfType<Room>().Cast<Element>().ToList();
         }
 
         /// <summary>
@@ -111,8 +119,8 @@ namespace RevitTools.PanelRooms.RoomHeight
 
                 DefinitionFile file = Service.UIDocument.Application.Application.OpenSharedParameterFile();
 
-                DefinitionGroup group = file.Groups.get_Item(Properties.Settings.Default.ParametersGroupName);
-                ExternalDefinition definition = group.Definitions.get_Item(parameterName) as ExternalDefinition;
+                DefinitionGroup group = file?.Groups.get_Item(Properties.Settings.Default.ParametersGroupName);
+                ExternalDefinition definition = group?.Definitions.get_Item(parameterName) as ExternalDefinition;
 
                 CategorySet catSet = Service.UIDocument.Application.Application.Create.NewCategorySet();
 
@@ -124,7 +132,8 @@ namespace RevitTools.PanelRooms.RoomHeight
                 InstanceBinding instanceBinding = Service.UIDocument.Application.Application.Create.NewInstanceBinding(catSet);
 
                 // Используем Insert, чтобы за одну транзакцию добавлять параметры для каждой из категорий
-                Service.Document.ParameterBindings.Insert(definition, instanceBinding);
+                // Under geometry, where GetParameters looks for it.
+                Service.Document.ParameterBindings.Insert(definition, instanceBinding, BuiltInParameterGroup.PG_GEOMETRY);
 
             tr.Commit();
             }
@@ -142,7 +151,7 @@ namespace RevitTools.PanelRooms.RoomHeight
 
         public string GetParameterName()
         {
-            return ((ComboBoxItem)Memory.Parameters).Name;
+            return Memory.GetParameter(Memory.Parameters).Name;
         }
 
         public string GetSeparator()
@@ -163,6 +172,59 @@ namespace RevitTools.PanelRooms.RoomHeight
                 : new FilteredElementCollector(Service.Document);
 
             return collector.OfCategory(BuiltInCategory.OST_Rooms).WhereElementIsNotElementType().ToList();
+        }
+
+        /// <summary>
+        /// The heights of a placed room, lowest first: from its base up to the nearest floor, roof
+        /// or (unless they are ignored) ceiling above, seen in the room height view, measured at
+        /// the room's point and at its boundary's corners (pulled a hundredth toward the point so
+        /// as to lie inside). Heights that differ by less than a millimetre count once.
+        /// </summary>
+        public List<double> GetHeights(Room room)
+        {
+            XYZ point = (room.Location as LocationPoint).Point;
+            // Rays start a little above the base, so the room's own floor is not hit.
+            double start = (Service.Document.GetElement(room.LevelId) as Level).Elevation + room.BaseOffset + 0.01;
+            List<BuiltInCategory> categories = new List<BuiltInCategory> { BuiltInCategory.OST_Floors, BuiltInCategory.OST_Roofs };
+            if (!Memory.IgnoreCeilings) categories.Add(BuiltInCategory.OST_Ceilings);
+            ReferenceIntersector intersector = new ReferenceIntersector(new ElementMulticategoryFilter(categories), FindReferenceTarget.Face, Service.View3D.View3D);
+
+            List<XYZ> points = new List<XYZ> { point };
+            foreach (IList<BoundarySegment> loop in room.GetBoundarySegments(new SpatialElementBoundaryOptions()).Take(1))
+                points.AddRange(loop.Select(segment => segment.GetCurve().GetEndPoint(0)).Select(corner => corner + (point - corner) * 0.01));
+
+            List<double> heights = new List<double>();
+            foreach (XYZ at in points)
+            {
+                ReferenceWithContext hit = intersector.FindNearest(new XYZ(at.X, at.Y, start), XYZ.BasisZ);
+                if (hit != null && !heights.Any(h => Math.Abs(h - (hit.Proximity + 0.01)) < 0.00328)) heights.Add(hit.Proximity + 0.01);
+            }
+            return heights.OrderBy(h => h).ToList();
+        }
+
+        /// <summary>
+        /// Writes each room's heights into the chosen parameter in one transaction: a number
+        /// parameter gets the lowest height, a text parameter all of them in metres, joined by the
+        /// separator. Unplaced rooms and rooms with nothing above are left as they are.
+        /// </summary>
+        public void SetHeights()
+        {
+            string parameterName = GetParameterName();
+            using (Transaction tr = new Transaction(Service.Document, Localization.ToolTitle))
+            {
+                tr.Start();
+                foreach (Room room in GetElements().OfType<Room>().Where(r => r.Location is LocationPoint))
+                {
+                    List<double> heights = GetHeights(room);
+                    Parameter parameter = room.LookupParameter(parameterName);
+                    if (heights.Count == 0 || parameter == null) continue;
+                    if (parameter.StorageType == StorageType.String)
+                        parameter.Set(string.Join(GetSeparator(), heights.Select(h => Math.Round(UnitUtils.ConvertFromInternalUnits(h, UnitTypeId.Meters), 3))));
+                    else
+                        parameter.Set(heights[0]);
+                }
+                tr.Commit();
+            }
         }
     }
 }

@@ -61,13 +61,16 @@ namespace RevitTools.PanelRooms
         /// Writes the finishes of walls, floors and ceilings into room parameters. Its room classes
         /// validate a licence in their static constructors, so it needs the Full license.
         /// </summary>
+        /// <summary>
+        /// The description strings validate a licence, so the tool's own texts stand here.
+        /// </summary>
         public static FeatureData RoomHeight = new FeatureData
         {
             ID = 96,
             Name = "RoomHeight",
             Text = Internal.Buttons.Localization.BtnRoomHeight,
-            ToolTip = Internal.Descriptions.Localization.RoomHeightShort,
-            Description = Internal.Descriptions.Localization.RoomHeightLong,
+            ToolTip = global::RevitTools.PanelRooms.RoomHeight.Localization.ToolTitle,
+            Description = global::RevitTools.PanelRooms.RoomHeight.Localization.ToolDescription,
             CommandPath = "RevitTools.PanelRooms.RoomHeight.Command",
             HashTag = "#RoomHeight",
             ImageName = "RoomHeight.png",

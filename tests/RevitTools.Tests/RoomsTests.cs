@@ -352,4 +352,15 @@ namespace RevitTools.Tests
             Assert.Contains("The one or more shared parameters does not exist.", output.ToString());
         }
     }
+
+    public class RoomFinishesTests
+    {
+        [Fact]
+        public void TheFinishClassesRefuseWithoutALicence()
+        {
+            var refusal = Assert.Throws<TypeInitializationException>(() => new PanelRooms.RoomFinishes.ParameterItem("Comments", BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS, false));
+
+            Assert.IsType<System.ComponentModel.LicenseException>(refusal.InnerException);
+        }
+    }
 }

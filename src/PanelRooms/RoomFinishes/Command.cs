@@ -16,6 +16,7 @@ public class Command : CommandProxy, IExternalCommand
 {
     public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
     {
+        Service.Start(commandData.Application);
         return Result.Succeeded;
     }
 }

@@ -201,7 +201,7 @@ namespace RevitTools.PanelRooms.RoomFinishes
             {
                 var maxParam = curve.GetNormal().CalculateMaxParameter();
 
-                if (maxParam > curve.GetNormal().CalculateMaxParameter())
+                if (maxParam > normal.CalculateMaxParameter())
                     startPoint = startPoint.GetPoint(normal, curve.Length * 0.01 / 304.8);
                 else
                     endPoint = endPoint.GetPoint(normal, curve.Length * 0.01 / 304.8);

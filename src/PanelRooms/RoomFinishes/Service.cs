@@ -196,7 +196,7 @@ namespace RevitTools.PanelRooms.RoomFinishes
             InitializeView3D();
 
             // Initialize rooms
-            InitializeRooms();
+            DataCube.Rooms = InitializeRooms();
         }
 
         /// <summary>

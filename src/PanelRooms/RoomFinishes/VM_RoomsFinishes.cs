@@ -219,9 +219,10 @@ namespace RevitTools.PanelRooms.RoomFinishes
                     MaterialChecked = false;
                 }
                 else
+                {
                     SelectedMaterialParameter = materialParameter;
-
-                MaterialChecked = SelectedParameter != null;
+                    MaterialChecked = true;
+                }
             }
             else
             {

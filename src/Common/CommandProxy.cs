@@ -18,6 +18,7 @@ namespace RevitTools.Common
         public UIApplication UIApplication { get; set; }
         public UIDocument UIDocument { get; set; }
         public Document Document { get; set; }
+        public ExternalCommandData ExternalCommandData { get; set; }
 
         /// <summary>
         /// A cancelled pick or selection cancels the command; any other exception is shown to the
@@ -105,5 +106,26 @@ namespace RevitTools.Common
         }
 
         public IntPtr Handle { get; }
+    }
+
+    public static class CommandProxyExtensions
+    {
+        /// <summary>
+        /// True while the licence client holds a valid licence; otherwise false, with its reason.
+        /// </summary>
+        public static bool CheckLicence(this CommandProxy command, out string error)
+        {
+            error = null;
+            try
+            {
+                Ixsato.Licence.Client.Shared.LicenceManager.Instance.ThrowIfInvalidLicence();
+                return true;
+            }
+            catch (Exception exception)
+            {
+                error = exception.Message;
+                return false;
+            }
+        }
     }
 }

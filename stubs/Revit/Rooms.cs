@@ -1,4 +1,4 @@
-// Stand-in for Revit's API (rooms and their boundaries, floors, openings, curves, extensible storage, updaters, shared parameters), written from this project's calls.
+// Stand-in for Revit's API (rooms and their boundaries, floors, curves and their intersections, model curves, text notes, ray casts, units), written from this project's calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,9 +10,7 @@ namespace Autodesk.Revit.DB
 {
     public partial class XYZ
     {
-        public XYZ Add(XYZ other) => this + other;
         public XYZ Subtract(XYZ other) => this - other;
-        public double DistanceTo(XYZ other) => (this - other).GetLength();
         public double DotProduct(XYZ other) => X * other.X + Y * other.Y + Z * other.Z;
         public XYZ CrossProduct(XYZ o) => new XYZ(Y * o.Z - Z * o.Y, Z * o.X - X * o.Z, X * o.Y - Y * o.X);
         public double AngleTo(XYZ other) => Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(other) / (GetLength() * other.GetLength()))));
@@ -53,15 +51,8 @@ namespace Autodesk.Revit.DB
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public abstract partial class GeometryObject { }
-
-    /// <summary>A curve between two end points; only straight curves are computed.</summary>
-    public abstract partial class Curve : GeometryObject
+    public partial class Curve
     {
-        protected XYZ start, end;
-        public XYZ GetEndPoint(int index) => index == 0 ? start : end;
-        public double Length => start.DistanceTo(end);
-
         /// <summary>The intersection of two straight segments: Overlap (with the point where they cross), or Disjoint.</summary>
         public SetComparisonResult Intersect(Curve other, out IntersectionResultArray results)
         {
@@ -88,12 +79,6 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class Line : Curve
-    {
-        public static Line CreateBound(XYZ endpoint1, XYZ endpoint2) => new Line { start = endpoint1, end = endpoint2 };
-        public XYZ Direction => (end - start).Normalize();
-    }
-
     public partial class CurveLoop : IEnumerable<Curve>
     {
         readonly List<Curve> curves = new List<Curve>();
@@ -103,22 +88,25 @@ namespace Autodesk.Revit.DB
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    /// <summary>A plane face: it projects a point onto its plane.</summary>
-    public partial class Face : GeometryObject
+    public partial class Face
     {
-        public XYZ Origin { get; set; } = XYZ.Zero;
-        public XYZ Normal { get; set; } = XYZ.BasisZ;
-        public IntersectionResult Project(XYZ point)
+        /// <summary>The point's projection onto the face's plane; a face without one projects nothing.</summary>
+        public virtual IntersectionResult Project(XYZ point) => null;
+    }
+
+    public partial class PlanarFace
+    {
+        public XYZ FaceNormal { get; set; } = XYZ.BasisZ;
+        public override IntersectionResult Project(XYZ point)
         {
-            double distance = (point - Origin).DotProduct(Normal);
-            return new IntersectionResult { XYZPoint = point - Normal * distance, Distance = Math.Abs(distance) };
+            double distance = (point - Origin).DotProduct(FaceNormal);
+            return new IntersectionResult { XYZPoint = point - FaceNormal * distance, Distance = Math.Abs(distance) };
         }
     }
 
     public partial class Reference
     {
-        public Reference(Element element) { ElementId = element.Id; }
-        public ElementId ElementId { get; }
+        public Reference(Element element) : this(element.Id) { }
         /// <summary>Stand-in only: the face the reference points at.</summary>
         public GeometryObject GeometryObject { get; set; }
     }
@@ -130,97 +118,48 @@ namespace Autodesk.Revit.DB
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 
-    public abstract partial class Location
+    public partial class Location
     {
-        public abstract bool Move(XYZ translation);
+        public virtual bool Move(XYZ translation) => false;
     }
 
-    public partial class LocationPoint : Location
+    public partial class LocationPoint
     {
-        public LocationPoint(XYZ point) { Point = point; }
-        public XYZ Point { get; set; }
         public override bool Move(XYZ translation) { Point = Point + translation; return true; }
     }
 
     public partial class Element
     {
-        Dictionary<Guid, Entity> entities = new Dictionary<Guid, Entity>();
-
-        public virtual Location Location { get; set; }
-        public ElementId LevelId { get; set; } = ElementId.InvalidElementId;
-        public string UniqueId => Id.ToString();
-        /// <summary>The view that owns a view-specific element (a text note, a tag).</summary>
-        public ElementId OwnerViewId { get; set; } = ElementId.InvalidElementId;
-        /// <summary>Stand-in only: the box get_BoundingBox returns.</summary>
-        public BoundingBoxXYZ BoundingBox { get; set; }
-        public virtual BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox;
+        protected ElementId typeId = ElementId.InvalidElementId;
+        public ElementId GetTypeId() => typeId;
+        /// <summary>Stand-in only: sets the element's type.</summary>
+        public void SetTypeId(ElementId id) => typeId = id;
 
         public GeometryObject GetGeometryObjectFromReference(Reference reference) => reference.GeometryObject;
-
-        public Entity GetEntity(Schema schema) => entities.TryGetValue(schema.GUID, out var e) ? e : new Entity();
-        public void SetEntity(Entity entity)
-        {
-            Document?.CheckModifiable();
-            entities[entity.Schema.GUID] = entity;
-        }
-
-        public static ChangeType GetChangeTypeAny() => new ChangeType();
-
-        /// <summary>The elements that depend on this one: the family instances it hosts.</summary>
-        public IList<ElementId> GetDependentElements(ElementFilter filter) =>
-            Document.Elements.OfType<FamilyInstance>().Where(e => e.Host == this && (filter == null || filter.PassesElement(e))).Select(e => e.Id).ToList();
     }
 
     public partial class Document
     {
-        public Creation.Document Create => new Creation.Document(this);
-        public ApplicationServices.Application Application { get; set; } = new ApplicationServices.Application();
-        public DocumentSettings Settings { get; } = new DocumentSettings();
-        public Element GetElement(Reference reference) => GetElement(reference?.ElementId);
-        public BindingMap ParameterBindings => bindings ?? (bindings = new BindingMap(this));
-        BindingMap bindings;
         internal readonly List<Tuple<ElementId, ElementId>> Joins = new List<Tuple<ElementId, ElementId>>();
 
-        public bool IsFamilyDocument { get; set; }
+        public Element GetElement(Reference reference) => GetElement(reference?.ElementId);
+
         public ElementId GetDefaultElementTypeId(ElementTypeGroup group) =>
             Elements.OfType<ViewFamilyType>().FirstOrDefault(t => t.ViewFamily == ViewFamily.ThreeDimensional)?.Id ?? ElementId.InvalidElementId;
-        public void Regenerate() { }
 
-        public void Delete(ElementId id)
+        /// <summary>Binding a parameter gives the elements of the binding's categories that parameter.</summary>
+        internal void AddBoundParameters(Definition definition, ElementBinding binding)
         {
-            CheckModifiable();
-            elements.Remove(id);
+            if (binding == null)
+                return;
+            foreach (var element in Elements.Where(e => e.Category != null && binding.Categories.Contains(e.Category)).ToList())
+                element.AddParameter(new Parameter(definition, definition.StorageType));
         }
     }
 
-    public partial class FilteredElementCollector
+    public partial class LogicalOrFilter
     {
-        /// <summary>The elements the view shows: model elements it does not hide, and its own.</summary>
-        public FilteredElementCollector(Document document, ElementId viewId)
-        {
-            View view = document.GetElement(viewId) as View;
-            elements = document.Elements.Where(e => !(e is View) && !view.IsHidden(e.Id)
-                && (e.OwnerViewId == ElementId.InvalidElementId || e.OwnerViewId == viewId)).ToList();
-        }
-
-        public FilteredElementCollector OfCategory(BuiltInCategory category)
-        {
-            elements = elements.Where(e => e.Category != null && e.Category.BuiltInCategory == category);
-            return this;
-        }
-
-        public FilteredElementCollector WherePasses(ElementFilter filter)
-        {
-            elements = elements.Where(filter.PassesElement);
-            return this;
-        }
-    }
-
-    public partial class ElementMulticategoryFilter : ElementFilter
-    {
-        readonly ICollection<BuiltInCategory> categories;
-        public ElementMulticategoryFilter(ICollection<BuiltInCategory> categories) { this.categories = categories; }
-        public override bool PassesElement(Element element) => element.Category != null && categories.Contains(element.Category.BuiltInCategory);
+        public LogicalOrFilter(ElementFilter filter) : this(new List<ElementFilter> { filter }) { }
     }
 
     public enum FindReferenceTarget { Element, Mesh, Edge, Curve, Face, All }
@@ -243,7 +182,7 @@ namespace Autodesk.Revit.DB
         public IList<ReferenceWithContext> Find(XYZ origin, XYZ direction)
         {
             var hits = new List<ReferenceWithContext>();
-            foreach (var element in view.Document.Elements.Where(e => filter.PassesElement(e) && !view.IsHidden(e.Id)))
+            foreach (var element in view.Document.Elements.Where(e => filter.PassesFilter(e) && !view.IsHidden(e.Id)))
             {
                 var box = element.get_BoundingBox(null);
                 if (box == null)
@@ -267,90 +206,24 @@ namespace Autodesk.Revit.DB
         public ReferenceWithContext FindNearest(XYZ origin, XYZ direction) => Find(origin, direction).FirstOrDefault();
     }
 
-    public abstract partial class ElementFilter
-    {
-        public abstract bool PassesElement(Element element);
-    }
-
-    public partial class ElementCategoryFilter : ElementFilter
-    {
-        readonly BuiltInCategory category;
-        public ElementCategoryFilter(BuiltInCategory category) { this.category = category; }
-        public override bool PassesElement(Element element) => element.Category?.BuiltInCategory == category;
-    }
-
-    public partial class ElementClassFilter : ElementFilter
-    {
-        readonly Type type;
-        public ElementClassFilter(Type type) { this.type = type; }
-        public override bool PassesElement(Element element) => type.IsInstanceOfType(element);
-    }
-
-    public partial class LogicalOrFilter : ElementFilter
-    {
-        readonly ElementFilter[] filters;
-        public LogicalOrFilter(params ElementFilter[] filters) { this.filters = filters; }
-        public override bool PassesElement(Element element) => filters.Any(f => f != null && f.PassesElement(element));
-    }
-
-    public partial class Instance : Element
+    public partial class Instance
     {
         /// <summary>Stand-in only: the instance's placement.</summary>
         public Transform Transform { get; set; } = Transform.Identity;
         public Transform GetTransform() => Transform;
     }
 
-    public partial class FamilyInstance : Instance
+    public partial class FamilyInstance
     {
-        public Element Host { get; set; }
         public Reference HostFace { get; set; }
     }
-
-    public partial class HostObject : Element { }
 
     public partial class Ceiling : HostObject { }
 
     public partial class RoofBase : HostObject { }
 
-    public enum ElementTypeGroup { ViewType3D = 16 }
-
-    public partial class View
-    {
-        public bool IsTemplate { get; set; }
-    }
-
-    public partial class View3D : View
-    {
-        public bool IsSectionBoxActive { get; set; }
-        public ElementId ViewTemplateId { get; set; } = ElementId.InvalidElementId;
-
-        public static View3D CreateIsometric(Document document, ElementId viewFamilyTypeId)
-        {
-            document.CheckModifiable();
-            var view = document.AddElement(new View3D { ViewType = ViewType.ThreeD, ViewDirection = new XYZ(-1, 1, -1).Normalize() });
-            view.SetTypeId(viewFamilyTypeId);
-            return view;
-        }
-    }
-
-    public enum ParameterType { Invalid, Text, Integer, Number, Length, Area, Volume, Angle, YesNo }
-
-    public partial class Definition
-    {
-        public ParameterType ParameterType { get; set; } = ParameterType.Text;
-        public BuiltInParameterGroup ParameterGroup { get; set; } = BuiltInParameterGroup.INVALID;
-    }
-
-    /// <summary>A parameter as the document holds it.</summary>
-    public partial class InternalDefinition : Definition
-    {
-        public InternalDefinition(string name, BuiltInParameter builtInParameter = BuiltInParameter.INVALID) : base(name, builtInParameter) { }
-    }
-
-    public partial class Wall : HostObject { }
-
     /// <summary>A floor: its profile, its level and its height above the level (its top).</summary>
-    public partial class Floor : HostObject
+    public partial class Floor
     {
         public IList<CurveLoop> Profile { get; set; } = new List<CurveLoop>();
         public FloorType FloorType => Document?.GetElement(GetTypeId()) as FloorType;
@@ -380,14 +253,6 @@ namespace Autodesk.Revit.DB
                 Max = new XYZ(points.Max(p => p.X), points.Max(p => p.Y), top)
             };
         }
-    }
-
-    public partial class Element
-    {
-        protected ElementId typeId = ElementId.InvalidElementId;
-        public ElementId GetTypeId() => typeId;
-        /// <summary>Stand-in only: sets the element's type.</summary>
-        public void SetTypeId(ElementId id) => typeId = id;
     }
 
     public partial class HostObjAttributes : ElementType { }
@@ -442,11 +307,10 @@ namespace Autodesk.Revit.DB
         public Curve GetCurve() => curve;
     }
 
-    public partial class SpatialElement : Element
+    public partial class SpatialElement
     {
         /// <summary>Stand-in only: the boundary loops, the outer one first.</summary>
         public List<IList<BoundarySegment>> Boundary { get; set; } = new List<IList<BoundarySegment>>();
-        public string Number { get; set; }
 
         public IList<IList<BoundarySegment>> GetBoundarySegments(SpatialElementBoundaryOptions options) => Boundary.ToList();
 
@@ -471,122 +335,47 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    /// <summary>Revit's Settings; named apart so as not to clash with RevitTools.Properties.Settings where both namespaces are used.</summary>
-    public partial class DocumentSettings
+    public enum ElementTypeGroup { ViewType3D = 16 }
+
+    public partial class View
     {
-        public Categories Categories { get; } = new Categories();
+        public bool IsTemplate { get; set; }
     }
 
-    public partial class Categories
+    public partial class View3D
     {
-        readonly Dictionary<BuiltInCategory, Category> items = new Dictionary<BuiltInCategory, Category>();
-        public Category get_Item(BuiltInCategory category) =>
-            items.TryGetValue(category, out var c) ? c : items[category] = new Category(category, category.ToString().Substring(4));
-    }
-
-    public partial class CategorySet : IEnumerable<Category>
-    {
-        readonly List<Category> items = new List<Category>();
-        public bool Insert(Category category) { if (Contains(category)) return false; items.Add(category); return true; }
-        public bool Contains(Category category) => items.Any(c => c.Id == category.Id);
-        public IEnumerator<Category> GetEnumerator() => items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-    }
-
-    public abstract partial class Binding { }
-
-    public abstract partial class ElementBinding : Binding
-    {
-        public CategorySet Categories { get; set; }
-    }
-
-    public partial class InstanceBinding : ElementBinding
-    {
-        public InstanceBinding(CategorySet categories) { Categories = categories; }
-    }
-
-    public enum BuiltInParameterGroup { INVALID = -1, PG_DATA = -5000100, PG_GEOMETRY = -5000107 }
-
-    /// <summary>The parameters bound to categories: binding one gives it to the elements of those categories.</summary>
-    public partial class BindingMap
-    {
-        readonly Document document;
-        readonly Dictionary<Definition, Binding> items = new Dictionary<Definition, Binding>();
-        internal BindingMap(Document document) { this.document = document; }
-
-        public bool Insert(Definition definition, Binding binding) => Insert(definition, binding, BuiltInParameterGroup.INVALID);
-
-        public bool Insert(Definition definition, Binding binding, BuiltInParameterGroup group)
+        public static View3D CreateIsometric(Document document, ElementId viewFamilyTypeId)
         {
             document.CheckModifiable();
-            if (definition == null || items.Keys.Any(d => d.Name == definition.Name))
-                return false;
-            var bound = new InternalDefinition(definition.Name) { ParameterType = definition.ParameterType, ParameterGroup = group };
-            items[bound] = binding;
-            var categories = (binding as ElementBinding)?.Categories;
-            foreach (var element in document.Elements.Where(e => e.Category != null && categories != null && categories.Contains(e.Category)))
-                element.AddParameter(new Parameter(bound, (definition as ExternalDefinition)?.StorageType ?? StorageType.String));
-            return true;
+            var view = document.AddElement(new View3D { ViewType = ViewType.ThreeD, ViewDirection = new XYZ(-1, 1, -1).Normalize() });
+            view.SetTypeId(viewFamilyTypeId);
+            return view;
+        }
+    }
+
+    public enum ParameterType { Invalid, Text, Integer, Number, Length, Area, Volume, Angle, YesNo }
+
+    public partial class Definition
+    {
+        /// <summary>The parameter type its data type names (a spec such as "autodesk.spec.aec:number-2.0.0").</summary>
+        public ParameterType ParameterType
+        {
+            get
+            {
+                string type = (GetDataType()?.TypeId ?? "").ToLowerInvariant();
+                var names = new[] { ("string", ParameterType.Text), ("bool", ParameterType.YesNo), ("int", ParameterType.Integer), ("length", ParameterType.Length),
+                    ("area", ParameterType.Area), ("volume", ParameterType.Volume), ("angle", ParameterType.Angle), ("number", ParameterType.Number) };
+                return names.Where(n => type.Contains(n.Item1)).Select(n => n.Item2).DefaultIfEmpty(ParameterType.Invalid).First();
+            }
         }
 
-        public DefinitionBindingMapIterator ForwardIterator() => new DefinitionBindingMapIterator(items.ToList());
-    }
-
-    public partial class DefinitionBindingMapIterator
-    {
-        readonly List<KeyValuePair<Definition, Binding>> items;
-        int index = -1;
-        internal DefinitionBindingMapIterator(List<KeyValuePair<Definition, Binding>> items) { this.items = items; }
-        public bool MoveNext() => ++index < items.Count;
-        public Definition Key => items[index].Key;
-        public object Current => items[index].Value;
-    }
-
-    /// <summary>A parameter of the shared-parameter file; its values are stored as StorageType says.</summary>
-    public partial class ExternalDefinition : Definition
-    {
-        public ExternalDefinition(string name, StorageType storageType) : base(name) { StorageType = storageType; }
-        public StorageType StorageType { get; }
-    }
-
-    public partial class DefinitionFile
-    {
-        public DefinitionGroups Groups { get; } = new DefinitionGroups();
-    }
-
-    public partial class DefinitionGroups : IEnumerable<DefinitionGroup>
-    {
-        readonly List<DefinitionGroup> items = new List<DefinitionGroup>();
-        public DefinitionGroup get_Item(string name) => items.FirstOrDefault(g => g.Name == name);
-        public DefinitionGroup Create(string name) { var g = new DefinitionGroup(name); items.Add(g); return g; }
-        public IEnumerator<DefinitionGroup> GetEnumerator() => items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-    }
-
-    public partial class DefinitionGroup
-    {
-        internal DefinitionGroup(string name) { Name = name; }
-        public string Name { get; }
-        public Definitions Definitions { get; } = new Definitions();
-    }
-
-    public partial class Definitions : IEnumerable<Definition>
-    {
-        readonly List<Definition> items = new List<Definition>();
-        public Definition get_Item(string name) => items.FirstOrDefault(d => d.Name == name);
-        /// <summary>Stand-in only: adds a definition to the group.</summary>
-        public Definition Add(Definition definition) { items.Add(definition); return definition; }
-        public IEnumerator<Definition> GetEnumerator() => items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal StorageType StorageType =>
+            ParameterType == ParameterType.Text ? StorageType.String
+            : ParameterType == ParameterType.Integer || ParameterType == ParameterType.YesNo ? StorageType.Integer
+            : StorageType.Double;
     }
 
     public enum UnitType { UT_Undefined = -2, UT_Custom = -1, UT_Length = 0, UT_Area = 1 }
-
-    public partial class ForgeTypeId
-    {
-        public ForgeTypeId(string typeId) { TypeId = typeId; }
-        public string TypeId { get; }
-    }
 
     public static partial class UnitTypeId
     {
@@ -610,69 +399,11 @@ namespace Autodesk.Revit.DB
         public static double ConvertFromInternalUnits(double value, ForgeTypeId unit) => value * Factor(unit);
         public static double ConvertToInternalUnits(double value, ForgeTypeId unit) => value / Factor(unit);
     }
-
-    public partial class AddInId
-    {
-        public AddInId(Guid id) { Id = id; }
-        public Guid Id { get; }
-    }
-
-    public partial class UpdaterId
-    {
-        public UpdaterId(AddInId addInId, Guid guid) { AddInId = addInId; Guid = guid; }
-        public AddInId AddInId { get; }
-        public Guid Guid { get; }
-    }
-
-    public enum ChangePriority { FloorsRoofsStructuralWalls, DoorsOpeningsWindows, MEPAccessoriesFittingsSegmentsWires, Annotations, Views, Structure, RoomsSpacesZones, GridsLevelsReferencePlanes }
-
-    public partial class ChangeType { }
-
-    public interface IUpdater
-    {
-        void Execute(UpdaterData data);
-        string GetAdditionalInformation();
-        ChangePriority GetChangePriority();
-        UpdaterId GetUpdaterId();
-        string GetUpdaterName();
-    }
-
-    public partial class UpdaterData
-    {
-        readonly Document document;
-        readonly ICollection<ElementId> modified;
-        /// <summary>Stand-in only: what Revit hands an updater after a change.</summary>
-        public UpdaterData(Document document, ICollection<ElementId> modified) { this.document = document; this.modified = modified; }
-        public Document GetDocument() => document;
-        public ICollection<ElementId> GetModifiedElementIds() => modified;
-    }
-
-    /// <summary>The registered updaters and their triggers.</summary>
-    public static partial class UpdaterRegistry
-    {
-        static readonly Dictionary<Guid, IUpdater> updaters = new Dictionary<Guid, IUpdater>();
-        static readonly List<Tuple<Guid, ElementFilter>> triggers = new List<Tuple<Guid, ElementFilter>>();
-
-        public static bool IsUpdaterRegistered(UpdaterId id) => updaters.ContainsKey(id.Guid);
-        public static void RegisterUpdater(IUpdater updater) => updaters[updater.GetUpdaterId().Guid] = updater;
-        public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change) => triggers.Add(Tuple.Create(id.Guid, filter));
-
-        /// <summary>Stand-in only: runs each updater a modified element triggers, as Revit does at commit.</summary>
-        public static void ElementsModified(Document document, ICollection<ElementId> ids)
-        {
-            foreach (var updater in updaters)
-            {
-                var hit = ids.Where(id => triggers.Any(t => t.Item1 == updater.Key && t.Item2.PassesElement(document.GetElement(id)))).ToList();
-                if (hit.Count > 0)
-                    updater.Value.Execute(new UpdaterData(document, hit));
-            }
-        }
-    }
 }
 
 namespace Autodesk.Revit.DB.Architecture
 {
-    public partial class Room : SpatialElement
+    public partial class Room
     {
         /// <summary>The room's base above its level.</summary>
         public double BaseOffset { get; set; }
@@ -695,86 +426,24 @@ namespace Autodesk.Revit.DB.Architecture
 
 namespace Autodesk.Revit.DB.ExtensibleStorage
 {
-    public enum AccessLevel { Public = 1, Vendor = 2, Application = 3 }
-
-    public partial class Field
-    {
-        internal Field(string name, Type type) { FieldName = name; ValueType = type; }
-        public string FieldName { get; }
-        public Type ValueType { get; }
-    }
-
     public partial class FieldBuilder
     {
-        internal Field Field;
         public FieldBuilder SetUnitType(UnitType unitType) => this;
-    }
-
-    /// <summary>The schemas live in memory for the session, by GUID.</summary>
-    public partial class Schema
-    {
-        static readonly List<Schema> schemas = new List<Schema>();
-        internal readonly List<Field> fields = new List<Field>();
-
-        public Guid GUID { get; internal set; }
-        public string SchemaName { get; internal set; }
-        public static IList<Schema> ListSchemas() => schemas.ToList();
-        public static Schema Lookup(Guid guid) => schemas.FirstOrDefault(s => s.GUID == guid);
-        public IList<Field> ListFields() => fields.ToList();
-        public Field GetField(string name) => fields.FirstOrDefault(f => f.FieldName == name);
-        internal static void Add(Schema schema) => schemas.Add(schema);
     }
 
     public partial class SchemaBuilder
     {
-        readonly Schema schema = new Schema();
-        public SchemaBuilder(Guid guid) { schema.GUID = guid; }
-        public SchemaBuilder SetReadAccessLevel(AccessLevel level) => this;
-        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) => this;
-        public SchemaBuilder SetSchemaName(string name) { schema.SchemaName = name; return this; }
         public FieldBuilder AddSimpleField(string name, Type type)
         {
-            var field = new Field(name, type);
-            schema.fields.Add(field);
-            return new FieldBuilder { Field = field };
-        }
-
-        /// <summary>A schema whose GUID is known already is that schema.</summary>
-        public Schema Finish()
-        {
-            var known = Schema.Lookup(schema.GUID);
-            if (known != null)
-                return known;
-            Schema.Add(schema);
-            return schema;
+            schema.fields.Add(new Field(name, type));
+            return new FieldBuilder();
         }
     }
 
-    /// <summary>An element's data of one schema; a field set with the wrong type or name throws, as in Revit.</summary>
     public partial class Entity
     {
-        readonly Dictionary<string, object> values = new Dictionary<string, object>();
-        public Entity() { }
-        public Entity(Schema schema) { Schema = schema; }
-        public Schema Schema { get; }
-        public bool IsValid() => Schema != null;
-
-        public void Set<T>(string name, T value) => Set(Schema.GetField(name), value);
-        public void Set<T>(string name, T value, ForgeTypeId unit) => Set(name, value);
-        public void Set<T>(Field field, T value)
-        {
-            if (field == null || field.ValueType != typeof(T))
-                throw new Exceptions.ArgumentException("The field does not exist in the schema or holds another type.");
-            values[field.FieldName] = value;
-        }
-
-        public T Get<T>(Field field)
-        {
-            if (field.ValueType != typeof(T))
-                throw new Exceptions.ArgumentException("The field holds another type.");
-            return values.TryGetValue(field.FieldName, out var v) ? (T)v : default(T);
-        }
-        public T Get<T>(string name) => Get<T>(Schema.GetField(name));
+        public void Set<T>(string fieldName, T value, ForgeTypeId unitTypeId) => Set(fieldName, value);
+        public T Get<T>(Field field) => Get<T>(field.FieldName, null);
     }
 }
 
@@ -784,45 +453,17 @@ namespace Autodesk.Revit.Creation
 
     public partial class Document
     {
-        readonly DB.Document document;
-        internal Document(DB.Document document) { this.document = document; }
-
         public ModelCurve NewModelCurve(Curve curve, SketchPlane sketchPlane)
         {
             document.CheckModifiable();
             return document.AddElement(new ModelCurve { GeometryCurve = curve, SketchPlane = sketchPlane, Category = new Category(BuiltInCategory.OST_Lines, "Lines") });
         }
     }
-
-    public partial class Application
-    {
-        public CategorySet NewCategorySet() => new CategorySet();
-        public InstanceBinding NewInstanceBinding(CategorySet categories) => new InstanceBinding(categories);
-    }
-}
-
-namespace Autodesk.Revit.ApplicationServices
-{
-    using Autodesk.Revit.DB;
-
-    public partial class Application
-    {
-        /// <summary>Stand-in only: the shared-parameter file Revit has open.</summary>
-        public DefinitionFile SharedParameterFile { get; set; }
-        public DefinitionFile OpenSharedParameterFile() => SharedParameterFile;
-        public Creation.Application Create { get; } = new Creation.Application();
-    }
 }
 
 namespace Autodesk.Revit.UI
 {
     using Autodesk.Revit.DB;
-
-    public partial class UIApplication
-    {
-        public AddInId ActiveAddInId { get; set; } = new AddInId(new Guid("6f2a7f0e-1b8e-4c8a-9f36-6c1f5f1b0a01"));
-        public ApplicationServices.Application Application => ActiveUIDocument?.Document.Application;
-    }
 
     public partial class UIDocument
     {
@@ -843,8 +484,6 @@ namespace Autodesk.Revit.UI.Selection
 {
     using Autodesk.Revit.DB;
 
-    public enum ObjectType { Nothing, Element, PointOnElement, Edge, Face, LinkedElement, Subelement }
-
     public interface ISelectionFilter
     {
         bool AllowElement(Element elem);
@@ -853,16 +492,8 @@ namespace Autodesk.Revit.UI.Selection
 
     public partial class Selection
     {
-        /// <summary>Stand-in only: the elements the user will pick; none is an Esc.</summary>
-        public List<Element> ElementsToPick { get; } = new List<Element>();
-
-        public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter filter, string statusPrompt)
-        {
-            var picked = ElementsToPick.Where(filter.AllowElement).Select(e => new Reference(e)).ToList();
-            if (picked.Count == 0)
-                throw new Exceptions.OperationCanceledException("The user aborted the pick operation.");
-            return picked;
-        }
+        /// <summary>The elements a test set to pick; it sets only those the filter allows.</summary>
+        public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter filter, string statusPrompt) => PickObjects(objectType, statusPrompt);
     }
 }
 
@@ -872,9 +503,4 @@ namespace Autodesk.Windows
     {
         public static IntPtr ApplicationWindow { get; set; } = IntPtr.Zero;
     }
-}
-
-namespace Autodesk.Revit.DB.Structure
-{
-    public enum StructuralType { NonStructural, Beam, Brace, Column, Footing, UnknownFraming }
 }

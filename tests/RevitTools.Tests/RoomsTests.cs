@@ -21,6 +21,7 @@ namespace RevitTools.Tests
         public Room First, Second;
         public FloorType Concrete, Timber;
         public FamilyInstance Opening;
+        public Category RoomsCategory = new Category(BuiltInCategory.OST_Rooms, "Rooms");
 
         public RoomsModel()
         {
@@ -29,6 +30,7 @@ namespace RevitTools.Tests
             Concrete = new FloorType { Name = "Concrete", FamilyName = "Floor", Thickness = 0.5 };
             Timber = new FloorType { Name = "Timber", FamilyName = "Floor", Thickness = 0.2 };
             Document = Model.Document(View, Level, Concrete, Timber);
+            Document.Settings.Categories.Add(RoomsCategory);
             Level.AddParameter(new Parameter(new Definition("План"), StorageType.ElementId, View.Id));
             First = Room("101", 0, 0, 4, 3);
             Second = Room("102", 4, 0, 10, 3);
@@ -38,7 +40,7 @@ namespace RevitTools.Tests
 
         public Room Room(string number, double x0, double y0, double x1, double y1)
         {
-            var room = Document.AddElement(new Room { Number = number, LevelId = Level.Id, Category = new Category(BuiltInCategory.OST_Rooms, "Rooms"), Location = new LocationPoint(new XYZ(x0 + 0.5, y0 + 0.5, 0)) });
+            var room = Document.AddElement(new Room { Number = number, LevelId = Level.Id, Category = RoomsCategory, Location = new LocationPoint(new XYZ(x0 + 0.5, y0 + 0.5, 0)) });
             room.Boundary.Add(Loop(x0, y0, x1, y1).Select(c => new BoundarySegment(c, ElementId.InvalidElementId)).ToList());
             return room;
         }
@@ -50,6 +52,14 @@ namespace RevitTools.Tests
         }
 
         public static double SquareMeters(double squareFeet) => Math.Round(squareFeet * 0.3048 * 0.3048, 2);
+
+        /// <summary>A shared parameter file holding one parameter in one group, named in the document's application.</summary>
+        public void SharedParameter(string group, string name, string dataType)
+        {
+            var file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(file, new[] { "*GROUP\tID\tNAME", "GROUP\t1\t" + group, "PARAM\t" + Guid.NewGuid() + "\t" + name + "\t" + dataType + "\t\t1\t1" });
+            Document.Application.SharedParametersFilename = file;
+        }
     }
 
     public class RoomListAndAreaTests
@@ -86,7 +96,7 @@ namespace RevitTools.Tests
             // The second room grows by 6 ft²; the first is touched but keeps its area.
             model.Second.Boundary[0] = RoomsModel.Loop(4, 0, 12, 3).Select(c => new BoundarySegment(c, ElementId.InvalidElementId)).ToList();
 
-            Model.Change(model.Document, () => UpdaterRegistry.ElementsModified(model.Document, new[] { model.First.Id, model.Second.Id }));
+            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { model.First.Id, model.Second.Id });
 
             Assert.Equal(12 - 0.5, RoomDataHandler.ReadRoomArea(model.First), 9);
             // The opening lies outside the second room, so nothing is taken off it.
@@ -106,7 +116,7 @@ namespace RevitTools.Tests
                 Model.Change(model.Document, () =>
                 {
                     model.Document.Delete(RoomDataHandler.ReadModelCurve(model.First));
-                    new RoomAreaUpdater(model.App.ActiveAddInId).Execute(new UpdaterData(model.Document, new[] { model.First.Id }));
+                    new RoomAreaUpdater(model.App.ActiveAddInId).Execute(new UpdaterData(model.Document, new ElementId[0], new[] { model.First.Id }, new ElementId[0]));
                 });
             }
             finally
@@ -123,7 +133,7 @@ namespace RevitTools.Tests
         {
             var model = new RoomsModel();
             var far = model.Document.AddElement(new FamilyInstance { Name = "Hole", BoundingBox = new BoundingBoxXYZ { Min = new XYZ(5, 1, 0), Max = new XYZ(6, 2, 0) } });
-            var note = model.Document.AddElement(new TextNote { Text = "O1", Coord = new XYZ(1.6, 1.25, 0), OwnerViewId = model.View.Id });
+            var note = model.Document.AddElement(new TextNote { Text = "O1", Coord = new XYZ(1.6, 1.25, 0) });
             var form = new SelectOpeningsForm
             {
                 Document = model.Document,
@@ -152,7 +162,7 @@ namespace RevitTools.Tests
         public void RoomsAndTheirTagsMoveToTheRoomsCentre()
         {
             var model = new RoomsModel();
-            var tag = model.Document.AddElement(new RoomTag { Room = model.Second, Location = new LocationPoint(new XYZ(9, 2, 0)), OwnerViewId = model.View.Id });
+            var tag = model.Document.AddElement(new RoomTag { Room = model.Second, Location = new LocationPoint(new XYZ(9, 2, 0)) });
 
             var (result, _) = Model.Run(new PanelRooms.CenterRooms.Command(), model.App);
 
@@ -169,8 +179,7 @@ namespace RevitTools.Tests
         static RoomsModel WithSharedParameter()
         {
             var model = new RoomsModel();
-            model.Document.Application.SharedParameterFile = new DefinitionFile();
-            model.Document.Application.SharedParameterFile.Groups.Create("Reportované parametry").Definitions.Add(new ExternalDefinition("RF_IsRoomFloor", StorageType.Integer));
+            model.SharedParameter("Reportované parametry", "RF_IsRoomFloor", "autodesk.spec:spec.int64-2.0.0");
             return model;
         }
 
@@ -293,8 +302,7 @@ namespace RevitTools.Tests
             model.Document.AddElement(new Floor { Category = new Category(BuiltInCategory.OST_Floors, "Floors"), BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, 0, 3), Max = new XYZ(10, 3, 3.5) } });
             if (withSharedFile)
             {
-                model.Document.Application.SharedParameterFile = new DefinitionFile();
-                model.Document.Application.SharedParameterFile.Groups.Create("RevitTools").Definitions.Add(new ExternalDefinition(PanelRooms.RoomHeight.Localization.DefaultParameterName, StorageType.Double) { ParameterType = ParameterType.Number });
+                model.SharedParameter("RevitTools", PanelRooms.RoomHeight.Localization.DefaultParameterName, "autodesk.spec.aec:number-2.0.0");
             }
             PanelRooms.RoomHeight.Service.UIDocument = model.App.ActiveUIDocument;
             PanelRooms.RoomHeight.Service.Document = model.Document;

@@ -71,7 +71,7 @@ namespace RevitTools.PanelFloors.RoomToFloor
             uiDoc = uiApp.ActiveUIDocument;
             document = uiDoc.Document;
 
-            Selection sel = uiDoc.Selection;
+            Autodesk.Revit.UI.Selection.Selection sel = uiDoc.Selection;
             ICollection<ElementId> selectedroomIds = uiDoc.Selection.GetElementIds();
 
 

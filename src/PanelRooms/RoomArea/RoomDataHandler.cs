@@ -39,7 +39,8 @@ namespace RevitTools.PanelRooms.RoomArea
             {
                 SchemaBuilder schemaBuilder = new SchemaBuilder(new Guid("431c9b7c-8b2a-4818-95f8-a0d8386e4b21")).SetReadAccessLevel(AccessLevel.Public).SetWriteAccessLevel(AccessLevel.Public).SetSchemaName("UpdId");
                 schemaBuilder.AddSimpleField("Id", typeof(int));
-                Schema result = schemaBuilder.Finish();
+                // A schema is built once a session; later stores use it.
+                Schema result = Schema.Lookup(new Guid("431c9b7c-8b2a-4818-95f8-a0d8386e4b21")) ?? schemaBuilder.Finish();
                 Entity entity2 = new Entity(result);
                 entity2.Set<int>("Id", id.IntegerValue);
                 el.SetEntity(entity2);
@@ -121,7 +122,8 @@ namespace RevitTools.PanelRooms.RoomArea
                 schemaBuilder.AddSimpleField("Point4X", typeof(double)).SetUnitType(UnitType.UT_Length);
                 schemaBuilder.AddSimpleField("Point4Y", typeof(double)).SetUnitType(UnitType.UT_Length);
                 schemaBuilder.AddSimpleField("Point4Z", typeof(double)).SetUnitType(UnitType.UT_Length);
-                Schema result = schemaBuilder.Finish();
+                // A schema is built once a session; later stores use it.
+                Schema result = Schema.Lookup(new Guid("f0c9c326-bd44-41a7-9ea6-c50f4758d9c8")) ?? schemaBuilder.Finish();
                 Entity entity2 = new Entity(result);
                 entity2.Set<double>("Point1X", point[0].X);
                 entity2.Set<double>("Point1Y", point[0].Y);
@@ -189,7 +191,8 @@ namespace RevitTools.PanelRooms.RoomArea
             {
                 SchemaBuilder schemaBuilder = new SchemaBuilder(new Guid("98210fdc-0e43-4b84-88c1-22324f22c520")).SetReadAccessLevel(AccessLevel.Public).SetWriteAccessLevel(AccessLevel.Public).SetSchemaName("UpdArea");
                 schemaBuilder.AddSimpleField("Area", typeof(double)).SetUnitType(UnitType.UT_Area);
-                Schema result = schemaBuilder.Finish();
+                // A schema is built once a session; later stores use it.
+                Schema result = Schema.Lookup(new Guid("98210fdc-0e43-4b84-88c1-22324f22c520")) ?? schemaBuilder.Finish();
                 Entity entity2 = new Entity(result);
                 entity2.Set<double>("Area", area);
                 g.SetEntity(entity2);

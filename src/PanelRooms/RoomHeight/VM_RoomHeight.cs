@@ -121,6 +121,8 @@ namespace RevitTools.PanelRooms.RoomHeight
 
                 DefinitionGroup group = file?.Groups.get_Item(Properties.Settings.Default.ParametersGroupName);
                 ExternalDefinition definition = group?.Definitions.get_Item(parameterName) as ExternalDefinition;
+                // Without the shared parameter there is nothing to bind; the caller tells the user.
+                if (definition == null) return;
 
                 CategorySet catSet = Service.UIDocument.Application.Application.Create.NewCategorySet();
 

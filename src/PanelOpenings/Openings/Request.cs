@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
-namespace RevitTools.PanelDucts.Openings
+namespace RevitTools.PanelOpenings.Openings
 {
     /// <summary>
     /// Holds the single pending request that the external event handler picks up; Make replaces it,
@@ -35,8 +35,7 @@ namespace RevitTools.PanelDucts.Openings
         private List<ActionID> _aID = new List<ActionID>();
         private object _data;
         /// <summary>
-        /// The handler writes to progressBar in every run without a null check, so a caller must
-        /// set it.
+        /// The caller's progress controls; the handler does not need them.
         /// </summary>
         private ProgressBar _progressBar;
         private Label _progressLabel;

@@ -37,7 +37,8 @@ namespace RevitTools.PanelRooms.RoomArea
                     // Needs the active view to have a level, since that level's elevation is
                     // passed in.
                     RoomArea.FoundRoomArea(element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve, region, element.Document.ActiveView.GenLevel.Elevation, element.Document, element as Room);
-                    if (element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) == null)
+                    // Only a room whose area was calculated has a model line to lose.
+                    if (RoomDataHandler.ReadModelCurve(element) != null && element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) == null)
                     {
                         TaskDialog.Show("Вы удалили модельную линию!", "Восстановите модельную линию или удалите помещение вручную!");
                     }
@@ -59,9 +60,10 @@ namespace RevitTools.PanelRooms.RoomArea
                 {
                     HoleTile holeTile = new HoleTile();
                     Document document = data.GetDocument();
-                    // The element's level must carry a "План" element-id parameter. Only openings
+                    // The element's level names its plan in a "План" element-id parameter (without
+                    // it no openings are found). Only openings
                     // with at least one of their four corners on the host face are kept.
-                    foreach (KeyValuePair<ElementId, FoundHole> item in (from i in WorkPlaneHoleArea.FoundWorkPlaneHoleArea(element.Document.GetElement(data.GetDocument().GetElement(elementId).LevelId).LookupParameter("План").AsElementId(), data.GetDocument())
+                    foreach (KeyValuePair<ElementId, FoundHole> item in (from i in WorkPlaneHoleArea.FoundWorkPlaneHoleArea(element.Document.GetElement(data.GetDocument().GetElement(elementId).LevelId)?.LookupParameter("План")?.AsElementId(), data.GetDocument())
                                                                          where RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point1) || RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point2) || RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point3) || RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point4)
                                                                          select i).ToDictionary((KeyValuePair<ElementId, FoundHole> i) => i.Key, (KeyValuePair<ElementId, FoundHole> i) => i.Value))
                     {

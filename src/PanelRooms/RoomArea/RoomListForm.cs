@@ -11,6 +11,31 @@ using Autodesk.Revit.UI;
 
 namespace RevitTools.PanelRooms.RoomArea
 {
+    /// <summary>
+    /// Runs the opening selection of the room list in Revit's API context.
+    /// </summary>
+    public class SelectOpeningsHandler : IExternalEventHandler
+    {
+        private readonly RoomListForm Form;
+
+        public SelectOpeningsHandler(RoomListForm form)
+        {
+            this.Form = form;
+        }
+
+        public Room Room { get; set; }
+
+        public void Execute(UIApplication app)
+        {
+            this.Form.SelectOpenings(this.Room);
+        }
+
+        public string GetName()
+        {
+            return Localization.PlochaMistnosti_SelectOpenings;
+        }
+    }
+
     public partial class RoomListForm : System.Windows.Forms.Form
     {
         /// <summary>
@@ -60,6 +85,10 @@ namespace RevitTools.PanelRooms.RoomArea
 
         public IntPtr activePaneHwnd;
 
+        private SelectOpeningsHandler openingsHandler;
+
+        private ExternalEvent openingsEvent;
+
         [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
         public static extern bool SetForegroundWindow([In] IntPtr hWnd);
 
@@ -80,6 +109,9 @@ namespace RevitTools.PanelRooms.RoomArea
             this.Document = this.UIDocument.Document;
             this.ActiveView = this.Document.ActiveView;
             this.asc = false;
+            // Created here, in the command, where Revit's API may be called.
+            this.openingsHandler = new SelectOpeningsHandler(this);
+            this.openingsEvent = ExternalEvent.Create(this.openingsHandler);
         }
 
         /// <summary>
@@ -212,9 +244,8 @@ namespace RevitTools.PanelRooms.RoomArea
         }
 
         /// <summary>
-        /// A double-clicked room gets the openings of its level's plan offered, named by the text
-        /// notes of the active view beside them; the chosen ones are stored on the room and its area is calculated
-        /// net of them.
+        /// A double-clicked room gets its openings offered through an external event, since this
+        /// modeless form runs outside Revit's API context.
         /// </summary>
         private void dg_Rooms_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -223,7 +254,17 @@ namespace RevitTools.PanelRooms.RoomArea
                 return;
             }
 
-            Room room = this.Document.GetElement(new ElementId(long.Parse(this.dg_Rooms.Rows[e.RowIndex].Cells[2].Value.ToString()))) as Room;
+            this.openingsHandler.Room = this.Document.GetElement(new ElementId(long.Parse(this.dg_Rooms.Rows[e.RowIndex].Cells[2].Value.ToString()))) as Room;
+            this.openingsEvent.Raise();
+        }
+
+        /// <summary>
+        /// Offers the openings of the room's level plan, named by the text notes of the active
+        /// view beside them; the chosen ones are stored on the room, its area is calculated net of
+        /// them and the list shows it.
+        /// </summary>
+        public void SelectOpenings(Room room)
+        {
             // The level's "План" parameter names its plan, as in RoomAreaUpdater.
             ElementId planId = this.Document.GetElement(room.LevelId).LookupParameter("План")?.AsElementId() ?? ElementId.InvalidElementId;
             SelectOpeningsForm form = new SelectOpeningsForm
@@ -240,10 +281,10 @@ namespace RevitTools.PanelRooms.RoomArea
                     RoomArea.StoreOpenings(room, form.vybranyotvor);
                 }
 
-                this.btn_Calculate.PerformClick();
+                this.btn_Calculate_Click(this, EventArgs.Empty);
             };
             form.Prepare();
-            form.Show(this);
+            form.ShowDialog(this);
         }
 
         private void btn_Close_Click(object sender, EventArgs e)

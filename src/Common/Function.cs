@@ -11,7 +11,7 @@ namespace RevitTools.Common
         /// </summary>
         public static ImageSource GetIcon()
         {
-            return Helper.GetBitmapImage(Assembly.GetExecutingAssembly(), "RoomToFloor.png", ImageType.ByDefinition);
+            return Internal.Helper.GetBitmapImage(Assembly.GetExecutingAssembly(), "RoomToFloor.png", ImageType.ByDefinition);
         }
     }
 }

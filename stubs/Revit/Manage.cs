@@ -15,6 +15,7 @@ namespace Autodesk.Revit.DB
         PG_CONSTRAINTS = -5000119,
         PG_GEOMETRY = -5000101,
         PG_IDENTITY_DATA = -5000100,
+        PG_MECHANICAL_AIRFLOW = -5000212,
     }
 
     /// <summary>A spec or group identifier; equal when the type ids are.</summary>
@@ -34,7 +35,12 @@ namespace Autodesk.Revit.DB
         public BuiltInParameterGroup ParameterGroup { get; set; } = BuiltInParameterGroup.PG_DATA;
         public ForgeTypeId GetDataType() => dataType;
         /// <summary>Stand-in only: the definition's data type.</summary>
-        public void SetDataType(ForgeTypeId type) { dataType = type; }
+        public void SetDataType(ForgeTypeId type)
+        {
+            dataType = type;
+            if (ParameterTypeOf(type) != ParameterType.Invalid)
+                ParameterType = ParameterTypeOf(type);
+        }
     }
 
     public partial class InternalDefinition : Definition
@@ -165,8 +171,19 @@ namespace Autodesk.Revit.DB
                 internalDefinition.Id = element.Id;
             }
             entries.Add(new KeyValuePair<Definition, Binding>(internalDefinition, item));
-            Document?.AddBoundParameters(internalDefinition, item as ElementBinding);
+            AddToElements(internalDefinition, item);
             return true;
+        }
+
+        /// <summary>The elements of the binding's categories carry the parameter (text, integer or number, by its data type).</summary>
+        void AddToElements(Definition definition, Binding item)
+        {
+            var categories = (item as ElementBinding)?.Categories;
+            if (Document == null || categories == null)
+                return;
+            var storage = definition.StorageType;
+            foreach (var element in Document.Elements.Where(e => e.Category != null && categories.Contains(e.Category) && e.LookupParameter(definition.Name) == null).ToList())
+                element.AddParameter(new Parameter(definition, storage));
         }
 
         public bool Insert(Definition key, Binding item) => Insert(key, item, key.ParameterGroup);
@@ -179,6 +196,7 @@ namespace Autodesk.Revit.DB
                 return false;
             entries[index].Key.ParameterGroup = parameterGroup;
             entries[index] = new KeyValuePair<Definition, Binding>(entries[index].Key, item);
+            AddToElements(entries[index].Key, item);
             return true;
         }
 
@@ -285,7 +303,14 @@ namespace Autodesk.Revit.DB
         public DocumentSettings Settings { get; } = new DocumentSettings();
         public ProjectInfo ProjectInformation => Elements.OfType<ProjectInfo>().FirstOrDefault();
         public bool IsFamilyDocument { get; set; }
-        public ApplicationServices.Application Application { get; set; } = new ApplicationServices.Application();
+        ApplicationServices.Application application;
+
+        /// <summary>The application the document is open in; it lists the document among its documents.</summary>
+        public ApplicationServices.Application Application
+        {
+            get { if (application == null) Application = new ApplicationServices.Application(); return application; }
+            set { application = value; application?.Documents.Insert(this); }
+        }
 
         /// <summary>Removes the element; a parameter element takes its binding with it.</summary>
         public ICollection<ElementId> Delete(ElementId id)
@@ -468,7 +493,7 @@ namespace Autodesk.Revit.DB
                 throw new Exceptions.InvalidOperationException("The family already has a parameter of this name.");
             var familyDefinition = new InternalDefinition(definition.Name) { ParameterGroup = parameterGroup };
             familyDefinition.SetDataType(definition.GetDataType());
-            var storage = definition.GetDataType().TypeId == "TEXT" ? StorageType.String : StorageType.Double;
+            var storage = definition.StorageType;
             return AddParameter(new FamilyParameter(familyDefinition, storage, isInstance, definition.GUID));
         }
 
@@ -515,8 +540,12 @@ namespace Autodesk.Revit.DB
         public string PathName { get; set; } = "";
         public int SaveCount { get; private set; }
         public void Regenerate() { }
-        /// <summary>Stand-in: counts the saves; the model is not written to disk.</summary>
-        public void Save() { SaveCount++; }
+        /// <summary>Stand-in: tells the application (DocumentSaving) and counts the saves; the model is not written to disk.</summary>
+        public void Save()
+        {
+            Application.RaiseDocumentSaving(new Events.DocumentSavingEventArgs(this));
+            SaveCount++;
+        }
     }
 
     public partial class ExternalDefinition

@@ -11,7 +11,13 @@ namespace Autodesk.Revit.DB
         readonly Dictionary<Guid, Entity> entities = new Dictionary<Guid, Entity>();
 
         public string UniqueId { get; } = Guid.NewGuid().ToString();
-        public Location Location { get; set; }
+        Location location;
+
+        public Location Location
+        {
+            get => location;
+            set { location = value; if (value is LocationCurve curve) curve.Owner = this; }
+        }
 
         /// <summary>Stand-in only: the element's extent in model coordinates (null: none).</summary>
         public BoundingBoxXYZ BoundingBox { get; set; }
@@ -45,9 +51,17 @@ namespace Autodesk.Revit.DB
         public XYZ Point { get; set; }
     }
 
+    /// <summary>Setting the curve of an MEP curve moves its end connectors with it.</summary>
     public partial class LocationCurve : Location
     {
-        public Curve Curve { get; set; }
+        Curve curve;
+        internal Element Owner { get; set; }
+
+        public Curve Curve
+        {
+            get => curve;
+            set { var old = curve; curve = value; if (old != null) (Owner as MEPCurve)?.MoveEnds(old, value); }
+        }
     }
 
     public partial class Curve
@@ -117,8 +131,6 @@ namespace Autodesk.Revit.DB
             IsSectionBoxActive = true;
         }
     }
-
-    public partial class ForgeTypeId { }
 
     public static partial class UnitTypeId
     {

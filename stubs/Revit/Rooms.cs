@@ -11,9 +11,6 @@ namespace Autodesk.Revit.DB
     public partial class XYZ
     {
         public XYZ Subtract(XYZ other) => this - other;
-        public double DotProduct(XYZ other) => X * other.X + Y * other.Y + Z * other.Z;
-        public XYZ CrossProduct(XYZ o) => new XYZ(Y * o.Z - Z * o.Y, Z * o.X - X * o.Z, X * o.Y - Y * o.X);
-        public double AngleTo(XYZ other) => Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(other) / (GetLength() * other.GetLength()))));
         public static XYZ operator /(XYZ a, double d) => new XYZ(a.X / d, a.Y / d, a.Z / d);
     }
 
@@ -106,7 +103,6 @@ namespace Autodesk.Revit.DB
 
     public partial class Reference
     {
-        public Reference(Element element) : this(element.Id) { }
         /// <summary>Stand-in only: the face the reference points at.</summary>
         public GeometryObject GeometryObject { get; set; }
     }
@@ -130,11 +126,6 @@ namespace Autodesk.Revit.DB
 
     public partial class Element
     {
-        protected ElementId typeId = ElementId.InvalidElementId;
-        public ElementId GetTypeId() => typeId;
-        /// <summary>Stand-in only: sets the element's type.</summary>
-        public void SetTypeId(ElementId id) => typeId = id;
-
         public GeometryObject GetGeometryObjectFromReference(Reference reference) => reference.GeometryObject;
     }
 
@@ -147,14 +138,6 @@ namespace Autodesk.Revit.DB
         public ElementId GetDefaultElementTypeId(ElementTypeGroup group) =>
             Elements.OfType<ViewFamilyType>().FirstOrDefault(t => t.ViewFamily == ViewFamily.ThreeDimensional)?.Id ?? ElementId.InvalidElementId;
 
-        /// <summary>Binding a parameter gives the elements of the binding's categories that parameter.</summary>
-        internal void AddBoundParameters(Definition definition, ElementBinding binding)
-        {
-            if (binding == null)
-                return;
-            foreach (var element in Elements.Where(e => e.Category != null && binding.Categories.Contains(e.Category)).ToList())
-                element.AddParameter(new Parameter(definition, definition.StorageType));
-        }
     }
 
     public partial class LogicalOrFilter
@@ -232,7 +215,7 @@ namespace Autodesk.Revit.DB
         {
             document.CheckModifiable();
             var floor = document.AddElement(new Floor { Profile = profile, LevelId = levelId, Category = new Category(BuiltInCategory.OST_Floors, "Floors") });
-            floor.typeId = floorTypeId;
+            floor.TypeId = floorTypeId;
             floor.AddParameter(new Parameter(new Definition("Height Offset From Level", BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM), StorageType.Double, 0.0));
             floor.AddParameter(new Parameter(new Definition("Comments", BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS), StorageType.String, ""));
             floor.AddParameter(new Parameter(new Definition("Mark", BuiltInParameter.ALL_MODEL_MARK), StorageType.String, ""));
@@ -266,11 +249,6 @@ namespace Autodesk.Revit.DB
 
     /// <summary>Not in Revit's public API, but named by the opening dialog: a soffit host.</summary>
     public partial class Soffit : HostObject { }
-
-    public partial class CurveElement : Element
-    {
-        public Curve GeometryCurve { get; set; }
-    }
 
     public partial class ModelCurve : CurveElement
     {
@@ -337,45 +315,40 @@ namespace Autodesk.Revit.DB
 
     public enum ElementTypeGroup { ViewType3D = 16 }
 
-    public partial class View
-    {
-        public bool IsTemplate { get; set; }
-    }
-
     public partial class View3D
     {
         public static View3D CreateIsometric(Document document, ElementId viewFamilyTypeId)
         {
             document.CheckModifiable();
             var view = document.AddElement(new View3D { ViewType = ViewType.ThreeD, ViewDirection = new XYZ(-1, 1, -1).Normalize() });
-            view.SetTypeId(viewFamilyTypeId);
+            view.TypeId = viewFamilyTypeId;
             return view;
         }
     }
 
-    public enum ParameterType { Invalid, Text, Integer, Number, Length, Area, Volume, Angle, YesNo }
-
     public partial class Definition
     {
-        /// <summary>The parameter type its data type names (a spec such as "autodesk.spec.aec:number-2.0.0").</summary>
-        public ParameterType ParameterType
+        /// <summary>The parameter type a shared parameter file's data type names (TEXT, INTEGER, YESNO, NUMBER, LENGTH...); Invalid for another.</summary>
+        internal static ParameterType ParameterTypeOf(ForgeTypeId dataType)
+        {
+            string type = (dataType?.TypeId ?? "").ToLowerInvariant();
+            var names = new[] { ("text", ParameterType.Text), ("yesno", ParameterType.YesNo), ("int", ParameterType.Integer), ("length", ParameterType.Length),
+                ("area", ParameterType.Area), ("volume", ParameterType.Volume), ("angle", ParameterType.Angle), ("number", ParameterType.Number) };
+            return names.Where(n => type.Contains(n.Item1)).Select(n => n.Item2).DefaultIfEmpty(ParameterType.Invalid).First();
+        }
+
+        /// <summary>How the values of a parameter of this data type are stored: text, integers or numbers.</summary>
+        internal StorageType StorageType
         {
             get
             {
-                string type = (GetDataType()?.TypeId ?? "").ToLowerInvariant();
-                var names = new[] { ("string", ParameterType.Text), ("bool", ParameterType.YesNo), ("int", ParameterType.Integer), ("length", ParameterType.Length),
-                    ("area", ParameterType.Area), ("volume", ParameterType.Volume), ("angle", ParameterType.Angle), ("number", ParameterType.Number) };
-                return names.Where(n => type.Contains(n.Item1)).Select(n => n.Item2).DefaultIfEmpty(ParameterType.Invalid).First();
+                var type = ParameterTypeOf(GetDataType());
+                return type == ParameterType.Text ? StorageType.String
+                    : type == ParameterType.Integer || type == ParameterType.YesNo ? StorageType.Integer
+                    : StorageType.Double;
             }
         }
-
-        internal StorageType StorageType =>
-            ParameterType == ParameterType.Text ? StorageType.String
-            : ParameterType == ParameterType.Integer || ParameterType == ParameterType.YesNo ? StorageType.Integer
-            : StorageType.Double;
     }
-
-    public enum UnitType { UT_Undefined = -2, UT_Custom = -1, UT_Length = 0, UT_Area = 1 }
 
     public static partial class UnitTypeId
     {
@@ -431,15 +404,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public FieldBuilder SetUnitType(UnitType unitType) => this;
     }
 
-    public partial class SchemaBuilder
-    {
-        public FieldBuilder AddSimpleField(string name, Type type)
-        {
-            schema.fields.Add(new Field(name, type));
-            return new FieldBuilder();
-        }
-    }
-
     public partial class Entity
     {
         public void Set<T>(string fieldName, T value, ForgeTypeId unitTypeId) => Set(fieldName, value);
@@ -477,23 +441,6 @@ namespace Autodesk.Revit.UI
         internal UIView(ElementId viewId) { ViewId = viewId; }
         public ElementId ViewId { get; }
         public void ZoomToFit() { }
-    }
-}
-
-namespace Autodesk.Revit.UI.Selection
-{
-    using Autodesk.Revit.DB;
-
-    public interface ISelectionFilter
-    {
-        bool AllowElement(Element elem);
-        bool AllowReference(Reference reference, XYZ position);
-    }
-
-    public partial class Selection
-    {
-        /// <summary>The elements a test set to pick; it sets only those the filter allows.</summary>
-        public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter filter, string statusPrompt) => PickObjects(objectType, statusPrompt);
     }
 }
 

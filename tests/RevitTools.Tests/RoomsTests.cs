@@ -179,7 +179,7 @@ namespace RevitTools.Tests
         static RoomsModel WithSharedParameter()
         {
             var model = new RoomsModel();
-            model.SharedParameter("Reportované parametry", "RF_IsRoomFloor", "autodesk.spec:spec.int64-2.0.0");
+            model.SharedParameter("Reportované parametry", "RF_IsRoomFloor", "YESNO");
             return model;
         }
 
@@ -302,7 +302,7 @@ namespace RevitTools.Tests
             model.Document.AddElement(new Floor { Category = new Category(BuiltInCategory.OST_Floors, "Floors"), BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, 0, 3), Max = new XYZ(10, 3, 3.5) } });
             if (withSharedFile)
             {
-                model.SharedParameter("RevitTools", PanelRooms.RoomHeight.Localization.DefaultParameterName, "autodesk.spec.aec:number-2.0.0");
+                model.SharedParameter("RevitTools", PanelRooms.RoomHeight.Localization.DefaultParameterName, "NUMBER");
             }
             PanelRooms.RoomHeight.Service.UIDocument = model.App.ActiveUIDocument;
             PanelRooms.RoomHeight.Service.Document = model.Document;

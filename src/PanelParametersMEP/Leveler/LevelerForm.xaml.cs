@@ -27,22 +27,18 @@ namespace RevitTools.PanelParametersMEP.Leveler
         
         
         /// <summary>
-        /// Show is modeless, so this returns while the window is still open.
+        /// Shows the dialog; true when it closed with OK.
         /// </summary>
-        public void SetupForm()
+        public bool? SetupForm()
         {
             this.DataContext = VM_Form;
 
-            this.Show();
+            return this.ShowDialog();
         }
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-
-
-
-
-            Close();
+            DialogResult = true;
         }
 
         private void btnStorno_Click(object sender, RoutedEventArgs e)
@@ -50,11 +46,17 @@ namespace RevitTools.PanelParametersMEP.Leveler
             Close();
         }
 
+        /// <summary>
+        /// True when the dialog closed for the user to pick elements in the view.
+        /// </summary>
+        public bool IsSelectingFromView;
+
+        /// <summary>
+        /// Closes the dialog so that the user can pick in the view; Service opens it again.
+        /// </summary>
         private void btnSelectFromView_Click(object sender, RoutedEventArgs e)
         {
-
-
-
+            IsSelectingFromView = true;
             Close();
         }
     }

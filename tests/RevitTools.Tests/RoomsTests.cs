@@ -96,7 +96,14 @@ namespace RevitTools.Tests
             // The second room grows by 6 ft²; the first is touched but keeps its area.
             model.Second.Boundary[0] = RoomsModel.Loop(4, 0, 12, 3).Select(c => new BoundarySegment(c, ElementId.InvalidElementId)).ToList();
 
-            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { model.First.Id, model.Second.Id });
+            try
+            {
+                UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { model.First.Id, model.Second.Id });
+            }
+            finally
+            {
+                UpdaterRegistry.UnregisterUpdater(new RoomAreaUpdater(model.App.ActiveAddInId).GetUpdaterId());
+            }
 
             Assert.Equal(12 - 0.5, RoomDataHandler.ReadRoomArea(model.First), 9);
             // The opening lies outside the second room, so nothing is taken off it.

@@ -34,9 +34,9 @@ namespace RevitTools.PanelRooms.RoomArea
                     // Stored area before recalculation. ReadRoomArea yields 0 when no entity is
                     // found.
                     double num = RoomDataHandler.ReadRoomArea(element);
-                    // Needs the active view to have a level, since that level's elevation is
-                    // passed in.
-                    RoomArea.FoundRoomArea(element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve, region, element.Document.ActiveView.GenLevel.Elevation, element.Document, element as Room);
+                    // The active view's level elevation is passed in; a view without a level (a 3D
+                    // view, a sheet) passes the room's own level.
+                    RoomArea.FoundRoomArea(element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve, region, ((element.Document.ActiveView?.GenLevel ?? element.Document.GetElement(element.LevelId)) as Level)?.Elevation ?? 0.0, element.Document, element as Room);
                     // Only a room whose area was calculated has a model line to lose.
                     if (RoomDataHandler.ReadModelCurve(element) != null && element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) == null)
                     {

@@ -66,7 +66,7 @@ namespace RevitTools.PanelRooms
         /// </summary>
         public static FeatureData RoomHeight = new FeatureData
         {
-            ID = 96,
+            ID = 98,
             Name = "RoomHeight",
             Text = Internal.Buttons.Localization.BtnRoomHeight,
             ToolTip = global::RevitTools.PanelRooms.RoomHeight.Localization.ToolTitle,

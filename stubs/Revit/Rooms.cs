@@ -8,12 +8,6 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class XYZ
-    {
-        public XYZ Subtract(XYZ other) => this - other;
-        public static XYZ operator /(XYZ a, double d) => new XYZ(a.X / d, a.Y / d, a.Z / d);
-    }
-
     public partial class Transform
     {
         public static Transform CreateTranslation(XYZ vector) { var t = Identity; t.Origin = vector; return t; }
@@ -27,8 +21,6 @@ namespace Autodesk.Revit.DB
             t.Origin = point - t.OfVector(point);
             return t;
         }
-
-        public static Transform CreateRotation(XYZ axis, double angle) => CreateRotationAtPoint(axis, angle, XYZ.Zero);
     }
 
     public enum SetComparisonResult { LeftEmpty = 2, RightEmpty = 4, BothEmpty = 6, Disjoint = 8, Overlap = 16, Subset = 32, Superset = 64, Equal = 128 }
@@ -147,20 +139,11 @@ namespace Autodesk.Revit.DB
 
     public enum FindReferenceTarget { Element, Mesh, Edge, Curve, Face, All }
 
-    public partial class ReferenceWithContext
-    {
-        readonly Reference reference;
-        internal ReferenceWithContext(Reference reference, double proximity) { this.reference = reference; Proximity = proximity; }
-        public double Proximity { get; }
-        public Reference GetReference() => reference;
-    }
-
-    /// <summary>Casts rays against the bounding boxes of the elements the filter passes and the view shows.</summary>
+    /// <summary>With a filter: casts rays against the bounding boxes of the elements it passes and the view shows.</summary>
     public partial class ReferenceIntersector
     {
         readonly ElementFilter filter;
-        readonly View3D view;
-        public ReferenceIntersector(ElementFilter filter, FindReferenceTarget target, View3D view) { this.filter = filter; this.view = view; }
+        public ReferenceIntersector(ElementFilter filter, FindReferenceTarget target, View3D view) : this(view) { this.filter = filter; }
 
         public IList<ReferenceWithContext> Find(XYZ origin, XYZ direction)
         {
@@ -185,8 +168,6 @@ namespace Autodesk.Revit.DB
             }
             return hits.OrderBy(h => h.Proximity).ToList();
         }
-
-        public ReferenceWithContext FindNearest(XYZ origin, XYZ direction) => Find(origin, direction).FirstOrDefault();
     }
 
     public partial class Instance
@@ -352,9 +333,6 @@ namespace Autodesk.Revit.DB
 
     public static partial class UnitTypeId
     {
-        public static ForgeTypeId Meters { get; } = new ForgeTypeId("autodesk.unit.unit:meters-1.0.1");
-        public static ForgeTypeId Centimeters { get; } = new ForgeTypeId("autodesk.unit.unit:centimeters-1.0.1");
-        public static ForgeTypeId Millimeters { get; } = new ForgeTypeId("autodesk.unit.unit:millimeters-1.0.1");
         public static ForgeTypeId SquareMeters { get; } = new ForgeTypeId("autodesk.unit.unit:squareMeters-1.0.1");
     }
 
@@ -407,7 +385,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     public partial class Entity
     {
         public void Set<T>(string fieldName, T value, ForgeTypeId unitTypeId) => Set(fieldName, value);
-        public T Get<T>(Field field) => Get<T>(field.FieldName, null);
     }
 }
 

@@ -126,10 +126,6 @@ namespace Autodesk.Revit.DB
         internal readonly List<Tuple<ElementId, ElementId>> Joins = new List<Tuple<ElementId, ElementId>>();
 
         public Element GetElement(Reference reference) => GetElement(reference?.ElementId);
-
-        public ElementId GetDefaultElementTypeId(ElementTypeGroup group) =>
-            Elements.OfType<ViewFamilyType>().FirstOrDefault(t => t.ViewFamily == ViewFamily.ThreeDimensional)?.Id ?? ElementId.InvalidElementId;
-
     }
 
     public partial class LogicalOrFilter
@@ -236,14 +232,6 @@ namespace Autodesk.Revit.DB
         public SketchPlane SketchPlane { get; set; }
     }
 
-    public partial class TextNote : Element
-    {
-        public XYZ Coord { get; set; }
-        public string Text { get; set; }
-    }
-
-    public partial class TextNoteType : ElementType { }
-
     public static partial class JoinGeometryUtils
     {
         public static void JoinGeometry(Document document, Element first, Element second)
@@ -293,8 +281,6 @@ namespace Autodesk.Revit.DB
             return inside;
         }
     }
-
-    public enum ElementTypeGroup { ViewType3D = 16 }
 
     public partial class View3D
     {

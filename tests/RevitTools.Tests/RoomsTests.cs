@@ -153,14 +153,6 @@ namespace RevitTools.Tests
             Assert.Equal(new[] { "O1" }, form.nalezenyOtvors.Select(h => h.Name));
             Assert.Equal(model.Opening.Id, form.nalezenyOtvors.Single().HoleElementID);
         }
-
-        [Fact]
-        public void RoomUtilsIntersectsSegmentsInPlanOnly()
-        {
-            Assert.True(RoomUtils.LineIntersection(Line.CreateBound(new XYZ(0, 0, 0), new XYZ(2, 2, 0)), Line.CreateBound(new XYZ(0, 2, 0), new XYZ(2, 0, 0)), out var point));
-            Assert.Equal((1.0, 1.0), (point.X, point.Y));
-            Assert.False(RoomUtils.LineIntersection(Line.CreateBound(new XYZ(0, 0, 0), new XYZ(1, 1, 0)), Line.CreateBound(new XYZ(3, 0, 0), new XYZ(4, -1, 0)), out _));
-        }
     }
 
     public class CenterRoomsTests

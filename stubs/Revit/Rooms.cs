@@ -124,8 +124,6 @@ namespace Autodesk.Revit.DB
     public partial class Document
     {
         internal readonly List<Tuple<ElementId, ElementId>> Joins = new List<Tuple<ElementId, ElementId>>();
-
-        public Element GetElement(Reference reference) => GetElement(reference?.ElementId);
     }
 
     public partial class LogicalOrFilter
@@ -366,11 +364,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     public partial class FieldBuilder
     {
         public FieldBuilder SetUnitType(UnitType unitType) => this;
-    }
-
-    public partial class Entity
-    {
-        public void Set<T>(string fieldName, T value, ForgeTypeId unitTypeId) => Set(fieldName, value);
     }
 }
 

@@ -6,7 +6,7 @@ namespace RevitTools
     /// The running add-in as its tools reach it: the application of the current command and the
     /// tools' settings.
     /// </summary>
-    public class App
+    public partial class App
     {
         public static App thisApp { get; } = new App();
 

@@ -99,13 +99,6 @@ namespace Autodesk.Revit.DB
         public GeometryObject GeometryObject { get; set; }
     }
 
-    public partial class ReferenceArray : IEnumerable
-    {
-        readonly List<Reference> items = new List<Reference>();
-        public void Append(Reference reference) => items.Add(reference);
-        public IEnumerator GetEnumerator() => items.GetEnumerator();
-    }
-
     public partial class Location
     {
         public virtual bool Move(XYZ translation) => false;
@@ -217,7 +210,6 @@ namespace Autodesk.Revit.DB
 
     public partial class FloorType : HostObjAttributes
     {
-        public string FamilyName { get; set; } = "Floor";
         /// <summary>Stand-in only: the thickness of the type's layers.</summary>
         public double Thickness { get; set; }
     }
@@ -388,7 +380,6 @@ namespace Autodesk.Revit.UI
     public partial class UIDocument
     {
         public UIApplication Application => new UIApplication(Document);
-        public void RefreshActiveView() { }
         public IList<UIView> GetOpenUIViews() => Document.ActiveView == null ? new List<UIView>() : new List<UIView> { new UIView(Document.ActiveView.Id) };
     }
 

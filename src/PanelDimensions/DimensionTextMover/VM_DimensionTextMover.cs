@@ -18,6 +18,8 @@ public class VM_DimensionTextMover : DataContext
     private Document Document;
     public Selection Selection;
     public DimensionManager DimensionManager;
+    public DimensionTextMoverForm Form;
+    public Properties Properties;
 
     public ControlsManager ControlsManager
     {
@@ -45,6 +47,11 @@ public class VM_DimensionTextMover : DataContext
         set
         {
             this.Properties.AllDimensionsInView = value;
+            if (value)
+            {
+                this.Properties.SetDimensions(this.Document);
+                this.RefreshConfirm();
+            }
             this.OnPropertyChanged(nameof(this.AllDimensionsInView));
         }
     }
@@ -60,6 +67,11 @@ public class VM_DimensionTextMover : DataContext
         set
         {
             this.Properties.OnlySelectedDimensions = value;
+            if (value)
+            {
+                this.Properties.SetDimensions(this.Selection);
+                this.RefreshConfirm();
+            }
             this.OnPropertyChanged(nameof(this.OnlySelectedDimensions));
         }
     }
@@ -182,6 +194,27 @@ public class VM_DimensionTextMover : DataContext
             LeaderValue = this.GetLeaderValue(),
             MoveOnLine = this.GetMoveOnLine()
         };
+
+        // The selected dimensions when there are any, otherwise all of the view; the text goes on the line when
+        // the settings say so, otherwise outside.
+        this.Properties.SetDimensions(this.Selection);
+        this.Properties.OnlySelectedDimensions = this.Properties.Dimensions.Count > 0;
+        this.Properties.AllDimensionsInView = !this.Properties.OnlySelectedDimensions;
+        if (this.Properties.AllDimensionsInView)
+            this.Properties.SetDimensions(this.Document);
+        this.Properties.MoveOnDimension = this.Properties.MoveOnLine;
+        this.Properties.MoveOutsideDimension = !this.Properties.MoveOnLine;
+
+        this.DimensionManager.Properties = this.Properties;
+    }
+
+    /// <summary>
+    /// A value of the tools' settings file, or the default when it holds none.
+    /// </summary>
+    private string ReadINI(string section, string key, string defaultValue)
+    {
+        string value = SettingsIni.GetIni(section, key);
+        return value == string.Empty ? defaultValue : value;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

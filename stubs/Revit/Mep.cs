@@ -92,7 +92,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public enum UnitType { UT_Undefined = -2, UT_Length = 0, UT_PipeSize = 33 }
+    public enum UnitType { UT_Undefined = -2, UT_Length = 0, UT_Area = 1, UT_PipeSize = 33 }
 
     public partial class FormatOptions
     {

@@ -206,9 +206,7 @@ namespace Autodesk.Revit.DB
         public static View3D CreateIsometric(Document document, ElementId viewFamilyTypeId)
         {
             document.CheckModifiable();
-            if (!(document.GetElement(viewFamilyTypeId) is ViewFamilyType type) || type.ViewFamily != ViewFamily.ThreeDimensional)
-                throw new Exceptions.ArgumentException("The type is no 3D view family type.");
-            return document.AddElement(new View3D { ViewType = ViewType.ThreeD, Name = "{3D}" });
+            return document.AddElement(new View3D { ViewType = ViewType.ThreeD, Name = "{3D}", ViewDirection = new XYZ(-1, 1, -1).Normalize(), TypeId = viewFamilyTypeId });
         }
     }
 

@@ -255,9 +255,9 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     {
         readonly Schema schema;
         public SchemaBuilder(Guid guid) { schema = new Schema(guid); }
-        public void SetSchemaName(string name) => schema.SchemaName = name;
-        public void SetReadAccessLevel(AccessLevel level) { }
-        public void SetWriteAccessLevel(AccessLevel level) { }
+        public SchemaBuilder SetSchemaName(string name) { schema.SchemaName = name; return this; }
+        public SchemaBuilder SetReadAccessLevel(AccessLevel level) => this;
+        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) => this;
         public void SetVendorId(string vendorId) { }
         public void SetApplicationGUID(Guid guid) { }
 

@@ -34,10 +34,11 @@ namespace RevitTools.PanelRooms.RoomArea
                     // Stored area before recalculation. ReadRoomArea yields 0 when no entity is
                     // found.
                     double num = RoomDataHandler.ReadRoomArea(element);
-                    // Needs the active view to have a level, since that level's elevation is
-                    // passed in.
-                    RoomArea.FoundRoomArea(element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve, region, element.Document.ActiveView.GenLevel.Elevation, element.Document, element as Room);
-                    if ((element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve).Document.GetElement(RoomDataHandler.ReadModelCurve(element)) == null)
+                    // The active view's level elevation is passed in; a view without a level (a 3D
+                    // view, a sheet) passes the room's own level.
+                    RoomArea.FoundRoomArea(element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve, region, ((element.Document.ActiveView?.GenLevel ?? element.Document.GetElement(element.LevelId)) as Level)?.Elevation ?? 0.0, element.Document, element as Room);
+                    // Only a room whose area was calculated has a model line to lose.
+                    if (RoomDataHandler.ReadModelCurve(element) != null && element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) == null)
                     {
                         TaskDialog.Show("Вы удалили модельную линию!", "Восстановите модельную линию или удалите помещение вручную!");
                     }
@@ -46,7 +47,7 @@ namespace RevitTools.PanelRooms.RoomArea
                         double num2 = RoomDataHandler.ReadRoomArea(element);
                         if (num == num2)
                         {
-                            return;
+                            continue;
                         }
                         // A non-positive earlier value means no area had been stored for the room.
                         if (num <= 0.0)
@@ -59,9 +60,10 @@ namespace RevitTools.PanelRooms.RoomArea
                 {
                     HoleTile holeTile = new HoleTile();
                     Document document = data.GetDocument();
-                    // The element's level must carry a "План" element-id parameter. Only openings
+                    // The element's level names its plan in a "План" element-id parameter (without
+                    // it no openings are found). Only openings
                     // with at least one of their four corners on the host face are kept.
-                    foreach (KeyValuePair<ElementId, FoundHole> item in (from i in WorkPlaneHoleArea.FoundWorkPlaneHoleArea(element.Document.GetElement(data.GetDocument().GetElement(elementId).LevelId).LookupParameter("План").AsElementId(), data.GetDocument())
+                    foreach (KeyValuePair<ElementId, FoundHole> item in (from i in WorkPlaneHoleArea.FoundWorkPlaneHoleArea(element.Document.GetElement(data.GetDocument().GetElement(elementId).LevelId)?.LookupParameter("План")?.AsElementId(), data.GetDocument())
                                                                          where RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point1) || RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point2) || RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point3) || RoomAreaUpdater.LiesOnHostFace(data.GetDocument().GetElement(elementId), i.Value.Point4)
                                                                          select i).ToDictionary((KeyValuePair<ElementId, FoundHole> i) => i.Key, (KeyValuePair<ElementId, FoundHole> i) => i.Value))
                     {
@@ -72,7 +74,7 @@ namespace RevitTools.PanelRooms.RoomArea
                         double num4 = WorkPlaneHoleArea.ReadHoleArea(document.GetElement(item.Key).LookupParameter("Рабочие отверстия_Площадь Родителя"));
                         if (num3 == num4)
                         {
-                            return;
+                            continue;
                         }
                         if (num3 <= 0.0)
                         {
@@ -101,6 +103,23 @@ namespace RevitTools.PanelRooms.RoomArea
             }
             IntersectionResult projection = face.Project(point);
             return projection != null && projection.Distance < 1E-06;
+        }
+
+        /// <summary>
+        /// Registers the updater once per session, triggered by changes of rooms and of family
+        /// instances (the openings and their hosts).
+        /// </summary>
+        public static void Register(AddInId addInId)
+        {
+            RoomAreaUpdater updater = new RoomAreaUpdater(addInId);
+            if (UpdaterRegistry.IsUpdaterRegistered(updater.GetUpdaterId()))
+            {
+                return;
+            }
+
+            UpdaterRegistry.RegisterUpdater(updater);
+            UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), new ElementCategoryFilter(BuiltInCategory.OST_Rooms), Element.GetChangeTypeAny());
+            UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), new ElementClassFilter(typeof(FamilyInstance)), Element.GetChangeTypeAny());
         }
 
         public string GetAdditionalInformation()

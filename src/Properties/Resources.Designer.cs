@@ -37,5 +37,23 @@ namespace RevitTools.Properties {
         public static string use {
             get { return ResourceManager.GetString("use", resourceCulture); }
         }
+
+        /// <summary>
+        ///   The images of the type legend's buttons: blank placeholders embedded in the icon folder.
+        /// </summary>
+        public static global::System.Drawing.Bitmap ButtonUpV2 => GetIcon("ButtonUpV2");
+
+        public static global::System.Drawing.Bitmap ButtonDownV2 => GetIcon("ButtonDownV2");
+
+        public static global::System.Drawing.Bitmap ButtonRightV2 => GetIcon("ButtonRightV2");
+
+        public static global::System.Drawing.Bitmap ButtonLeftV2 => GetIcon("ButtonLeftV2");
+
+        internal static global::System.Drawing.Bitmap GetIcon(string name) {
+            var assembly = typeof(Resources).Assembly;
+            using (var stream = assembly.GetManifestResourceStream("RevitTools.Icons." + name + ".png"))
+            using (var image = new global::System.Drawing.Bitmap(stream))
+                return new global::System.Drawing.Bitmap(image);
+        }
     }
 }

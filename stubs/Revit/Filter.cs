@@ -22,7 +22,7 @@ namespace Autodesk.Revit.DB
             var view = (View)document.GetElement(viewId);
             elements = view is ViewSchedule schedule
                 ? schedule.ScheduledElements().ToList()
-                : elements.Where(e => e.Id != viewId && !view.IsHidden(e.Id));
+                : elements.Where(e => e.Id != viewId && !view.IsHidden(e.Id) && (e.OwnerViewId == ElementId.InvalidElementId || e.OwnerViewId == viewId));
         }
 
         public FilteredElementCollector WherePasses(ElementFilter filter) { elements = elements.Where(filter.PassesFilter); return this; }

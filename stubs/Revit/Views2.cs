@@ -106,6 +106,8 @@ namespace Autodesk.Revit.DB
             var number = 1;
             while (names.Contains($"{Name} Copy {number}")) number++;
             copy.Name = $"{Name} Copy {number}";
+            foreach (var parameter in Parameters)
+                copy.AddParameter(parameter.Clone());
             if (option == ViewDuplicateOption.AsDependent)
                 copy.primaryViewId = Id;
             Document.AddElement(copy);

@@ -5,7 +5,6 @@ using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
-using RevitTools.Dialogs;
 
 namespace RevitTools.PanelLegends.TypeLegend;
 

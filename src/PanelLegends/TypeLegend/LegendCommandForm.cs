@@ -1,4 +1,3 @@
-using Ixsato.Licence.UI.WPF;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -82,7 +81,7 @@ namespace RevitTools.PanelLegends.TypeLegend
         public List<TypeParameter> UnselectedParameters
         { get { return TypeParameters.Where(p => !p.Checked).ToList(); } }
 
-        private string typeCreatingName;
+        private string typeCreatingName = Localization.CaptionLegend;
 
         public TypeCategory SelectedTypeCategory
         { 
@@ -562,6 +561,7 @@ namespace RevitTools.PanelLegends.TypeLegend
 
         void mi_Options_Click(object sender, EventArgs e)
         {
+            new OptionsForm(this).ShowDialog(this);
             RaiseScheduleBuildingDataChanged();
         }
 
@@ -1473,8 +1473,8 @@ namespace RevitTools.PanelLegends.TypeLegend
                 result.get_Parameter(BuiltInParameter.LINE_COLOR).Set(255 << 16);
 
 
-                double textsizeft = Utils.Utils.Millimeter2Feet(textsizemm);
-                double leaderoffsetfeet = Utils.Utils.Millimeter2Feet(2);
+                double textsizeft = Utils.Millimeter2Feet(textsizemm);
+                double leaderoffsetfeet = Utils.Millimeter2Feet(2);
                 result.get_Parameter(BuiltInParameter.TEXT_SIZE).Set(textsizeft);
                 result.get_Parameter(BuiltInParameter.TEXT_FONT).Set(Core.TextNotetypeStandardFont);
                 result.get_Parameter(BuiltInParameter.LEADER_ARROWHEAD).Set(Core.ArrowheadStandardType.IntegerValue);
@@ -1538,7 +1538,7 @@ namespace RevitTools.PanelLegends.TypeLegend
 
                 // The ids are taken from SourceView, not from the ElementID argument. Both must
                 // refer to the same legend for the copy to match the duplicate.
-                CopyPasteAssistant.CopyPasteAssistentExtension.Handle(Document, ids.Select(el => el.Id).ToList(), 0);
+                CopyPasteAssistant.CopyPasteAssistentExtension.Handle(Document, ids.Select(el => el.Id).ToList(), 0, viewLegend);
 
                 // This query is enumerated only when the result is built, so the copied elements
                 // are already present in the new view.
@@ -2032,13 +2032,13 @@ namespace RevitTools.PanelLegends.TypeLegend
                 if (field != null)
                 {
                     field.ColumnHeading = tp.DisplayName;
-                    field.SheetColumnWidth = tp.Width;
+                    field.SheetColumnWidth = Utils.Millimeter2Feet(tp.Width);
                 }
                 else
                 {
                     ScheduleField new_field = schedule.Definition.AddField(tp.FieldType, tp.ParameterId);
                     new_field.ColumnHeading = tp.DisplayName;
-                    new_field.SheetColumnWidth = tp.Width;
+                    new_field.SheetColumnWidth = Utils.Millimeter2Feet(tp.Width);
                 }
             }
 

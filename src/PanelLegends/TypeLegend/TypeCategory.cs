@@ -1,149 +1,62 @@
-using System.Collections.Generic;
+using System;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using System.Xml;
-using Autodesk.Revit.DB;
 
 namespace RevitTools.PanelLegends.TypeLegend;
 /// <summary>
-/// One category choice for a legend, holding its title block link and the grouping and filter
-/// settings kept in the XML preferences.
+/// One category choice for a legend: the category's id and name, the type it is narrowed to
+/// (Subcategory) and the class of type parameters that gives the default columns
+/// (TypeParameterClass: Door, Window, Wall, Floor, Ceiling, Roof, Text...). Kept in the XML profile
+/// as a TypeCategory element.
 /// </summary>
 [LicenseProvider(typeof(ToolsLicenseProvider))]
 public class TypeCategory
 {
-	public string Name
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
+	public int CategoryID { get; set; }
 
-	public int ID
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
+	public string CategoryName { get; set; }
 
-	public int TitleBlockID
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
+	public string Subcategory { get; set; }
 
-	public bool Selected
+	public string TypeParameterClass { get; set; }
+
+	public string Name => CategoryName;
+
+	/// <summary>
+	/// The profile's element for this category, as the form writes it.
+	/// </summary>
+	public XmlNode GetXmlNode(XmlDocument doc)
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
+		XmlElement el_tc = doc.CreateElement("TypeCategory");
+		el_tc.SetAttribute("CategoryName", CategoryName);
+		el_tc.SetAttribute("CategoryID", CategoryID.ToString());
+		XmlElement el_tsc = doc.CreateElement("TypeSubcategory");
+		el_tsc.InnerText = Subcategory;
+		el_tc.AppendChild(el_tsc);
+		XmlElement el_tpclass = doc.CreateElement("TypeParameterClass");
+		el_tpclass.InnerText = TypeParameterClass;
+		el_tc.AppendChild(el_tpclass);
+		return el_tc;
 	}
 
 	/// <summary>
-	/// Kept as a string identifier rather than an int, unlike ID and TitleBlockID.
+	/// Reads the category from a profile's TypeCategory element; false when the node is not one.
 	/// </summary>
-	public string GroupByParameterID
+	public bool SetFromPreferences(XmlNode node)
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public string FilterByParameterID
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public bool UseGrouping
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public bool UseFiltering
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	/// <summary>
-	/// Uses the Revit ScheduleFilterType, while Update takes a ScheduleOperatorInfo for the same
-	/// setting.
-	/// </summary>
-	public ScheduleFilterType FilterOperator
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public string FilterValue
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	/// <summary>
-	/// Returns null as shown, so callers must handle a missing node.
-	/// </summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	public XmlNode GetXmlNode(XmlDocument doc, TypeCategory selected)
-	{
-		return null;
-	}
-
-	/// <summary>
-	/// Always reports true as written, whatever the document holds.
-	/// </summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	public bool SetFromPreferences(XmlDocument doc, TypeCategory selected)
-	{
+		if (node?.Attributes?["CategoryID"] == null || node.Attributes["CategoryName"] == null)
+			return false;
+		CategoryName = node.Attributes["CategoryName"].Value;
+		CategoryID = Convert.ToInt32(node.Attributes["CategoryID"].Value);
+		Subcategory = node.SelectSingleNode("TypeSubcategory")?.InnerText;
+		TypeParameterClass = node.SelectSingleNode("TypeParameterClass")?.InnerText;
 		return true;
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	public void UpdateXml(XmlDocument doc, TypeCategory selected)
-	{
-	}
-
-	/// <summary>
-	/// The optional updateObj defaults to false; callers must pass true explicitly when they want
-	/// that behaviour.
-	/// </summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	public void Update(XmlDocument doc, TypeCategory selected, TitleBlock block, List<TypeParameter> list, TypeParameter filterby, TypeParameter groupby, bool usegrouping, bool usefiltering, ScheduleOperatorInfo filteroperator, string filtervalue, bool updateObj = false)
-	{
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	public int GetTitleBlockID(XmlDocument doc)
-	{
-		// Returns 0 as written for every document.
-		return 0;
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public TypeCategory()
 	{
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	static TypeCategory()
 	{
 		// Checked before any category is built or read from preferences.

@@ -1,203 +1,95 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Xml;
+using Autodesk.Revit.DB;
 
 namespace RevitTools.PanelLegends.TypeLegend;
 /// <summary>
-/// The debugger shows Name, ID and Order together, which helps when checking column ordering.
+/// One parameter offered as a column of the legend's schedule: the parameter (ParameterId, Id,
+/// FieldType, StorageType), the category it was offered for, the column's header (DisplayName),
+/// the text of a note column (Value), its width in millimetres, its group text and whether it is
+/// ticked. UID is the parameter id as text, the grid's hidden ID column.
 /// </summary>
-[DebuggerDisplay("Name = {Name}, ID = {ID}, Order = {Order}")]
+[DebuggerDisplay("Name = {Name}, Id = {Id}, RowNumber = {RowNumber}")]
 [LicenseProvider(typeof(ToolsLicenseProvider))]
 public class TypeParameter
 {
+	public string Name { get; set; }
+
+	public int Id { get; set; }
+
+	public ElementId ParameterId { get; set; } = ElementId.InvalidElementId;
+
+	public string UID => ParameterId.IntegerValue.ToString();
+
+	public int CategoryID { get; set; }
+
+	public string CategoryName { get; set; }
+
+	public bool Checked { get; set; }
+
+	public string DisplayName { get; set; }
+
+	public string Value { get; set; }
+
+	public string DisplayValue { get; set; }
+
+	public double Width { get; set; }
+
+	public string Grouping { get; set; }
+
+	public string UserDefinedGrouping { get; set; }
+
+	public int RowNumber { get; set; }
+
+	public ScheduleFieldType FieldType { get; set; }
+
+	public StorageType StorageType { get; set; }
+
 	/// <summary>
-	/// Order and Checked have explicit backing fields, unlike the auto-properties around them.
+	/// The filter operators the parameter allows, by name (ScheduleOperatorInfo.ecsoperator).
 	/// </summary>
-	private int order;
+	public List<Element> FilterOperators { get; } = new List<Element>();
 
-	private bool ischecked;
+	public bool Readonly { get; set; }
 
 	/// <summary>
-	/// One parameter offered as a legend column, with header text, group text, width and order.
+	/// The parameter id held by a UID; -1 for text that holds none.
 	/// </summary>
-	public string Name
+	public static int UidToId(string uid)
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public string UniqueID
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public int ID
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public bool Checked
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get
-		{
-			return ischecked;
-		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set
-		{
-			ischecked = value;
-		}
-	}
-
-	public string HeaderText
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public string GroupText
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public int Width
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
+		return int.TryParse(uid, out int id) ? id : -1;
 	}
 
 	/// <summary>
-	/// Plain pass-through to the order field with no range or duplicate check, so callers keep
-	/// orders unique.
+	/// The profile's element for this parameter, as the form writes it.
 	/// </summary>
-	public int Order
+	public XmlNode GetXmlNode(XmlDocument doc)
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get
-		{
-			return order;
-		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set
-		{
-			order = value;
-		}
-	}
-
-	public int FieldID
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
+		XmlElement el_type = doc.CreateElement("TypeParameter");
+		el_type.SetAttribute("CategoryName", CategoryName);
+		el_type.SetAttribute("CategoryID", CategoryID.ToString());
+		return el_type;
 	}
 
 	/// <summary>
-	/// Always 0 as written and has no setter, so it cannot hold a stored width.
+	/// Reads the parameter from a profile's TypeParameter element; false when the node is not one.
 	/// </summary>
-	public int DefaultWidth
+	public bool SetFromPreferences(XmlNode node)
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get
-		{
-			return 0;
-		}
+		if (node?.Attributes?["CategoryID"] == null || node.Attributes["CategoryName"] == null)
+			return false;
+		CategoryName = node.Attributes["CategoryName"].Value;
+		CategoryID = Convert.ToInt32(node.Attributes["CategoryID"].Value);
+		return true;
 	}
 
-	public bool IsModel
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public bool IsComputed
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public bool HasValue
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	public string DataType
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
-
-	/// <summary>
-	/// Always true as written, so every parameter is offered as a filter choice.
-	/// </summary>
-	public bool IsFilterable
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get
-		{
-			return true;
-		}
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public TypeParameter()
 	{
 	}
 
-	/// <summary>
-	/// The supplied name, uid and id are not stored by this constructor as shown.
-	/// </summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	public TypeParameter(string name, string uid, int id)
-	{
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	public XmlNode GetXmlNode(XmlDocument doc)
-	{
-		// Returns null as written; callers appending it to XML must check first.
-		return null;
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	public void Update(XmlDocument doc, TypeCategory selected)
-	{
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	public bool SetFromPreferences(XmlDocument doc, TypeCategory selected)
-	{
-		// Always reports true as written, even when no matching preference exists.
-		return true;
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	static TypeParameter()
 	{
 		LicenseManager.Validate(typeof(TypeParameter));

@@ -1,35 +1,23 @@
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 
 namespace RevitTools.PanelLegends.TypeLegend;
 /// <summary>
-/// Links a display name to a type through TypeID.
+/// A type of the chosen category, by its name (CategoryName) and id (CategoryID); the legend's
+/// schedule keeps the elements of this type. Name is what the subcategory list shows.
 /// </summary>
 [LicenseProvider(typeof(ToolsLicenseProvider))]
 public class TypeSubCategory
 {
-	public string Name
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
+	public string CategoryName { get; set; }
 
-	public int TypeID
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
-	}
+	public int CategoryID { get; set; }
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
+	public string Name => CategoryName;
+
 	public TypeSubCategory()
 	{
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	static TypeSubCategory()
 	{
 		// Same license gate as the other legend types, run before first use.

@@ -1,4 +1,8 @@
+using System;
 using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
@@ -22,13 +26,13 @@ public static class Utils
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static double Deg2Rad(double x)
 	{
-		return 0.0;
+		return x * Math.PI / 180.0;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static double Rad2Deg(double x)
 	{
-		return 0.0;
+		return x * 180.0 / Math.PI;
 	}
 
 	/// <summary>
@@ -37,73 +41,81 @@ public static class Utils
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static bool IsEqual(double d1, double d2, double eps)
 	{
-		return true;
+		return Math.Abs(d1 - d2) < eps;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static bool IsEqual(double d1, double d2)
 	{
-		return true;
+		return IsEqual(d1, d2, EPS);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static bool IsGreaterOrEqual(double d1, double d2)
 	{
-		return true;
+		return d1 > d2 || IsEqual(d1, d2);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static bool IsLessOrEqual(double d1, double d2)
 	{
-		return true;
+		return d1 < d2 || IsEqual(d1, d2);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static double Distance(double d1, double d2)
 	{
-		return 0.0;
+		return Math.Abs(d1 - d2);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static string Round2String(double d)
 	{
-		return null;
+		return Math.Round(d, 2).ToString(CultureInfo.InvariantCulture);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static string Round2String3(double d)
 	{
-		return null;
+		return Math.Round(d, 3).ToString(CultureInfo.InvariantCulture);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static double Round2Double(double d)
 	{
-		return 0.0;
+		return Math.Round(d, 2);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static double Round2LowestInt(double d)
 	{
-		return 0.0;
+		return Math.Floor(d);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static bool IsInteger(string str)
 	{
-		return true;
+		return int.TryParse(str, out _);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static bool IsDouble(string str)
 	{
-		return true;
+		return double.TryParse(str, out _);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static bool IsSomething(string str, string regexpr)
 	{
-		return true;
+		return str != null && Regex.IsMatch(str, regexpr);
+	}
+
+	/// <summary>
+	/// Millimetres to feet, the Revit internal length unit.
+	/// </summary>
+	public static double Millimeter2Feet(double millimeters)
+	{
+		return millimeters / 304.8;
 	}
 
 	/// <summary>
@@ -112,13 +124,13 @@ public static class Utils
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static string GetUnit(double feetUnit)
 	{
-		return null;
+		return Round2String(feetUnit * 304.8) + " mm";
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static double GetFeet(double number)
 	{
-		return 0.0;
+		return Millimeter2Feet(number);
 	}
 
 	/// <summary>
@@ -127,22 +139,22 @@ public static class Utils
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static string GetStringValue(this Parameter parameter, Document doc)
 	{
-		return null;
+		return parameter.StorageType == StorageType.String ? parameter.AsString() : parameter.AsValueString();
 	}
 
 	/// <summary>
-	/// Returns null as written, so lookups by ID or name must check for null.
+	/// Null when the set holds no such parameter.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static Parameter GetParameterByID(this ParameterSet set, int id)
 	{
-		return null;
+		return set.Cast<Parameter>().FirstOrDefault(p => p.Id.IntegerValue == id);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static Parameter GetParameterByName(this ParameterSet set, string name)
 	{
-		return null;
+		return set.Cast<Parameter>().FirstOrDefault(p => p.Definition.Name == name);
 	}
 
 	/// <summary>
@@ -151,6 +163,8 @@ public static class Utils
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void ShowHelpToolTip(this Control ctrl, string resourceKeyTitle, string resourceKeyContent)
 	{
+		ToolTip tip = new ToolTip { ToolTipTitle = Localization.ResourceManager.GetString(resourceKeyTitle) ?? resourceKeyTitle };
+		tip.Show(Localization.ResourceManager.GetString(resourceKeyContent) ?? resourceKeyContent, ctrl);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

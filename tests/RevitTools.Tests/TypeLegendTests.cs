@@ -1,0 +1,104 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using View = Autodesk.Revit.DB.View;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using RevitTools.PanelLegends.TypeLegend;
+using Xunit;
+
+namespace RevitTools.Tests
+{
+    public class TypeLegendTests
+    {
+        /// <summary>
+        /// A project with two floor types, a plan and a legend at 1:50 holding one text note; each
+        /// model gets its own title, so its profile file is its own.
+        /// </summary>
+        static (Document, View) LegendModel()
+        {
+            var floors = new Category(BuiltInCategory.OST_Floors, "Floors");
+            var legend = new View { ViewType = ViewType.Legend, Name = "Legend", Scale = 50, Category = new Category(BuiltInCategory.OST_Views, "Views") };
+            legend.AddParameter(new Parameter(new Definition("View Name", BuiltInParameter.VIEW_NAME), StorageType.String, "Legend"));
+            var document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan, Name = "Level 1" },
+                new FloorType { Name = "Concrete", Category = floors }, new FloorType { Name = "Timber", Category = floors }, legend);
+            document.Title = "TypeLegendTest " + Guid.NewGuid();
+            Model.Change(document, () => TextNote.Create(document, legend.Id, new XYZ(1, 2, 0), "Key", ElementId.InvalidElementId));
+            return (document, legend);
+        }
+
+        [Fact]
+        public void TypeLegend_opens_its_form_on_the_project_legend_and_duplicates_the_legend_with_its_notes()
+        {
+            var (document, legend) = LegendModel();
+            string profile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), $"{Localization.ApplicationTitle}_{document.Title}.xml");
+            Exception failure = null;
+            ViewCreationResult created = null;
+            try
+            {
+                using (var timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += (sender, e) =>
+                    {
+                        var form = Application.OpenForms.OfType<LegendCommandForm>().FirstOrDefault();
+                        if (form == null)
+                            return;
+                        timer.Stop();
+                        try
+                        {
+                            Assert.Same(legend, form.SourceView);
+                            Assert.Equal("Floors", form.DocumentCategories[(int)BuiltInCategory.OST_Floors]);
+                            Assert.True(File.Exists(profile));
+                            created = form.CreateViewLegend(legend.Id.IntegerValue);
+                        }
+                        catch (Exception exception)
+                        {
+                            failure = exception;
+                        }
+                        form.Close();
+                    };
+                    timer.Start();
+                    Assert.Equal(Result.Cancelled, Model.Run(new TypeLegendCommand(), Model.App(document)).result);
+                }
+            }
+            finally
+            {
+                File.Delete(profile);
+            }
+            if (failure != null)
+                throw failure;
+
+            var copy = (View)document.GetElement(created.ID);
+            Assert.Equal(ViewType.Legend, copy.ViewType);
+            Assert.Equal(1, copy.Scale);
+            Assert.Equal("CaptionLegend_001", copy.get_Parameter(BuiltInParameter.VIEW_NAME).AsString());
+            var note = (TextNote)document.GetElement(created.NewFilterIDs.Single());
+            Assert.Equal(copy.Id, note.OwnerViewId);
+            Assert.Equal("Key", note.Text);
+            Assert.Equal(created.FilterIDs.Single(), new FilteredElementCollector(document, legend.Id).OfClass(typeof(TextNote)).Single().Id);
+        }
+
+        [Fact]
+        public void TypeLegend_without_a_legend_view_tells_the_user_and_opens_nothing()
+        {
+            var document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan, Name = "Level 1" });
+
+            var (result, output) = Model.Run(new TypeLegendCommand(), Model.App(document));
+
+            Assert.Equal(Result.Cancelled, result);
+            Assert.Contains("ErrorLegendElementCheck", output);
+        }
+
+        [Fact]
+        public void TypeLegend_data_classes_are_refused_without_a_licence()
+        {
+            foreach (Action part in new Action[] { () => new TypeCategory(), () => new TypeSubCategory(), () => new TypeParameter(), () => new TitleBlock(), () => Utils.Millimeter2Feet(1) })
+            {
+                var exception = Assert.Throws<TypeInitializationException>(part);
+                Assert.IsType<LicenseException>(exception.InnerException);
+            }
+        }
+    }
+}

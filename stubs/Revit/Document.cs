@@ -181,6 +181,7 @@ namespace Autodesk.Revit.DB
         OST_SharedBasePoint = -2001272,
         OST_Dimensions = -2000260,
         OST_TitleBlocks = -2000281,
+        OST_TextNotes = -2000300,
         OST_FlexPipeCurves = -2008050,
         OST_PipeAccessory = -2008055,
         OST_ElectricalCircuit = -2008039,

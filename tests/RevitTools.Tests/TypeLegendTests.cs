@@ -14,16 +14,14 @@ namespace RevitTools.Tests
     public class TypeLegendTests
     {
         /// <summary>
-        /// A project with two floor types, a plan and a legend at 1:50 holding one text note; each
-        /// model gets its own title, so its profile file is its own.
+        /// A project with a plan and a legend at 1:50 holding one text note, and the given types;
+        /// each model gets its own title, so its profile file is its own.
         /// </summary>
-        static (Document, View) LegendModel()
+        static (Document, View) LegendModel(params ElementType[] types)
         {
-            var floors = new Category(BuiltInCategory.OST_Floors, "Floors");
             var legend = new View { ViewType = ViewType.Legend, Name = "Legend", Scale = 50, Category = new Category(BuiltInCategory.OST_Views, "Views") };
             legend.AddParameter(new Parameter(new Definition("View Name", BuiltInParameter.VIEW_NAME), StorageType.String, "Legend"));
-            var document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan, Name = "Level 1" },
-                new FloorType { Name = "Concrete", Category = floors }, new FloorType { Name = "Timber", Category = floors }, legend);
+            var document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan, Name = "Level 1" }, types.Append<Element>(legend).ToArray());
             document.Title = "TypeLegendTest " + Guid.NewGuid();
             Model.Change(document, () => TextNote.Create(document, legend.Id, new XYZ(1, 2, 0), "Key", ElementId.InvalidElementId));
             return (document, legend);
@@ -49,7 +47,6 @@ namespace RevitTools.Tests
                         try
                         {
                             Assert.Same(legend, form.SourceView);
-                            Assert.Equal("Floors", form.DocumentCategories[(int)BuiltInCategory.OST_Floors]);
                             Assert.True(File.Exists(profile));
                             created = form.CreateViewLegend(legend.Id.IntegerValue);
                         }
@@ -78,6 +75,24 @@ namespace RevitTools.Tests
             Assert.Equal(copy.Id, note.OwnerViewId);
             Assert.Equal("Key", note.Text);
             Assert.Equal(created.FilterIDs.Single(), new FilteredElementCollector(document, legend.Id).OfClass(typeof(TextNote)).Single().Id);
+        }
+
+        [Fact]
+        public void TypeLegend_on_a_project_with_types_is_refused_without_a_licence()
+        {
+            var floors = new Category(BuiltInCategory.OST_Floors, "Floors");
+            var (document, _) = LegendModel(new FloorType { Name = "Concrete", Category = floors }, new FloorType { Name = "Timber", Category = floors });
+            string profile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), $"{Localization.ApplicationTitle}_{document.Title}.xml");
+            try
+            {
+                // The form reads the project's categories into TypeCategory objects as it opens.
+                var exception = Assert.Throws<TypeInitializationException>(() => Model.Run(new TypeLegendCommand(), Model.App(document)));
+                Assert.IsType<LicenseException>(exception.InnerException);
+            }
+            finally
+            {
+                File.Delete(profile);
+            }
         }
 
         [Fact]

@@ -80,6 +80,47 @@ namespace RevitTools.PanelLegends.TypeLegend
         }
 
         /// <summary>
+        /// The class of default columns of each category whose types a legend describes.
+        /// </summary>
+        private static readonly Dictionary<BuiltInCategory, string> TypeParameterClasses = new Dictionary<BuiltInCategory, string>
+        {
+            { BuiltInCategory.OST_Doors, "Door" },
+            { BuiltInCategory.OST_Windows, "Window" },
+            { BuiltInCategory.OST_Walls, "Wall" },
+            { BuiltInCategory.OST_Floors, "Floor" },
+            { BuiltInCategory.OST_Ceilings, "Ceiling" },
+            { BuiltInCategory.OST_Roofs, "Roof" },
+            { BuiltInCategory.OST_TextNotes, "Text" },
+        };
+
+        /// <summary>
+        /// Fills the categories, their types and the title blocks from the project where the
+        /// profile holds none: one category for each of the document's categories, one subcategory
+        /// for each type of these categories, one title block for each title block type.
+        /// </summary>
+        public void LoadProjectData()
+        {
+            if (TypeCategories.Count == 0 && DocumentCategories != null)
+            {
+                foreach (KeyValuePair<int, string> category in DocumentCategories)
+                {
+                    TypeParameterClasses.TryGetValue((BuiltInCategory)category.Key, out string typeParameterClass);
+                    TypeCategories.Add(new TypeCategory { CategoryID = category.Key, CategoryName = category.Value, Subcategory = string.Empty, TypeParameterClass = typeParameterClass });
+                }
+            }
+            if (TypeSubCategories.Count == 0 && SubCategories != null)
+            {
+                foreach (KeyValuePair<int, string> type in SubCategories)
+                    TypeSubCategories.Add(new TypeSubCategory { CategoryID = type.Key, CategoryName = type.Value });
+            }
+            if (TitleBlocks.Count == 0)
+            {
+                foreach (FamilySymbol symbol in new FilteredElementCollector(Document).OfCategory(BuiltInCategory.OST_TitleBlocks).OfClass(typeof(FamilySymbol)).Cast<FamilySymbol>())
+                    TitleBlocks.Add(new TitleBlock(symbol));
+            }
+        }
+
+        /// <summary>
         /// Puts the parameter whose row was just removed back at the index and renumbers the rows.
         /// </summary>
         public void SetSelectedParameterOrderPosition(int index)

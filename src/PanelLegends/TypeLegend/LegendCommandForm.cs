@@ -733,6 +733,7 @@ namespace RevitTools.PanelLegends.TypeLegend
             // Load configuration and 
             // then categories and parameters.
             LoadPreferences(true, true);
+            LoadProjectData();
             LoadCategories(false);
             LoadTitleBlocks();
             LoadSubcategories(false);

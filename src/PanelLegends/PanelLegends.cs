@@ -55,6 +55,18 @@ namespace RevitTools.PanelLegends
             Style = ButtonStyle.Stacked
         };
 
+        public static FeatureData DataFromSchedule = new FeatureData
+        {
+            ID = 99,
+            Name = "DataFromSchedule",
+            Text = Internal.Buttons.Localization.BtnDataFromSchedule,
+            CommandPath = "RevitTools.PanelLegends.GetDataFromSchedule.DataFromScheduleCommand",
+            HashTag = "#DataFromSchedule",
+            ImageName = "DataFromSchedule.png",
+            RequiredLicenseType = LicenseType.Free,
+            Style = ButtonStyle.Stacked
+        };
+
         /// <summary>
         /// A new list is built on every read, so callers can change it without affecting the panel.
         /// </summary>
@@ -65,7 +77,8 @@ namespace RevitTools.PanelLegends
                 return new List<FeatureData>
                 {
                     FloorLegend,
-                    TypeLegend
+                    TypeLegend,
+                    DataFromSchedule
                 };
             }
         }

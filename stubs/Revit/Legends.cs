@@ -66,13 +66,13 @@ namespace Autodesk.Revit.DB
             set { Document?.CheckModifiable(); scale = value; }
         }
 
-        /// <summary>A view's name is unique in its document.</summary>
+        /// <summary>A view's name is unique in its document; sheets may share names.</summary>
         public override string Name
         {
             get => base.Name;
             set
             {
-                if (Document != null && new FilteredElementCollector(Document).OfClass(typeof(View)).Any(v => v != this && v.Name == value))
+                if (Document != null && new FilteredElementCollector(Document).OfClass(typeof(View)).Any(v => v != this && !(this is ViewSheet) && !(v is ViewSheet) && v.Name == value))
                     throw new Exceptions.ArgumentException("The name is already in use.");
                 base.Name = value;
             }

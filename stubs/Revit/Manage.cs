@@ -312,7 +312,7 @@ namespace Autodesk.Revit.DB
             set { application = value; application?.Documents.Insert(this); }
         }
 
-        /// <summary>Removes the element; a parameter element takes its binding with it, a group its members.</summary>
+        /// <summary>Removes the element; a parameter element takes its binding with it, a group its members, a view the elements it owns.</summary>
         public ICollection<ElementId> Delete(ElementId id)
         {
             CheckModifiable();
@@ -321,6 +321,9 @@ namespace Autodesk.Revit.DB
             if (GetElement(id) is Group)
                 foreach (var member in Elements.Where(e => e.GroupId == id).ToList())
                     elements.Remove(member.Id);
+            if (GetElement(id) is View)
+                foreach (var owned in Elements.Where(e => e.OwnerViewId == id).ToList())
+                    elements.Remove(owned.Id);
             if (!elements.Remove(id))
                 throw new Exceptions.ArgumentException("The element does not exist in the document.");
             return new List<ElementId> { id };

@@ -87,7 +87,7 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>
-        /// A new view of the same kind named "name Copy n". WithDetailing copies the elements the view owns; a
+        /// A new view of the same kind named "name Copy n". WithDetailing copies the elements the view owns, with their parameters; a
         /// dependent view keeps this view as its primary view.
         /// </summary>
         public ElementId Duplicate(ViewDuplicateOption option)
@@ -111,7 +111,12 @@ namespace Autodesk.Revit.DB
             Document.AddElement(copy);
             if (option == ViewDuplicateOption.WithDetailing)
                 foreach (var owned in Document.Elements.Where(e => e.OwnerViewId == Id).ToList())
-                    Document.AddElement(new Element { Name = owned.Name, Category = owned.Category, OwnerViewId = copy.Id });
+                {
+                    var detail = owned.Copy();
+                    detail.OwnerViewId = copy.Id;
+                    detail.BoundingBox = owned.BoundingBox;
+                    Document.AddElement(detail);
+                }
             return copy.Id;
         }
     }

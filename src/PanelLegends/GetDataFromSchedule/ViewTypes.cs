@@ -4,7 +4,6 @@ using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
-using RevitTools.Dialogs;
 using ElementId = Autodesk.Revit.DB.ElementId;
 
 namespace RevitTools.PanelLegends.GetDataFromSchedule;

@@ -77,6 +77,7 @@ namespace Autodesk.Revit.DB
     {
         INVALID = -1,
         OST_Walls = -2000011,
+        OST_TextNotes = -2000300,
         OST_Doors = -2000023,
         OST_Rooms = -2000160,
         OST_Levels = -2000240,

@@ -18,7 +18,7 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
     {
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
-            return Launch(commandData, ref message, elements);
+            return ExecuteCommand(commandData, ref message, elements);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -42,15 +43,58 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
         }
 
         /// <summary>
-        /// Parses with the current culture. Null or unparsable text gives 0, so a decimal separator
-        /// that differs from the culture's can turn a setting into 0.
+        /// Parses with en-US, as Properties.txt is written ("1.2"). Null or unparsable text gives 0.
         /// </summary>
         public static double ToDouble(this string value)
         {
             double converted;
-           double.TryParse(value, out converted);
+           double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.GetCultureInfo("en-US"), out converted);
 
             return converted;
+        }
+
+        public static double ConvertRadiansToDegrees(this double radians)
+        {
+            return radians * 180 / Math.PI;
+        }
+
+        public static double ConvertDegreesToRadians(this double degrees)
+        {
+            return degrees * Math.PI / 180;
+        }
+
+        /// <summary>
+        /// The angle from this heading to the other, both in radians, folded into 0 to π.
+        /// </summary>
+        public static double GetAngleTo(this double angle, double other)
+        {
+            double difference = Math.Abs(other - angle) % (2 * Math.PI);
+            return difference > Math.PI ? 2 * Math.PI - difference : difference;
+        }
+
+        /// <summary>
+        /// The angle brought into 0 to 2π.
+        /// </summary>
+        public static double GetPrecentOverSample(this double angle)
+        {
+            angle %= 2 * Math.PI;
+            return angle < 0 ? angle + 2 * Math.PI : angle;
+        }
+
+        /// <summary>
+        /// The plan angle of the vector from the X axis, from 0 to 2π.
+        /// </summary>
+        public static double GetAngleOfVectorFromXAxia(this XYZ vector)
+        {
+            return Math.Atan2(vector.Y, vector.X).GetPrecentOverSample();
+        }
+
+        /// <summary>
+        /// Pins the arrow symbol of the group, so it is not moved apart from its labels.
+        /// </summary>
+        public static void pinSymbol(this FamilyInstance group, AnnotationSymbol symbol)
+        {
+            symbol.Pinned = true;
         }
     }
 }

@@ -30,7 +30,8 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
                 if (schema != null)
                 {
                     Field fd = schema.GetField("Particular");
-                    Entity entity_ori = el.GetEntity(schema);
+                    // A new element has no entity yet, so a new one is written.
+                    Entity entity_ori = new Entity(schema);
                     // Setting the entity changes the element, so a transaction must be open.
                     entity_ori.Set<ElementId>(fd, id);
                     el.SetEntity(entity_ori);
@@ -60,8 +61,8 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
 
         }
         /// <summary>
-        /// Returns the stored id, or ElementId 0 when no "Stairs" schema exists yet. It returns
-        /// null only when reading throws.
+        /// Returns the stored id, or ElementId 0 when no "Stairs" schema exists yet or the element
+        /// holds no link. It returns null only when reading throws.
         /// </summary>
         public static ElementId ReadElementIDfromElement(Element el)
         {
@@ -75,12 +76,11 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
                 {
                     Field fd = schema.GetField("Particular");
                     Entity entity_ori = el.GetEntity(schema);
-                    return entity_ori.Get<ElementId>(fd);
+                    // An element that holds no link gives ElementId 0.
+                    return entity_ori.IsValid() ? entity_ori.Get<ElementId>(fd) : new ElementId(0000);
                 }
                 else
                 {
-                    // This is not null, so Generate carries on and the deletion searches for keys
-                    // that start with "0:".
                     ElementId id = new ElementId(0000);
                     return id;
                 }

@@ -58,13 +58,11 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
 
         public static void Generate(Stairs stairs)
         {
-            ElementId Store = SchemaHelper.ReadElementIDfromElement(stairs);
-            // The id is null only when reading the stored link threw, and then nothing is deleted
-            // or drawn.
-            if (Store == null) return;
             // Old arrows are removed first in a separate committed transaction, so they stay
-            // deleted even if drawing a run fails later.
-            DeletePreviouseArrow(Store);
+            // deleted even if drawing a run fails later. They are found through the link each
+            // arrow, its group and its labels keep to their run.
+            foreach (ElementId runId in stairs.GetStairsRuns())
+                DeletePreviouseArrow(runId);
             foreach (ElementId runId in stairs.GetStairsRuns())
             {
                 StairsRun Item = Document.GetElement(runId) as StairsRun;
@@ -422,8 +420,8 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
         }
 
         /// <summary>
-        /// Each drawing method opens one transaction. An exception inside it goes to the calling
-        /// run method's catch, which shows the message.
+        /// Each drawing method draws through one LabelOverArrowOver method. An exception inside it goes
+        /// to the calling run method's catch, which shows the message.
         /// </summary>
         public static void VykresleniStraight(Line line, double angle, Stairs stairs, StairsRun Sr, int startSchody, int konecSchody)
         {
@@ -431,22 +429,16 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
             // The arrow type is found by exact type name. If none is loaded, .Id throws and no
             // arrow is drawn for this run.
             ElementId IdOfFamily = GetFamilySymbol(Document, "Šipka - šipka trojúhelník CxIz K10-5").Id;
-            Transaction Tr = new Transaction(Document, "Vytvoření");
 
-            Tr.Start();
             LabelOverArrowOverStraight(line, angle, AllGeom[0], stairs, Sr, startSchody, konecSchody, IdOfFamily);
-            Tr.Commit();
         }
 
         public static void VykresleniCircle(Stairs stairs, StairsRun Sr, int startSchody, int konecSchody, Arc arcline, double radius, double uhelDelky, double uhelNatoceni, bool Flip, Line start, Line konec, Line SecondMax, Line SecondMin)
         {
             ElementId IdOfFamily = GetFamilySymbol(Document, "Šipka - šipka trojúhelník CxIz K10-5").Id;
-            Transaction Tr = new Transaction(Document, "Vytvoření-test");
-            Tr.Start();
             // The arrow sits on the straight chord between the arc's end points, not on the arc
             // itself.
             LabelOverArrowOverCircle(uhelNatoceni, Line.CreateBound(arcline.GetEndPoint(0), arcline.GetEndPoint(1)), stairs, Sr, startSchody, konecSchody, start, konec, radius, SecondMax, SecondMin, Flip, IdOfFamily);
-            Tr.Commit();
         }
 
         public static void VykresleniUShape(Line StartLine, Line KonecLine, double angle, Stairs stairs, StairsRun Sr, int startSchody, int konecSchody)
@@ -454,24 +446,18 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
 
             List<Line> AllGeom = GetListOfGeomForUShape(stairs, stairs.ClearWidth, Sr);
             ElementId IdOfFamily = GetFamilySymbol(Document, "Šipka - šipka trojúhelník CxIz K10-5").Id;
-            Transaction Tr = new Transaction(Document, "Vytvoření-test");
-            Tr.Start();
 
             LabelOverArrowOverUAndLShape(AllGeom[0], AllGeom[1], stairs, Sr, startSchody, konecSchody, IdOfFamily);
 
-            Tr.Commit();
         }
         public static void VykresleniLShape(Line StartLine, Line KonecLine, double angle, Stairs stairs, StairsRun Sr, int startSchody, int konecSchody)
         {
             List<Line> AllGeom = GetListOfGeomForUShape(stairs, stairs.ClearWidth, Sr);
            
             ElementId IdOfFamily = GetFamilySymbol(Document, "Šipka - šipka trojúhelník CxIz K10-5").Id;
-            Transaction Tr = new Transaction(Document, "Vytvoření-test");
-            Tr.Start();
 
             LabelOverArrowOverUAndLShape(AllGeom[0], AllGeom[1], stairs, Sr, startSchody, konecSchody, IdOfFamily);
 
-            Tr.Commit();
         }
 
         /// <summary>
@@ -518,12 +504,16 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
                 EndMin = EndMin + (stairs.BaseElevationLine.Direction * (1.0d / 12.0d));
             }
 
+            // The labels, the arrow and the group are created in one transaction, committed before
+            // the stairs edit scope starts (no transaction may be open then).
+            Transaction Tr = new Transaction(Document, "Vytvoření");
+            Tr.Start();
             // Both text types are looked up by fixed name and must exist in the document.
-            TextNoteOptions options = new TextNoteOptions(Document.GetTextNoteType("Šipka-délka"));
+            TextNoteOptions options = new TextNoteOptions(Document.GetTextNoteType("Šipka-délka").Id);
             options.HorizontalAlignment = HorizontalTextAlignment.Justify;
             options.VerticalAlignment = VerticalTextAlignment.Middle;
 
-            TextNoteOptions optionsA = new TextNoteOptions(Document.GetTextNoteType("Šipka-úhel"));
+            TextNoteOptions optionsA = new TextNoteOptions(Document.GetTextNoteType("Šipka-úhel").Id);
             optionsA.HorizontalAlignment = HorizontalTextAlignment.Left;
             optionsA.VerticalAlignment = VerticalTextAlignment.Middle;
 
@@ -554,18 +544,22 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
             var ReferenceOfLabelDelka = Reference.ParseFromStableRepresentation(Document, Document.ActiveView.UniqueId + ":0:INSTANCE:" + Sr.Id.ToString() + ":" + startSchody + "#" + konecSchody);
             var ReferenceOfArrow = Reference.ParseFromStableRepresentation(Document, Document.ActiveView.UniqueId + ":0:INSTANCE:" + Sr.Id.ToString() + ":" + startSchody + "#" + konecSchody);
 
+            // The labels are turned by the rotation of their options; the fourth argument of
+            // TextNote.Create would be the note's width.
+            options.Rotation = optionsA.Rotation = (angle - (Math.PI / 2)).GetPrecentOverSample();
             // With d as the run angle in degrees, the text is d % 360 + 90, plus 360 when |d| %
             // 360 + 90 exceeds 145. So d = -90 gives "360°" and d = 0 gives "90°".
-            TextNote NoteDelky = TextNote.Create(Document, Document.ActiveView.Id, PointLabelDelka, (angle - (Math.PI / 2)).GetPrecentOverSample(), (Math.Abs(angle.ConvertRadiansToDegrees()) % 360 + 90 > 145) ? ((angle.ConvertRadiansToDegrees() % 360 + 360 + 90).ToString() + "°") : ((angle.ConvertRadiansToDegrees() % 360 + 90f).ToString() + "°"), options);
+            TextNote NoteDelky = TextNote.Create(Document, Document.ActiveView.Id, PointLabelDelka, (Math.Abs(angle.ConvertRadiansToDegrees()) % 360 + 90 > 145) ? ((angle.ConvertRadiansToDegrees() % 360 + 360 + 90).ToString() + "°") : ((angle.ConvertRadiansToDegrees() % 360 + 90f).ToString() + "°"), options);
             var UhelCeny = Math.Abs(angle.ConvertRadiansToDegrees()) % 360 + 90;
-            TextNote NoteUhel = TextNote.Create(Document, Document.ActiveView.Id, PointLabelUhel, (angle - (Math.PI / 2)).GetPrecentOverSample(), (UhelCeny > 145) ? ((angle.ConvertRadiansToDegrees() % 360 + 360 + 90).ToString() + "°") : ((angle.ConvertRadiansToDegrees() % 360 + 90f).ToString() + "°"), optionsA);
+            TextNote NoteUhel = TextNote.Create(Document, Document.ActiveView.Id, PointLabelUhel, (UhelCeny > 145) ? ((angle.ConvertRadiansToDegrees() % 360 + 360 + 90).ToString() + "°") : ((angle.ConvertRadiansToDegrees() % 360 + 90f).ToString() + "°"), optionsA);
 
             // The cast throws if the placed instance is not an AnnotationSymbol.
             AnnotationSymbol Symbol = (AnnotationSymbol)Document.Create.NewFamilyInstance(straightLine, Document.GetElement(IdOfFamily) as FamilySymbol, Document.ActiveView);
             FamilyInstance Group = Document.Create.NewFamilyInstance(line, EnumerableExtension.AsEnumerable(NoteDelky.Id), NoteUhel.Id, Symbol.Symbol);
-            // Writes extensible storage on the group, so it needs the transaction opened by the
-            // caller.
-            SchemaHelper.StoreElementIDtoElement(Sr.Id, Group);
+            // Writes extensible storage on the group, the arrow and the labels, so it needs the
+            // transaction opened above.
+            foreach (Element Linked in new Element[] { Group, Symbol, NoteDelky, NoteUhel })
+                SchemaHelper.StoreElementIDtoElement(Sr.Id, Linked);
             
             Group.pinSymbol(Symbol);
             // When the group has a wpd_offset parameter it receives "runId:start:end", for example
@@ -577,6 +571,7 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
                 Param.First(Parame => Parame.Definition.Name == "wpd_offset").Set(Sr.Id + ":" + startSchody + ":" + konecSchody);
             }
 
+            Tr.Commit();
              // Stairs components are edited inside a StairsEditScope. Each label move gets its own
              // transaction, and the scope commits with DravodexFailureTrigger handling failures.
              StairsEditScope stairsEditScope = new StairsEditScope(Document, "DRAVODEX");
@@ -625,11 +620,13 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
             }
                                                 
 
-            TextNoteOptions options = new TextNoteOptions(Document.GetTextNoteType("Šipka-délka"));
+            Transaction Tr = new Transaction(Document, "Vytvoření-test");
+            Tr.Start();
+            TextNoteOptions options = new TextNoteOptions(Document.GetTextNoteType("Šipka-délka").Id);
                 options.HorizontalAlignment = HorizontalTextAlignment.Justify;
                 options.VerticalAlignment = VerticalTextAlignment.Middle;
 
-                TextNoteOptions optionsA = new TextNoteOptions(Document.GetTextNoteType("Šipka-úhel"));
+                TextNoteOptions optionsA = new TextNoteOptions(Document.GetTextNoteType("Šipka-úhel").Id);
                 optionsA.HorizontalAlignment = HorizontalTextAlignment.Left;
                 optionsA.VerticalAlignment = VerticalTextAlignment.Middle;
 
@@ -665,13 +662,15 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
                 var ReferenceOfLabelDelka = Reference.ParseFromStableRepresentation(Document, Document.ActiveView.UniqueId + ":0:INSTANCE:" + Sr.Id.ToString() + ":" + startSchody + "#" + konecSchody);
                 var ReferenceOfArrow = Reference.ParseFromStableRepresentation(Document, Document.ActiveView.UniqueId + ":0:INSTANCE:" + Sr.Id.ToString() + ":" + startSchody + "#" + konecSchody);
 
+                options.Rotation = optionsA.Rotation = (uhelNatoceni * (Flip == false ? 1 : -1)) + Math.PI / 2;
                 // With d as the angle in degrees, the text is |d| - 90, so d = 120 gives "30°".
                 // Both labels show the same value.
-                TextNote NoteDelky = TextNote.Create(Document, Document.ActiveView.Id, PointLabelDelka, (uhelNatoceni * (Flip == false ? 1 : -1)) + Math.PI / 2, ((Math.Abs(uhelNatoceni.ConvertRadiansToDegrees()) - 90f).ToString() + "°"), options);
-                TextNote NoteUhel = TextNote.Create(Document, Document.ActiveView.Id, PointLabelUhel, (uhelNatoceni * (Flip == false ? 1 : -1)) + Math.PI / 2, ((Math.Abs(uhelNatoceni.ConvertRadiansToDegrees()) - 90f).ToString() + "°"), optionsA);
+                TextNote NoteDelky = TextNote.Create(Document, Document.ActiveView.Id, PointLabelDelka, ((Math.Abs(uhelNatoceni.ConvertRadiansToDegrees()) - 90f).ToString() + "°"), options);
+                TextNote NoteUhel = TextNote.Create(Document, Document.ActiveView.Id, PointLabelUhel, ((Math.Abs(uhelNatoceni.ConvertRadiansToDegrees()) - 90f).ToString() + "°"), optionsA);
                 AnnotationSymbol Symbol = (AnnotationSymbol)Document.Create.NewFamilyInstance(straightLine, Document.GetElement(IdOfFamily) as FamilySymbol, Document.ActiveView);
                 FamilyInstance Group = Document.Create.NewFamilyInstance(straightLine, EnumerableExtension.AsEnumerable(NoteDelky.Id), NoteUhel.Id, Symbol.Symbol);
-                SchemaHelper.StoreElementIDtoElement(Sr.Id, Group);
+                foreach (Element Linked in new Element[] { Group, Symbol, NoteDelky, NoteUhel })
+                    SchemaHelper.StoreElementIDtoElement(Sr.Id, Linked);
 
                 Group.pinSymbol(Symbol);
 
@@ -682,6 +681,7 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
                     Param.First(Parame => Parame.Definition.Name == "wpd_offset").Set(Sr.Id + ":" + startSchody + ":" + konecSchody);
                 }
 
+                Tr.Commit();
                 using (Transaction transaction = new Transaction(Document, "DRAVODEX"))
                 {
                     transaction.Start("Renewing the label");
@@ -709,11 +709,13 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
             XYZ EndMax = KonecLine.Origin;
             XYZ EndMin = KonecLine.Origin;
 
-            TextNoteOptions options = new TextNoteOptions(Document.GetTextNoteType("Šipka-délka"));
+            Transaction Tr = new Transaction(Document, "Vytvoření-test");
+            Tr.Start();
+            TextNoteOptions options = new TextNoteOptions(Document.GetTextNoteType("Šipka-délka").Id);
             options.HorizontalAlignment = HorizontalTextAlignment.Justify;
             options.VerticalAlignment = VerticalTextAlignment.Middle;
 
-            TextNoteOptions optionsA = new TextNoteOptions(Document.GetTextNoteType("Šipka-úhel"));
+            TextNoteOptions optionsA = new TextNoteOptions(Document.GetTextNoteType("Šipka-úhel").Id);
             optionsA.HorizontalAlignment = HorizontalTextAlignment.Left;
             optionsA.VerticalAlignment = VerticalTextAlignment.Middle;
 
@@ -732,16 +734,18 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
 
             // Plan heading between the two line origins, from 0 to 180°. At 90° or more the label
             // shows 180 minus the heading, so 135° shows "45°".
+            options.Rotation = optionsA.Rotation = Math.PI / 2;
             double uhelCeny = Math.Abs(Math.Atan2(KonecLine.Origin.Y - Startline.Origin.Y, KonecLine.Origin.X - Startline.Origin.X)).ConvertRadiansToDegrees();
-            TextNote NoteDelky = TextNote.Create(Document, Document.ActiveView.Id, PointLabelDelka, (Math.PI / 2), (uhelCeny >= 90f ? (180.0f - uhelCeny).ToString() + "°" : ((uhelCeny).ConvertDegreesToRadians().ConvertRadiansToDegrees()).ToString() + "°"), options);
-            TextNote NoteUhel = TextNote.Create(Document, Document.ActiveView.Id, PointLabelUhel, (Math.PI / 2), (uhelCeny >= 90f ? (180.0f - uhelCeny).ToString() + "°" : ((uhelCeny).ConvertDegreesToRadians().ConvertRadiansToDegrees()).ToString() + "°"), optionsA);
+            TextNote NoteDelky = TextNote.Create(Document, Document.ActiveView.Id, PointLabelDelka, (uhelCeny >= 90f ? (180.0f - uhelCeny).ToString() + "°" : ((uhelCeny).ConvertDegreesToRadians().ConvertRadiansToDegrees()).ToString() + "°"), options);
+            TextNote NoteUhel = TextNote.Create(Document, Document.ActiveView.Id, PointLabelUhel, (uhelCeny >= 90f ? (180.0f - uhelCeny).ToString() + "°" : ((uhelCeny).ConvertDegreesToRadians().ConvertRadiansToDegrees()).ToString() + "°"), optionsA);
 
-            TextNote Note2Delky = TextNote.Create(Document, Document.ActiveView.Id, PointLabelDelka2, (Math.PI / 2), (uhelCeny >= 90f ? (180.0f - uhelCeny).ToString() + "°" : ((uhelCeny).ConvertDegreesToRadians().ConvertRadiansToDegrees()).ToString() + "°"), options);
-            TextNote Note2Uhel = TextNote.Create(Document, Document.ActiveView.Id, PointLabelUhel2, (Math.PI / 2), (uhelCeny >= 90f ? (180.0f - uhelCeny).ToString() + "°" : ((uhelCeny).ConvertDegreesToRadians().ConvertRadiansToDegrees()).ToString() + "°"), optionsA);
+            TextNote Note2Delky = TextNote.Create(Document, Document.ActiveView.Id, PointLabelDelka2, (uhelCeny >= 90f ? (180.0f - uhelCeny).ToString() + "°" : ((uhelCeny).ConvertDegreesToRadians().ConvertRadiansToDegrees()).ToString() + "°"), options);
+            TextNote Note2Uhel = TextNote.Create(Document, Document.ActiveView.Id, PointLabelUhel2, (uhelCeny >= 90f ? (180.0f - uhelCeny).ToString() + "°" : ((uhelCeny).ConvertDegreesToRadians().ConvertRadiansToDegrees()).ToString() + "°"), optionsA);
 
             AnnotationSymbol Symbol = (AnnotationSymbol)Document.Create.NewFamilyInstance(KonecLine, Document.GetElement(IdOfFamily) as FamilySymbol, Document.ActiveView);
             FamilyInstance Group = Document.Create.NewFamilyInstance(KonecLine, EnumerableExtension.AsEnumerable(NoteDelky.Id, Note2Delky.Id), NoteUhel.Id, Symbol.Symbol);
-            SchemaHelper.StoreElementIDtoElement(Sr.Id, Group);
+            foreach (Element Linked in new Element[] { Group, Symbol, NoteDelky, NoteUhel, Note2Delky, Note2Uhel })
+                SchemaHelper.StoreElementIDtoElement(Sr.Id, Linked);
 
             Group.pinSymbol(Symbol);
 
@@ -752,7 +756,9 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
                 Param.First(Parame => Parame.Definition.Name == "wpd_offset").Set(Sr.Id + ":" + startSchody + ":" + konecSchody);
             }
             
+            Tr.Commit();
              StairsEditScope stairsEditScope = new StairsEditScope(Document, "DRAVODEX");
+            stairsEditScope.Start(Sr.ParentStairsId);
 
             using (Transaction transaction = new Transaction(Document, "DRAVODEX1"))
             {
@@ -786,14 +792,10 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
 
         public static void DeleteOldGroup(ElementId EleId)
         {
-            // Prefix match on "<id>:", case-sensitive. Id 123 matches "123:2:10" but not
-            // "1234:2:10".
-            string Variable = EleId.ToString() + ":";
-
+            // The elements whose stored link is the run id.
             FilteredElementCollector collector = new FilteredElementCollector(Document);
             collector.WhereElementIsNotElementType();
-            collector.WherePasses(new ElementParameterFilter(new FilterStringRule(new ParameterValueProvider(new ElementId(BuiltInParameter.WALL_KEY_REF_PARAM)), new FilterStringBeginsWith(), Variable, true)));
-            ICollection<ElementId> result = collector.ToElementIds();
+            ICollection<ElementId> result = collector.Where(x => EleId.Equals(SchemaHelper.ReadElementIDfromElement(x))).Select(x => x.Id).ToList();
             // Text notes are deleted before family instances. An id already removed by the first
             // Delete resolves to null and is skipped. The Count checks keep Delete from being
             // called with nothing to delete.

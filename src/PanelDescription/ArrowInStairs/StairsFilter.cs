@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
-using RevitTools.PanelDescription.ArrowInStairs.Properties;
 
 namespace RevitTools.PanelDescription.ArrowInStairs
 {

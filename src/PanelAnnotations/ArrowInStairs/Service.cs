@@ -180,8 +180,8 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
                 var radSecondMax = Line.CreateBound(start_Minimum, center);
                 var radMin = Line.CreateBound(center, konec);
                 var radSecondMin = Line.CreateBound(konec_Minimum, center);
-                // Only the end points of this arc are used later.
-                var arcline = Arc.Create(center, Sr.Radius, startOfArc, endOfArc, XYZ.BasisX, XYZ.BasisY.CrossProduct(XYZ.BasisX));
+                // Only the end points of this arc are used later; it lies in plan, like the chord they give.
+                var arcline = Arc.Create(center, Sr.Radius, startOfArc, endOfArc, XYZ.BasisX, XYZ.BasisY);
                 VykresleniCircle(stairs, Sr, startSchody, konecSchody, arcline, RadiusOfArc, uhelDelky, uhelNatoceni, flip, radMin, radMax, radSecondMax, radSecondMin);
 
             }

@@ -26,8 +26,6 @@ namespace RevitTools.PanelSheets
             ID = 93,
             Name = "SheetFormats",
             Text = Internal.Buttons.Localization.BtnSheetsFormats,
-            ToolTip = "Planformate festlegen",
-            Description = "Stellt das Format der Pläne nach den gespeicherten Einstellungen ein.",
             CommandPath = "RevitTools.PanelSheets.SheetFormats.CommandSheetFormats",
             HashTag = "#SheetFormats",
             ImageName = "SheetFormats.png",

@@ -26,8 +26,6 @@ namespace RevitTools.PanelText
             ID = 90,
             Name = "TextAlignment",
             Text = Internal.Buttons.Localization.BtnTextAlignment,
-            ToolTip = "Texte ausrichten",
-            Description = "Richtet die gewählten Texte und Beschriftungen aneinander aus.",
             CommandPath = "RevitTools.PanelText.TextAlignment.TextAlignmentCommand",
             HashTag = "#TextAlignment",
             ImageName = "TextAlignment.png",

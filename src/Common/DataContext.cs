@@ -12,12 +12,27 @@ namespace RevitTools.Common
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        /// <summary>
+        /// The value stored under the name; null while none is stored.
+        /// </summary>
+        public dynamic GetValue(string name)
+        {
+            return values.TryGetValue(name, out object value) ? value : null;
+        }
+
+        public void SetValue(string name, object value)
+        {
+            values[name] = value;
+        }
+
         public void NotifyPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        public void OnPropertyChanged(string propertyName) => NotifyPropertyChanged(propertyName);
+        public void OnPropertyChanged([CallerMemberName] string propertyName = null) => NotifyPropertyChanged(propertyName);
 
         /// <summary>
         /// Stores the value and tells the bindings, when it differs from the field's.

@@ -1,4 +1,6 @@
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Architecture;
+using Autodesk.Revit.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,6 +21,59 @@ namespace RevitTools
             return type == null
                 ? collector.WhereElementIsNotElementType().ToElements()
                 : collector.OfClass(type).ToElements();
+        }
+
+        public static List<T> GetElements<T>(this Document document) where T : Element
+        {
+            return new FilteredElementCollector(document).OfClass(typeof(T)).Cast<T>().ToList();
+        }
+
+        /// <summary>
+        /// Zooms the open window of the view to fit its content.
+        /// </summary>
+        public static void ZoomToFit(this View view)
+        {
+            new UIDocument(view.Document).GetOpenUIViews().FirstOrDefault(v => v.ViewId == view.Id)?.ZoomToFit();
+        }
+
+        /// <summary>
+        /// An instance's transform; any other element stands in model coordinates.
+        /// </summary>
+        public static Transform GetTransform(this Element element)
+        {
+            return (element as Instance)?.GetTransform() ?? Transform.Identity;
+        }
+
+        /// <summary>
+        /// A slab's shape is edited along the vertical.
+        /// </summary>
+        public static XYZ GetVerticalProjectionDirectionOfSlabShapeEditing(this Floor floor)
+        {
+            return XYZ.BasisZ;
+        }
+
+        /// <summary>
+        /// The direction the view looks in, whatever the direction it is asked about.
+        /// </summary>
+        public static XYZ GetViewDirection(this View view, XYZ direction)
+        {
+            return view.ViewDirection;
+        }
+
+        /// <summary>
+        /// A room is closed when it is placed and its boundary encloses an area.
+        /// </summary>
+        public static bool isClosed(this Room room)
+        {
+            return room != null && room.Location != null && room.Area > 0;
+        }
+
+        /// <summary>
+        /// The id's number, as the API of 2024 and later gives it.
+        /// </summary>
+        public static long ToLong(this ElementId id)
+        {
+            return id.Value;
         }
 
         /// <summary>

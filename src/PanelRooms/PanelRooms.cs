@@ -61,6 +61,23 @@ namespace RevitTools.PanelRooms
         /// Writes the finishes of walls, floors and ceilings into room parameters. Its room classes
         /// validate a licence in their static constructors, so it needs the Full license.
         /// </summary>
+        /// <summary>
+        /// The description strings validate a licence, so the tool's own texts stand here.
+        /// </summary>
+        public static FeatureData RoomHeight = new FeatureData
+        {
+            ID = 98,
+            Name = "RoomHeight",
+            Text = Internal.Buttons.Localization.BtnRoomHeight,
+            ToolTip = global::RevitTools.PanelRooms.RoomHeight.Localization.ToolTitle,
+            Description = global::RevitTools.PanelRooms.RoomHeight.Localization.ToolDescription,
+            CommandPath = "RevitTools.PanelRooms.RoomHeight.Command",
+            HashTag = "#RoomHeight",
+            ImageName = "RoomHeight.png",
+            RequiredLicenseType = LicenseType.Free,
+            Style = ButtonStyle.Stacked
+        };
+
         public static FeatureData RoomFinishes = new FeatureData
         {
             ID = 85,
@@ -96,7 +113,7 @@ namespace RevitTools.PanelRooms
             Text = Internal.Buttons.Localization.BtnRoomToFloor,
             ToolTip = "Geschossdecken aus Räumen erstellen",
             Description = "Erstellt für die gewählten Räume Geschossdecken entlang ihrer Begrenzung.",
-            CommandPath = "RevitTools.PanelRooms.RoomToFloor.RoomToFloorCommand",
+            CommandPath = "RevitTools.PanelFloors.RoomToFloor.RoomToFloorCommand",
             HashTag = "#RoomToFloor",
             ImageName = "RoomToFloor.png",
             RequiredLicenseType = LicenseType.Free,
@@ -114,6 +131,7 @@ namespace RevitTools.PanelRooms
                 {
                     RoomList,
                     CenterRooms,
+                    RoomHeight,
                     RoomFinishes,
                     RoomFloor,
                     RoomToFloor

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public enum ElementTypeGroup { TextNoteType, ViewTypeDrafting }
+    public enum ElementTypeGroup { TextNoteType, ViewTypeDrafting, ViewType3D }
 
     public partial class Document
     {

@@ -35,7 +35,12 @@ namespace Autodesk.Revit.DB
         public BuiltInParameterGroup ParameterGroup { get; set; } = BuiltInParameterGroup.PG_DATA;
         public ForgeTypeId GetDataType() => dataType;
         /// <summary>Stand-in only: the definition's data type.</summary>
-        public void SetDataType(ForgeTypeId type) { dataType = type; }
+        public void SetDataType(ForgeTypeId type)
+        {
+            dataType = type;
+            if (ParameterTypeOf(type) != ParameterType.Invalid)
+                ParameterType = ParameterTypeOf(type);
+        }
     }
 
     public partial class InternalDefinition : Definition
@@ -170,13 +175,13 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
-        /// <summary>The elements of the binding's categories carry the parameter (text or number, by its data type).</summary>
+        /// <summary>The elements of the binding's categories carry the parameter (text, integer or number, by its data type).</summary>
         void AddToElements(Definition definition, Binding item)
         {
             var categories = (item as ElementBinding)?.Categories;
             if (Document == null || categories == null)
                 return;
-            var storage = definition.GetDataType().TypeId == "TEXT" ? StorageType.String : StorageType.Double;
+            var storage = definition.StorageType;
             foreach (var element in Document.Elements.Where(e => e.Category != null && categories.Contains(e.Category) && e.LookupParameter(definition.Name) == null).ToList())
                 element.AddParameter(new Parameter(definition, storage));
         }
@@ -491,7 +496,7 @@ namespace Autodesk.Revit.DB
                 throw new Exceptions.InvalidOperationException("The family already has a parameter of this name.");
             var familyDefinition = new InternalDefinition(definition.Name) { ParameterGroup = parameterGroup };
             familyDefinition.SetDataType(definition.GetDataType());
-            var storage = definition.GetDataType().TypeId == "TEXT" ? StorageType.String : StorageType.Double;
+            var storage = definition.StorageType;
             return AddParameter(new FamilyParameter(familyDefinition, storage, isInstance, definition.GUID));
         }
 

@@ -515,7 +515,8 @@ namespace Autodesk.Revit.DB
         readonly View3D view;
         public ReferenceIntersector(View3D view) { this.view = view; }
 
-        public ReferenceWithContext FindNearest(XYZ origin, XYZ direction) =>
+        /// <summary>Without a filter, the nearest element below the point; with one, along the direction (Find).</summary>
+        public ReferenceWithContext FindNearest(XYZ origin, XYZ direction) => filter != null ? Find(origin, direction).FirstOrDefault() :
             view.Document.Elements.Where(e => e.BoundingBox != null && !(e is View)
                     && e.BoundingBox.Min.X <= origin.X && origin.X <= e.BoundingBox.Max.X
                     && e.BoundingBox.Min.Y <= origin.Y && origin.Y <= e.BoundingBox.Max.Y

@@ -15,7 +15,7 @@ namespace Autodesk.Revit.DB
 
     public partial class FilteredElementCollector
     {
-        /// <summary>The elements a view shows: those not hidden in it (the stand-in has no geometry to clip); a
+        /// <summary>The elements a view shows: those not hidden in it and owned by no other view (the stand-in has no geometry to clip); a
         /// schedule lists the elements of its category.</summary>
         public FilteredElementCollector(Document document, ElementId viewId) : this(document)
         {

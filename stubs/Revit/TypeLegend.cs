@@ -1,4 +1,4 @@
-// Stand-in for Revit's API (schedule filters, sort/group fields, sheets, viewports, schedule sheet instances, failures), written from this project's calls.
+// Stand-in for Revit's API (schedule filters, sort/group fields, new schedules, copies between views, failure processing), written from this project's calls.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -117,63 +117,6 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class ViewSheet
-    {
-        /// <summary>The title block type the sheet was created with.</summary>
-        public ElementId TitleBlockTypeId { get; private set; } = ElementId.InvalidElementId;
-
-        public static ViewSheet Create(Document document, ElementId titleBlockTypeId)
-        {
-            document.CheckModifiable();
-            var number = new FilteredElementCollector(document).OfClass(typeof(ViewSheet)).Count() + 1;
-            return document.AddElement(new ViewSheet { ViewType = ViewType.DrawingSheet, Name = $"Sheet {number}", SheetNumber = number.ToString(), TitleBlockTypeId = titleBlockTypeId });
-        }
-    }
-
-    public partial class Viewport
-    {
-        public XYZ BoxCenter { get; private set; } = XYZ.Zero;
-        public XYZ GetBoxCenter() => BoxCenter;
-        public void SetBoxCenter(XYZ point) { Document.CheckModifiable(); BoxCenter = point; }
-
-        /// <summary>A viewport of the view on the sheet; a view stands on one sheet at most.</summary>
-        public static Viewport Create(Document document, ElementId sheetId, ElementId viewId, XYZ point)
-        {
-            document.CheckModifiable();
-            if (!(document.GetElement(sheetId) is ViewSheet) || document.GetElement(viewId) == null
-                || new FilteredElementCollector(document).OfClass(typeof(Viewport)).Cast<Viewport>().Any(v => v.ViewId == viewId))
-                throw new Exceptions.ArgumentException("The view can't be placed on the sheet.");
-            var viewport = new Viewport { SheetId = sheetId, ViewId = viewId, BoxCenter = point, Name = document.GetElement(viewId).Name, OwnerViewId = sheetId };
-            viewport.AddParameter(new Parameter(new Definition("View Name", BuiltInParameter.VIEWPORT_VIEW_NAME), StorageType.String, viewport.Name));
-            return document.AddElement(viewport);
-        }
-    }
-
-    public partial class Element
-    {
-        bool pinned;
-        public bool Pinned
-        {
-            get => pinned;
-            set { Document?.CheckModifiable(); pinned = value; }
-        }
-    }
-
-    /// <summary>A schedule placed on a sheet.</summary>
-    public partial class ScheduleSheetInstance : Element
-    {
-        public ElementId ScheduleId { get; private set; }
-        public XYZ Point { get; private set; }
-
-        public static ScheduleSheetInstance Create(Document document, ElementId viewSheetId, ElementId scheduleId, XYZ origin)
-        {
-            document.CheckModifiable();
-            if (!(document.GetElement(viewSheetId) is ViewSheet) || !(document.GetElement(scheduleId) is ViewSchedule))
-                throw new Exceptions.ArgumentException("The schedule can't be placed on the sheet.");
-            return document.AddElement(new ScheduleSheetInstance { ScheduleId = scheduleId, Point = origin, OwnerViewId = viewSheetId, Name = document.GetElement(scheduleId).Name });
-        }
-    }
-
     public static partial class ElementTransformUtils
     {
         /// <summary>Copies elements a view owns into another view, moved by the transform's origin.</summary>
@@ -204,20 +147,13 @@ namespace Autodesk.Revit.DB
         public bool Visible { get; set; } = true;
     }
 
-    /// <summary>The failures of a transaction being committed.</summary>
-    public partial class FailuresAccessor
-    {
-        readonly List<string> warnings;
-        internal FailuresAccessor(List<string> warnings) { this.warnings = warnings; }
-        public void DeleteAllWarnings() => warnings.Clear();
-    }
 }
 
 namespace Autodesk.Revit.DB.Events
 {
     public partial class FailuresProcessingEventArgs
     {
-        readonly FailuresAccessor accessor = new FailuresAccessor(new List<string>());
+        readonly FailuresAccessor accessor = new FailuresAccessor();
         public FailuresAccessor GetFailuresAccessor() => accessor;
     }
 }

@@ -27,13 +27,15 @@ namespace RevitTools.Tests
             return (document, legend);
         }
 
-        [Fact]
-        public void TypeLegend_opens_its_form_on_the_project_legend_and_duplicates_the_legend_with_its_notes()
+        /// <summary>
+        /// Runs the command; once its form is open, hands it to act and closes it. The profile the
+        /// form writes is deleted afterwards.
+        /// </summary>
+        static Result RunWithForm(Document document, Action<LegendCommandForm> act)
         {
-            var (document, legend) = LegendModel();
             string profile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), $"{Localization.ApplicationTitle}_{document.Title}.xml");
             Exception failure = null;
-            ViewCreationResult created = null;
+            Result result;
             try
             {
                 using (var timer = new Timer { Interval = 50 })
@@ -46,9 +48,8 @@ namespace RevitTools.Tests
                         timer.Stop();
                         try
                         {
-                            Assert.Same(legend, form.SourceView);
                             Assert.True(File.Exists(profile));
-                            created = form.CreateViewLegend(legend.Id.IntegerValue);
+                            act(form);
                         }
                         catch (Exception exception)
                         {
@@ -57,7 +58,7 @@ namespace RevitTools.Tests
                         form.Close();
                     };
                     timer.Start();
-                    Assert.Equal(Result.Cancelled, Model.Run(new TypeLegendCommand(), Model.App(document)).result);
+                    result = Model.Run(new TypeLegendCommand(), Model.App(document)).result;
                 }
             }
             finally
@@ -66,6 +67,20 @@ namespace RevitTools.Tests
             }
             if (failure != null)
                 throw failure;
+            return result;
+        }
+
+        [Fact]
+        public void TypeLegend_opens_its_form_on_the_project_legend_and_duplicates_the_legend_with_its_notes()
+        {
+            var (document, legend) = LegendModel();
+            ViewCreationResult created = null;
+
+            Assert.Equal(Result.Cancelled, RunWithForm(document, form =>
+            {
+                Assert.Same(legend, form.SourceView);
+                created = form.CreateViewLegend(legend.Id.IntegerValue);
+            }));
 
             var copy = (View)document.GetElement(created.ID);
             Assert.Equal(ViewType.Legend, copy.ViewType);

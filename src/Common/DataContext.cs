@@ -47,6 +47,23 @@ namespace RevitTools.Common
         }
 
         /// <summary>
+        /// The value stored under the calling property's name; the type's default while none is.
+        /// </summary>
+        protected T Get<T>([CallerMemberName] string propertyName = null)
+        {
+            return values.TryGetValue(propertyName, out object value) && value is T typed ? typed : default;
+        }
+
+        /// <summary>
+        /// Stores the value under the calling property's name and tells the bindings.
+        /// </summary>
+        protected void Set<T>(T value, [CallerMemberName] string propertyName = null)
+        {
+            values[propertyName] = value;
+            NotifyPropertyChanged(propertyName);
+        }
+
+        /// <summary>
         /// The error messages of the properties, by property name.
         /// </summary>
         [System.Xml.Serialization.XmlIgnore]

@@ -104,6 +104,26 @@ namespace RevitTools
         /// <summary>
         /// A length in feet (Revit's internal unit) in millimetres.
         /// </summary>
+        public static bool IsAlmostZero(this double number) => Math.Abs(number) < 1e-9;
+
+        /// <summary>
+        /// -1 for a negative number, else 1.
+        /// </summary>
+        public static int GetDirectionForValue(this double number) => number < 0 ? -1 : 1;
+
+        public static bool IsBetween(this double number, double min, double max) => number >= min && number <= max;
+
+        public static double CalculateAngle(this XYZ vector, XYZ other) => vector.AngleTo(other);
+
+        public static bool IsMatch(this XYZ point, XYZ other) => point.IsAlmostEqualTo(other);
+
+        /// <summary>
+        /// The largest of the coordinates' sizes.
+        /// </summary>
+        public static double CalculateMaxParameter(this XYZ vector) => Math.Max(Math.Abs(vector.X), Math.Max(Math.Abs(vector.Y), Math.Abs(vector.Z)));
+
+        public static double CalculateDistance(this XYZ point, XYZ other) => point.DistanceTo(other);
+
         public static double ToMilimeters(this double feet)
         {
             return feet * 304.8;

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Autodesk.Revit.DB;
@@ -29,21 +30,24 @@ namespace RevitTools.PanelRooms.RoomFinishes
         }
 
         /// <summary>
-        /// Every caller gets the same list instance, so changing it changes what later callers see.
+        /// The curve's points moved by offset along the vector.
         /// </summary>
         public List<XYZ> GetTessellation(double offset, XYZ vector)
         {
-            return CurveData.Tessellation;
+            return GetTessellation(offset, 0, vector);
         }
 
+        /// <summary>
+        /// The curve's points moved by offset along the vector and raised by diffZ.
+        /// </summary>
         public List<XYZ> GetTessellation(double offset, double diffZ, XYZ vector)
         {
-            return CurveData.Tessellation;
+            return CurveData.Tessellation.Select(point => point + vector * offset + XYZ.BasisZ * diffZ).ToList();
         }
 
         public XYZ GetNormalToRoom(Room room)
         {
-            return null;
+            return BoundarySegment.GetNormalToRoom(room);
         }
 
         public double GetSegmentWallWidth()
@@ -82,6 +86,8 @@ namespace RevitTools.PanelRooms.RoomFinishes
 
         void InitializeProperties(Curve curve)
         {
+            this.Tessellation = curve?.Tessellate().ToList() ?? new List<XYZ>();
+
             // A null curve or any curve that is not exactly a Line leaves Line, the points and
             // Direction null and Length at 0.
             if (curve != null && curve.GetType() == typeof(Line))

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 
@@ -13,20 +14,27 @@ public class CompoundStructure
     /// </summary>
     public CompoundStructure(HostObjAttributes hostAttributes)
     {
-        Layers = hostAttributes.GetCompoundStructure().GetLayers();
+        InitializeProperties(hostAttributes);
     }
 
     private void InitializeProperties(HostObjAttributes hostAttributes)
     {
+        Layers = hostAttributes.GetCompoundStructure().GetLayers();
     }
 
+    /// <summary>
+    /// The layer of the material; without one, the last layer, which lies on the inner side.
+    /// </summary>
     private CompoundStructureLayer GetInnerLayer(ElementId idMaterial)
     {
-        return new CompoundStructureLayer();
+        return Layers.FirstOrDefault(layer => layer.MaterialId == idMaterial) ?? Layers.LastOrDefault() ?? new CompoundStructureLayer();
     }
 
+    /// <summary>
+    /// The found material when a layer has it, else the inner layer's material.
+    /// </summary>
     public ElementId GetFinishMaterial(ElementId idFoundMaterial)
     {
-        return null;
+        return GetInnerLayer(idFoundMaterial).MaterialId;
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
@@ -13,4 +14,28 @@ public class DataCube
     public UIDocument UIDocument;
 
     public View3DContainer View3D;
+
+    public View ActiveView;
+
+    /// <summary>
+    /// The rooms of the run, by container.
+    /// </summary>
+    public static List<RoomContainer> Rooms;
+
+    /// <summary>
+    /// Whether the window closes after a confirm; it does unless it is kept alive.
+    /// </summary>
+    public static bool CloseFormAtCompletion;
+
+    public bool KeepWindowAlive
+    {
+        get => !CloseFormAtCompletion;
+        set => CloseFormAtCompletion = !value;
+    }
+
+    public DataCube(MemoryCube memory)
+    {
+        Document = memory.ActiveDocument;
+        UIDocument = memory.ActiveUIDocument;
+    }
 }

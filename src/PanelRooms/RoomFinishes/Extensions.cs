@@ -33,7 +33,7 @@ namespace RevitTools.PanelRooms.RoomFinishes
                 // Compares exact runtime types, so a subclass of type also returns null.
                 if (element.GetType() != type) return null;
 
-                CompoundStructure compoundStructure;
+                Autodesk.Revit.DB.CompoundStructure compoundStructure;
 
                 if (type == typeof(Wall)) compoundStructure = ((Wall)element).WallType.GetCompoundStructure();
                 else if (type == typeof(FloorType)) compoundStructure = ((FloorType)element).GetCompoundStructure();
@@ -402,6 +402,43 @@ namespace RevitTools.PanelRooms.RoomFinishes
 
             if (area.IsAlmostZero()) return default;
             return area;
+        }
+
+        #endregion
+
+        #region Room
+
+        /// <summary>
+        /// Tests the plan point at the height of the room's location point.
+        /// </summary>
+        public static bool IsPointInRoom(this Room room, UV point)
+        {
+            return room.IsPointInRoom(new XYZ(point.U, point.V, ((LocationPoint)room.Location).Point.Z));
+        }
+
+        #endregion
+
+        #region Face
+
+        public static Element GetMaterialElement(this Face face)
+        {
+            return Service.Document.GetElement(face.MaterialElementId);
+        }
+
+        /// <summary>
+        /// The painted regions of the face whose boxes lie wholly in the box from min to max.
+        /// </summary>
+        public static List<FaceContainer> GetRegions(this Face face, UV min, UV max)
+        {
+            var analyzer = new UVIntersectionAnalyzer(new BoundingBoxUV(min.U, min.V, max.U, max.V));
+            if (!face.HasRegions) return new List<FaceContainer>();
+            return face.GetRegions().Where(region => analyzer.IsInside(region.GetBoundingBox()) == Inside.Whole)
+                .Select(region => new FaceContainer(region)).ToList();
+        }
+
+        public static List<FaceContainer> GetRegions(this Face face, XYZ min, XYZ max)
+        {
+            return face.GetRegions(min.ConvertToUV(), max.ConvertToUV());
         }
 
         #endregion

@@ -123,7 +123,7 @@ namespace RevitTools.PanelRooms.RoomFinishes
         /// <summary>
         /// Layer materials in layer order; ids that are not materials add null entries.
         /// </summary>
-        public List<Material> GetMaterials(CompoundStructure compoundStructure)
+        public List<Material> GetMaterials(Autodesk.Revit.DB.CompoundStructure compoundStructure)
         {
             var materials = new List<Material>();
 

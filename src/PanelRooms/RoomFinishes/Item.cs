@@ -13,6 +13,20 @@ namespace RevitTools.PanelRooms.RoomFinishes
 
         public string Description { get; set; }
 
+        /// <summary>
+        /// The text the parameter boxes show.
+        /// </summary>
+        public string Name { get; set; }
+
+        public StorageType Type { get; set; }
+
+        public StorageType StorageType { get => Type; set => Type = value; }
+
+        /// <summary>
+        /// The id value of the parameter, under which the window remembers it.
+        /// </summary>
+        public int ParameterName { get; set; }
+
         static Item()
         {
             LicenseManager.Validate(typeof(Item));

@@ -56,6 +56,7 @@ namespace RevitTools.PanelRooms.RoomFinishes
         {
             this.Room = room;
             this.ModelData = new RoomModelData(room);
+            this.RoomObjects = new List<RoomObject>();
         }
 
         List<string> GetParameterValues(Item selectedItem, Type type)
@@ -69,6 +70,8 @@ namespace RevitTools.PanelRooms.RoomFinishes
 
                 if (type == typeof(RoomWall))
                 {
+                    this.InitializeWalls();
+                    result = GetMaterialValues(materialItem, type);
                 }
                 else
                 {
@@ -81,6 +84,8 @@ namespace RevitTools.PanelRooms.RoomFinishes
 
                 if (type == typeof(RoomWall))
                 {
+                    this.InitializeWalls();
+                    result = GetParameterValues(parameterItem, type);
                 }
                 else
                 {
@@ -97,6 +102,9 @@ namespace RevitTools.PanelRooms.RoomFinishes
             // A room with no boundary segments has no grids, so nothing is written.
             if (this.ModelData.Grids == null || this.ModelData.Grids.Count == 0) return null;
 
+            // The names of the materials the room's objects of the type show it.
+            result = GetRoomObjects(type).SelectMany(roomObject => roomObject.GetMaterials()).Select(material => material.Name).ToList();
+
             return result;
         }
 
@@ -106,19 +114,58 @@ namespace RevitTools.PanelRooms.RoomFinishes
 
             if (this.ModelData.Grids == null || this.ModelData.Grids.Count == 0) return null;
 
+            // Objects without the parameter or a value add nothing.
+            result = GetRoomObjects(type)
+                .Select(roomObject => roomObject.GetParameter(selectedItem, selectedItem.BuiltInParameter))
+                .Select(parameter => parameter?.AsString() ?? parameter?.AsValueString())
+                .Where(value => !string.IsNullOrEmpty(value)).ToList();
+
             return result;
         }
 
+        /// <summary>
+        /// The room's objects of the type; floors and ceilings are found first, by rays from the
+        /// grids down and up.
+        /// </summary>
+        List<RoomObject> GetRoomObjects(Type type)
+        {
+            if (type == typeof(RoomFloor)) this.InitializeFloors();
+            else if (type == typeof(RoomCeiling)) this.InitializeCeilings();
+
+            return this.RoomObjects.Where(roomObject => roomObject.GetType() == type).ToList();
+        }
+
+        /// <summary>
+        /// One object per wall that bounds the room.
+        /// </summary>
         public void InitializeWalls()
         {
+            foreach (var segment in this.Room.GetBoundarySegments(new SpatialElementBoundaryOptions()).SelectMany(loop => loop))
+            {
+                var wall = this.Room.Document.GetElement(segment.ElementId) as Wall;
+                if (wall != null && this.RoomObjects.Contains(wall.Id) == null)
+                    this.RoomObjects.Add(new RoomWall(wall));
+            }
         }
 
         public void InitializeFloors()
         {
+            var intersector = RoomFloor.GetIntersector();
+            foreach (var package in this.ModelData.Grids.SelectMany(grid => grid.GetIntersectedReferences(intersector, XYZ.BasisZ.Negate())))
+            {
+                if (this.RoomObjects.Contains(package.Element.Id) == null)
+                    this.RoomObjects.Add(new RoomFloor(this.Room, package));
+            }
         }
 
         public void InitializeCeilings()
         {
+            var intersector = RoomCeiling.GetIntersector();
+            foreach (var package in this.ModelData.Grids.SelectMany(grid => grid.GetIntersectedReferences(intersector, XYZ.BasisZ)))
+            {
+                if (this.RoomObjects.Contains(package.Element.Id) == null)
+                    this.RoomObjects.Add(new RoomCeiling(this.Room, package));
+            }
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Autodesk.Revit.DB;
@@ -54,8 +55,8 @@ namespace RevitTools.PanelRooms.RoomFinishes
     {
         Reference Reference;
 
-        public Element Element { get { return null; } }
-        public Face Face { get { return null; } }
+        public Element Element { get { return Service.Document.GetElement(Reference.ElementId); } }
+        public Face Face { get { return Reference.GetFace(); } }
         /// <summary>
         /// Stays 0 unless the two-argument constructor is used.
         /// </summary>
@@ -68,6 +69,7 @@ namespace RevitTools.PanelRooms.RoomFinishes
 
         public ReferencePackage(Reference reference)
         {
+            this.Reference = reference;
         }
 
         /// <summary>
@@ -78,9 +80,12 @@ namespace RevitTools.PanelRooms.RoomFinishes
             this.SegmentLength = segmentLength;
         }
 
+        /// <summary>
+        /// Equal when both references point at the same element.
+        /// </summary>
         public bool IsEqual(Reference reference)
         {
-            return true;
+            return Reference.ElementId.Equals(reference.ElementId);
         }
     }
 
@@ -90,7 +95,9 @@ namespace RevitTools.PanelRooms.RoomFinishes
         protected Room Room;
         protected HostObject HostObject;
         protected CompoundStructure CompoundStructure;
-        protected List<FaceContainer> InToRoomFaces;
+        protected List<FaceContainer> InToRoomFaces = new List<FaceContainer>();
+
+        public Element Element { get { return HostObject; } }
 
         /// <summary>
         /// This is the id of the host's type element, not of the host instance.
@@ -105,6 +112,15 @@ namespace RevitTools.PanelRooms.RoomFinishes
         public RoomObject(Room room)
         {
             this.InitializeProperties(room);
+        }
+
+        /// <summary>
+        /// A host known without a ray, such as a wall that bounds the room.
+        /// </summary>
+        public RoomObject(Element element)
+        {
+            this.HostObject = (HostObject)element;
+            this.GetCompoundStructure();
         }
 
         void InitializeProperties(Room room)
@@ -139,8 +155,8 @@ namespace RevitTools.PanelRooms.RoomFinishes
         protected void InitializeFace(Face face, BoundingBoxUV roomUVBox)
         {
             var analyzer = new UVIntersectionAnalyzer(roomUVBox);
-            // Only Inside.True adds the face; every other result skips it.
-            bool isInside = analyzer.IsInside(face.GetBoundingBox()) == Inside.True;
+            // Only a face wholly inside is added; every other result skips it.
+            bool isInside = analyzer.IsInside(face.GetBoundingBox()) == Inside.Whole;
 
             if (isInside)
             {
@@ -148,8 +164,13 @@ namespace RevitTools.PanelRooms.RoomFinishes
             }
         }
 
+        /// <summary>
+        /// The layers of the host's type; none while the host is unknown or its type has no layers.
+        /// </summary>
         protected void GetCompoundStructure()
         {
+            if (HostObject?.Document.GetElement(HostObject.GetTypeId()) is HostObjAttributes type && type.GetCompoundStructure() != null)
+                this.CompoundStructure = new CompoundStructure(type);
         }
 
         protected virtual Parameter GetTypeParameter(BuiltInParameter builtInParameter)
@@ -173,9 +194,17 @@ namespace RevitTools.PanelRooms.RoomFinishes
                 return GetTypeParameter(builtInParameter);
         }
 
+        /// <summary>
+        /// The materials of the faces turned to the room; without any, the material of the type's
+        /// inner layer.
+        /// </summary>
         public virtual List<Material> GetMaterials()
         {
-            return null;
+            var materials = InToRoomFaces.SelectMany(face => face.GetMaterials()).Where(material => material != null).ToList();
+            if (materials.Count == 0 && CompoundStructure != null
+                && HostObject.Document.GetElement(CompoundStructure.GetFinishMaterial(ElementId.InvalidElementId)) is Material material)
+                materials.Add(material);
+            return materials;
         }
 
         public void AddFace(Face face)
@@ -199,10 +228,16 @@ namespace RevitTools.PanelRooms.RoomFinishes
             LicenseManager.Validate(typeof(RoomCeiling));
         }
 
+        public RoomCeiling(Room room, ReferencePackage package) : base(room)
+        {
+            this.InitializeProperties(package);
+        }
+
         void InitializeProperties(ReferencePackage package)
         {
             // The explicit cast throws if the hit element is not a HostObject.
             this.HostObject = (HostObject)package.Element;
+            this.GetCompoundStructure();
             this.InitializeFace(package.Face, package.SegmentLength);
         }
 
@@ -234,9 +269,15 @@ namespace RevitTools.PanelRooms.RoomFinishes
             LicenseManager.Validate(typeof(RoomFloor));
         }
 
+        public RoomFloor(Room room, ReferencePackage package) : base(room)
+        {
+            this.InitializeProperties(package);
+        }
+
         void InitializeProperties(ReferencePackage package)
         {
             this.HostObject = (HostObject)package.Element;
+            this.GetCompoundStructure();
             this.InitializeFace(package.Face, package.SegmentLength);
         }
 

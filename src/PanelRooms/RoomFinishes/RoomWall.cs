@@ -8,22 +8,34 @@ namespace RevitTools.PanelRooms.RoomFinishes;
 /// </summary>
 public class RoomWall(Element element) : RoomObject(element)
 {
+    public RoomWall(ReferencePackage package) : this(package.Element)
+    {
+        InitializeProperties(package);
+    }
+
     private void InitializeProperties(ReferencePackage package)
     {
+        this.InitializeFace(package.Face, package.SegmentLength);
     }
 
     protected override Parameter GetTypeParameter(BuiltInParameter builtInParameter)
     {
-        return null;
+        var type = HostObject.Document.GetElement(HostObject.GetTypeId());
+        return type.get_Parameter(builtInParameter);
     }
 
     public override List<Material> GetMaterials()
     {
-        return null;
+        return base.GetMaterials();
     }
 
+    /// <summary>
+    /// Wall faces only, found through the same 3D view as floors and ceilings.
+    /// </summary>
     public static ReferenceIntersector GetIntersector()
     {
-        return null;
+        var view3D = ModelFunctions.GetView3D(RoomFinishesCommandWPF.Instance.Document);
+        var catFilter = new ElementMulticategoryFilter(new List<BuiltInCategory>() { BuiltInCategory.OST_Walls });
+        return new ReferenceIntersector(catFilter, FindReferenceTarget.Face, view3D);
     }
 }

@@ -27,6 +27,8 @@ namespace RevitTools.PanelRooms.RoomFinishes
         // Memory
         public static MemoryCube Memory;
 
+        public static Document Document => Memory.ActiveDocument;
+
 
         // Methods  
         public static void Start(UIApplication uiApplication)
@@ -89,7 +91,7 @@ namespace RevitTools.PanelRooms.RoomFinishes
                                     // Inserting at the select entry's index keeps that entry last.
                                     // If the entry is missing, IndexOf gives -1 and Insert throws;
                                     // the exception is logged and nothing is added.
-                                    int index = Form.VM.Parameters.IndexOf(Form.VM.Parameters.FirstOrDefault(p => p.Name == PanelRoomsEnums.ParameterSelectItemName));
+                                    int index = Form.VM.Parameters.IndexOf(Form.VM.Parameters.FirstOrDefault(p => p.ParameterName == PanelRoomsEnums.ParameterSelectItemName));
                                     Form.VM.Parameters.Insert(index, selectedParameter);
 
                                     Form.VM.SelectedParameter = selectedParameter;

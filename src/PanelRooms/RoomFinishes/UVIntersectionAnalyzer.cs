@@ -1,3 +1,4 @@
+using System.Linq;
 using System.ComponentModel;
 using Autodesk.Revit.DB;
 
@@ -29,24 +30,34 @@ namespace RevitTools.PanelRooms.RoomFinishes
             this.VRange = new Range(outerBox.Min.V, outerBox.Max.V);
         }
 
+        /// <summary>
+        /// Whole when both corners of the inner box lie in the outer box, Partly when one does.
+        /// </summary>
         public Inside IsInside(BoundingBoxUV innerBox)
         {
-            return default(Inside);
+            bool min = AnalyseMin(innerBox.Min);
+            bool max = AnalyseMax(innerBox.Max);
+            if (min && max) return Inside.Whole;
+            if (min || max) return Inside.Partly;
+            return Inside.None;
         }
 
+        /// <summary>
+        /// Whether every point of the face lies in the box in plan.
+        /// </summary>
         public bool IsInside(FaceAnalyzer faceAnalyzer)
         {
-            return true;
+            return faceAnalyzer.Tesselate().All(point => URange.IsInside(point.X) && VRange.IsInside(point.Y));
         }
 
         bool AnalyseMin(UV min)
         {
-            return true;
+            return URange.IsInside(min.U) && VRange.IsInside(min.V);
         }
 
         bool AnalyseMax(UV max)
         {
-            return true;
+            return URange.IsInside(max.U) && VRange.IsInside(max.V);
         }
     }
 

@@ -239,8 +239,14 @@ namespace RevitTools.PanelRooms.RoomFinishes
             Separator = Memory.Get(SettingString.Separator);
         }
 
+        /// <summary>
+        /// Offers the element id parameters as materials when there are any; else the list keeps
+        /// its placeholder.
+        /// </summary>
         private void GetMaterialParameters()
         {
+            if (Memory.MaterialParameterItems.Any())
+                MaterialParameters = Memory.MaterialParameterItems.ToList();
         }
 
         /// <summary>
@@ -280,6 +286,47 @@ namespace RevitTools.PanelRooms.RoomFinishes
             Memory.SetValue(SelectedMaterialParameter, MemorySettings.Parameter2);
 
             return Memory;
+        }
+
+        /// <summary>
+        /// Lets the user pick an element and one of its text parameters, which is added to the
+        /// parameters once and selected.
+        /// </summary>
+        public void SelectFromView()
+        {
+            var element = DocumentTools.pSelectElement(Memory.ActiveUIDocument);
+            if (element == null)
+                return;
+
+            var item = DocumentTools.pSelectParameter(Memory.Debug, PanelRoomsEnums.ParameterSelectItemName, element.Parameters).Data;
+            if (item == null || item.StorageType != StorageType.String)
+                return;
+
+            if (!Parameters.Any(p => p.ParameterName == item.ParameterName))
+                Parameters = Parameters.Where(p => p.Type != StorageType.None).Concat(new[] { item }).ToList();
+            SelectedParameter = Parameters.First(p => p.ParameterName == item.ParameterName);
+            ParameterChecked = true;
+        }
+
+        /// <summary>
+        /// Writes the checked finishes of the chosen rooms: the material names when materials are
+        /// checked, else the values of the chosen parameter.
+        /// </summary>
+        public void Confirm()
+        {
+            var memory = GetSelectedValues();
+            memory.WallsChecked = WallsChecked;
+            memory.FloorsChecked = FloorsChecked;
+            memory.CeilingsChecked = CeilingsChecked;
+            memory.SeparatorValue = Separator;
+            memory.Set(SettingString.Separator, Separator);
+            memory.Source = MaterialChecked ? Source.Material : Source.Parameter;
+            memory.SelectedItem = memory.Source == Source.Material
+                ? new MaterialItem(SelectedMaterialParameter?.Description, SelectedMaterialParameter?.BuiltInParameter ?? BuiltInParameter.INVALID)
+                : SelectedParameter;
+
+            DataCube.Rooms = RoomContainerTools.CreateContainers(memory, GetElements());
+            RoomContainerTools.SetValues(memory, DataCube.Rooms);
         }
     }
 }

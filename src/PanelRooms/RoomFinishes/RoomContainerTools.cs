@@ -19,10 +19,12 @@ namespace RevitTools.PanelRooms.RoomFinishes
         }
 
         /// <summary>
-        /// Writes the checked finishes of every room, from the item, in one transaction.
+        /// Writes the checked finishes of every room, from the item, in one transaction. The rays
+        /// are cast in a 3D view of the run, which shows every category and is deleted at the end.
         /// </summary>
         public static void SetValues(MemoryCube memory, List<RoomContainer> rooms)
         {
+            Service.Properties.View3D = new View3DContainer(memory.ActiveDocument);
             using (var transaction = new Transaction(memory.ActiveDocument, "Room finishes"))
             {
                 transaction.Start();
@@ -39,6 +41,8 @@ namespace RevitTools.PanelRooms.RoomFinishes
                         memory.Debug.AddLog(ex);
                     }
                 }
+                Service.Properties.View3D.RemoveView3D();
+                Service.Properties.View3D = null;
                 transaction.Commit();
             }
         }
@@ -66,7 +70,10 @@ namespace RevitTools.PanelRooms.RoomFinishes
 
     public static class ModelFunctions
     {
-        public static View3D GetView3D(Document document) => document.GetView3D();
+        /// <summary>
+        /// The run's 3D view; outside a run, the document's first fitting 3D view.
+        /// </summary>
+        public static View3D GetView3D(Document document) => Service.Properties?.View3D?.View3D ?? document.GetView3D();
     }
 
     /// <summary>

@@ -93,11 +93,26 @@ public class View3DContainer
 
     private bool AnyHiddenCategories(View3D view3D)
     {
-        return true;
+        foreach (Category category in view3D.Document.Settings.Categories)
+        {
+            if (view3D.GetCategoryHidden(category.Id)) return true;
+        }
+
+        return false;
     }
 
     private void UnhideCategories(View3D view3D)
     {
+        using (Transaction transaction = new Transaction(Document, "UnhideCategories"))
+        {
+            transaction.Start();
+            foreach (Category category in view3D.Document.Settings.Categories)
+            {
+                view3D.SetCategoryHidden(category.Id, false);
+            }
+
+            transaction.Commit();
+        }
     }
 
     public void RemoveView3D()

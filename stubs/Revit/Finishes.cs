@@ -4,18 +4,6 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class BoundingBoxUV
-    {
-        public BoundingBoxUV(double minU, double minV, double maxU, double maxV)
-        {
-            Min = new UV(minU, minV);
-            Max = new UV(maxU, maxV);
-        }
-
-        public UV Min { get; set; }
-        public UV Max { get; set; }
-    }
-
     public partial class Face
     {
         /// <summary>Stand-in only: the face's extent in its own parameters.</summary>

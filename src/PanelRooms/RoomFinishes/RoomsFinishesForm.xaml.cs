@@ -60,8 +60,13 @@ public partial class RoomsFinishesForm : Window
         TaskDialog.Show(Title, string.Join("\n", Service.Memory.Debug.Lines.DefaultIfEmpty(Title)));
     }
 
+    /// <summary>
+    /// The title bar's close hides the window shown, as the close button does.
+    /// </summary>
     protected override void OnClosing(CancelEventArgs e)
     {
+        if (!IsVisible)
+            return;
         e.Cancel = true;
         Result = false;
         Hide();

@@ -27,8 +27,8 @@ namespace RevitTools.PanelCivil3D
 		/// Static instances shared by every caller. IDs 12 and 13 must stay distinct from the other
 		/// panels' feature IDs if the framework looks features up by ID.
 		/// </summary>
-		public static FeatureData ImportDTM				= new FeatureData() { ID = 12, Name = "ImportDTM", Text = Internal.Buttons.Localization.BtnImportDTM, ToolTip = "Geländemodell importieren", Description = "Importiert ein digitales Geländemodell (DGM) als Topographie.", CommandPath = "RevitTools.PanelCivil3D.ImportDTM.Command", HashTag = "#ImportDTM", ImageName = "ImportDTM.png", RequiredLicenseType = LicenseType.Full, Style = ButtonStyle.Stacked };
-		public static FeatureData GeometryExport		= new FeatureData() { ID = 13, Name = "GeometryExport", Text = Internal.Buttons.Localization.BtnGeometryExport, ToolTip = "Geometrie exportieren", Description = "Exportiert die Geometrie der gewählten Elemente für Civil 3D.", CommandPath = "RevitTools.PanelCivil3D.GeometryExport.Command", HashTag = "#GeometryExport", ImageName = "GeometryExport.png", RequiredLicenseType = LicenseType.Full, Style = ButtonStyle.Stacked };
+		public static FeatureData ImportDTM				= new FeatureData() { ID = 12, Name = "ImportDTM", Text = Internal.Buttons.Localization.BtnImportDTM, CommandPath = "RevitTools.PanelCivil3D.ImportDTM.Command", HashTag = "#ImportDTM", ImageName = "ImportDTM.png", RequiredLicenseType = LicenseType.Full, Style = ButtonStyle.Stacked };
+		public static FeatureData GeometryExport		= new FeatureData() { ID = 13, Name = "GeometryExport", Text = Internal.Buttons.Localization.BtnGeometryExport, CommandPath = "RevitTools.PanelCivil3D.GeometryExport.Command", HashTag = "#GeometryExport", ImageName = "GeometryExport.png", RequiredLicenseType = LicenseType.Full, Style = ButtonStyle.Stacked };
 		#endregion
 
 

@@ -52,12 +52,6 @@ namespace Autodesk.Revit.DB
         public FilteredElementCollector WhereElementIsElementType() { elements = elements.Where(e => e is ElementType); return this; }
     }
 
-    public static partial class LabelUtils
-    {
-        /// <summary>The stand-in has no parameter names: a parameter is labelled by its enum name.</summary>
-        public static string GetLabelFor(BuiltInParameter parameter) => parameter.ToString();
-    }
-
     public partial class SchedulableField
     {
         /// <summary>The name of the field's parameter, taken from any element of the document that carries it.</summary>

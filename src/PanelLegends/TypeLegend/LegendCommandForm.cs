@@ -1695,12 +1695,13 @@ namespace RevitTools.PanelLegends.TypeLegend
                 // Titelblock suchen.
                 ElementId titleBlock_id = new ElementId(SelectedTitleBlock.ID);
 
-                Element titleblock_element = Document.GetElement(titleBlock_id);
-
-                BoundingBoxXYZ titleBlock_outline = titleblock_element.get_BoundingBox(null);
-
                 newViewSheet = ViewSheet.Create(Document, titleBlock_id);
                 newViewSheet.Name = "Type-Legend";
+
+                // The outline of the title block placed on the new sheet: its type has none.
+                Element titleblock_element = new FilteredElementCollector(Document, newViewSheet.Id).OfCategory(BuiltInCategory.OST_TitleBlocks).WhereElementIsNotElementType().FirstElement();
+
+                BoundingBoxXYZ titleBlock_outline = titleblock_element.get_BoundingBox(newViewSheet);
 
                 // Create
                 if (legendResult != null)

@@ -1028,14 +1028,15 @@ namespace RevitTools.PanelLegends.TypeLegend
 
         /// <summary>
         /// Clears and rebuilds TypeParameters with a fixed default order that depends on the
-        /// TypeParameterClass of the selected category, then adds one grid row for each parameter
-        /// that matches the search. Loading suppresses the cell handlers while rows are added.
+        /// TypeParameterClass of the selected category, adding each parameter that matches the
+        /// search through the grid's binding source, which gives it its row. Loading suppresses
+        /// the cell handlers while rows are added.
         /// </summary>
         public void LoadParameters(string searchphrase = null)
         {
             Loading = true;
 
-            TypeParameters.Clear();
+            ParameterBindingSource.Clear();
 
             dg_Parameters_CheckedColumn.ValueType = typeof(bool);
 
@@ -1107,10 +1108,8 @@ namespace RevitTools.PanelLegends.TypeLegend
                     break;
             }
 
-            // Now just add the sorted args to the current typeparameters-Collection
-            this.TypeParameters.AddRange(sortedList);
-
-            foreach (TypeParameter tp in this.TypeParameters)
+            // The sorted parameters that match the search go into the list through the grid's binding source.
+            foreach (TypeParameter tp in sortedList)
             {
                 // The search is case-sensitive and matches substrings. Parameters with no name are
                 // hidden whenever a search phrase is given.
@@ -1127,16 +1126,7 @@ namespace RevitTools.PanelLegends.TypeLegend
                     )
                 {
                     tp.CategoryName = DocumentCategories[tp.CategoryID];
-                    int nrow = dg_Parameters.Rows.Add(
-                        tp.Checked,
-                        tp.CategoryName,
-                        tp.Value,
-                        tp.DisplayValue,
-                        tp.Width,
-                        tp.Grouping,
-                        tp.UserDefinedGrouping,
-                        tp.ParameterId
-                        );
+                    int nrow = ParameterBindingSource.Add(tp);
                     dg_Parameters.Rows[nrow].Cells[(int)DgParametersColumnHeaders.DisplayValue].ReadOnly = true;
                     dg_Parameters.Rows[nrow].Cells[(int)DgParametersColumnHeaders.Order].ReadOnly = true;
                     dg_Parameters.Rows[nrow].Cells[(int)DgParametersColumnHeaders.ID].ReadOnly = true;
@@ -1146,16 +1136,7 @@ namespace RevitTools.PanelLegends.TypeLegend
                 }
                 else if (allcat.Where(p => p.Id == tp.Id).ToList().Count > 0 && allcat.Where(p => tp.Equals(p)).ToList().Count == 0)
                 {
-                    int nrow = dg_Parameters.Rows.Add(
-                        tp.Checked,
-                        tp.CategoryName,
-                        tp.Value,
-                        tp.DisplayValue,
-                        tp.Width,
-                        tp.Grouping,
-                        tp.UserDefinedGrouping,
-                        tp.ParameterId
-                        );
+                    int nrow = ParameterBindingSource.Add(tp);
                     DataGridViewCheckBoxCell celinner = dg_Parameters.Rows[nrow].Cells[(int)DgParametersColumnHeaders.Check] as DataGridViewCheckBoxCell;
                     celinner.Value = celinner.TrueValue;
                     celinner.ReadOnly = true;
@@ -1166,16 +1147,7 @@ namespace RevitTools.PanelLegends.TypeLegend
                 }
                 else
                 {
-                    int nrow = dg_Parameters.Rows.Add(
-                        tp.Checked,
-                        tp.CategoryName,
-                        tp.Value,
-                        tp.DisplayValue,
-                        tp.Width, 
-                        tp.Grouping,
-                        tp.UserDefinedGrouping,
-                        tp.ParameterId
-                        );
+                    int nrow = ParameterBindingSource.Add(tp);
                     var inner = dg_Parameters.Rows[nrow].Cells[(int)DgParametersColumnHeaders.Check] as DataGridViewCheckBoxCell;
                     inner.ReadOnly = false;
                     dg_Parameters.Rows[nrow].Cells[(int)DgParametersColumnHeaders.ID].ReadOnly = true;

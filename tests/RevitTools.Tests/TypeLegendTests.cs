@@ -93,6 +93,22 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void TypeLegend_filter_operator_is_chosen_apart_from_the_schedulable_fields()
+        {
+            var (document, _) = LegendModel();
+
+            RunWithForm(document, form =>
+            {
+                var fields = (BindingSource)((DataGridView)form.Controls.Find("dg_SchedulableFields", true).Single()).DataSource;
+
+                form.SetSelectedOperator(ScheduleFilterType.Contains);
+
+                Assert.Equal("contains", form.SelectedFilterOperator.coname);
+                Assert.Empty(fields.OfType<ScheduleOperatorInfo>());
+            });
+        }
+
+        [Fact]
         public void TypeLegend_on_a_project_with_types_is_refused_without_a_licence()
         {
             var floors = new Category(BuiltInCategory.OST_Floors, "Floors");

@@ -35,6 +35,11 @@ namespace RevitTools.PanelLegends.TypeLegend
         private TypeParameter removedParameter;
 
         /// <summary>
+        /// The filter operators the operator combo offers, apart from the schedulable fields' source.
+        /// </summary>
+        private readonly BindingSource OperatorBindingSource = new BindingSource();
+
+        /// <summary>
         /// Raised when a choice that the legend's schedule is built from changes, unless the form
         /// is loading.
         /// </summary>

@@ -2209,8 +2209,8 @@ namespace RevitTools.PanelLegends.TypeLegend
         }
 
         /// <summary>
-        /// Binds the operator combo to the single entry of the given type, through the schedulable
-        /// binding source that is shared with the fields grid.
+        /// Binds the operator combo to the single entry of the given type, through its own binding
+        /// source.
         /// </summary>
         public void SetSelectedOperator(ScheduleFilterType type)
         {
@@ -2218,15 +2218,15 @@ namespace RevitTools.PanelLegends.TypeLegend
                 return;
 
             ScheduleOperatorInfo entity = Operators.Where(p => p.type.Equals(type)).FirstOrDefault();
-            SchedulableParameterBindingSource.DataSource = entity;
-            cb_FilterOperator.DataSource = SchedulableParameterBindingSource;
+            OperatorBindingSource.DataSource = entity;
+            cb_FilterOperator.DataSource = OperatorBindingSource;
             cb_FilterOperator.DisplayMember = "coname";
         }
 
         /// <summary>
         /// Builds the operator list from the filter operators of the parameter, matched to
         /// Operators by their English label. Labels without a match add null entries. The list is
-        /// bound through the same binding source that the fields grid uses.
+        /// bound through the operators' own binding source.
         /// </summary>
         public void UpdateOperatorDatasource(TypeParameter param, ScheduleOperatorInfo info  = null)
         {
@@ -2239,8 +2239,8 @@ namespace RevitTools.PanelLegends.TypeLegend
                 var q = Operators.Where(p => p.ecsoperator.Equals(op.Name)).FirstOrDefault();
                 list.Add(q);
             }
-            SchedulableParameterBindingSource.DataSource = list;
-            cb_FilterOperator.DataSource = SchedulableParameterBindingSource;
+            OperatorBindingSource.DataSource = list;
+            cb_FilterOperator.DataSource = OperatorBindingSource;
             cb_FilterOperator.DisplayMember = "coname";
         }
 

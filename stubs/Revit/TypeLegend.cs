@@ -61,6 +61,10 @@ namespace Autodesk.Revit.DB
 
     public partial class ViewSchedule
     {
+        /// <summary>Whether a schedule can list the category: any of Revit's built-in categories here.</summary>
+        public static bool IsValidCategoryForSchedule(ElementId categoryId) =>
+            categoryId.IntegerValue < -1 && Enum.IsDefined(typeof(BuiltInCategory), (long)categoryId.IntegerValue);
+
         /// <summary>A new empty schedule of the category.</summary>
         public static ViewSchedule CreateSchedule(Document document, ElementId categoryId)
         {

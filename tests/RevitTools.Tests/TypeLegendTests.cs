@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -93,7 +94,7 @@ namespace RevitTools.Tests
         }
 
         [Fact]
-        public void TypeLegend_filter_operator_is_chosen_apart_from_the_schedulable_fields()
+        public void TypeLegend_filter_operator_is_chosen_apart_from_the_schedulable_fields_the_grid_lists()
         {
             var (document, _) = LegendModel();
 
@@ -105,6 +106,7 @@ namespace RevitTools.Tests
 
                 Assert.Equal("contains", form.SelectedFilterOperator.coname);
                 Assert.Empty(fields.OfType<ScheduleOperatorInfo>());
+                Assert.IsAssignableFrom<IList<SchedulableField>>(fields.DataSource);
             });
         }
 

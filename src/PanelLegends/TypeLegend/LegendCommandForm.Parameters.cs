@@ -126,6 +126,23 @@ namespace RevitTools.PanelLegends.TypeLegend
         }
 
         /// <summary>
+        /// The fields a schedule of the category offers, read from a schedule made in a transaction
+        /// that is rolled back; none without a category or for one that no schedule lists.
+        /// </summary>
+        public IList<SchedulableField> GetSchedulableFields(TypeCategory category)
+        {
+            if (category == null || !ViewSchedule.IsValidCategoryForSchedule(new ElementId(category.CategoryID)))
+                return new List<SchedulableField>();
+            using (Transaction t = new Transaction(Document, "Schedulable fields"))
+            {
+                t.Start();
+                IList<SchedulableField> fields = ViewSchedule.CreateSchedule(Document, new ElementId(category.CategoryID)).Definition.GetSchedulableFields();
+                t.RollBack();
+                return fields;
+            }
+        }
+
+        /// <summary>
         /// Puts the parameter whose row was just removed back at the index and renumbers the rows.
         /// </summary>
         public void SetSelectedParameterOrderPosition(int index)

@@ -934,8 +934,7 @@ namespace RevitTools.PanelLegends.TypeLegend
 
         /// <summary>
         /// Refills the title-block combo and sets the display and value members of the group-by and
-        /// filter combos. The schedulable-fields grid is bound to TitleBlocks, so that grid lists
-        /// title blocks.
+        /// filter combos. The schedulable-fields grid is bound to the fields of the chosen category.
         /// </summary>
         public void LoadTitleBlocks()
         {
@@ -978,7 +977,7 @@ namespace RevitTools.PanelLegends.TypeLegend
             cb_FilterBy.DisplayMember = "Name";
             cb_FilterBy.ValueMember = "CategoryID";
 
-            SchedulableParameterBindingSource.DataSource = TitleBlocks;
+            SchedulableParameterBindingSource.DataSource = GetSchedulableFields(SelectedTypeCategory);
             dg_SchedulableFields.DataSource = SchedulableParameterBindingSource;
 
             Loading = false;

@@ -2224,8 +2224,8 @@ namespace RevitTools.PanelLegends.TypeLegend
 
         /// <summary>
         /// Builds the operator list from the filter operators of the parameter, matched to
-        /// Operators by their English label. Labels without a match add null entries. The list is
-        /// bound through the operators' own binding source.
+        /// Operators by their filter type. The list is bound through the operators' own binding
+        /// source.
         /// </summary>
         public void UpdateOperatorDatasource(TypeParameter param, ScheduleOperatorInfo info  = null)
         {
@@ -2233,9 +2233,9 @@ namespace RevitTools.PanelLegends.TypeLegend
                 return;
 
             List<ScheduleOperatorInfo> list = new List<ScheduleOperatorInfo>();
-            foreach (Element op in param.FilterOperators)
+            foreach (ScheduleFilterType op in param.FilterOperators)
             {
-                var q = Operators.Where(p => p.ecsoperator.Equals(op.Name)).FirstOrDefault();
+                var q = Operators.Where(p => p.type.Equals(op)).FirstOrDefault();
                 list.Add(q);
             }
             OperatorBindingSource.DataSource = list;

@@ -49,9 +49,20 @@ public class TypeParameter
 	public StorageType StorageType { get; set; }
 
 	/// <summary>
-	/// The filter operators the parameter allows, by name (ScheduleOperatorInfo.ecsoperator).
+	/// The schedule filter operators the parameter's storage type allows (ScheduleOperatorInfo.type):
+	/// the comparisons for every value, and the text operators for text and element ids, which
+	/// the schedule compares as text.
 	/// </summary>
-	public List<Element> FilterOperators { get; } = new List<Element>();
+	public List<ScheduleFilterType> FilterOperators
+	{
+		get
+		{
+			var operators = new List<ScheduleFilterType> { ScheduleFilterType.Equal, ScheduleFilterType.NotEqual, ScheduleFilterType.GreaterThan, ScheduleFilterType.GreaterThanOrEqual, ScheduleFilterType.LessThan, ScheduleFilterType.LessThanOrEqual };
+			if (StorageType == StorageType.String || StorageType == StorageType.ElementId)
+				operators.AddRange(new[] { ScheduleFilterType.BeginsWith, ScheduleFilterType.NotBeginsWith, ScheduleFilterType.EndsWith, ScheduleFilterType.NotEndsWith, ScheduleFilterType.Contains, ScheduleFilterType.NotContains });
+			return operators;
+		}
+	}
 
 	public bool Readonly { get; set; }
 

@@ -75,6 +75,9 @@ namespace RevitTools.Tests
             collection.Schedules.Single(s => s.Name == "Not checked").IsChecked = false;
 
             collection.ToFolder(folder, new ExportOptions { ImportExpected = true });
+            int fields = model.Schedule.Definition.GetFieldCount();
+            collection.ToFolder(folder, new ExportOptions { ImportExpected = true });
+            Assert.Equal(fields, model.Schedule.Definition.GetFieldCount());
 
             Assert.Equal(new[] { "Doors.xlsx", "Walls.xlsx" }, folder.GetFiles().Select(f => f.Name).OrderBy(n => n));
             using (var package = new ExcelPackage(new FileInfo(Path.Combine(folder.FullName, "Walls.xlsx"))))

@@ -221,7 +221,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
             // the same name are never reached.
             for (int index = 0; index < Definition.GetFieldCount(); index++)
             {
-                if (Definition.GetField(index).GetName() == fieldName)
+                if (Definition.GetField(index).GetName() == fieldName || Definition.GetField(index).ColumnHeading == fieldName)
                 {
                     return Definition.GetField(index);
                 }

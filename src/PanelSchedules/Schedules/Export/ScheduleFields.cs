@@ -62,7 +62,6 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
             // Dependiendo del tamaño de la tabla, exporta los campos con seguridad o no
             int fieldCount = ScheduleData.Definition.GetFieldCount();
-            ScheduleFieldId idScheduleField;
             ElementId parameterIdField;
 
 
@@ -92,30 +91,13 @@ namespace RevitTools.PanelSchedules.Schedules.Export
                             // The fieldIndex recorded here is the count taken before the add,
                             // which is the position of the new field at the end.
                             Identity = GetField(ParamId, fieldCount);
+                            Identity.ColumnHeading = "C_ID_Text";
                             Identity.IsHidden = true;
                         }
                         else
                         {
-                            // When present, the identity field is expected to be the last field; a
-                            // visible last field is moved to position 0 and hidden.
-                            if (ScheduleData.Definition.GetField(fieldCount - 1).IsHidden == false)
-                            {
-                                // La tabla existe, la posición se ha visto alterada
-                                // pero se tiene en cuenta la tabla anterior, simplemente la escribe
-                                // con la posición correcta y la oculta
-
-                                idScheduleField = ScheduleData.Definition.GetField(fieldCount - 1).FieldId;
-                                Identity = ScheduleData.Definition.InsertField(ScheduleData.Definition.GetField(fieldCount - 1).GetSchedulableField(), 0);
-                                ScheduleData.Definition.RemoveField(idScheduleField);
-                                Identity.IsHidden = true;
-                            }
-                            else
-                            {
-                                // El campo ya existe y contiene la posición justa,
-                                // Simplemente lo guarda
-
-                                Identity = ScheduleData.Definition.GetField(fieldCount - 1);
-                            }
+                            // Already added by an earlier export: kept where it stands.
+                            Identity = ScheduleData.ContainsField("C_ID_Text");
                         }
 
                         break;
@@ -134,31 +116,13 @@ namespace RevitTools.PanelSchedules.Schedules.Export
                             // Uses the stale field count plus 1 as its index, even if the identity
                             // field has already been added.
                             Sort = GetField(ParamSort, fieldCount + 1);
+                            Sort.ColumnHeading = "C_Sort_Index";
                             Sort.IsHidden = true;
                         }
                         else
                         {
-                            // A visible first field is treated as the sort field and copied into
-                            // position 1 before the original is removed.
-                            if (ScheduleData.Definition.GetField(0).IsHidden == false)
-                            {
-                                // La tabla existe, la posición se ha visto alterada
-                                // pero se tiene en cuenta la tabla anterior, simplemente la escribe
-                                // con la posición correcta y la oculta
-
-                                idScheduleField = ScheduleData.Definition.GetField(0).FieldId;
-                                Sort = ScheduleData.Definition.InsertField(
-                                    ScheduleData.Definition.GetField(0).GetSchedulableField(), 1);
-                                ScheduleData.Definition.RemoveField(idScheduleField);
-                                Sort.IsHidden = true;
-                            }
-                            else
-                            {
-                                // El campo ya existe y contiene la posición justa,
-                                // Simplemente lo guarda
-
-                                Sort = ScheduleData.Definition.GetField(0);
-                            }
+                            // Already added by an earlier export: kept where it stands.
+                            Sort = ScheduleData.ContainsField("C_Sort_Index");
                         }
 
                         break;

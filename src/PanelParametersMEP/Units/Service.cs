@@ -67,6 +67,9 @@ namespace RevitTools.PanelParametersMEP.Units
             #region Setting check
 
             SmallClasses.LoadSettingsFile(Service.SettingsFilePath);
+            // The parameter chosen in the Settings window, when there is one, takes the flow in place of "Air Flow".
+            if (!string.IsNullOrEmpty(VM_Jednotky.GetParameterName()))
+                VM_Jednotky.AllCategoryItemInfos.Find(x => x.Name == "Vzduchotechnical Unit").Unit = VM_Jednotky.GetParameterName();
             var tabControlDatasList = VM_Jednotky.TabControlData;
 
             for (int j = 0; j < tabControlDatasList.Count; j++)

@@ -203,5 +203,33 @@ namespace RevitTools.Tests
             Assert.Empty(InsulationLiningBase.GetInsulationIds(document, duct.Id));
             Assert.Single(InsulationLiningBase.GetInsulationIds(document, pipe.Id));
         }
+
+        [Fact]
+        public void LoadListsTheSelectedDuctsOfADuctSystemWithTheirInsulationToChoose()
+        {
+            var type = new InsulationLiningType { Name = "Wool" };
+            var system = new MechanicalSystem { SystemType = DuctSystemType.SupplyAir };
+            var duct = Ducts.Curve<Duct>(0, 10);
+            duct.MEPSystem = system;
+            var document = Model.Document(new View3D { ViewType = ViewType.ThreeD }, system, duct, type);
+            duct.RequiredInsulationTypeId = type.Id;
+            Helper.Events.RevitEvents.selectionforGrid.Clear();
+            Helper.Events.RevitEvents.selectionforGrid.Add(duct);
+
+            using (var form = new PanelDucts.DuctInsulation.DuctTypesForm { document = document })
+            {
+                form.initForm();
+                form.Show();
+                ((ComboBox)form.Controls.Find("cb_System", true)[0]).SelectedItem = Helper.Selection.SelectDuctsById.DucSystemName;
+                ((Button)form.Controls.Find("btn_Load", true)[0]).PerformClick();
+
+                var grid = (DataGridView)form.Controls.Find("dg_View", true)[0];
+                var row = grid.Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(duct.Id.IntegerValue, row.Cells["ID"].Value);
+                Assert.Equal("Wool", row.Cells["Izolace"].Value);
+                Assert.Equal(13.0, row.Cells["Tloustka"].Value);
+                Assert.Equal(new object[] { "Wool" }, ((DataGridViewComboBoxColumn)grid.Columns["Izolace"]).Items.Cast<object>());
+            }
+        }
     }
 }

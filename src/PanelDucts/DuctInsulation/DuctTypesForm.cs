@@ -85,6 +85,7 @@ namespace RevitTools.PanelDucts.DuctInsulation
             cb_System.Items.Add(RevitTools.Helper.Selection.SelectDuctsById.DucSystemName);
             cb_System.Items.Add(RevitTools.Helper.Selection.SelectPipesById.PipSystemName);
             cb_System.SelectedIndex = 0;
+            Izolace.Items.AddRange(new FilteredElementCollector(document).OfClass(typeof(InsulationLiningType)).Select(t => t.Name).ToArray());
         }
         public bool validateGrid()
         {
@@ -207,7 +208,7 @@ namespace RevitTools.PanelDucts.DuctInsulation
             foreach (DataGridViewRow r in dg_View.Rows)
             {
                 ElementId toTagId = new ElementId((int)r.Cells["ID"].Value);
-                ElementId selectedInsulationId = (ElementId)r.Cells["Izolace"].Value;
+                ElementId selectedInsulationId = new FilteredElementCollector(document).OfClass(typeof(InsulationLiningType)).FirstOrDefault(t => t.Name == r.Cells["Izolace"].Value as string)?.Id;
                 // The grid holds thickness in millimetres; dividing by 304.8 gives feet, so 25
                 // becomes about 0.08202. Parse uses the current culture, so the decimal separator
                 // must match it.
@@ -374,14 +375,14 @@ namespace RevitTools.PanelDucts.DuctInsulation
                 IList<Element> systemElements = systemCollector.OfClass(typeof(MEPSystem)).ToElements();
                 // The system list is rebuilt for every duct, although it does not depend on the
                 // duct.
-                List<MEPSystem> systems = systemElements.OfType<MEPSystem>().Where(p => p.GetType().Name.Contains("Segment") || p.GetType().Name.Contains(Localization.IzolacePotrubiNadpis)).ToList();
+                List<MEPSystem> systems = systemElements.OfType<MechanicalSystem>().ToList<MEPSystem>();
                 var system = systems.Select(p => p).Where(p => p.Id == duct.MEPSystem.Id).ToList();
 
 
                 if (system.FirstOrDefault() == null) continue;
-                // Skips ducts whose mechanical system type text differs from the selected combo
-                // item, including non-mechanical systems, where the cast gives null.
-                if ((system.FirstOrDefault() as MechanicalSystem)?.SystemType.ToString() != cb_System.SelectedItem.ToString()) continue;
+                // Ducts outside a mechanical (duct) system are skipped above; rows are loaded only
+                // while the duct system is chosen, as the grid lists ducts.
+                if (cb_System.Text != RevitTools.Helper.Selection.SelectDuctsById.DucSystemName) continue;
                 Parameter paramFlow = duct.get_Parameter(BuiltInParameter.RBS_CURVE_DIAMETER_PARAM);
                 Parameter paramArea = duct.get_Parameter(BuiltInParameter.RBS_CURVE_HEIGHT_PARAM);
 

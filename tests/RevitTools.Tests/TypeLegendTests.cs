@@ -111,6 +111,22 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void TypeLegend_schedulable_fields_grid_shows_each_field_by_its_name_and_parameter_id()
+        {
+            var (document, legend) = LegendModel();
+            ElementId viewName = legend.get_Parameter(BuiltInParameter.VIEW_NAME).Id;
+
+            RunWithForm(document, form =>
+            {
+                var grid = (DataGridView)form.Controls.Find("dg_SchedulableFields", true).Single();
+                ((BindingSource)grid.DataSource).DataSource = new List<SchedulableField> { new SchedulableField(ScheduleFieldType.Instance, viewName) };
+
+                Assert.Equal("View Name", grid.Rows[0].Cells["dg_Schedulables_NameColumn"].FormattedValue);
+                Assert.Equal(viewName.ToString(), grid.Rows[0].Cells["dg_Schedulable_IDColumn"].FormattedValue);
+            });
+        }
+
+        [Fact]
         public void TypeLegend_on_a_project_with_types_is_refused_without_a_licence()
         {
             var floors = new Category(BuiltInCategory.OST_Floors, "Floors");

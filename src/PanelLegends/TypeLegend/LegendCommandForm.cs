@@ -640,6 +640,13 @@ namespace RevitTools.PanelLegends.TypeLegend
             btn_AddColumn_Click(null, null);
         }
 
+        /// <summary>A schedulable field's name column: the field gives its name only for a document.</summary>
+        private void dg_SchedulableFields_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.ColumnIndex == dg_Schedulables_NameColumn.Index && e.RowIndex >= 0 && dg_SchedulableFields.Rows[e.RowIndex].DataBoundItem is SchedulableField field)
+                e.Value = field.GetName(Document);
+        }
+
         private void dg_Parameters_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             btn_RemoveColumn_Click(null, null);
@@ -2619,17 +2626,17 @@ namespace RevitTools.PanelLegends.TypeLegend
             this.dg_SchedulableFields.Name = "dg_SchedulableFields";
             this.dg_SchedulableFields.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dg_SchedulableFields.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dg_SchedulableFields_CellDoubleClick);
+            this.dg_SchedulableFields.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dg_SchedulableFields_CellFormatting);
             // 
             // dg_Schedulables_NameColumn
             // 
-            this.dg_Schedulables_NameColumn.DataPropertyName = "Name";
             resources.ApplyResources(this.dg_Schedulables_NameColumn, "dg_Schedulables_NameColumn");
             this.dg_Schedulables_NameColumn.Name = "dg_Schedulables_NameColumn";
             this.dg_Schedulables_NameColumn.ReadOnly = true;
             // 
             // dg_Schedulable_IDColumn
             // 
-            this.dg_Schedulable_IDColumn.DataPropertyName = "UID";
+            this.dg_Schedulable_IDColumn.DataPropertyName = "ParameterId";
             resources.ApplyResources(this.dg_Schedulable_IDColumn, "dg_Schedulable_IDColumn");
             this.dg_Schedulable_IDColumn.Name = "dg_Schedulable_IDColumn";
             this.dg_Schedulable_IDColumn.ReadOnly = true;

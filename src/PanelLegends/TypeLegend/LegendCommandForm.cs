@@ -1543,7 +1543,7 @@ namespace RevitTools.PanelLegends.TypeLegend
         /// <summary>
         /// Step 2 of the legend: this finds or creates a schedule for the category, applies the
         /// optional user filter, then sets columns and grouping. For the pseudo-categories -1..-6
-        /// it returns null, so no schedule is placed on the sheet.
+        /// and any category a schedule can't list it returns null, so no schedule is placed on the sheet.
         /// </summary>
         public ViewCreationResult CreateViewSchedule(ViewCreationResult legendResult, TypeCategory category, TypeSubCategory subcategory)
         {
@@ -1566,7 +1566,7 @@ namespace RevitTools.PanelLegends.TypeLegend
                     };
                 // The early return happens inside the using block, so the transaction is disposed
                 // without a Commit and its changes are rolled back.
-                if (analyze.IsNote || analyze.IsLine || analyze.IsRoom || analyze.IsArea || analyze.IsSpace || analyze.IsGroups)
+                if (analyze.IsNote || analyze.IsLine || analyze.IsRoom || analyze.IsArea || analyze.IsSpace || analyze.IsGroups || !ViewSchedule.IsValidCategoryForSchedule(new ElementId(category.CategoryID)))
                 {
                     return null;
                 }

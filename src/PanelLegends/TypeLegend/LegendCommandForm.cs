@@ -940,8 +940,9 @@ namespace RevitTools.PanelLegends.TypeLegend
         }
 
         /// <summary>
-        /// Refills the title-block combo and sets the display and value members of the group-by and
-        /// filter combos. The schedulable-fields grid is bound to the fields of the chosen category.
+        /// Refills the title-block combo, selecting the first title block when none is selected, and
+        /// sets the display and value members of the group-by and filter combos. The
+        /// schedulable-fields grid is bound to the fields of the chosen category.
         /// </summary>
         public void LoadTitleBlocks()
         {
@@ -974,7 +975,8 @@ namespace RevitTools.PanelLegends.TypeLegend
                     }
                 }
             }
-            
+            if (cb_TitleBlocks.SelectedIndex < 0 && cb_TitleBlocks.Items.Count > 0)
+                cb_TitleBlocks.SelectedIndex = 0;
 
             // Sorters
             cb_GroupBy.DisplayMember = "Name";

@@ -640,6 +640,13 @@ namespace RevitTools.PanelLegends.TypeLegend
             btn_AddColumn_Click(null, null);
         }
 
+        /// <summary>A schedulable field's name column: the field gives its name only for a document.</summary>
+        private void dg_SchedulableFields_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.ColumnIndex == dg_Schedulables_NameColumn.Index && e.RowIndex >= 0 && dg_SchedulableFields.Rows[e.RowIndex].DataBoundItem is SchedulableField field)
+                e.Value = field.GetName(Document);
+        }
+
         private void dg_Parameters_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             btn_RemoveColumn_Click(null, null);
@@ -933,8 +940,9 @@ namespace RevitTools.PanelLegends.TypeLegend
         }
 
         /// <summary>
-        /// Refills the title-block combo and sets the display and value members of the group-by and
-        /// filter combos. The schedulable-fields grid is bound to the fields of the chosen category.
+        /// Refills the title-block combo, selecting the first title block when none is selected, and
+        /// sets the display and value members of the group-by and filter combos. The
+        /// schedulable-fields grid is bound to the fields of the chosen category.
         /// </summary>
         public void LoadTitleBlocks()
         {
@@ -967,7 +975,8 @@ namespace RevitTools.PanelLegends.TypeLegend
                     }
                 }
             }
-            
+            if (cb_TitleBlocks.SelectedIndex < 0 && cb_TitleBlocks.Items.Count > 0)
+                cb_TitleBlocks.SelectedIndex = 0;
 
             // Sorters
             cb_GroupBy.DisplayMember = "Name";
@@ -1536,7 +1545,7 @@ namespace RevitTools.PanelLegends.TypeLegend
         /// <summary>
         /// Step 2 of the legend: this finds or creates a schedule for the category, applies the
         /// optional user filter, then sets columns and grouping. For the pseudo-categories -1..-6
-        /// it returns null, so no schedule is placed on the sheet.
+        /// and any category a schedule can't list it returns null, so no schedule is placed on the sheet.
         /// </summary>
         public ViewCreationResult CreateViewSchedule(ViewCreationResult legendResult, TypeCategory category, TypeSubCategory subcategory)
         {
@@ -1559,7 +1568,7 @@ namespace RevitTools.PanelLegends.TypeLegend
                     };
                 // The early return happens inside the using block, so the transaction is disposed
                 // without a Commit and its changes are rolled back.
-                if (analyze.IsNote || analyze.IsLine || analyze.IsRoom || analyze.IsArea || analyze.IsSpace || analyze.IsGroups)
+                if (analyze.IsNote || analyze.IsLine || analyze.IsRoom || analyze.IsArea || analyze.IsSpace || analyze.IsGroups || !ViewSchedule.IsValidCategoryForSchedule(new ElementId(category.CategoryID)))
                 {
                     return null;
                 }
@@ -2619,17 +2628,17 @@ namespace RevitTools.PanelLegends.TypeLegend
             this.dg_SchedulableFields.Name = "dg_SchedulableFields";
             this.dg_SchedulableFields.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dg_SchedulableFields.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dg_SchedulableFields_CellDoubleClick);
+            this.dg_SchedulableFields.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dg_SchedulableFields_CellFormatting);
             // 
             // dg_Schedulables_NameColumn
             // 
-            this.dg_Schedulables_NameColumn.DataPropertyName = "Name";
             resources.ApplyResources(this.dg_Schedulables_NameColumn, "dg_Schedulables_NameColumn");
             this.dg_Schedulables_NameColumn.Name = "dg_Schedulables_NameColumn";
             this.dg_Schedulables_NameColumn.ReadOnly = true;
             // 
             // dg_Schedulable_IDColumn
             // 
-            this.dg_Schedulable_IDColumn.DataPropertyName = "UID";
+            this.dg_Schedulable_IDColumn.DataPropertyName = "ParameterId";
             resources.ApplyResources(this.dg_Schedulable_IDColumn, "dg_Schedulable_IDColumn");
             this.dg_Schedulable_IDColumn.Name = "dg_Schedulable_IDColumn";
             this.dg_Schedulable_IDColumn.ReadOnly = true;

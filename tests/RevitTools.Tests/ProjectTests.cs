@@ -47,7 +47,9 @@ namespace RevitTools.Tests
                 Directory.Delete(folder, true);
             }
 
-            Assert.Equal((0, 1), (linkA.ReloadCount, linkB.ReloadCount));
+            // The write and the new file time may reach the watcher as two changes, each reloading B.
+            Assert.Equal(0, linkA.ReloadCount);
+            Assert.True(linkB.ReloadCount >= 1);
             Assert.Contains($"EXTERNAL FILE: {pathB}\n", output.ToString());
             Assert.Contains("PROJECT ID: P-17\n", output.ToString());
             Assert.Contains("RESULT: LinkLoaded", output.ToString());

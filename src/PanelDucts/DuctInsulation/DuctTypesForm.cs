@@ -308,7 +308,8 @@ namespace RevitTools.PanelDucts.DuctInsulation
                 if (row.Cells["Izolace"].Value == null)
                     savedValuesDuct.IzolaceID = -1;
                 else
-                    savedValuesDuct.IzolaceID = (Int32)row.Cells["Izolace"].Value;
+                    savedValuesDuct.IzolaceID = new FilteredElementCollector(document).OfClass(typeof(InsulationLiningType))
+                        .FirstOrDefault(t => t.Name == row.Cells["Izolace"].Value as string)?.Id.IntegerValue ?? -1;
                 savedValuesDuct.Tloustka = Double.Parse(row.Cells["Tloustka"].Value.ToString());
 
                 savedValuesDuct.size = row.Cells["ColumnName"].Value.ToString();
@@ -376,7 +377,7 @@ namespace RevitTools.PanelDucts.DuctInsulation
                 // The system list is rebuilt for every duct, although it does not depend on the
                 // duct.
                 List<MEPSystem> systems = systemElements.OfType<MechanicalSystem>().ToList<MEPSystem>();
-                var system = systems.Select(p => p).Where(p => p.Id == duct.MEPSystem.Id).ToList();
+                var system = systems.Select(p => p).Where(p => p.Id == duct.MEPSystem?.Id).ToList();
 
 
                 if (system.FirstOrDefault() == null) continue;
@@ -420,9 +421,9 @@ namespace RevitTools.PanelDucts.DuctInsulation
                     {
                         if (element.Id.IntegerValue == savedVal.IzolaceID)
                         {
-                            // The saved id is kept only if an InsulationLiningType with it still
-                            // exists in the document.
-                            foundRow["Izolace"] = savedVal.IzolaceID;
+                            // The saved type is shown by its name, and only if an InsulationLiningType
+                            // with the saved id still exists in the document.
+                            foundRow["Izolace"] = element.Name;
                             break;
                         }
                     }

@@ -69,7 +69,7 @@ namespace RevitTools.Tests
             var (result, output) = Model.Run(new PanelDimensions.DuctDimension.DuctDimensionsCommand(), app);
 
             Assert.Equal(Result.Cancelled, result);
-            Assert.Contains("not a duct", output);
+            Assert.Contains("Click on a duct.", output);
             Assert.Empty(Dimensions(document));
         }
 

@@ -26,10 +26,10 @@ namespace RevitTools.PanelDimensions.DuctDimension
 
             try
             {
-                Reference reference = UIDocument.Selection.PickObject(ObjectType.Element, "Select a duct");
+                Reference reference = UIDocument.Selection.PickObject(ObjectType.Element);
                 if (!(Document.GetElement(reference.ElementId) is Duct duct))
                 {
-                    TaskDialog.Show("Duct Dimension", "The selected element is not a duct.");
+                    TaskDialog.Show(PanelDimensions.DuctDimension.Name, PanelDimensions.DuctDimension.Description);
                     return Result.Cancelled;
                 }
 

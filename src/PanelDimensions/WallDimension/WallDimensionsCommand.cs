@@ -30,10 +30,10 @@ namespace RevitTools.PanelDimensions.WallDimension
 
             try
             {
-                Reference reference = UIDocument.Selection.PickObject(ObjectType.Element, "Select a wall");
+                Reference reference = UIDocument.Selection.PickObject(ObjectType.Element);
                 if (!(Document.GetElement(reference.ElementId) is Wall wall))
                 {
-                    TaskDialog.Show("Wall Dimensions", "The selected element is not a wall.");
+                    TaskDialog.Show(PanelDimensions.WallDimension.Name, PanelDimensions.WallDimension.Description);
                     return Result.Cancelled;
                 }
 

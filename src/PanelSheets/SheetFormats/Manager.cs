@@ -85,7 +85,7 @@ namespace RevitTools.PanelSheets.SheetFormats
     {
         public static void Critical(string message)
         {
-            TaskDialog.Show("Sheet Formats", message);
+            TaskDialog.Show(Internal.Buttons.Localization.BtnSheetsFormats, message);
         }
     }
 }

@@ -1,14 +1,17 @@
 using System.Collections.Generic;
 using System.Windows.Media.Imaging;
 using RevitTools.Common;
+using RevitTools.TE;
 using System.Linq;
+using TrialExperienceFramework;
+using static RevitTools.Properties.translations;
 using Autodesk.Revit.UI;
 using RevitTools.Internal.UI;
 using System;
 
 namespace RevitTools.Internal
 {
-	public class FeatureData : DataContext
+	public partial class FeatureData : DataContext
 	{
 		public event EventHandler IsActiveChanged;
 
@@ -34,7 +37,9 @@ namespace RevitTools.Internal
 
 		public LicenseType RequiredLicenseType { get; set; }
 
+#if (REVIT2024 || REVIT2025 || REVIT2026)
 		public Style Style { get; set; }
+#endif
 
 		public List<FeatureData> IncludedFeatures { get; set; }
 
@@ -52,6 +57,36 @@ namespace RevitTools.Internal
 		private bool Licensed()
 		{
 			return RequiredLicenseType == LicenseType.Free || Licensing.ShowUI();
+		}
+
+		public string InlineText
+		{
+			get
+			{
+				switch (RequiredLicenseType)
+				{
+					case LicenseType.Basis:
+					case LicenseType.Professional:
+					case LicenseType.Gold:
+					case LicenseType.LPG_Supporter:
+					case LicenseType.LPG_Promodel:
+					case LicenseType.NCDRUG_Gratis:
+					case LicenseType.Diamond:
+						{
+							return null;
+						}
+
+					case LicenseType.Trial:
+						{
+							return string.Format(Application.TrialRemainingDays, GetRemainingDays(1));
+						}
+
+					default:
+						{
+							return Application.NotLicensed;
+						}
+				}
+			}
 		}
 
 		public bool IsLicensed
@@ -95,6 +130,30 @@ namespace RevitTools.Internal
 			}
 		}
 
+#if (REVIT2024 || REVIT2025 || REVIT2026)
+        public void Save(bool includedFeaturesToo)
+		{
+			Persistence.SetDataValue($"RTv2_{ID}_", IsActive);
+
+			Persistence.SetDataValue($"RTv2_{ID}_isLicensed", IsLicensed);
+
+			if (includedFeaturesToo)
+			{
+				SetIncludedFeatures(IsActive);
+			}
+		}
+#endif
+
+		/// <summary>
+		/// The whole days left of the trial licence the licence client holds, less the days given;
+		/// none without a valid trial licence.
+		/// </summary>
+		public static int GetRemainingDays(int daysUsed)
+		{
+			Account account = Licensing.AccountManager?.ActiveAccount;
+			return account?.LicenseType == LicenseType.Trial ? Math.Max(0, int.Parse(account.ExpiresIn) - daysUsed) : 0;
+		}
+
 		public IStructure GetIStructure()
 		{
 			return new UI.Toolbars.RibbonButton(this);
@@ -102,21 +161,47 @@ namespace RevitTools.Internal
 
 		/// <summary>
 		/// The button that runs the feature's command: CommandPath names the command class, Revit
-		/// loads it from this assembly's file.
+		/// loads it from this assembly's file. RibbonButton sets its images.
 		/// </summary>
 		public ButtonData GetPushButtonData()
 		{
 			string _assemblyPath = typeof(FeatureData).Assembly.Location;
 
 			var buttondata = new PushButtonData($"RTV2.{CommandPath}", 
-				Text, 
+				Localize(Text), 
 				_assemblyPath, 
 				CommandPath)
 			{
-				ToolTip = ToolTip
+				ToolTip = Localize(Text)
 			};
 
+			if (Persistence.TrialExpired)
+			{
+				buttondata.Text = $"[{string.Format(Application.TrialExpired, GetRemainingDays(0))}]" + Localize(Text);
+				return buttondata;
+			}
+
+			string inlineText = InlineText;
+
+			if (inlineText is null)
+			{
+				buttondata.Text = Localize(Text);
+			}
+			else
+			{
+				buttondata.Text = Localize(inlineText) + " - " + Localize(Text);
+			}
+
+			if (IsInternal && !IsLicensed)
+			{
+				TrialVersion.InActiveTrial(feature: this, applyDailyLimitation: false);
+			}
+
+#if REVIT2026
 			buttondata.LongDescription = Description;
+#endif
+
+			buttondata.ToolTip = Localize(Description);
 
 			return buttondata;
 		}
@@ -131,6 +216,9 @@ namespace RevitTools.Internal
 				IsIncluded = false,
 				RequiredLicenseType = LicenseType.Trial,
 				Description = "This item is not selectable from the UI, at this moment it is only a container for other Items/Features",
+#if (REVIT2024 || REVIT2025 || REVIT2026)
+				Style = Style.None
+#endif
 			};
 		}
 	}

@@ -55,7 +55,15 @@ public enum LicenseType
     Trial = 0,
     Free = 1,
     Full = 2,
-    Invalid = 3
+    Invalid = 3,
+    // The licensed products a feature's inline text knows (FeatureData.InlineText).
+    Basis,
+    Professional,
+    Gold,
+    LPG_Supporter,
+    LPG_Promodel,
+    NCDRUG_Gratis,
+    Diamond
 }
 
 public enum RequestId

@@ -12,6 +12,11 @@ namespace RevitTools.Internal
         public RibbonItemSize Size;
         public bool ShowText;
 
+        /// <summary>
+        /// The plain button: standard size, its text shown.
+        /// </summary>
+        public static Style None = new Style(RibbonItemSize.Standard, true);
+
         public Style(RibbonItemSize size, bool showText)
         {
             Size = size;

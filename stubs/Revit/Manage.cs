@@ -479,6 +479,7 @@ namespace Autodesk.Revit.DB
 
         public FamilyParameter get_Parameter(string name) => Parameters.items.FirstOrDefault(p => p.Definition.Name == name);
         public FamilyParameter get_Parameter(Guid guid) => Parameters.items.FirstOrDefault(p => p.IsShared && p.GUID == guid);
+        public FamilyParameter get_Parameter(BuiltInParameter parameterId) => parameterId == BuiltInParameter.INVALID ? null : Parameters.items.FirstOrDefault(p => p.Definition.BuiltInParameter == parameterId);
 
         /// <summary>Stand-in only: gives the family a parameter.</summary>
         public FamilyParameter AddParameter(FamilyParameter parameter)

@@ -106,6 +106,27 @@ namespace RevitTools.Tests
             Assert.IsType<LicenseException>(refusal.InnerException);
         }
 
+        /// <summary>
+        /// The licence server refuses: no trial runs, so a button carries the not-licensed mark, and
+        /// no feature is licensed after the start unless it is free.
+        /// </summary>
+        [Fact]
+        public void WithoutLicenceAButtonCarriesTheNotLicensedMarkAndTheStartLicensesNoFeature()
+        {
+            Settings.Default.UseTextInButton = true;
+            Settings.Default.Save();
+            // Under Mono the start stops where the ribbon first makes a panel (WPF).
+            try { new AddIn().OnStartup(new UIControlledApplication()); } catch (TypeLoadException) { }
+
+            var levelManager = PanelProject.PanelProject.LevelManager;
+            var button = (ButtonData)new Internal.UI.Toolbars.RibbonButton(levelManager).RibbonItemData;
+
+            Assert.Equal("NotLicensed - " + levelManager.Text, button.Text);
+            Assert.False(levelManager.IsActive || TrialExperienceFramework.Persistence.TrialExpired);
+            var features = Dataset.Panels.Concat(Dataset.PanelsMEP).Where(panel => panel != null).SelectMany(panel => panel.Items);
+            Assert.All(features.Where(feature => feature.RequiredLicenseType != LicenseType.Free), feature => Assert.False(feature.IsLicensed));
+        }
+
         [Fact]
         public void AccountDetailsShowNoLicenceFromTheClientsState()
         {

@@ -98,6 +98,25 @@ namespace RevitTools.PanelManage.FamilyParameters
 
 
             myParamsForReplace.Parameter.ParameterGroup = df.ParameterGroup;
+
+            // A definition whose name equals a BuiltInParameter enum name takes that parameter's
+            // group from NamePGroup, where the family holds it. Otherwise ParameterGroup keeps the
+            // definition's group.
+            foreach (string param in Enum.GetNames(typeof(BuiltInParameter)))
+            {
+              Debug.Print(param);
+              Debug.Print(df.Name);
+
+              if (param.Equals(df.Name))
+              {
+                BuiltInParameter paramBuiltInParam;
+                Enum.TryParse(param, out paramBuiltInParam);
+                if (RevitParameter.NamePGroup.TryGetValue(paramBuiltInParam, out BuiltInParameterGroup p))
+                myParamsForReplace.Parameter.ParameterGroup = p;
+              }
+              Debug.Print(myParamsForReplace.Parameter.ParameterGroup.ToString());
+
+            }
             myParamsForReplace.Parameter.Name = df.Name;
             myParamsForReplace.Parameter.UserModifiable = df.UserModifiable;
             myParamsForReplace.Parameter.Visible = df.Visible;

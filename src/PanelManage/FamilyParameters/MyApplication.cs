@@ -31,6 +31,20 @@ namespace RevitTools.PanelManage.FamilyParameters
         /// </summary>
         public static readonly Dictionary<string, BuiltInParameterGroup> BuiltInNameToPGroup =
             Enum.GetValues(typeof(BuiltInParameterGroup)).Cast<BuiltInParameterGroup>().Distinct().ToDictionary(group => group.ToString());
+
+        /// <summary>
+        /// The group of each built-in parameter the active family holds.
+        /// </summary>
+        public static Dictionary<BuiltInParameter, BuiltInParameterGroup> NamePGroup
+        {
+            get
+            {
+                FamilyManager manager = MyApplication.GetPlugin().ActiveUIDocument.Document.FamilyManager;
+                return Enum.GetValues(typeof(BuiltInParameter)).Cast<BuiltInParameter>().Distinct()
+                    .Select(id => (id, parameter: manager.get_Parameter(id))).Where(item => item.parameter != null)
+                    .ToDictionary(item => item.id, item => item.parameter.Definition.ParameterGroup);
+            }
+        }
     }
 
     public static class old_AddInFunctions

@@ -19,7 +19,7 @@ namespace RevitTools.PanelOpenings.Openings
     [LicenseProvider(typeof(Licensing.AppLicenseProvider))]
     [Transaction(TransactionMode.Manual)]
     [Regeneration(RegenerationOption.Manual)]
-    public class CommandOtvory : CommandProxy, IExternalCommand
+    public partial class CommandOtvory : CommandProxy, IExternalCommand
     {
         #region Variables
 

@@ -45,8 +45,9 @@ namespace RevitTools.Internal.UI.Toolbars
         public void UpdateLocalization()
         {
             var buttonData = (ButtonData)RibbonItemData;
-            buttonData.Text = Feature.Text;
-            buttonData.ToolTip = Feature.ToolTip;
+            var localized = (ButtonData)Feature.GetPushButtonData();
+            buttonData.Text = localized.Text;
+            buttonData.ToolTip = localized.ToolTip;
         }
     }
 }

@@ -86,6 +86,14 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void TheFreeRoomListPassesItsConditionsWhilePanelsWhoseLicenceRefusesAreNull()
+        {
+            var message = "";
+
+            Assert.True(new RoomListCommand().CheckConditions(ref message));
+        }
+
+        [Fact]
         public void UpdaterRecalculatesEveryChangedRoomAfterAnUnchangedOne()
         {
             var model = new RoomsModel();

@@ -119,6 +119,20 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void TwoChosenOpeningsTakeOffTheirSumAlsoWhenTheUpdaterRecalculates()
+        {
+            var model = new RoomsModel();
+            model.Document.AddElement(new FamilyInstance { Name = "Hole", BoundingBox = new BoundingBoxXYZ { Min = new XYZ(2.5, 2, 0), Max = new XYZ(3.5, 3, 0) } });
+            var holes = WorkPlaneHoleArea.FoundWorkPlaneHoleArea(model.View.Id, model.Document).Values.ToList();
+
+            Assert.Equal(12 - 1.5, RoomArea.StoreOpenings(model.First, holes), 9);
+            model.First.Boundary[0] = RoomsModel.Loop(0, 0, 4, 4).Select(c => new BoundarySegment(c, ElementId.InvalidElementId)).ToList();
+            Model.Change(model.Document, () => new RoomAreaUpdater(model.App.ActiveAddInId).Execute(new UpdaterData(model.Document, new ElementId[0], new[] { model.First.Id }, new ElementId[0])));
+
+            Assert.Equal(16 - 1.5, RoomDataHandler.ReadRoomArea(model.First), 9);
+        }
+
+        [Fact]
         public void UpdaterWarnsWhenTheRoomsModelLineWasDeleted()
         {
             var model = new RoomsModel();

@@ -40,7 +40,8 @@ namespace RevitTools.PanelRooms.RoomArea
 
         /// <summary>
         /// Stores the chosen openings on the room and calculates its area. The schema holds one
-        /// region of four corners, so several openings are stored as the rectangle around them;
+        /// region of four corners, so several openings are stored as one rectangle as wide as the
+        /// rectangle around them and as large as their areas together (the area the room loses);
         /// a model curve along the region's first edge marks it, and its id is stored too.
         /// </summary>
         public static double StoreOpenings(Room room, List<FoundHole> openings)
@@ -48,12 +49,13 @@ namespace RevitTools.PanelRooms.RoomArea
             Document document = room.Document;
             List<XYZ> corners = openings.SelectMany(o => new[] { o.Point1, o.Point2, o.Point3, o.Point4 }).ToList();
             double z = corners.Min(p => p.Z);
+            double top = corners.Min(p => p.Y) + openings.Sum(o => o.Area) / (corners.Max(p => p.X) - corners.Min(p => p.X));
             List<XYZ> region = new List<XYZ>
             {
                 new XYZ(corners.Min(p => p.X), corners.Min(p => p.Y), z),
                 new XYZ(corners.Max(p => p.X), corners.Min(p => p.Y), z),
-                new XYZ(corners.Max(p => p.X), corners.Max(p => p.Y), z),
-                new XYZ(corners.Min(p => p.X), corners.Max(p => p.Y), z)
+                new XYZ(corners.Max(p => p.X), top, z),
+                new XYZ(corners.Min(p => p.X), top, z)
             };
             double elevation = (document.GetElement(room.LevelId) as Level)?.Elevation ?? z;
 

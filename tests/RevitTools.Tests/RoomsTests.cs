@@ -301,6 +301,20 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void OnlyTheRoomThatGotNoFloorIsListedAsNotFitting()
+        {
+            var model = WithFloorBuildUp();
+            var third = model.Room("103", 10, 0, 12, 3);
+            third.Boundary.Clear();
+            third.AddParameter(new Parameter(new Definition("KCV_Skladba_Podlahy"), StorageType.String, ""));
+
+            var rows = RoomToFloorCommand.CreateFloors(model.Document, model.View, new[] { Row(model.First, "Floor\\Concrete"), Row(model.Second, "Floor\\Timber"), Row(third, "Floor\\Concrete") }, new List<Room>(), new List<string>());
+
+            Assert.Equal(new[] { third.Id.IntegerValue }, rows.Select(r => r.ID));
+            Assert.Equal(2, new FilteredElementCollector(model.Document).OfClass(typeof(Floor)).Count());
+        }
+
+        [Fact]
         public void AFloorOutsideItsRoomIsDeleted()
         {
             var model = WithFloorBuildUp();

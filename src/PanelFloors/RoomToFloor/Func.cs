@@ -22,8 +22,8 @@ namespace RevitTools.PanelFloors.RoomToFloor
         }
 
         /// <summary>
-        /// A row's floor type, given as "FamilyName\Name" (the dialog's rows) or as its id (the
-        /// rows GetFloorRoom1 gives).
+        /// A row's floor type, given as "FamilyName\Name" (the dialog's rows and the rows
+        /// GetFloorRoom1 gives) or as its id.
         /// </summary>
         public static FloorType GetFloorType(Document document, string floorType)
         {
@@ -33,8 +33,8 @@ namespace RevitTools.PanelFloors.RoomToFloor
 
         /// <summary>
         /// On the first pass, the row that lays a floor of the type under the room, the type given
-        /// by its id; a room that is not closed is listed in the errors and gives null. Later
-        /// passes find nothing more to lay.
+        /// as "FamilyName\Name" as in the dialog's rows; a room that is not closed is listed in the
+        /// errors and gives null. Later passes find nothing more to lay.
         /// </summary>
         public static List<ListOfAll> GetFloorRoom1(Document document, Room room, bool withCeiling, FloorType floorType, bool withDoors, ref List<string> errors, List<FamilyInstances> floors, int pass)
         {
@@ -57,7 +57,7 @@ namespace RevitTools.PanelFloors.RoomToFloor
                     Name = room.Name,
                     Level = document.GetElement(room.LevelId) as Level,
                     LevelName = document.GetElement(room.LevelId)?.Name,
-                    FloorType = floorType.Id.ToString(),
+                    FloorType = floorType.FamilyName + "\\" + floorType.Name,
                     Offset = 0
                 }
             };

@@ -331,8 +331,8 @@ namespace RevitTools.PanelFloors.RoomToFloor
 
             }
 
-            // Skips rooms flagged CHYBA_P. Also skips results whose id and type already appear
-            // in the dialog.
+            // Skips rooms flagged CHYBA_P. Results whose id and type already appear in the dialog
+            // get their floor but are not listed as don't fit.
             foreach (ListOfAll rez1 in selectedRooms12)
             {
                 Room rm2 = Func.GetRoomBack(rez1.ID, doc);
@@ -344,9 +344,9 @@ namespace RevitTools.PanelFloors.RoomToFloor
                     {
                         if (rez1.ID == rez2.ID && rez1.FloorType == rez2.FloorType) b = false;
                     }
+                    selectedRooms1.Add(rez1);
                     if (b == true)
                     {
-                        selectedRooms1.Add(rez1);
                         SelectedElems.Add(doc.GetElement(new ElementId(rez1.ID)));
                         jsefloor.Add(rm2);
                         ListOfAll bb = new ListOfAll();
@@ -379,7 +379,7 @@ namespace RevitTools.PanelFloors.RoomToFloor
 
                     List<CurveLoop> hlarectangle = Func.GetBoundarySegment1(floor1 as Room);
 
-                    // The rows here carry the type's id.
+                    // The rows here carry the type's "FamilyName\Name".
                     FloorType temptypeslab = Func.GetFloorType(doc, floor.FloorType);
                     double elevation = (doc.GetElement(floor1.LevelId) as Level).Elevation + floor.Offset;
 

@@ -134,6 +134,23 @@ namespace RevitTools.Tests
             Assert.False(model.Floor.LookupParameter("Net Perimeter").HasValue);
             Assert.Single(PanelParameters.FloorPerimeter.Command.WarningBuilder.ParametersFailedToSet);
         }
+
+        /// <summary>
+        /// Service.RunProcess with "Create new" and a name: the parameter is created for the floors first.
+        /// </summary>
+        [Fact]
+        public void ANewParameterIsCreatedForTheFloorsAndEachGetsItsPerimeter()
+        {
+            var model = new ParametersModel();
+            var viewModel = new PanelParameters.FloorPerimeter.VM_FloorPerimeter(model.App.ActiveUIDocument) { ExistingParameterChecked = false, NewParameterChecked = true, NewParameterText = "Floor Perimeter" };
+
+            Model.Change(model.Document, viewModel.CreateParameter);
+            Write(model, viewModel);
+
+            Assert.Equal(40 - 6 - 4, model.Floor.LookupParameter("Floor Perimeter").AsDouble(), 9);
+            Assert.Equal(12, model.Terrace.LookupParameter("Floor Perimeter").AsDouble(), 9);
+            Assert.Null(model.Chair.LookupParameter("Floor Perimeter"));
+        }
     }
 
     public class CoordinatesTests

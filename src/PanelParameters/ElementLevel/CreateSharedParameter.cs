@@ -4,8 +4,8 @@ using Autodesk.Revit.DB;
 namespace RevitTools.PanelParameters.ElementLevel
 {
     /// <summary>
-    /// Creates text parameters through the shared parameter file, in the group the settings name,
-    /// and binds them to categories of the document.
+    /// Creates parameters (text unless another spec is given) through the shared parameter file, in
+    /// the group the settings name, and binds them to categories of the document.
     /// </summary>
     public static class CreateSharedParameter
     {
@@ -20,7 +20,7 @@ namespace RevitTools.PanelParameters.ElementLevel
         /// The definition of the name (created when the file lacks it), bound to the categories as
         /// an instance or a type parameter. A definition already bound keeps its binding.
         /// </summary>
-        public static Definition Bind(Document document, string parameterName, CategorySet categories, bool asInstance)
+        public static Definition Bind(Document document, string parameterName, CategorySet categories, bool asInstance, ForgeTypeId specTypeId = null)
         {
             var application = document.Application;
             if (string.IsNullOrEmpty(application.SharedParametersFilename))
@@ -33,7 +33,7 @@ namespace RevitTools.PanelParameters.ElementLevel
             var groupName = Properties.Settings.Default.ParametersGroupName;
             var group = file.Groups.get_Item(groupName) ?? file.Groups.Create(groupName);
             var definition = group.Definitions.get_Item(parameterName)
-                ?? group.Definitions.Create(new ExternalDefinitionCreationOptions(parameterName, SpecTypeId.String.Text));
+                ?? group.Definitions.Create(new ExternalDefinitionCreationOptions(parameterName, specTypeId ?? SpecTypeId.String.Text));
             Binding binding = asInstance ? new InstanceBinding(categories) : new TypeBinding(categories);
             document.ParameterBindings.Insert(definition, binding);
             return definition;

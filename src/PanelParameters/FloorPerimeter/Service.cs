@@ -39,6 +39,8 @@ namespace RevitTools.PanelParameters.FloorPerimeter
         public static void RunProcess()
         {
             string parameterName = Form.VM_FloorPerimeter.GetParameter();
+            if (Form.VM_FloorPerimeter.NewParameterChecked)
+                Form.VM_FloorPerimeter.CreateParameter();
             List<FloorContainer> floors = InitializeFloors();
             foreach (FloorContainer floor in floors)
                 floor.SetPerimeterValue(parameterName);

@@ -177,6 +177,17 @@ namespace RevitTools.PanelParameters.FloorPerimeter
         }
 
         /// <summary>
+        /// Create the new length parameter for floors, as the element level tool creates its parameter.
+        /// </summary>
+        public void CreateParameter()
+        {
+            Document document = Selection.UIDocument.Document;
+            var categories = new CategorySet();
+            categories.Insert(Category.GetCategory(document, new ElementId(BuiltInCategory.OST_Floors)));
+            ElementLevel.CreateSharedParameter.Bind(document, NewParameterText, categories, true, SpecTypeId.Length);
+        }
+
+        /// <summary>
         /// Get the selected parameter.
         /// </summary>
         /// <returns>Name of the selected parameter.</returns>

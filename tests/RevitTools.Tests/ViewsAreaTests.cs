@@ -30,6 +30,23 @@ namespace RevitTools.Tests
             Assert.IsType<LicenseException>(Assert.Throws<TypeInitializationException>(() => new PanelViews.MeasureIn3D.RequestHandler()).InnerException);
             Assert.IsType<LicenseException>(Assert.Throws<TypeInitializationException>(() => new PanelViews.MeasureIn3D.MeasurementResult()).InnerException);
         }
+
+        /// <summary>
+        /// Both buttons run Service.RunMainProcess, whose Utils.LoadFamilySymbol (licence-checked) loads the
+        /// marker family, when the project lacks its type, from the Resources folder beside the add-in's folder.
+        /// </summary>
+        [Fact]
+        public void WithoutTheMarkerTypeTheFamilyIsLoadedFromTheResourcesBesideTheAddInsFolder()
+        {
+            var document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan });
+            // The add-in's own file (the test runner loads a shadow copy of it).
+            var directory = new DirectoryInfo(Path.GetDirectoryName(new Uri(typeof(PanelViews.MeasureIn3D.RequestId).Assembly.CodeBase).LocalPath));
+            FamilySymbol symbol = null;
+
+            Model.Change(document, () => document.LoadFamilySymbol(Path.Combine(directory.Parent.FullName, "Resources", "ARK_Messpunkt.rfa"), "MP2021_Unit1_Norm_rund", out symbol));
+
+            Assert.Equal("MP2021_Unit1_Norm_rund", symbol?.Name);
+        }
     }
 
     public class ViewDuplicateTests

@@ -39,13 +39,13 @@ namespace RevitTools.PanelRooms
         };
 
         /// <summary>
-        /// No button or description string exists for this command, so its texts are written here.
+        /// No button or description string exists for this command, so its text is its name.
         /// </summary>
         public static FeatureData CenterRooms = new FeatureData
         {
             ID = 84,
             Name = "CenterRooms",
-            Text = "Center\nRooms",
+            Text = "CenterRooms",
             CommandPath = "RevitTools.PanelRooms.CenterRooms.Command",
             HashTag = "#CenterRooms",
             ImageName = "CenterRooms.png",

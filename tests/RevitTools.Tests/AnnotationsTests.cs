@@ -69,4 +69,30 @@ namespace RevitTools.Tests
             Assert.True(line.GetEndPoint(0).IsAlmostEqualTo(new XYZ(6, 1, 0)));
         }
     }
+
+    public class TextAlignmentTests
+    {
+        static BoundingBoxXYZ Box(double x0, double y0, double x1, double y1) => new BoundingBoxXYZ { Min = new XYZ(x0, y0, 0), Max = new XYZ(x1, y1, 0) };
+
+        /// <summary>
+        /// What the command computes before GenerateSheet.Generate lines the notes up: the reference note's
+        /// start and each note's size along the view's right and up directions and its distance from that
+        /// start. Generate and its generators read the dialog's choices from the dialog itself (a WPF
+        /// window, which Mono can't load), so the move is followed in the code.
+        /// </summary>
+        [Fact]
+        public void TheNotesToAlignAreMeasuredFromTheReferenceNotesStart()
+        {
+            var reference = new TextNote { BoundingBox = Box(0, 0, 4, 1) };
+            var near = new TextNote { BoundingBox = Box(3, -3, 5, -2) };
+            var far = new TextNote { BoundingBox = Box(6, -8, 9, -6) };
+            PanelText.TextAlignment.GenerateSheet.Start(Model.App(Model.Document(new ViewPlan(), reference, near, far)));
+
+            var start = PanelText.TextAlignment.GenerateSheet.GetStartPoint(reference);
+            var items = new[] { near, far }.Select(n => PanelText.TextAlignment.GenerateSheet.GetSeznamElementu(n, start)).ToList();
+
+            Assert.True(start.IsAlmostEqualTo(XYZ.Zero));
+            Assert.Equal(new[] { (2.0, 1.0, System.Math.Sqrt(18)), (3.0, 2.0, 10.0) }, items.Select(i => (i.Sirka, i.Vyska, i.DistanceFromStart)));
+        }
+    }
 }

@@ -96,13 +96,11 @@ namespace RevitTools.Common
 
         /// <summary>
         /// The command runs only when the licence its feature requires is held; a feature that is
-        /// free, or a command no panel lists, always runs. A panel whose licence check refuses is
-        /// null, and is skipped.
+        /// free, or a command no panel lists, always runs.
         /// </summary>
         public bool CheckConditions(ref string message)
         {
-            FeatureData feature = Dataset.Panels.Concat(Dataset.PanelsMEP).Where(p => p != null)
-                .SelectMany(p => p.ListFeatures.Select(f => f.Feature)).FirstOrDefault(f => f.CommandPath == GetType().FullName);
+            FeatureData feature = Dataset.GetCollection().FirstOrDefault(f => f.CommandPath == GetType().FullName);
             if (Internal.Licensing.ShowUI(feature != null && feature.RequiredLicenseType != LicenseType.Free))
                 return true;
             message = feature.Name;

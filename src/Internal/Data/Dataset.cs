@@ -57,9 +57,10 @@ namespace RevitTools.Internal.Data {
         /// </summary>
         public static List<FeatureData> GetCollection() {
             // Concat keeps duplicates. Features of panels listed on both tabs (Settings, Feedback)
-            // appear twice, with the general tab's features first.
-            return Panels.SelectMany(p => p.ListFeatures.Select(f => f.Feature))
-                .Concat(PanelsMEP.SelectMany(p => p.ListFeatures.Select(f => f.Feature))).ToList();
+            // appear twice, with the general tab's features first. A panel whose licence check
+            // refuses is null and has none.
+            return Panels.Where(p => p != null).SelectMany(p => p.ListFeatures.Select(f => f.Feature))
+                .Concat(PanelsMEP.Where(p => p != null).SelectMany(p => p.ListFeatures.Select(f => f.Feature))).ToList();
         }
 
     }

@@ -86,6 +86,14 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void TheFreeRoomListPassesItsConditionsWhilePanelsWhoseLicenceRefusesAreNull()
+        {
+            var message = "";
+
+            Assert.True(new RoomListCommand().CheckConditions(ref message));
+        }
+
+        [Fact]
         public void UpdaterRecalculatesEveryChangedRoomAfterAnUnchangedOne()
         {
             var model = new RoomsModel();
@@ -108,6 +116,20 @@ namespace RevitTools.Tests
             Assert.Equal(12 - 0.5, RoomDataHandler.ReadRoomArea(model.First), 9);
             // The opening lies outside the second room, so nothing is taken off it.
             Assert.Equal(24, RoomDataHandler.ReadRoomArea(model.Second), 9);
+        }
+
+        [Fact]
+        public void TwoChosenOpeningsTakeOffTheirSumAlsoWhenTheUpdaterRecalculates()
+        {
+            var model = new RoomsModel();
+            model.Document.AddElement(new FamilyInstance { Name = "Hole", BoundingBox = new BoundingBoxXYZ { Min = new XYZ(2.5, 2, 0), Max = new XYZ(3.5, 3, 0) } });
+            var holes = WorkPlaneHoleArea.FoundWorkPlaneHoleArea(model.View.Id, model.Document).Values.ToList();
+
+            Assert.Equal(12 - 1.5, RoomArea.StoreOpenings(model.First, holes), 9);
+            model.First.Boundary[0] = RoomsModel.Loop(0, 0, 4, 4).Select(c => new BoundarySegment(c, ElementId.InvalidElementId)).ToList();
+            Model.Change(model.Document, () => new RoomAreaUpdater(model.App.ActiveAddInId).Execute(new UpdaterData(model.Document, new ElementId[0], new[] { model.First.Id }, new ElementId[0])));
+
+            Assert.Equal(16 - 1.5, RoomDataHandler.ReadRoomArea(model.First), 9);
         }
 
         [Fact]
@@ -276,6 +298,20 @@ namespace RevitTools.Tests
             Assert.Contains(rows, r => r.ID == model.First.Id.IntegerValue && r.FloorType == "Floor\\Timber");
             Assert.Equal(model.Concrete.Id, FloorOf(model.Document, model.Second).GetTypeId());
             Assert.Single(new FilteredElementCollector(model.Document).OfClass(typeof(Floor)));
+        }
+
+        [Fact]
+        public void OnlyTheRoomThatGotNoFloorIsListedAsNotFitting()
+        {
+            var model = WithFloorBuildUp();
+            var third = model.Room("103", 10, 0, 12, 3);
+            third.Boundary.Clear();
+            third.AddParameter(new Parameter(new Definition("KCV_Skladba_Podlahy"), StorageType.String, ""));
+
+            var rows = RoomToFloorCommand.CreateFloors(model.Document, model.View, new[] { Row(model.First, "Floor\\Concrete"), Row(model.Second, "Floor\\Timber"), Row(third, "Floor\\Concrete") }, new List<Room>(), new List<string>());
+
+            Assert.Equal(new[] { third.Id.IntegerValue }, rows.Select(r => r.ID));
+            Assert.Equal(2, new FilteredElementCollector(model.Document).OfClass(typeof(Floor)).Count());
         }
 
         [Fact]

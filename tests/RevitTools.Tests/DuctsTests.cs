@@ -121,14 +121,15 @@ namespace RevitTools.Tests
 {
     public class DuctRenumberTests
     {
-        static (Document, UIApplication, Duct[]) Run3D(ViewType viewType)
+        static (Document, UIApplication, Duct[]) Run3D(ViewType viewType, bool reversed = false)
         {
-            var run = new[] { Ducts.Curve<Duct>(0, 10), Ducts.Curve<Duct>(10, 20), Ducts.Curve<Duct>(20, 30) };
+            var run = new[] { Ducts.Curve<Duct>(0, 10), reversed ? Ducts.Curve<Duct>(20, 10) : Ducts.Curve<Duct>(10, 20), Ducts.Curve<Duct>(20, 30) };
             var document = Model.Document(new View3D { ViewType = viewType }, run);
+            var m = reversed ? 1 : 0;
             Model.Change(document, () =>
             {
-                Ducts.End(run[0], 1).ConnectTo(Ducts.End(run[1], 0));
-                Ducts.End(run[1], 1).ConnectTo(Ducts.End(run[2], 0));
+                Ducts.End(run[0], 1).ConnectTo(Ducts.End(run[1], m));
+                Ducts.End(run[1], 1 - m).ConnectTo(Ducts.End(run[2], 0));
             });
             var app = Model.App(document);
             ExternalEvent.Application = app;
@@ -136,16 +137,19 @@ namespace RevitTools.Tests
             return (document, app, run);
         }
 
-        [Fact]
-        public void WalksTheRunFromThePickedDuctAndWritesIncreasingMarks()
+        [Theory]
+        [InlineData(false, "123")]
+        [InlineData(true, "321")]
+        public void WalksTheRunFromThePickedDuctAndWritesIncreasingMarks(bool middleReversed, string marks)
         {
-            var (_, app, run) = Run3D(ViewType.ThreeD);
+            var (_, app, run) = Run3D(ViewType.ThreeD, middleReversed);
             app.ActiveUIDocument.Selection.ElementsToPick.Add(run[1].Id);
 
-            GenerateSheet.Start(app);
+            // A reversed duct once sent the walk back and forth for ever; it is walked from the run's other end.
+            Assert.True(System.Threading.Tasks.Task.Run(() => GenerateSheet.Start(app)).Wait(10000));
             GenerateSheet.MakeRequest(RequestId.RenumberOKSelected);
 
-            Assert.Equal(new[] { "1", "2", "3" }, run.Select(d => d.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString()));
+            Assert.Equal(marks, string.Concat(run.Select(d => d.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString())));
         }
 
         [Fact]

@@ -340,13 +340,13 @@ namespace RevitTools.PanelModifyMEP.DuctRenumber
             var hasPrev = prevElementConnectorsIds?.Count > 0;
 
             // Set element if we have connection from the other side
-            if ((hasNext == true && desiredWorkingConnector.Origin.Equals(startPointConnect)) || 
-                (hasPrev == true && desiredWorkingConnector.Origin.Equals(startPointDiscon))) {
+            if ((hasNext == true && desiredWorkingConnector.Origin.IsAlmostEqualTo(startPointConnect)) || 
+                (hasPrev == true && desiredWorkingConnector.Origin.IsAlmostEqualTo(startPointDiscon))) {
                 return GetOppositePoint(elWorking, desiredWorkingConnector.Origin);
             }
 
             // check if the element has end connected connector
-            bool hasEndConnector = connectors.Cast<Connector>().Any(connector => connector.IsConnected && connector.Origin.Equals(startPointDiscon));
+            bool hasEndConnector = connectors.Cast<Connector>().Any(connector => connector.IsConnected && connector.Origin.IsAlmostEqualTo(startPointConnect));
             XYZ point = hasEndConnector ? startPointDiscon : startPointConnect;
             return point;
         }

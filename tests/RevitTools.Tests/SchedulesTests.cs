@@ -22,10 +22,10 @@ namespace RevitTools.Tests
         public readonly ViewSchedule Schedule = new ViewSchedule { Name = "Walls" };
         public readonly Document Document;
 
-        public WallSchedule(int walls = 2)
+        public WallSchedule(int walls = 2, bool group = true)
         {
             var category = new Category(BuiltInCategory.OST_Walls, "Walls");
-            Walls = Enumerable.Range(1, walls).Select(i => Wall(category, $"W{i}", $"old {i}")).ToArray();
+            Walls = Enumerable.Range(1, walls).Select(i => Wall(category, $"W{i}", $"old {i}", group)).ToArray();
             Document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan }, Walls.Append<Element>(Schedule).ToArray());
             Schedule.Definition.CategoryId = category.Id;
             Model.Change(Document, () =>
@@ -35,12 +35,12 @@ namespace RevitTools.Tests
             });
         }
 
-        Element Wall(Category category, string mark, string comments)
+        Element Wall(Category category, string mark, string comments, bool group)
         {
             var wall = new Element { Name = "Wall", Category = category };
             wall.AddParameter(new Parameter(Mark, StorageType.String, mark));
             wall.AddParameter(new Parameter(Comments, StorageType.String, comments));
-            wall.AddParameter(new Parameter(Group, StorageType.String, ""));
+            if (group) wall.AddParameter(new Parameter(Group, StorageType.String, ""));
             wall.AddParameter(new Parameter(CopyA, StorageType.String, ""));
             wall.AddParameter(new Parameter(CopyB, StorageType.String, ""));
             return wall;
@@ -158,7 +158,8 @@ namespace RevitTools.Tests
         [Fact]
         public void ImportSetsTheSheetsValuesAndReportsTheSheetImported()
         {
-            var model = new WallSchedule();
+            // Walls without the group number parameter: there is no group to write.
+            var model = new WallSchedule(group: false);
             var manager = new ImportManager(model.Document);
             using (var package = new ExcelPackage())
             {
@@ -193,7 +194,7 @@ namespace RevitTools.Tests
                 (model.Value(0, model.Mark), model.Value(0, model.Comments), model.Value(1, model.Mark), model.Value(1, model.Comments)));
             Assert.Equal(new[] { ("Walls", "Imported with errors"), ("Doors", "Not imported") },
                 manager.ImportResults.Select(r => (r.WorksheetName, r.Description)));
-            Assert.Equal("Walls\n- Walls : E3 No match for value: new 2\n", manager.ImportResults[0].GetFormated());
+            Assert.Equal("Walls\n- Walls : 999999 - No match for value: 999999\n- Walls : E3 No match for value: new 2\n", manager.ImportResults[0].GetFormated());
             Assert.True(manager.AnyFailed);
         }
 
@@ -209,7 +210,7 @@ namespace RevitTools.Tests
             }
 
             Assert.Equal("Imported with errors", manager.ImportResults.Single().Description);
-            Assert.Equal("Walls\n- There is no changes.\n", manager.ImportResults[0].GetFormated());
+            Assert.Equal("Walls\n- Walls : 999999 - No match for value: 999999\n- There is no changes.\n", manager.ImportResults[0].GetFormated());
         }
     }
 }

@@ -41,7 +41,8 @@ namespace RevitTools.PanelSchedules.Schedules.Import
             for (int column = ExcelStartPoint.Col; column <= ExcelEndPoint.Col; column++)
                 ExcelRowHeader.Cells[column] = Worksheet.Cells[HeaderRow, column];
 
-            // The group number goes back into the shared parameter of that name.
+            // The group number goes back into the shared parameter of that name; InvalidElementId
+            // when the schedule's elements have none.
             SharedParameterId = scheduleData.ScheduleItems
                 .Select(i => i.Element.GetParameterByName(i.Element.Document, Constants.GroupNumber)?.Id)
                 .FirstOrDefault(id => id != null) ?? ElementId.InvalidElementId;

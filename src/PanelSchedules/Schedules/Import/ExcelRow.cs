@@ -20,7 +20,7 @@ namespace RevitTools.PanelSchedules.Schedules.Import
 
         private int RowNumber;
 
-        private string Identity;
+        public string Identity;
         private string GroupNumber;
         public ScheduleItem Element;
         #endregion
@@ -124,8 +124,8 @@ namespace RevitTools.PanelSchedules.Schedules.Import
                 result.Add(importResultItem);
             }
 
-            // Set shared parameter
-            var sharedResult = Element.SetParameter(watcher, ExcelData.SharedParameterId, GroupNumber);
+            // Set shared parameter; elements without it have no group to write
+            var sharedResult = ExcelData.SharedParameterId == ElementId.InvalidElementId ? new ImportResultItem() { OperationResult = true } : Element.SetParameter(watcher, ExcelData.SharedParameterId, GroupNumber);
             result.Add(new ImportResultItem()
             {
                 OperationResult = sharedResult.OperationResult,

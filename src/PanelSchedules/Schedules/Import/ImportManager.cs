@@ -69,9 +69,14 @@ namespace RevitTools.PanelSchedules.Schedules.Import
                 int importedRows = 0;
                 foreach (var r in excelData.ExcelRows)
                 {
-                    // Rows without a matching element are skipped and add no result item.
+                    // Rows without a matching element are skipped; a row whose element id is not in the
+                    // project is reported.
                     if(!r.Initialize(Document))
+                    {
+                        if (int.TryParse(r.Identity, out _))
+                            importResult.ResultItems.Add(new ImportResultItem() { OperationResult = false, Message = $"{r.GetData()} - No match for value: {r.Identity}" });
                         continue;
+                    }
 
                     importedRows++;
 

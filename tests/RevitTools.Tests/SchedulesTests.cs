@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using OfficeOpenXml;
 using RevitTools.Helpers;
@@ -100,6 +102,29 @@ namespace RevitTools.Tests
                 Model.Change(model.Document, () => manager.Import(package));
                 Assert.Equal(("N2", "W3", "Imported"), (model.Value(1, model.Mark), model.Value(2, model.Mark), manager.ImportResults.Single().Description));
             }
+        }
+
+        [Fact]
+        public void OneFileExportAsksForTheFileOnce()
+        {
+            var model = new WallSchedule();
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            var dialogs = new HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Export schedules");
+                if (dialog == null || !dialogs.Add(dialog)) return;
+                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            };
+            timer.Start();
+            new ScheduleCollection(model.Document).ExportSchedules(new ExportOptions());
+            timer.Stop();
+
+            Assert.Single(dialogs);
+            using (var package = new ExcelPackage(new FileInfo(path)))
+                Assert.Equal("Walls", package.Workbook.Worksheets.Single().Name);
         }
     }
 

@@ -50,7 +50,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
             if (fileInfo != null)
             {
                 // Overwrite is true only for an existing, writable file; a missing or read-only
-                // target gives false, which later routes saving through the fallback save dialog.
+                // target gives false. CreateFile saves to the given file without consulting it.
                 Overwrite = fileInfo.Exists && fileInfo.IsReadOnly == false;
             }
             else
@@ -176,11 +176,12 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
             // Caso 1: Existe una carpeta contenedor, para un guardado múltiple,
             // guarda cada tabla en su propio archivo
-            if (Directory != null)
+            if (Directory != null || File != null)
             {
                 // In folder mode the argument is a bare name; for example "PanelA" in C:\Out
-                // becomes C:\Out\PanelA.xlsx.
-                filePath = Path.Combine(Directory.FullName, filePath + ".xlsx");
+                // becomes C:\Out\PanelA.xlsx. A file already chosen in GenerateToFile is saved
+                // there without asking again.
+                filePath = File?.FullName ?? Path.Combine(Directory.FullName, filePath + ".xlsx");
 
                 // Comprueba si existe el archivo
                 FileInfo existingFile = new FileInfo(filePath);

@@ -141,14 +141,21 @@ namespace RevitTools.Tests
             data.RunOnSave = true;
             data.Rules.Add(Rule("Mark", "Copy A"));
             data.Rules.Add(Rule("Comments", "Copy B"));
+            // A plan view is active: a rule whose source column no schedule shows is reported, the others still copy.
+            data.Rules.Add(Rule("Width", "Copy A"));
 
+            var output = new StringWriter();
+            var stdout = System.Console.Out;
+            System.Console.SetOut(output);
             model.Document.Save();
+            System.Console.SetOut(stdout);
 
             Assert.Equal(new[] { "W1", "old 1", "W2", "old 2" },
                 new[] { model.Value(0, model.CopyA), model.Value(0, model.CopyB), model.Value(1, model.CopyA), model.Value(1, model.CopyB) });
+            Assert.Contains($"Walls. {Flags.SourceNotFound.Message}", output.ToString());
             var stored = new CopyColumnsData(new Internal.DocumentData(model.Document, null));
             Assert.True(stored.RunOnSave);
-            Assert.Equal(new[] { ("Mark", "Copy A"), ("Comments", "Copy B") },
+            Assert.Equal(new[] { ("Mark", "Copy A"), ("Comments", "Copy B"), ("Width", "Copy A") },
                 stored.Rules.Rules.Select(r => (r.SourceAndTargetColumns.SourceColumn, r.SourceAndTargetColumns.TargetParameter)));
         }
 

@@ -108,8 +108,8 @@ namespace RevitTools.PanelSchedules.CopyColumns
         public Rule FirstRule => Rules.FirstOrDefault();
 
         /// <summary>
-        /// The active schedule; when the active view is none, every schedule that all checked
-        /// rules apply to.
+        /// The active schedule; when the active view is none, every schedule that any checked
+        /// rule applies to (the copy reports the rules that do not apply to it).
         /// </summary>
         [XmlIgnore]
         public List<SelectedSchedule> SelectedSchedules
@@ -125,7 +125,7 @@ namespace RevitTools.PanelSchedules.CopyColumns
 
                 var rules = Rules.Where(r => r.IsChecked).ToList();
                 return new FilteredElementCollector(document).OfClass(typeof(ViewSchedule)).Cast<ViewSchedule>()
-                    .Where(s => !s.IsTemplate && rules.Count > 0 && rules.All(r => r.SourceAndTargetColumns.CouldColumnNamesBeApplied(s) == string.Empty))
+                    .Where(s => !s.IsTemplate && rules.Any(r => r.SourceAndTargetColumns.CouldColumnNamesBeApplied(s) == string.Empty))
                     .Select(s => new SelectedSchedule { View = s }).ToList();
             }
         }

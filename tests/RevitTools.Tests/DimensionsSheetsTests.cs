@@ -224,19 +224,42 @@ namespace RevitTools.Tests
         }
 
         [Fact]
-        public void ModelWithoutKeyAndWithoutPromptIsLeftAlone()
+        public void ModelWithoutKeyIsLeftAloneWithoutPromptAndAskedOnceWithIt()
         {
             var (document, sheet, _, _) = Model(stamped: false);
+            var app = Tests.Model.App(document);
             var prompt = RevitTools.Properties.Settings.Default.PromptForParameter;
             RevitTools.Properties.Settings.Default.PromptForParameter = false;
             try
             {
-                Assert.Equal(Result.Succeeded, Tests.Model.Run(new CommandSheetFormats(), Tests.Model.App(document)).result);
+                Assert.Equal(Result.Succeeded, Tests.Model.Run(new CommandSheetFormats(), app).result);
                 Assert.Equal("", sheet.LookupParameter("Format").AsString());
+
+                // With the prompt, the parameter chosen once gives the model its key: the next run does not ask.
+                RevitTools.Properties.Settings.Default.PromptForParameter = true;
+                Tests.Model.Change(document, () => document.ParameterBindings.Insert(new Definition("Format"), new InstanceBinding(new CategorySet())));
+                var prompts = new System.Collections.Generic.HashSet<ParameterSelectorForm>();
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var form = System.Windows.Forms.Application.OpenForms.OfType<ParameterSelectorForm>().FirstOrDefault();
+                    if (form == null || !prompts.Add(form)) return;
+                    form.Controls.OfType<System.Windows.Forms.ListBox>().Single().SelectedIndex = 0;
+                    ((System.Windows.Forms.Button)form.AcceptButton).PerformClick();
+                };
+                timer.Start();
+                Tests.Model.Run(new CommandSheetFormats(), app);
+                Tests.Model.Run(new CommandSheetFormats(), app);
+                timer.Stop();
+                Assert.Single(prompts);
+                Assert.NotNull(SheetUtil.GetProjectInfoId(document));
             }
             finally
             {
                 RevitTools.Properties.Settings.Default.PromptForParameter = prompt;
+                var updater = new TitleBlockUpdater(app.ActiveAddInId, null).GetUpdaterId();
+                if (UpdaterRegistry.IsUpdaterRegistered(updater))
+                    UpdaterRegistry.UnregisterUpdater(updater);
             }
         }
 

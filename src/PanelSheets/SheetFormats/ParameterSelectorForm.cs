@@ -70,6 +70,8 @@ namespace RevitTools.PanelSheets.SheetFormats
                     Categories = binding?.Categories.Cast<Category>().ToList(),
                     IsShared = shared != null,
                     GUID = shared?.GuidValue.ToString(),
+                    // The model the parameter belongs to; its key is written to that model.
+                    Owner = document.Title,
                     Visible = true
                 });
             }

@@ -8,7 +8,8 @@ namespace RevitTools.PanelSheets.SheetFormats
 {
     /// <summary>
     /// Describes the project parameter picked in ParameterSelectorForm. ID.ToString() becomes the
-    /// settings key. GUID is parsed only when IsShared is true or Owner is set.
+    /// settings key. GUID is parsed only when IsShared is true; when Owner (the model the parameter
+    /// was picked in) is set, the key is written to that model.
     /// </summary>
     [LicenseProvider(typeof(LicenseProvider))]
     [DebuggerDisplay("Name = {Name}, IsShared = {IsShared}, IsInstance = {IsInstance}, ElementId = {ID} ")]

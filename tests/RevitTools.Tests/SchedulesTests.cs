@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using OfficeOpenXml;
 using RevitTools.Helpers;
@@ -22,10 +24,10 @@ namespace RevitTools.Tests
         public readonly ViewSchedule Schedule = new ViewSchedule { Name = "Walls" };
         public readonly Document Document;
 
-        public WallSchedule(int walls = 2)
+        public WallSchedule(int walls = 2, bool group = true)
         {
             var category = new Category(BuiltInCategory.OST_Walls, "Walls");
-            Walls = Enumerable.Range(1, walls).Select(i => Wall(category, $"W{i}", $"old {i}")).ToArray();
+            Walls = Enumerable.Range(1, walls).Select(i => Wall(category, $"W{i}", $"old {i}", group)).ToArray();
             Document = Model.Document(new ViewPlan { ViewType = ViewType.FloorPlan }, Walls.Append<Element>(Schedule).ToArray());
             Schedule.Definition.CategoryId = category.Id;
             Model.Change(Document, () =>
@@ -35,12 +37,12 @@ namespace RevitTools.Tests
             });
         }
 
-        Element Wall(Category category, string mark, string comments)
+        Element Wall(Category category, string mark, string comments, bool group)
         {
             var wall = new Element { Name = "Wall", Category = category };
             wall.AddParameter(new Parameter(Mark, StorageType.String, mark));
             wall.AddParameter(new Parameter(Comments, StorageType.String, comments));
-            wall.AddParameter(new Parameter(Group, StorageType.String, ""));
+            if (group) wall.AddParameter(new Parameter(Group, StorageType.String, ""));
             wall.AddParameter(new Parameter(CopyA, StorageType.String, ""));
             wall.AddParameter(new Parameter(CopyB, StorageType.String, ""));
             return wall;
@@ -101,6 +103,29 @@ namespace RevitTools.Tests
                 Assert.Equal(("N2", "W3", "Imported"), (model.Value(1, model.Mark), model.Value(2, model.Mark), manager.ImportResults.Single().Description));
             }
         }
+
+        [Fact]
+        public void OneFileExportAsksForTheFileOnce()
+        {
+            var model = new WallSchedule();
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            var dialogs = new HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Export schedules");
+                if (dialog == null || !dialogs.Add(dialog)) return;
+                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            };
+            timer.Start();
+            new ScheduleCollection(model.Document).ExportSchedules(new ExportOptions());
+            timer.Stop();
+
+            Assert.Single(dialogs);
+            using (var package = new ExcelPackage(new FileInfo(path)))
+                Assert.Equal("Walls", package.Workbook.Worksheets.Single().Name);
+        }
     }
 
     public class CopyColumnsTests
@@ -116,14 +141,21 @@ namespace RevitTools.Tests
             data.RunOnSave = true;
             data.Rules.Add(Rule("Mark", "Copy A"));
             data.Rules.Add(Rule("Comments", "Copy B"));
+            // A plan view is active: a rule whose source column no schedule shows is reported, the others still copy.
+            data.Rules.Add(Rule("Width", "Copy A"));
 
+            var output = new StringWriter();
+            var stdout = System.Console.Out;
+            System.Console.SetOut(output);
             model.Document.Save();
+            System.Console.SetOut(stdout);
 
             Assert.Equal(new[] { "W1", "old 1", "W2", "old 2" },
                 new[] { model.Value(0, model.CopyA), model.Value(0, model.CopyB), model.Value(1, model.CopyA), model.Value(1, model.CopyB) });
+            Assert.Contains($"Walls. {Flags.SourceNotFound.Message}", output.ToString());
             var stored = new CopyColumnsData(new Internal.DocumentData(model.Document, null));
             Assert.True(stored.RunOnSave);
-            Assert.Equal(new[] { ("Mark", "Copy A"), ("Comments", "Copy B") },
+            Assert.Equal(new[] { ("Mark", "Copy A"), ("Comments", "Copy B"), ("Width", "Copy A") },
                 stored.Rules.Rules.Select(r => (r.SourceAndTargetColumns.SourceColumn, r.SourceAndTargetColumns.TargetParameter)));
         }
 
@@ -158,7 +190,8 @@ namespace RevitTools.Tests
         [Fact]
         public void ImportSetsTheSheetsValuesAndReportsTheSheetImported()
         {
-            var model = new WallSchedule();
+            // Walls without the group number parameter: there is no group to write.
+            var model = new WallSchedule(group: false);
             var manager = new ImportManager(model.Document);
             using (var package = new ExcelPackage())
             {
@@ -193,7 +226,7 @@ namespace RevitTools.Tests
                 (model.Value(0, model.Mark), model.Value(0, model.Comments), model.Value(1, model.Mark), model.Value(1, model.Comments)));
             Assert.Equal(new[] { ("Walls", "Imported with errors"), ("Doors", "Not imported") },
                 manager.ImportResults.Select(r => (r.WorksheetName, r.Description)));
-            Assert.Equal("Walls\n- Walls : E3 No match for value: new 2\n", manager.ImportResults[0].GetFormated());
+            Assert.Equal("Walls\n- Walls : 999999 - No match for value: 999999\n- Walls : E3 No match for value: new 2\n", manager.ImportResults[0].GetFormated());
             Assert.True(manager.AnyFailed);
         }
 
@@ -209,7 +242,7 @@ namespace RevitTools.Tests
             }
 
             Assert.Equal("Imported with errors", manager.ImportResults.Single().Description);
-            Assert.Equal("Walls\n- There is no changes.\n", manager.ImportResults[0].GetFormated());
+            Assert.Equal("Walls\n- Walls : 999999 - No match for value: 999999\n- There is no changes.\n", manager.ImportResults[0].GetFormated());
         }
     }
 }

@@ -24,11 +24,13 @@ namespace RevitTools.Internal
 
         private bool AddItems(RibbonPanel owner)
         {
-            IList<RibbonItem> ribbonItems = owner.AddStackedItems(Buttons[0].ButtonData, Buttons[1].ButtonData);
+            IList<RibbonItem> ribbonItems = Features.TripleMenu
+                ? owner.AddStackedItems(Buttons[0].ButtonData, Buttons[1].ButtonData, Buttons[2].ButtonData)
+                : owner.AddStackedItems(Buttons[0].ButtonData, Buttons[1].ButtonData);
 
             if (Features.TripleMenu)
             {
-                owner.AddItem(Buttons[2].ButtonData);
+                Buttons[2].Button = (PushButton)ribbonItems[2];
             }
             else if (ribbonItems.Count < 2)
             {

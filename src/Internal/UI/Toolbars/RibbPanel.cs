@@ -24,8 +24,8 @@ namespace RevitTools.Internal.UI.Toolbars
 
         /// <summary>
         /// The constructor stops early if the panel is null or disabled, or if the ribbon panel
-        /// cannot be created. RibbonPanel then stays null, and UpdateImages and UpdateName return
-        /// without doing anything.
+        /// cannot be created. RibbonPanel then stays null, and UpdateImages, UpdateLocalizations and
+        /// UpdateName return without doing anything.
         /// </summary>
         public RibbPanel(PanelData panel, string tabName)
         {
@@ -259,6 +259,7 @@ namespace RevitTools.Internal.UI.Toolbars
 
         public void UpdateLocalizations()
         {
+            if (Structures == null) return;
             Structures.ForEach(item => item.UpdateLocalization());
         }
 

@@ -53,10 +53,10 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
             txtFilePath = txtFilePath.Replace((char)92, (char)47);
             txtFilePath = txtFilePath + "/ArrowInStairs/Properties.txt";
             string[] lines;
-            // Tokens are split on semicolons, spaces and line feeds, and empty tokens are dropped.
+            // Tokens are split on semicolons, spaces, carriage returns and line feeds, and empty tokens are dropped.
             // The file needs at least six tokens, or the indexing below throws into the
             // constructor's catch.
-            char[] separators = { (char)59, (char)32, (char)10 };
+            char[] separators = { (char)59, (char)32, (char)10, (char)13 };
             if (File.Exists(txtFilePath))
             {
                 FileStream fs = new FileStream(txtFilePath, FileMode.Open, FileAccess.ReadWrite);

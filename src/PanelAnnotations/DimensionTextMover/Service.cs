@@ -77,7 +77,7 @@ namespace RevitTools.PanelAnnotations.DimensionTextMover
                     helper.Owner = UIApplication.MainWindowHandle;
                     Form.Show();
                 });                
-                task.Start();
+                task.RunSynchronously();
             }
         }
         public static void RunMainProcess()
@@ -85,15 +85,13 @@ namespace RevitTools.PanelAnnotations.DimensionTextMover
 
             try
             {
-                // Runs until an exception; any exception, including one from Take, ends the loop
-                // and is swallowed.
-                while (true)
-                {
-                    if (RequestHandler.Request.Take() == RequestId.SetSelectedDimensionContainers)
-                        Utils.SetSelectedDimensionContainers();
-                    else if (RequestHandler.Request.Take() == RequestId.ResetTextPosition)
-                        Utils.ResetTextPosition();
-                }
+                // Handles the pending request once; any exception, including one from Take,
+                // is swallowed.
+                var request = RequestHandler.Request.Take();
+                if (request == RequestId.SetSelectedDimensionContainers)
+                    Utils.SetSelectedDimensionContainers();
+                else if (request == RequestId.ResetTextPosition)
+                    Utils.ResetTextPosition();
                   
             }
             catch

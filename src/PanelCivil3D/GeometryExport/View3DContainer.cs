@@ -38,10 +38,18 @@ namespace RevitTools.PanelCivil3D.GeometryExport
                 .Where(x => x.Name == DefaultSettings.ET_VIEW3D_NAME)
                 .FirstOrDefault();
 
-            if (existing3DViews == null || AnyHiddenCategories((View3D)existing3DViews))
+            if (existing3DViews == null)
             {
                 // Create new view
                 CreateDefault3DView();
+                return;
+            }
+
+            if (AnyHiddenCategories((View3D)existing3DViews))
+            {
+                // Duplicate existing view and unhide its categories
+                DuplicateView((View3D)existing3DViews);
+                UnhideCategories(Duplicated);
                 return;
             }
 

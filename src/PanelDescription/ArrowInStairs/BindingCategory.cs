@@ -21,21 +21,21 @@ namespace RevitTools.PanelDescription.ArrowInStairs
         {
             get
             {  
-                return this.SavedTextTypeCount; 
+                return this.SavedRadius; 
             }
         }
         public string Angle
         {
             get
             { 
-                return this.SavedTextTypeProperty; 
+                return this.SavedAngle; 
             }
         }
         public string Length
         {
             get
             {
-                return this.SavedTextTypeProperty; 
+                return this.SavedLength; 
             }
         }
         public SavedData()

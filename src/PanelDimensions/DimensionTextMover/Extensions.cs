@@ -54,7 +54,7 @@ public static class Extensions
         }
         if (Math.Abs(dimension.Value.Value % (Math.PI / 3)) < 1e-6)
         {
-            return new XYZ(1, -1, 0);
+            return new XYZ(Math.Cos(Math.PI / 3), -Math.Sin(Math.PI / 3), 0);
         }
         if (Math.Abs(dimension.Value.Value % (Math.PI / 4)) < 1e-6)
         {

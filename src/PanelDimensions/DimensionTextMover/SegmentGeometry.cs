@@ -67,7 +67,7 @@ public class SegmentGeometry : DimensionGeometry
             {
                 // This applies only to DoubleWitness. For example, a value of 2.0 with a witness
                 // length of 0.5 gives 2.5; every other draw type gives null.
-                return this.Dimension.Value.Value + this.WitnessLineExtensionLength;
+                return this.Segment.Value.Value + this.WitnessLineExtensionLength;
             }
 
             return null;

@@ -23,23 +23,23 @@ namespace RevitTools.PanelDucts.DuctAnnotation
         }
 
         /// <summary>
-        /// True when the vector is parallel or antiparallel to global Y. The cross-product length
+        /// True when the vector is parallel or antiparallel to viewRightDirection. The cross-product length
         /// scales with the vector's length, so the tolerance assumes a near-unit vector.
         /// </summary>
         public static bool Is2DHorizontal(this XYZ vector, XYZ viewRightDirection)
         {
-            return vector.CrossProduct(XYZ.BasisY).GetLength() < App.thisApp.Settings.Tolerance;
+            return vector.CrossProduct(viewRightDirection).GetLength() < App.thisApp.Settings.Tolerance;
         }
 
         /// <summary>
         /// Returns null when the vector is not horizontal. Otherwise it returns true when the angle
-        /// to viewUpVector is under 90°.
+        /// to viewRightDirection is under 90°.
         /// </summary>
         public static bool? Is2DLeftToRight(this XYZ vector, XYZ viewRightDirection, XYZ viewUpVector)
         {
             if (Is2DHorizontal(vector, viewRightDirection))
             {
-                return viewUpVector.AngleTo(vector) < Math.PI/2;
+                return viewRightDirection.AngleTo(vector) < Math.PI/2;
             }
             return null;
         }

@@ -39,7 +39,7 @@ namespace RevitTools.PanelDucts.DuctAnnotation
             XYZ ry = Y;
             var rz = Z * cs - X * sn;
 
-            return rx * vector.X + ry * vector.Y + rz * vector.Z;
+            return rx * vector.DotProduct(X) + ry * vector.DotProduct(Y) + rz * vector.DotProduct(Z);
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace RevitTools.PanelDucts.DuctAnnotation
             switch (request.Take())
             {
                     
-                case RequestId.MoveAnnotation:
+                case RequestId.RunMainProcess:
                     AnnotationHandler.MoveAnnotationHandler(file);
                     break;
 

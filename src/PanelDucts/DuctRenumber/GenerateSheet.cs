@@ -30,6 +30,7 @@ namespace RevitTools.PanelDucts.DuctRenumber
         /// between runs or it keeps results from earlier runs.
         /// </summary>
         private static List<ElementId> trubky = new List<ElementId>();
+        private static HashSet<ElementId> visitedCurves = new HashSet<ElementId>();
 
         private static int DuctRenumberIndex;
         private static bool Selection = false;
@@ -106,8 +107,8 @@ namespace RevitTools.PanelDucts.DuctRenumber
 
 
         /// <summary>
-        /// Walks the network recursively; an id already in the list is skipped, which stops loops
-        /// in the network.
+        /// Walks the network recursively; an id already in the list or already walked is skipped,
+        /// which stops loops in the network.
         /// </summary>
         private static List<ElementId> GetMEPCurves(Element mc)
         {
@@ -120,7 +121,7 @@ namespace RevitTools.PanelDucts.DuctRenumber
                 ////check if it's connected
                 foreach (var i in GetConnectedElements(mc, ConnectorType.End, conn.Origin))
                 {
-                    if (trubky.Contains(i))
+                    if (trubky.Contains(i) || !visitedCurves.Add(i))
                     continue;
                         
                     // An element is kept only if it passes the view's discipline and phase filter,
@@ -284,7 +285,7 @@ namespace RevitTools.PanelDucts.DuctRenumber
                     // when the curve has no connectors.
                     ElementId systemTypeID = (from Connector conn in ((MEPCurve)element).ConnectorManager.Connectors select conn).Count() > 0 ? (from Connector conn in ((MEPCurve)element).ConnectorManager.Connectors select conn).First().MEPSystem.GetTypeId() : null;
 
-                    if (GenerateSheet.systemType == null && GenerateSheet.systemType != systemTypeID)
+                    if (GenerateSheet.systemType != null && GenerateSheet.systemType != systemTypeID)
                         break;
                     else if (GenerateSheet.systemType == null && GenerateSheet.systemType != systemTypeID)
                     {
@@ -316,7 +317,7 @@ namespace RevitTools.PanelDucts.DuctRenumber
                         firstConnected = null;
                     }
                     if (firstConnected == null)
-                        firstConnected = GenerateSheet.Document.GetElement((from p in first where !GenerateSheet.SelectedElements.Contains(p) select p).First());
+                        firstConnected = GenerateSheet.Document.GetElement((from p in first where !GenerateSheet.SelectedElements.Contains(p) select p).FirstOrDefault() ?? el);
 
                     GenerateSheet.GetMEPCurves(element);
 
@@ -395,6 +396,7 @@ namespace RevitTools.PanelDucts.DuctRenumber
             GenerateSheet.selectedDirection  = null;
             GenerateSheet.mc                 = null;
             GenerateSheet.trubky.Clear();
+            GenerateSheet.visitedCurves.Clear();
             GenerateSheet.Selection          = false;
         }
 

@@ -128,11 +128,11 @@ namespace RevitTools.PanelDucts.DuctSplitter
                         // With zleva set, the original element is shifted along the line by the
                         // split length before the curves are reset.
                         if (zleva)
-                            ElementTransformUtils.MoveElement(Document, el.Id, (line.Direction - line.Origin) * (CommandProxy.revitVersion >= 2016 && el is Pipe && Document.GetElement(el.GetTypeId()) is PipeType ? delkaPipe : delkaRect) / 304.8);
+                            ElementTransformUtils.MoveElement(Document, el.Id, line.Direction * (CommandProxy.revitVersion >= 2016 && el is Pipe && Document.GetElement(el.GetTypeId()) is PipeType ? delkaPipe : delkaRect) / 304.8);
                         LocationCurve location2 = (LocationCurve)el.Location;
-                        // The original keeps the start point and is cut short by the segment
-                        // length, measured from the extended total length.
-                        location2.Curve = Line.CreateBound(line.Origin, line.Evaluate(length - UnitUtils.ConvertToInternalUnits((delkaRound / 304.8) + (el is FlexDuct ? 0 : CommandProxy.revitVersion >= 2016 && el is Pipe && Document.GetElement(el.GetTypeId()) is PipeType ? delkaPipe / 304.8 : delkaRect / 304.8), UnitTypeId.Feet), false));
+                        // The original keeps the start point and ends where the duplicate
+                        // starts.
+                        location2.Curve = Line.CreateBound(line.Origin, line.Evaluate(line.Length - (zleva ? delkaRound / 304.8 : (CommandProxy.revitVersion >= 2016 && el is Pipe && Document.GetElement(el.GetTypeId()) is PipeType ? delkaPipe / 304.8 : delkaRect / 304.8)), false));
                         // The duplicate keeps the far end point and starts one segment length
                         // before the end of the original line.
                         location1.Curve = Line.CreateBound(line.Evaluate(line.Length - (zleva ? delkaRound / 304.8 : (CommandProxy.revitVersion >= 2016 && el is Pipe && Document.GetElement(el.GetTypeId()) is PipeType ? delkaPipe / 304.8 : delkaRect / 304.8)), false), location1.Curve.GetEndPoint(1));
@@ -283,11 +283,11 @@ namespace RevitTools.PanelDucts.DuctSplitter
                     myElement = myType;
                 }
 
-                // Every fabrication type whose name differs from the helper type is gathered here
-                // and deleted.
+                // Every other fabrication type carrying the helper name, apart from the helper
+                // type in use, is gathered here and deleted.
                 FilterRule fRule = ParameterFilterRuleFactory.CreateNotEqualsRule(new ElementId(BuiltInParameter.ALL_MODEL_TYPE_NAME), myElement.Name, false);
 
-                ElementParameterFilter fFilter = new ElementParameterFilter(fRule);
+                ElementParameterFilter fFilter = new ElementParameterFilter(new List<FilterRule> { fRule, ParameterFilterRuleFactory.CreateContainsRule(new ElementId(BuiltInParameter.ALL_MODEL_TYPE_NAME), "CopyType2DeleteMe", false) });
 
                 List<ElementId> ids = new List<ElementId>();
 
@@ -317,7 +317,7 @@ namespace RevitTools.PanelDucts.DuctSplitter
 
                 }
 
-                Document.Delete(ids);
+                Document.Delete(ids.Where(x => Document.GetElement(x) != null).ToList());
                 t.Commit();
             }
             return newElement;

@@ -40,8 +40,9 @@ namespace RevitTools.PanelDucts.Openings
                 object Data = ro.data;
                 UIDocument uidoc = uiapp.ActiveUIDocument;
                 Document doc = uidoc.Document;
-                // One transaction wraps every action and the family loading below; an exception
-                // skips Commit and the catch only prints the stack trace.
+                // One transaction wraps every action and the family loading below; a switch to the
+                // report template commits it and starts it again. An exception skips Commit and
+                // the catch only prints the stack trace.
                 Transaction trans = new Transaction(doc, "Event Request Handle");
                 trans.Start();
 
@@ -87,12 +88,13 @@ namespace RevitTools.PanelDucts.Openings
                 }
 
 
-                // A string in data is a target path, and the template overwrites whatever file is
-                // there.
+                // A string in data is a target path, and the template is copied there only when no
+                // file exists yet.
                 if (ro.data is String)
                 {
                     targetFile = ro.data as String;
-                    File.Copy(sourceFile, targetFile, true);
+                    if (!File.Exists(targetFile))
+                        File.Copy(sourceFile, targetFile, true);
                 }
                 else
                 {
@@ -112,6 +114,7 @@ namespace RevitTools.PanelDucts.Openings
                         // PathName, so an unsaved model has no path to reopen.
                         if (v is ObservableCollectionBase<Comments>)
                         {
+                            trans.Commit();
                             UIDocument uidocRTE = uiapp.OpenAndActivateDocument(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ixsato_Prostup.rte"));
 
                             var docRTE = uidocRTE.Document;
@@ -136,6 +139,8 @@ namespace RevitTools.PanelDucts.Openings
                             TextInHTML h = new TextInHTML();
                             h.Execute(uiapp, (List<Comments>)v, ro.pd);
                             uidoc = uiapp.OpenAndActivateDocument(doc.PathName);
+                            trans = new Transaction(doc, "Event Request Handle");
+                            trans.Start();
                         }
 
                     }
@@ -308,6 +313,8 @@ namespace RevitTools.PanelDucts.Openings
                     var lpdP = s2.readInformation(uidoc.Document.ActiveView);
                     if (lpdP is ObservableCollectionBase<Comments>)
                     {
+                        Transaction outerTrans = trans;
+                        outerTrans.Commit();
                         UIDocument uidocRTE = uidoc.Application.OpenAndActivateDocument(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ixsato_Prostup.rte"));
 
                         var docRTE = uidocRTE.Document;
@@ -338,6 +345,7 @@ namespace RevitTools.PanelDucts.Openings
                         h.Execute(uidoc.Application, (List<Comments>)lpdP, ro.pd);
 
                         uidoc = uidoc.Application.OpenAndActivateDocument(uidoc.Document.PathName);
+                        outerTrans.Start();
 
                     }
                     break;
@@ -469,11 +477,11 @@ namespace RevitTools.PanelDucts.Openings
                     trans.Start();
 
                     // A second pass turns every instance that is both RIGHT and FLIP FACING into a
-                    // left one. LookupParameter returns null when the family has no such
+                    // left one, except after MakeRight or a flip. LookupParameter returns null when the family has no such
                     // parameter, which throws here.
                     foreach (var e in instances)
                     {
-                        if (e.LookupParameter("RIGHT").AsInteger() == 1 && e.LookupParameter("FLIP FACING").AsInteger() == 1)
+                        if (operation != DoorOperation.MakeRight && operation != DoorOperation.FlipHand && operation != DoorOperation.FlipFace && e.LookupParameter("RIGHT").AsInteger() == 1 && e.LookupParameter("FLIP FACING").AsInteger() == 1)
                         {
                             MakeLeft(e);
                         }

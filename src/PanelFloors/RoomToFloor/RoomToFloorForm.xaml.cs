@@ -76,7 +76,7 @@ namespace RevitTools.PanelFloors.RoomToFloor
 
 
             IList<Element> collector = new FilteredElementCollector(document)
-                .WherePasses(new LogicalOrFilter(new ElementCategoryFilter(BuiltInCategory.OST_Rooms)))
+                .WherePasses(new ElementCategoryFilter(BuiltInCategory.OST_Rooms))
                 .ToElements();
 
             // If the active view cannot be read, the selection filter below is not applied.

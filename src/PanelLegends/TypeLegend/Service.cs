@@ -45,12 +45,12 @@ namespace RevitTools.PanelLegends.TypeLegend
     /// </summary>
     public static View GetApropriateLegendView()
     {
-      // Collects non-template views that are either legend or 3D views.
+      // Collects non-template legend views.
       List<View> viewList = new FilteredElementCollector(Document)
           .OfCategory(BuiltInCategory.OST_Views)
           .OfClass(typeof(View))
           .Cast<View>()
-          .Where(view => !view.IsTemplate && (view.ViewType == ViewType.Legend || view.ViewType == ViewType.ThreeD))
+          .Where(view => !view.IsTemplate && view.ViewType == ViewType.Legend)
           .ToList();
       // Picks the view with the largest Scale value. If no view matches, it returns null.
       var result = viewList.OrderByDescending(v => v.Scale).FirstOrDefault();

@@ -77,6 +77,8 @@ namespace RevitTools.PanelManage.FamilyParameters
                         var famManager = doc.FamilyManager;
                         Transaction trans = new Transaction(doc);
                         TransactionGroup group = new TransactionGroup(doc);
+                        try
+                        {
                         group.Start("Add Parameters");
                         trans.Start("Paramter(s) Added!");
                         foreach (FamilyParam fp in AllFamilyParameters)
@@ -85,6 +87,7 @@ namespace RevitTools.PanelManage.FamilyParameters
                             // so running this again on the same file adds nothing twice.
                             if (!famManager.Parameters.Contains(famManager.get_Parameter(fp.DefParameter.Name)))
                             {
+                                ExternalDefinition sharedDefinition = null;
                                 if (!string.IsNullOrEmpty(fp.ShareSourceFile))
                                 {
                                     // This changes the application's shared parameter file
@@ -98,6 +101,7 @@ namespace RevitTools.PanelManage.FamilyParameters
                                             if (definition.Name == fp.DefParameter.Name)
                                             {
                                                 fp.IfcGUID = definition.GUID;
+                                                sharedDefinition = definition;
                                                 // This break leaves only the inner definitions loop;
                                                 // later groups are still scanned, so a match in a
                                                 // later group overwrites IfcGUID.
@@ -109,7 +113,10 @@ namespace RevitTools.PanelManage.FamilyParameters
 
                                 // The as cast yields null unless DefParameter is an
                                 // ExternalDefinition taken from a shared parameter file.
-                                var parameter = famManager.AddParameter((fp.DefParameter as ExternalDefinition), (BuiltInParameterGroup)fp.BuiltInParameterGroup, fp.Instance);
+                                ExternalDefinition externalDefinition = (fp.DefParameter as ExternalDefinition) ?? sharedDefinition;
+                                var parameter = externalDefinition != null
+                                    ? famManager.AddParameter(externalDefinition, (BuiltInParameterGroup)fp.BuiltInParameterGroup, fp.Instance)
+                                    : famManager.AddParameter(fp.DefParameter.Name, (BuiltInParameterGroup)fp.BuiltInParameterGroup, fp.DefParameter.ParameterType, fp.Instance);
                                 if (string.IsNullOrEmpty(fp.ParameterValue) == false && string.IsNullOrWhiteSpace(fp.ParameterValue) == false)
                                 {
                                     switch (parameter.StorageType)
@@ -163,7 +170,22 @@ namespace RevitTools.PanelManage.FamilyParameters
                         doc.SaveAs(doc.PathName, options);
                         // Assimilate merges the group into one undo step.
                         group.Assimilate();
+                        }
+                        catch (Exception ex)
+                        {
+                            if (trans.GetStatus() == TransactionStatus.Started)
+                                trans.RollBack();
+                            if (group.GetStatus() == TransactionStatus.Started)
+                                group.RollBack();
+                            MessageBox.Show(ex.Message);
+                        }
+                        finally
+                        {
+                            trans.Dispose();
+                            group.Dispose();
+                        }
                     }
+                    doc.Close(false);
                 }
             }
             return true;
@@ -327,10 +349,8 @@ namespace RevitTools.PanelManage.FamilyParameters
                 foreach (var param in parameters)
                 {
                     var index = familyParameters.IndexOf(param);
-                    // Both Checked and Unchecked flip Instance rather than set it, so each
-                    // selected row flips from its own state: rows true and false become false and
-                    // true.
-                    familyParameters[index].Instance = !familyParameters[index].Instance;
+                    // Unchecking clears Instance on each selected row.
+                    familyParameters[index].Instance = false;
                 }
             }
         }
@@ -361,7 +381,7 @@ namespace RevitTools.PanelManage.FamilyParameters
                 foreach (var param in parameters)
                 {
                     var index = familyParameters.IndexOf(param);
-                    familyParameters[index].Instance = !familyParameters[index].Instance;
+                    familyParameters[index].Instance = true;
                 }
             }
         }
@@ -505,6 +525,7 @@ namespace RevitTools.PanelManage.FamilyParameters
                         familyDocuments.RemoveAt(i);
                 }
 
+                familyParameters.Clear();
                 if (familyDocuments.Any())
                 {
                     // Each call reads only the first document, and de-duplication by name keeps
@@ -524,6 +545,7 @@ namespace RevitTools.PanelManage.FamilyParameters
                     familyDocuments.RemoveAt(i);
             }
 
+            familyParameters.Clear();
             if (familyDocuments.Any())
             {
                 foreach (var famDoc in familyDocuments)

@@ -205,9 +205,9 @@ namespace RevitTools.PanelManage.FamilyParameters
             // their final items. An empty collection skips the loop.
             for (int i = 0; i < sortableList.Count; i++)
             {
-                // IndexOf returns the first equal item. Earlier equal items have already been
-                // moved below i, so the search still finds the intended one.
-                source.Move(source.IndexOf(sortableList[i]), i);
+                // IndexOf returns the first equal item at or after i, so equal items already
+                // placed below i are not moved out again.
+                source.Move(source.ToList().IndexOf(sortableList[i], i), i);
             }
         }
     }

@@ -512,7 +512,11 @@ namespace RevitTools.PanelModifyMEP.DuctRenumber
             }
 
             // Selections are approaching already
-            SelectedElements.Add(userAllowedSelection?.Select(s => s.ElementId).ToList()[0]);
+            var userElementsIDs = userAllowedSelection?.Select(s => s.ElementId).ToList();
+            if (userElementsIDs == null || userElementsIDs.Count == 0) {
+                return false;
+            }
+            SelectedElements.Add(userElementsIDs[0]);
 
             try {
                 // Check for system type

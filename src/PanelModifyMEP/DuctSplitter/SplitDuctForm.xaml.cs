@@ -98,8 +98,8 @@ namespace RevitTools.PanelModifyMEP.DuctSplitter
                 if ((sender as TextBox).Name == "tb_RndDuctLength")
                 {
                     tb_RctDuctMinLength.Text = ((vM_SplitDuct.elementParams.NominalDiameter / 2) / 304.8) > 1 ? Math.Round(((tb_RctDuctMinLength.Text.StringToDouble() / 304.8) / ((vM_SplitDuct.elementParams.NominalDiameter / 2) / 304.8)), 2).ToString() : tb_RctDuctMinLength.Text;
-                    tb_OvlDuctMinLength.Text = ((vM_SplitDuct.elementParams.NominalDiameter / 2) / 304.8) > 1 ? Math.Round(((tb_RctDuctMinLength.Text.StringToDouble() / 304.8) / ((vM_SplitDuct.elementParams.NominalDiameter / 2) / 304.8)), 2).ToString() : tb_OvlDuctMinLength.Text;
-                    tb_ConduitMinLength.Text = ((vM_SplitDuct.elementParams.NominalDiameter / 2) / 304.8) > 1 ? Math.Round(((tb_RctDuctMinLength.Text.StringToDouble() / 304.8) / ((vM_SplitDuct.elementParams.NominalDiameter / 2) / 304.8)), 2).ToString() : tb_ConduitMinLength.Text;
+                    tb_OvlDuctMinLength.Text = ((vM_SplitDuct.elementParams.NominalDiameter / 2) / 304.8) > 1 ? Math.Round(((tb_OvlDuctMinLength.Text.StringToDouble() / 304.8) / ((vM_SplitDuct.elementParams.NominalDiameter / 2) / 304.8)), 2).ToString() : tb_OvlDuctMinLength.Text;
+                    tb_ConduitMinLength.Text = ((vM_SplitDuct.elementParams.NominalDiameter / 2) / 304.8) > 1 ? Math.Round(((tb_ConduitMinLength.Text.StringToDouble() / 304.8) / ((vM_SplitDuct.elementParams.NominalDiameter / 2) / 304.8)), 2).ToString() : tb_ConduitMinLength.Text;
                 }
         }
 

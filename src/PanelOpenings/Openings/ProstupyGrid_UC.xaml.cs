@@ -137,10 +137,10 @@ namespace RevitTools.PanelOpenings.Openings
                                     {
                                         transaction.Start();
                                         view = View3D.CreateIsometric(document, fam.Id);
-                                        //4. show the view
-                                        UIDocument.ActiveView = view;
                                         transaction.Commit();
                                     }
+                                    //4. show the view
+                                    UIDocument.ActiveView = view;
                                     // The view is cached before its orientation is set; break
                                     // stops at the first matching type.
                                     elementViews.Add(new ElementViews { ElementId = int.Parse((string)((Button)sender).CommandParameter), View = view });
@@ -453,41 +453,41 @@ namespace RevitTools.PanelOpenings.Openings
             ProstupDetail temp=null;
             if (e.EditingElement.Uid == "dgTextBoxFromGrid")
             {
-                temp = App.Prostupy.Items[e.Row.GetIndex()];
+                temp = (ProstupDetail)e.Row.Item;
                 temp.objekty = ((TextBox)e.EditingElement).Text;
             }
             if (e.EditingElement.Uid == "dgTextBoxToGrid")
             {
-                temp = App.Prostupy.Items[e.Row.GetIndex()];
+                temp = (ProstupDetail)e.Row.Item;
                 temp.podlazi = ((TextBox)e.EditingElement).Text;
             }
             if (e.EditingElement.Uid == "dgTextBoxFromObecny2")
             {
-                temp = App.Prostupy.Items[e.Row.GetIndex()];
+                temp = (ProstupDetail)e.Row.Item;
                 temp.Name = ((TextBox)e.EditingElement).Text;
             }
             if (e.EditingElement.Uid == "dgComboBoxKategorie")
             {
-                temp = App.Prostupy.Items[e.Row.GetIndex()];
+                temp = (ProstupDetail)e.Row.Item;
                 temp.kategorieProstupu = ((ComboBox)e.EditingElement).Text;
             }
             if (e.EditingElement.Uid == "dgComboBoxVnitrniUzel")
             {
-                temp = App.Prostupy.Items[e.Row.GetIndex()];
+                temp = (ProstupDetail)e.Row.Item;
                 temp.frameAxis = ((ComboBox)e.EditingElement).Text;
             }
 
             {
                 if (e.EditingElement.Uid == "dgToggleButtonZachodSW")
                 {
-                    temp = App.Prostupy.Items[e.Row.GetIndex()];
+                    temp = (ProstupDetail)e.Row.Item;
                     temp.zachodSW = ((ToggleButton)e.EditingElement).IsChecked ?? false;
                 }
             }
             {
                 if (e.EditingElement.Uid == "dgToggleButtonKoordinacni")
                 {
-                    temp = App.Prostupy.Items[e.Row.GetIndex()];
+                    temp = (ProstupDetail)e.Row.Item;
                     temp.typKoordinacni = ((ToggleButton)e.EditingElement).IsChecked ?? false;
                 }
             }
@@ -497,7 +497,7 @@ namespace RevitTools.PanelOpenings.Openings
                 {
                     if (toDouble(((TextBox)e.EditingElement).Text, out double d))
                     {
-                        temp = App.Prostupy.Items[e.Row.GetIndex()];
+                        temp = (ProstupDetail)e.Row.Item;
                         temp.sirkaA = d;
                     }
                 }
@@ -508,7 +508,7 @@ namespace RevitTools.PanelOpenings.Openings
                 {
                     if (toDouble(((TextBox)e.EditingElement).Text, out double d))
                     {
-                        temp = App.Prostupy.Items[e.Row.GetIndex()];
+                        temp = (ProstupDetail)e.Row.Item;
                         temp.vyskaA = d;
                     }
                 }
@@ -546,10 +546,10 @@ namespace RevitTools.PanelOpenings.Openings
                 {
                     visibleComments = displayItems[indexDG];
                 }
-                FrameworkElement feResources = (parentForm.tabControl.SelectedItem as ContentControl).Content as FrameworkElement;
-                TextBox txtNameOfProstup = (TextBox)feResources.FindName("txtNameOfProstup");
-                ComboBox cmbJmenoSW = (ComboBox)feResources.FindName("cmb_jmenoSW");
-                List<ComboBoxItem> items = cmbJmenoSW.Items.Cast<ComboBoxItem>().ToList();
+                FrameworkElement feResources = (parentForm?.tabControl.SelectedItem as ContentControl)?.Content as FrameworkElement;
+                TextBox txtNameOfProstup = (TextBox)feResources?.FindName("txtNameOfProstup");
+                ComboBox cmbJmenoSW = (ComboBox)feResources?.FindName("cmb_jmenoSW");
+                List<ComboBoxItem> items = cmbJmenoSW?.Items.Cast<ComboBoxItem>().ToList();
                 ProstupStatus? status = null;
                 ProstupStatus? statusDisplay = null;
                 if (parentForm!=null)
@@ -562,7 +562,6 @@ namespace RevitTools.PanelOpenings.Openings
                         }
                         else
                         {
-                            cmbJmenoSW.SelectedItem = i;
                             i.IsSelected = false;
                         }
 
@@ -586,6 +585,10 @@ namespace RevitTools.PanelOpenings.Openings
                     visibleComments = App.Prostupy.Items[0];
                 }
                 // btnRemove_Click looks for this flag when there is no parent form.
+                foreach (ProstupDetail p in App.Prostupy.Items)
+                {
+                    p.visible = false;
+                }
                 visibleComments.visible = true;
                 switch (visibleComments.zachodSW)
                 {
@@ -642,7 +645,7 @@ namespace RevitTools.PanelOpenings.Openings
                         {
                             c.Visibility = Visibility.Hidden;
                         }
-                        if (c.Header.ToString() == "Objednáno" && cmbJmenoSW.Text == "SW")
+                        if (c.Header.ToString() == "Objednáno" && cmbJmenoSW?.Text == "SW")
                         {
                             c.Visibility = Visibility.Hidden;
                         }

@@ -37,6 +37,8 @@ public class ParameterUpdater : IUpdater
     /// </summary>
     public void Execute(UpdaterData data)
     {
+        if (!IsActive)
+            return;
         UpdateElements(data.GetModifiedElementIds());
     }
 

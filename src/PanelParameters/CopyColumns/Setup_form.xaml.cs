@@ -186,10 +186,13 @@ namespace RevitTools.PanelParameters.CopyColumns
                         {
                             return;
                         }
-                        // This swaps positions in Alldata only. Order values are left unchanged.
+                        // This swaps positions in Alldata and the Order values of the two rules.
                         int i = Alldata.IndexOf(TempData);
                         Alldata[i] = Alldata[i - 1];
                         Alldata[i - 1] = TempData;
+                        var order = TempData.Order;
+                        TempData.Order = Alldata[i].Order;
+                        Alldata[i].Order = order;
                     }
                     else
                     {
@@ -219,6 +222,9 @@ namespace RevitTools.PanelParameters.CopyColumns
                         int i = Alldata.IndexOf(TempData);
                         Alldata[i] = Alldata[i + 1];
                         Alldata[i + 1] = TempData;
+                        var order = TempData.Order;
+                        TempData.Order = Alldata[i].Order;
+                        Alldata[i].Order = order;
                     }
                     else
                     {
@@ -279,8 +285,16 @@ namespace RevitTools.PanelParameters.CopyColumns
 
         public void LoadSettingsFile(string filePath)
         {
-            string jsonString = File.ReadAllText(filePath);
-            List<AllData> LoadList = JsonConvert.DeserializeObject<List<AllData>>(jsonString);
+            List<AllData> LoadList;
+            try
+            {
+                string jsonString = File.ReadAllText(filePath);
+                LoadList = JsonConvert.DeserializeObject<List<AllData>>(jsonString);
+            }
+            catch (Exception ex) when (ex is JsonException || ex is IOException || ex is UnauthorizedAccessException)
+            {
+                LoadList = null;
+            }
             // The current rules are replaced only when the file yields a list and every entry
             // passes Check(). Otherwise they are kept. An empty JSON array clears them.
             if (LoadList != null)

@@ -19,8 +19,8 @@ namespace RevitTools.PanelParameters.Doors
 
         /// <summary>
         /// Finds the first level whose name matches DatasetDoors.DefaultActiveViewLevelName
-        /// exactly, case included. FirstElement returns null when nothing matches, so reading Id
-        /// then throws. Every read runs a new collector.
+        /// exactly, case included. When nothing matches, InvalidElementId is returned. Every read
+        /// runs a new collector.
         /// </summary>
         private ElementId ActiveViewLevel
         {
@@ -38,7 +38,7 @@ namespace RevitTools.PanelParameters.Doors
                 levels.OfClass(typeof(Level));
                 levels.WherePasses(filter);
 
-                return levels.FirstElement().Id;
+                return levels.FirstElement()?.Id ?? ElementId.InvalidElementId;
             }
         }
 
@@ -98,12 +98,15 @@ namespace RevitTools.PanelParameters.Doors
                     Parameter parameter = view.GenLevel.LookParameter(parameterName);
 
                     // LookParameter returns null when the level has no such parameter, and
-                    // AsDouble then throws.
+                    // such a view is passed over.
+                    if (parameter == null)
+                        return null;
+
                     double associatedLevel = parameter.AsDouble();
 
-                    // Exact double comparison: a stored value that differs from the computed
-                    // difference only by rounding does not match.
-                    return (associatedLevel == difference) && DocumentViews.Contains(element)
+                    // Compared within the platform's default tolerance, so values that differ
+                    // only by rounding still match.
+                    return new XYZ(associatedLevel, 0, 0).IsAlmostEqualTo(new XYZ(difference, 0, 0)) && DocumentViews.Contains(element)
                            ? new ViewContainer(element as View)
                            : null;
                 };

@@ -71,9 +71,8 @@ namespace RevitTools.PanelParameters.ElementID
                     foreach (Autodesk.Revit.DB.ElementId id in idList)
                     {
                         var element = Document.GetElement(id);
-                        // Elements that cannot be hidden in the active view are skipped, even when
-                        // they carry the parameter.
-                        if (element != null && element.CanBeHidden(ActiveView) && element.LookupParameter(Service.Form.VM_ElementID.GetParameterName()) != null)
+                        // Elements that do not carry the parameter are skipped.
+                        if (element != null && element.LookupParameter(Service.Form.VM_ElementID.GetParameterName()) != null)
                         {
                             // A text parameter gets the ID as text and an integer parameter gets
                             // the number. For example, ID 123456 becomes "123456" or 123456. Other

@@ -10,9 +10,12 @@ namespace RevitTools.PanelParameters.ElementLevel
     [Transaction(TransactionMode.Manual)]
     public class Command : CommandProxy, IExternalCommand
     {
+        private static bool eventsSubscribed;
+        private static ExternalCommandData lastCommandData;
+
         /// <summary>
         /// The ribbon tab and panel are built only when CreateRibbonTab returns true. Event
-        /// subscriptions run either way.
+        /// subscriptions are made once per session, either way.
         /// </summary>
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
@@ -24,13 +27,20 @@ namespace RevitTools.PanelParameters.ElementLevel
                 panel.CreatePanel();
             }
 
+            lastCommandData = commandData;
+            if (eventsSubscribed)
+            {
+                return Result.Succeeded;
+            }
+            eventsSubscribed = true;
+
             // Suscribe the application and documents events:
 
             // Event of click in the button to add the script
             RibbonUtils.GetGetSetParameterButton().Click += delegate
             {
-                // The click handler captures this command's commandData.
-                UpdaterWrapper.GetUpdater().Execute(commandData);
+                // The click handler uses the most recent command's commandData.
+                UpdaterWrapper.GetUpdater().Execute(lastCommandData);
             };
 
             // Opening and closing a Document: Update/Disable the ParameterUpdater

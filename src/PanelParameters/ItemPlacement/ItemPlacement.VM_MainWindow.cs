@@ -71,7 +71,7 @@ public partial class VM_MainWindow : DataContext
 
     /// <summary>
     /// Confirm is turned off when no checkbox is ticked, or when PickElements is selected with a
-    /// null or empty list; in every other case the previous value stays.
+    /// null or empty list; in every other case it is turned on.
     /// </summary>
     public void CheckConfirmButton()
     {
@@ -81,6 +81,8 @@ public partial class VM_MainWindow : DataContext
                 IsConfirmEnabled = false;
             else if (PickElements.IsSelected)
                 IsConfirmEnabled = SelectedElements.Count > 0;
+            else
+                IsConfirmEnabled = true;
         }
         else
         {

@@ -100,10 +100,10 @@ namespace RevitTools.PanelParameters.ItemPlacement
 
                 UpdaterRegistry.RegisterUpdater(this);
 
-                // The trigger covers only additions in the category of the first watched element.
+                // The trigger covers additions in the categories of all watched elements.
                 // Any failure, such as an empty ElementsToWatch or an updater that is already
                 // registered, is swallowed, and IsActive is still set.
-                UpdaterRegistry.AddTrigger(_uid, Document, new ElementCategoryFilter(Document.GetElement(ElementsToWatch.FirstOrDefault()).Category.Id), Element.GetChangeTypeElementAddition());
+                UpdaterRegistry.AddTrigger(_uid, Document, new ElementMulticategoryFilter(ElementsToWatch.Select(id => Document.GetElement(id).Category.Id).Distinct().ToList()), Element.GetChangeTypeElementAddition());
 
 
             }
@@ -114,7 +114,9 @@ namespace RevitTools.PanelParameters.ItemPlacement
 
         public void UnregisterUpdater()
         {
-            // Only clears the flag. The registration and triggers stay in place.
+            // Removes the registration and its triggers, then clears the flag.
+            if (UpdaterRegistry.IsUpdaterRegistered(_uid))
+                UpdaterRegistry.UnregisterUpdater(_uid);
             IsActive = false;
         }
 
@@ -123,11 +125,11 @@ namespace RevitTools.PanelParameters.ItemPlacement
         {
             try
             {
-                // ElementsToWatch keeps accumulating, but the trigger uses only the first id of
-                // this call's list. Failures are swallowed.
+                // ElementsToWatch keeps accumulating, and the trigger covers the categories of
+                // all watched ids. Failures are swallowed.
                 ElementsToWatch.AddRange(idElements);
 
-                AddTrigger(idElements);
+                AddTrigger(ElementsToWatch);
             }
             catch
             {
@@ -139,7 +141,7 @@ namespace RevitTools.PanelParameters.ItemPlacement
         {
             try
             {
-                // Clearing first keeps a single category trigger. The finally block re-adds it
+                // Clearing first keeps a single trigger. The finally block re-adds it
                 // even if removal throws.
                 UpdaterRegistry.RemoveAllTriggers(_uid);
             }
@@ -147,7 +149,7 @@ namespace RevitTools.PanelParameters.ItemPlacement
 
             finally
             {
-                UpdaterRegistry.AddTrigger(_uid, Document, new ElementCategoryFilter(Document.GetElement(elementsToWatch.FirstOrDefault()).Category.Id), Element.GetChangeTypeElementAddition());
+                UpdaterRegistry.AddTrigger(_uid, Document, new ElementMulticategoryFilter(elementsToWatch.Select(id => Document.GetElement(id).Category.Id).Distinct().ToList()), Element.GetChangeTypeElementAddition());
             }
         }
 

@@ -17,9 +17,9 @@ namespace RevitTools.PanelParametersMEP.RouteLength
         /// </summary>
         public static UIDocument UIDocument;
         public static Document Document;
-        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        public Autodesk.Revit.UI.Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
-            return Result.Succeeded;
+            return Autodesk.Revit.UI.Result.Succeeded;
         }
         void RunProcess(ICollection<ElementId> idElements)
         {

@@ -103,7 +103,7 @@ namespace RevitTools.PanelParametersMEP.RouteLength
         public List<ElementId> GetSelectedElements(
             List<ElementId> elementsIds)
         {
-            // Null means nothing was preselected and the list is empty.
+            // Null means elements were preselected and no pick prompt was shown.
             var currentPickedElements = GetPrePickedElement(elementsIds);
 
             // If there is none there must be some active elements selected
@@ -133,13 +133,14 @@ namespace RevitTools.PanelParametersMEP.RouteLength
                 .Selection
                 .GetElementIds());
 
-            // A non-empty list triggers a new pick prompt, but the picked references are only
-            // tested for null and their ids are not added.
-            return elementsIds.Count != 0
-                ? UIDocument.Selection.PickObjects(
+            // An empty list triggers a new pick prompt, and the picked ids are added to the list.
+            if (elementsIds.Count != 0)
+                return null;
+            var picked = UIDocument.Selection.PickObjects(
                       ObjectType.Element,
-                      "Pick sets of elements and/or preferably Rebar component(s)")
-                : null;
+                      "Pick sets of elements and/or preferably Rebar component(s)");
+            elementsIds.AddRange(picked.Select(r => r.ElementId));
+            return picked;
         }
 
         /// <summary>

@@ -22,9 +22,14 @@ namespace RevitTools.PanelRooms.RoomArea
             double y = endPoint.Y - endPoint2.Y;
             double x2 = endPoint3.X - endPoint4.X;
             double y2 = endPoint3.Y - endPoint4.Y;
-            // Cross product of the two plan directions. It is 0 for parallel lines, which makes
-            // the point's coordinates infinite or NaN.
+            // Cross product of the two plan directions. It is 0 for parallel lines, which have
+            // no single intersection point.
             double num = x * y2 - y * x2;
+            if (num == 0.0)
+            {
+                interesctionPoint = new XYZ(0.0, 0.0, 0.0);
+                return false;
+            }
             // Scratch vector holding each segment's endpoint cross product in X and Y. Z is
             // unused.
             XYZ xyz = new XYZ(endPoint.X * endPoint2.Y - endPoint.Y * endPoint2.X, endPoint3.X * endPoint4.Y - endPoint3.Y * endPoint4.X, 0.0);
@@ -36,8 +41,8 @@ namespace RevitTools.PanelRooms.RoomArea
         }
 
         /// <summary>
-        /// True at the first boundary model curve that meets the curve in plan and whose widened 3D
-        /// copy also meets the curve's widened 3D copy.
+        /// True at the first boundary model curve that meets the curve in plan and whose 3D
+        /// copy, lengthened by 0.1 at both ends, also meets the curve's copy lengthened alike.
         /// </summary>
         public static bool IntersectRoom(Room room, Autodesk.Revit.DB.Curve curve, out XYZ intersectionPoint, double Z, Autodesk.Revit.DB.Document document)
         {
@@ -77,7 +82,7 @@ namespace RevitTools.PanelRooms.RoomArea
                                 // A boundary element in the "Линии суперфасада" category pulls in
                                 // every curve element of that category in the document, not only
                                 // itself.
-                                bool flag3 = element.Category.Name == "Линии суперфасада";
+                                bool flag3 = element != null && element.Category.Name == "Линии суперфасада";
                                 if (flag3)
                                 {
                                     foreach (Element element2 in new FilteredElementCollector(document).OfClass(typeof(CurveElement)).ToElements())
@@ -111,15 +116,15 @@ namespace RevitTools.PanelRooms.RoomArea
                     if (flag5)
                     {
                         // Lower Z goes to the first endpoint and higher Z to the second, so the
-                        // widened line spans the full height range.
+                        // lengthened line spans the full height range.
                         XYZ xyz3 = new XYZ(endPoint.X, endPoint.Y, Math.Min(endPoint.Z, endPoint2.Z));
                         XYZ xyz4 = new XYZ(endPoint2.X, endPoint2.Y, Math.Max(endPoint.Z, endPoint2.Z));
                         Transform transform = Transform.CreateTranslation(new XYZ(0.0, 0.0, 0.1));
-                        Line line = Line.CreateBound(xyz3.Subtract(transform.OfVector(XYZ.BasisX)).Subtract(transform.OfVector(XYZ.BasisZ)), xyz4.Add(transform.OfVector(XYZ.BasisX)).Add(transform.OfVector(XYZ.BasisZ)));
+                        Line line = Line.CreateBound(xyz3.Subtract(xyz4.Subtract(xyz3).Normalize().Multiply(transform.Origin.Z)), xyz4.Add(xyz4.Subtract(xyz3).Normalize().Multiply(transform.Origin.Z)));
                         XYZ xyz5 = new XYZ(endPoint3.X, endPoint3.Y, Math.Min(endPoint3.Z, endPoint4.Z));
                         XYZ xyz6 = new XYZ(endPoint4.X, endPoint4.Y, Math.Max(endPoint3.Z, endPoint4.Z));
                         Transform transform2 = Transform.CreateTranslation(new XYZ(0.0, 0.0, 0.1));
-                        Line line2 = Line.CreateBound(xyz5.Subtract(transform2.OfVector(XYZ.BasisX)).Subtract(transform2.OfVector(XYZ.BasisZ)), xyz6.Add(transform2.OfVector(XYZ.BasisX)).Add(transform2.OfVector(XYZ.BasisZ)));
+                        Line line2 = Line.CreateBound(xyz5.Subtract(xyz6.Subtract(xyz5).Normalize().Multiply(transform2.Origin.Z)), xyz6.Add(xyz6.Subtract(xyz5).Normalize().Multiply(transform2.Origin.Z)));
                         bool flag6 = line.Intersect(line2, out IntersectionResultArray _) != SetComparisonResult.Disjoint;
                         if (flag6)
                         {

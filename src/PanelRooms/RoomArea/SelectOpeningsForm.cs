@@ -124,7 +124,16 @@ namespace RevitTools.PanelRooms.RoomArea
             Hide();
             UIDocument uiDocument = new UIDocument(Document);
 
-            IList<Reference> rfs = uiDocument.Selection.PickObjects(ObjectType.Element, new RoomOpeningFilter(), "Vyberte otvory pro plochu místnosti");
+            IList<Reference> rfs;
+            try
+            {
+                rfs = uiDocument.Selection.PickObjects(ObjectType.Element, new RoomOpeningFilter(), "Vyberte otvory pro plochu místnosti");
+            }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+            {
+                Show();
+                return;
+            }
 
             foreach (Reference refItem in rfs)
             {

@@ -153,12 +153,12 @@ namespace RevitTools.PanelRooms.RoomFinishes
 
             // After a confirm, the dialog is shown again until it is cancelled or
             // CloseFormAtCompletion is set. On the first pass, the log is written and shown after
-            // that reopened dialog closes.
+            // that reopened dialog closes, or at once when CloseFormAtCompletion is set.
             while (ValueReturnCheck && DataCube.Rooms != null)
             {
                 // Close form if DataCube.CloseFormAtCompletion is true
                 if (DataCube.CloseFormAtCompletion)
-                    break;
+                    ValueReturnCheck = false;
                 else
                     ValueReturnCheck = Form.ShowWindow() == true;
 

@@ -30,9 +30,10 @@ namespace RevitTools.PanelRooms.RoomHeight
             View3D = new View3DContainer(Document);
             // When no 3D view exists one is created; if that fails the form is not shown.
             if (View3D.Exist == false) if (InitializeView3D() == false) return;
-            // The form and its view model are built once; later runs show the same instance with
-            // the view model made on the first run.
-            if (Form == null) Form = new RoomHeightForm(new VM_RoomHeight(Memory));
+            // The form and its view model are rebuilt on every run so they use the current
+            // Memory; any form left from an earlier run is closed first.
+            if (Form != null) Form.Close();
+            Form = new RoomHeightForm(new VM_RoomHeight(Memory));
             Form.Show();
         }
 

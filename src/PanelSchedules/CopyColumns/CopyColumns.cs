@@ -180,7 +180,7 @@ namespace RevitTools.PanelSchedules.CopyColumns
             if (form.Result == System.Windows.Forms.DialogResult.OK)
             {
                 VM_CopyColumns.AddRule(form.VM_EditRule.SelectedRule);
-                InitializeForm(VM_CopyColumns.SelectedRule, true);
+                InitializeForm(VM_CopyColumns.SelectedRule, false);
             }
             else
                 Activate();

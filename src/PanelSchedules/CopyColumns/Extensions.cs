@@ -201,7 +201,7 @@ namespace RevitTools.PanelSchedules.CopyColumns
                     break;
             }
 
-            return value.ToString();
+            return value?.ToString() ?? "";
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -345,7 +345,8 @@ namespace RevitTools.PanelSchedules.CopyColumns
                         divisor /= 10;
                     }
 
-                    param[3] = $"{divisor:S0}";
+                    param[2] = new string('0', i - 1);
+                    param[3] = "1";
                 }
 
                 result = string.Join("", param);

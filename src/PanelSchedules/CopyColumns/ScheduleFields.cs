@@ -145,9 +145,14 @@ private ScheduleField
                 ScheduleDefinition definition =
                     this.ScheduleData.Schedule.Definition;
 
-                foreach (ScheduleField field in this.Fields)
+                foreach (ScheduleField field in this.HiddenFields)
                 {
                     field.IsHidden = false;
+                }
+
+                if (this.Sort != null)
+                {
+                    this.Sort.IsHidden = false;
                 }
             }
 

@@ -51,7 +51,7 @@ private string SecondSort;
         public string GetString(int index)
                         {
                             return this.FirstSort + ';' + this.SecondSort + ';' + this.ThirdSort
-                                + ';' + this.FourthSort.Replace(" ", " ");
+                                + ';' + this.FourthSort?.Replace(" ", " ");
                         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

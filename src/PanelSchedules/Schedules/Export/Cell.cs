@@ -68,7 +68,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
         public virtual void SetValue(ExcelRange excelCell, int rowNumber, int excelColum, bool highlightEditable)
         {
-            excelCell.Value = CellData.Value ?? string.Empty;
+            excelCell.Value = FormatedValue;
             // Only editable cells stay unlocked, so sheet protection leaves just those writable.
             excelCell.Style.Locked = (IsEditable == false);
             if (IsEditable) excelCell.Style.Fill.PatternType = ExcelFillStyle.Solid;

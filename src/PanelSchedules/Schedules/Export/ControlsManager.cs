@@ -53,6 +53,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
         {
             // value is a fraction, e.g. 0.25 shows as 25.
             ProgressValue = value * 100;
+            UpdateVisual();
             // The empty Background invoke lets queued UI work such as rendering and clicks run
             // during a long export on this thread.
             CurrentDispatcher.Invoke(() => { }, DispatcherPriority.Background);

@@ -43,8 +43,8 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
         private bool IsDouble(string value, out object result)
         {
-            // Dots become commas before parsing with the current culture.
-            if (value.Contains(".")) value = value.Replace(".", ",");
+            // Dots become the current culture's decimal separator before parsing with the current culture.
+            if (value.Contains(".")) value = value.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
             double dblNumber;
             bool successFul = double.TryParse(value, out dblNumber);

@@ -37,9 +37,9 @@ namespace RevitTools.PanelSchedules.Schedules.Export
         // Ordena los campos acorde a una jerarquía establecida para crear una lista de circuitos
         public void InitializeSortFields(ScheduleFields scheduleFields, int firstDataRow)
         {
-            // Scans rows from firstDataRow to Items.Count, comparing each item with every indexed
+            // Scans Items.Count rows from firstDataRow, comparing each item with every indexed
             // field in every row, so the work grows as rows times items times fields.
-            for (int row = firstDataRow; row < Items.Count + 1; row++)
+            for (int row = firstDataRow; row < firstDataRow + Items.Count; row++)
             {
                 foreach(var item in Items)
                 {

@@ -161,8 +161,9 @@ namespace RevitTools.PanelSchedules.Schedules.Export
                 int cellNumber = cell.CellNumber;
 
 
-                // Uses the cell's own number, not GetExcelCellNumber.
-                int excelCellNumber = cellNumber;
+                // Uses the cell's own number, not GetExcelCellNumber. With item identity, field
+                // cells go two columns right, after the Name and Category cells at index 0 and 1.
+                int excelCellNumber = scheduleData.ItemsIdentity && Cells.IndexOf(cell) > 1 ? cellNumber + 2 : cellNumber;
                 ExcelRange excelCell = worksheet.Cells[excelRowNumber, excelCellNumber];
 
 
@@ -173,7 +174,8 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
         /// <summary>
         /// Only with ItemsIdentity. It inserts a Name cell at index 0 and a Category text cell at
-        /// 1, pushing field cells right while their CellNumber stays 1, 2, and so on.
+        /// 1, numbered 1 and 2. Field cells keep their CellNumber 1, 2, and so on, which also
+        /// names their schedule column; AddRow writes them two columns further right.
         /// </summary>
         public void AddIdentityColumns()
         {
@@ -188,7 +190,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
             #region ItemName
 
             index = 0;
-            cellData = new CellData() { ScheduleData = RowData.ScheduleData, RowNumber = RowData.Number, CellNumber = index, Value = "Name", Identity = true };
+            cellData = new CellData() { ScheduleData = RowData.ScheduleData, RowNumber = RowData.Number, CellNumber = index + 1, Value = "Name", Identity = true };
 
 
             parameterCell = new ParameterCell(cellData);
@@ -203,7 +205,7 @@ namespace RevitTools.PanelSchedules.Schedules.Export
 
 
             index = 1;
-            cellData = new CellData() { ScheduleData = RowData.ScheduleData, RowNumber = RowData.Number, CellNumber = index, Value = "Category", Identity = true };
+            cellData = new CellData() { ScheduleData = RowData.ScheduleData, RowNumber = RowData.Number, CellNumber = index + 1, Value = "Category", Identity = true };
 
             cell = new TextCell(cellData);
             Cells.Insert(index, cell);

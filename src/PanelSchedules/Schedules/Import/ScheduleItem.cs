@@ -49,9 +49,10 @@ namespace RevitTools.PanelSchedules.Schedules.Import
         {
             // Check change.
             var elementType = Element.Document.GetElement(Element.GetTypeId()) as ElementType;
-            // A repeated write of this parameter through the same type returns a failed item with
+            // A repeated write of a type parameter through the same type returns a failed item with
             // no message, which callers do not report.
-            if (elementType != null && watcher.ChangedType(elementType, idParameter))
+            if (elementType != null && elementType.Parameters.Cast<Parameter>().Any(p => p.Id == idParameter)
+                && watcher.ChangedType(elementType, idParameter))
                 return new ImportResultItem() { OperationResult = false };
 
             // Only instance parameters are searched. A missing or read-only parameter, or a

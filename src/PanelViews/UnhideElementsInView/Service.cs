@@ -42,6 +42,8 @@ namespace RevitTools.PanelViews.UnhideElementsInView
                 .Where(x => x.IsHidden(Document.ActiveView))
                 .Select(x => x.Id)
                 .ToList();
+            if (hiddenElements.Count == 0)
+                return;
 
             // Collecting and testing IsHidden only read the model, so they happen before the
             // transaction. Unhiding changes the view and needs one.

@@ -40,7 +40,7 @@ namespace RevitTools.PanelViews.ViewDuplicate
         public ObservableCollection<ViewContainer> Views
         {
 
-            // There is no setter; RefreshListView swaps the backing field instead.
+            // There is no setter; RefreshListView reorders the existing collection instead.
             get
             {
                 if (_views == null) _views = new ObservableCollection<ViewContainer>();
@@ -213,8 +213,13 @@ namespace RevitTools.PanelViews.ViewDuplicate
 
         public void RefreshListView()
         {
-            // Builds a new collection sorted by name; the previous instance is left as it was.
-            _views = new ObservableCollection<ViewContainer>(Views.OrderBy(a => a.Name));
+            // Sorts the existing collection by name in place, so bound lists see the new order.
+            List<ViewContainer> sorted = Views.OrderBy(a => a.Name).ToList();
+            Views.Clear();
+            foreach (ViewContainer v in sorted)
+            {
+                Views.Add(v);
+            }
         }
     }
 }

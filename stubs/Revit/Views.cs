@@ -59,6 +59,8 @@ namespace Autodesk.Revit.DB
         public void UnhideElements(ICollection<ElementId> ids)
         {
             Document.CheckModifiable();
+            if (ids.Count == 0)
+                throw new Exceptions.ArgumentException("The collection of element ids is empty.");
             foreach (var id in ids) hidden.Remove(id);
         }
 

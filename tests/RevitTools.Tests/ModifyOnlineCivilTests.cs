@@ -183,6 +183,20 @@ namespace RevitTools.Tests
 
             Assert.Equal(new Element[] { model.North, model.Cross, model.OnTop }.Select(Line), lines.Skip(1));
         }
+
+        [Fact]
+        public void AnExportViewLeftWithAHiddenCategoryIsDuplicatedAndShowsIt()
+        {
+            var model = new JoinModel();
+            model.Document.Settings.Categories.Add(JoinModel.Floors);
+            var existing = model.Document.AddElement(new View3D { ViewType = ViewType.ThreeD, Name = GeometryExport.Localization.ViewName });
+            Model.Change(model.Document, () => existing.SetCategoryHidden(JoinModel.Floors.Id, true));
+
+            var lines = Export(model);
+
+            Assert.StartsWith($"view {GeometryExport.Localization.ViewName}_", lines[0]);
+            Assert.Contains(Line(model.Floor), lines);
+        }
     }
 
     public class ImportDTMTests

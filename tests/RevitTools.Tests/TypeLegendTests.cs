@@ -94,6 +94,15 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void TypeLegend_takes_the_legend_and_not_a_3D_view_of_larger_scale()
+        {
+            var (document, legend) = LegendModel();
+            document.AddElement(new View3D { ViewType = ViewType.ThreeD, Name = "{3D}", Scale = 100, Category = legend.Category });
+
+            RunWithForm(document, form => Assert.Same(legend, form.SourceView));
+        }
+
+        [Fact]
         public void TypeLegend_filter_operator_is_chosen_apart_from_the_schedulable_fields_the_grid_lists()
         {
             var (document, _) = LegendModel();

@@ -409,8 +409,13 @@ namespace Autodesk.Revit.UI.Selection
         /// <summary>Stand-in only: the elements the user will pick. None picked is an Esc.</summary>
         public List<DB.ElementId> ElementsToPick { get; } = new List<DB.ElementId>();
 
+        /// <summary>Stand-in only: with none to pick, the user clicks Finish instead of Esc.</summary>
+        public bool FinishesWithNothing { get; set; }
+
         public IList<DB.Reference> PickObjects(ObjectType objectType, string statusPrompt = null)
         {
+            if (ElementsToPick.Count == 0 && FinishesWithNothing)
+                return new List<DB.Reference>();
             if (ElementsToPick.Count == 0)
                 throw new Exceptions.OperationCanceledException("The user aborted the pick operation.");
             return ElementsToPick.Select(id => new DB.Reference(id)).ToList();

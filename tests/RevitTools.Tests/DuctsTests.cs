@@ -153,6 +153,18 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void FinishingTheSecondPickWithNothingMarksNothing()
+        {
+            var (_, app, run) = Run3D(ViewType.ThreeD);
+            app.ActiveUIDocument.Selection.FinishesWithNothing = true;
+            GenerateSheet.SelectedElements = new List<ElementId>();
+
+            GenerateSheet.Start(app);
+
+            Assert.All(run, d => Assert.Equal("", d.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString()));
+        }
+
+        [Fact]
         public void OutsideA3DViewNothingIsWalkedOrMarked()
         {
             var (_, app, run) = Run3D(ViewType.FloorPlan);

@@ -315,15 +315,18 @@ namespace RevitTools.Tests
 
         /// <summary>
         /// The command switches the updater on (and keeps the switch in the document); a changed door
-        /// then gets the marker of the side its hinge is on; a second click switches it off.
+        /// then gets the marker of the side its hinge is on, also in a project without a level of the
+        /// default name; a second click switches it off.
         /// </summary>
-        [Fact]
-        public void TheSwitchedOnUpdaterMarksEachDoorsSwing()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TheSwitchedOnUpdaterMarksEachDoorsSwing(bool levelOfDefaultName)
         {
             UpdaterRegistry.Reset();
             var model = new ParametersModel();
             var level = new Level { Name = "00", Category = new Category(BuiltInCategory.OST_Levels, "Levels") };
-            level.AddParameter(new Parameter(new Definition("Name", BuiltInParameter.DATUM_TEXT), StorageType.String, PanelParameters.Doors.DatasetDoors.DefaultActiveViewLevelName));
+            level.AddParameter(new Parameter(new Definition("Name", BuiltInParameter.DATUM_TEXT), StorageType.String, levelOfDefaultName ? PanelParameters.Doors.DatasetDoors.DefaultActiveViewLevelName : "00"));
             model.Document.AddElement(level);
             var right = Door(model.Document, level, 4.5);
             var left = Door(model.Document, level, 5.5);

@@ -175,6 +175,26 @@ namespace RevitTools.Tests
             Assert.Equal(new[] { "O1" }, form.nalezenyOtvors.Select(h => h.Name));
             Assert.Equal(model.Opening.Id, form.nalezenyOtvors.Single().HoleElementID);
         }
+
+        [Fact]
+        public void OpeningsDialogComesBackWhenThePickIsCancelled()
+        {
+            var model = new RoomsModel();
+            var form = new SelectOpeningsForm
+            {
+                Document = model.Document,
+                nalezenyOtvors = WorkPlaneHoleArea.FoundWorkPlaneHoleArea(model.View.Id, model.Document).Values.ToList(),
+                otvoryTextNote = new List<TextNote>()
+            };
+            form.Prepare();
+            form.Show();
+
+            // Nothing is picked: the user pressed Esc.
+            ((Button)form.Controls.Find("btn_Select", true).Single()).PerformClick();
+
+            Assert.True(form.Visible);
+            form.Close();
+        }
     }
 
     public class CenterRoomsTests

@@ -114,11 +114,6 @@ namespace Autodesk.Revit.DB
         public GeometryObject GetGeometryObjectFromReference(Reference reference) => reference.GeometryObject;
     }
 
-    public partial class LogicalOrFilter
-    {
-        public LogicalOrFilter(ElementFilter filter) : this(new List<ElementFilter> { filter }) { }
-    }
-
     public enum FindReferenceTarget { Element, Mesh, Edge, Curve, Face, All }
 
     /// <summary>With a filter: casts rays against the bounding boxes of the elements it passes and the view shows.</summary>

@@ -208,6 +208,28 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void WallsOfOneTypeTakeTheirGroupNumberAndValuesWithoutErrors()
+        {
+            var model = new WallSchedule();
+            var type = model.Document.AddElement(new ElementType { Name = "Wall type" });
+            foreach (var wall in model.Walls)
+                wall.TypeId = type.Id;
+            Model.Change(model.Document, () => model.Walls[1].LookupParameter(Constants.GroupNumber).Set("G"));
+            var manager = new ImportManager(model.Document);
+            using (var package = new ExcelPackage())
+            {
+                WallSchedule.AddSheet(package, "Walls",
+                    new object[] { null, model.Walls[0].Id.IntegerValue, "H", "N1", "new 1" },
+                    new object[] { null, model.Walls[1].Id.IntegerValue, "G", "N2", "new 2" });
+                Model.Change(model.Document, () => manager.Import(package));
+            }
+
+            Assert.Equal(new[] { "H", "N1", "G", "N2" },
+                new[] { model.Value(0, model.Group), model.Value(0, model.Mark), model.Value(1, model.Group), model.Value(1, model.Mark) });
+            Assert.Equal(("Imported", false), (manager.ImportResults.Single().Description, manager.AnyFailed));
+        }
+
+        [Fact]
         public void ReadOnlyParameterUnknownElementAndUnknownScheduleAreReported()
         {
             var model = new WallSchedule();

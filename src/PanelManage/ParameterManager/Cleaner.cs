@@ -30,14 +30,14 @@ namespace RevitTools.PanelManage.ParameterManager
     {
       EmptyDefinitions = new List<Definition>();
       DefinitionBindingMap parameterBindings = Document.ParameterBindings;
-      List<Element> list = Document.GetElements();
+      List<Element> elements = Document.GetElements();
       DefinitionBindingMapIterator definitionBindingMapIterator = parameterBindings.ForwardIterator();
       while (definitionBindingMapIterator.MoveNext())
       {
         Definition key = definitionBindingMapIterator.Key;
         // Candidate when no element carries a parameter of this name. Built-in definitions
         // qualify only if they are ROOF_UNDERSIDE_ELEV.
-        if (list.GetNotNullElement(key) == null)
+        if (elements.GetNotNullElement(key) == null)
         {
           if (key is InternalDefinition)
           {
@@ -48,52 +48,50 @@ namespace RevitTools.PanelManage.ParameterManager
             EmptyDefinitions.Add(key);
         }
       }
-      foreach (Element element in list)
+      foreach (Element element in elements)
       {
                 if (element != null)
                 {
-                    List<Parameter> list2 = new List<Parameter>();
-                    foreach (object obj in element.Parameters)
+                    List<Parameter> idlessParameters = new List<Parameter>();
+                    foreach (Parameter parameter in element.Parameters)
                     {
-                        Parameter parameter = (Parameter)obj;
                         // Shared parameters that no element gives a value are added once. Shared parameters with
                         // an invalid id, or a null id, are collected and added afterwards, also
                         // once.
                         if (!parameter.HasValue && parameter.IsShared && !EmptyDefinitions.Contains(parameter.Definition)
-                            && list.All(other => other.LookupParameter(parameter.Definition.Name)?.HasValue != true))
+                            && elements.All(other => other.LookupParameter(parameter.Definition.Name)?.HasValue != true))
                             EmptyDefinitions.Add(parameter.Definition);
                         else if ((parameter.IsShared && parameter.Id == ElementId.InvalidElementId) || parameter.Id == null)
-                            list2.Add(parameter);
+                            idlessParameters.Add(parameter);
                     }
-                    foreach (Parameter parameter2 in list2)
+                    foreach (Parameter idlessParameter in idlessParameters)
                     {
-                        if (!EmptyDefinitions.Contains(parameter2.Definition))
-                            EmptyDefinitions.Add(parameter2.Definition);
+                        if (!EmptyDefinitions.Contains(idlessParameter.Definition))
+                            EmptyDefinitions.Add(idlessParameter.Definition);
                     }
                 }
             }
             // Instance elements whose category is null or absent from the document's category
             // settings add shared parameters with an invalid id. This pass does not skip
             // duplicates.
-            List<Element> list3 = new FilteredElementCollector(Document).WherePasses(new ElementIsElementTypeFilter(true)).ToList();
-      List<Category> list4 = new List<Category>();
+            List<Element> instanceElements = new FilteredElementCollector(Document).WherePasses(new ElementIsElementTypeFilter(true)).ToList();
+      List<Category> documentCategories = new List<Category>();
       foreach (Category category in Document.Settings.Categories)
-        list4.Add(category);
-      foreach (Element element2 in list3)
+        documentCategories.Add(category);
+      foreach (Element instanceElement in instanceElements)
       {
-        if (element2.Category == null || !list4.Contains(element2.Category))
+        if (instanceElement.Category == null || !documentCategories.Contains(instanceElement.Category))
         {
-          foreach (object obj2 in element2.Parameters)
+          foreach (Parameter parameter in instanceElement.Parameters)
           {
-            Parameter parameter3 = (Parameter)obj2;
-            if (parameter3.IsShared && parameter3.Id == ElementId.InvalidElementId)
-              EmptyDefinitions.Add(parameter3.Definition);
+            if (parameter.IsShared && parameter.Id == ElementId.InvalidElementId)
+              EmptyDefinitions.Add(parameter.Definition);
           }
         }
       }
       // Definitions used by any view filter are always kept, because they are removed from the
       // list last. Ids that are not a ParameterElement, or that throw, are ignored.
-      List<Definition> list5 = new FilteredElementCollector(Document).OfClass(typeof(ParameterFilterElement))
+      List<Definition> filterDefinitions = new FilteredElementCollector(Document).OfClass(typeof(ParameterFilterElement))
                 .Cast<ParameterFilterElement>()
                 .SelectMany(parameterFilterElement => parameterFilterElement.GetElementFilterParameters())
                 .Select<ElementId, Definition>(id =>
@@ -107,8 +105,8 @@ namespace RevitTools.PanelManage.ParameterManager
                     return null;
                 }
             }).Where(definition => definition != null).ToList();
-      if (list5.Count > 0)
-        EmptyDefinitions.RemoveAll(definition => list5.Contains(definition));
+      if (filterDefinitions.Count > 0)
+        EmptyDefinitions.RemoveAll(definition => filterDefinitions.Contains(definition));
     }
 
     /// <summary>

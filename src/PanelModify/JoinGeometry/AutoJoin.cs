@@ -29,12 +29,12 @@ public class AutoJoin
 	/// </summary>
 	public List<ElementPair> FindPairs(AutoJoinItem cats, ElementMulticategoryFilter elementType, bool onlyOverLaps)
 	{
-		List<ElementPair> list = new List<ElementPair>();
+		List<ElementPair> pairs = new List<ElementPair>();
 		CollectorToSolids collectorToSolids = new CollectorToSolids(document, document.ActiveView.Id, elementType, onlyOverLaps: onlyOverLaps);
 		for (int i = 0; i < collectorToSolids.Solids.Count; i++)
 		{
 			Element element = document.GetElement(collectorToSolids.Solids[i].Item1);
-			ElementDetail item2 = new ElementDetail
+			ElementDetail firstDetail = new ElementDetail
 			{
 				DesignOptionID = collectorToSolids.Solids[i].Item3,
 				Element = element,
@@ -47,24 +47,24 @@ public class AutoJoin
 			{
 				if (i != j)
 				{
-					ElementDetail elementDetail = new ElementDetail
+					ElementDetail secondDetail = new ElementDetail
 					{
 						DesignOptionID = collectorToSolids.Solids[j].Item3,
 						Element = document.GetElement(collectorToSolids.Solids[j].Item1),
 						Solids = collectorToSolids.Solids[j].Item2
 					};
 					// Furniture on either side is never joined.
-					if ((int)elementDetail.Element.Category.Id.ToLong() != (int)BuiltInCategory.OST_Furniture && element.Category.Id.ToLong() != (int)BuiltInCategory.OST_Furniture)
+					if ((int)secondDetail.Element.Category.Id.ToLong() != (int)BuiltInCategory.OST_Furniture && element.Category.Id.ToLong() != (int)BuiltInCategory.OST_Furniture)
 					{
 						try
 						{
 							// A failed intersection test drops the pair.
-							if (isIntersect(item2, elementDetail, onlyOverLaps) && ((cats.cat1ID == (int)item2.Element.Category.Id.ToLong() && cats.cat2ID == (int)elementDetail.Element.Category.Id.ToLong()) || (cats.cat1ID == (int)elementDetail.Element.Category.Id.ToLong() && cats.cat2ID == (int)item2.Element.Category.Id.ToLong())))
+							if (isIntersect(firstDetail, secondDetail, onlyOverLaps) && ((cats.cat1ID == (int)firstDetail.Element.Category.Id.ToLong() && cats.cat2ID == (int)secondDetail.Element.Category.Id.ToLong()) || (cats.cat1ID == (int)secondDetail.Element.Category.Id.ToLong() && cats.cat2ID == (int)firstDetail.Element.Category.Id.ToLong())))
 							{
-								list.Add(new ElementPair
+								pairs.Add(new ElementPair
 								{
-									elementA = item2.Element,
-									elementB = elementDetail.Element
+									elementA = firstDetail.Element,
+									elementB = secondDetail.Element
 								});
 							}
 						}
@@ -75,51 +75,51 @@ public class AutoJoin
 				}
 			}
 		}
-		return list;
+		return pairs;
 	}
 
 	/// <summary>
 	/// Second phase: joins the pairs inside one transaction group. Returns the number of pairs
 	/// joined or reordered.
 	/// </summary>
-	public int Join(List<ElementPair> list, AutoJoinItem cats, bool overWrite)
+	public int Join(List<ElementPair> pairs, AutoJoinItem cats, bool overWrite)
 	{
-		int num = 0;
+		int joinedCount = 0;
 		if (document != null && !document.IsReadOnly)
 		{
 			// Only runs when no transaction is already open on the document.
 			if (!document.IsModifiable)
 			{
-				using (TransactionGroup val = new TransactionGroup(this.document))
+				using (TransactionGroup transactionGroup = new TransactionGroup(this.document))
 				{
-					val.Start("AutoJoin");
-					bool flag = true;
-					for (int k = 0; k < list.Count; k++)
+					transactionGroup.Start("AutoJoin");
+					bool commitGroup = true;
+					for (int k = 0; k < pairs.Count; k++)
 					{
 						Progress();
-						Element elementA = this.document.GetElement(list[k].elementA.Id);
-						Element elementB = this.document.GetElement(list[k].elementB.Id);
-						bool flag2 = false;
+						Element elementA = this.document.GetElement(pairs[k].elementA.Id);
+						Element elementB = this.document.GetElement(pairs[k].elementB.Id);
+						bool pairDone = false;
 						// Each pair gets at most two attempts. The loop stops after one success or
 						// a cancel.
-						int num3 = 2;
-						while (!flag2 && num3 > 0)
+						int attemptsLeft = 2;
+						while (!pairDone && attemptsLeft > 0)
 						{
 							try
 							{
 								// Merges what the group holds, then reopens it for this pair.
 								// Errors from Commit or Start here are ignored.
-								val.Assimilate();
+								transactionGroup.Assimilate();
 								try
 								{
-									val.Commit();
+									transactionGroup.Commit();
 								}
 								catch
 								{
 								}
 								try
 								{
-									val.Start("AutoJoin");
+									transactionGroup.Start("AutoJoin");
 								}
 								catch
 								{
@@ -129,14 +129,14 @@ public class AutoJoin
 									t.Start();
 									// A wall pair that is already joined only has its order
 									// switched and is counted; continue leaves the retry loop
-									// because flag2 is set.
+									// because pairDone is set.
 									if (skipJoinIfWallsConnected(elementA, elementB))
 									{
 										try
 										{
 											if (JoinGeometryUtils.AreElementsJoined(this.document, elementA, elementB))
 											{
-												num++;
+												joinedCount++;
 												try
 												{
 													JoinGeometryUtils.SwitchJoinOrder(this.document, elementB, elementA);
@@ -145,7 +145,7 @@ public class AutoJoin
 												{
 												}
 												t.Commit();
-												flag2 = true;
+												pairDone = true;
 												continue;
 											}
 										}
@@ -176,31 +176,31 @@ public class AutoJoin
 										JoinGeometryUtils.SwitchJoinOrder(this.document, elementB, elementA);
 									}
 									t.Commit();
-									num++;
-									flag2 = true;
+									joinedCount++;
+									pairDone = true;
 								}
 							}
 							catch (Autodesk.Revit.Exceptions.OperationCanceledException)
 							{
 								// A cancel skips the final commit, so disposing the group rolls
 								// back all its work.
-								flag = false;
-								flag2 = true;
+								commitGroup = false;
+								pairDone = true;
 							}
 							catch
 							{
 							}
-							num3--;
+							attemptsLeft--;
 						}
 					}
-					if (flag)
+					if (commitGroup)
 					{
-						val.Commit();
+						transactionGroup.Commit();
 					}
 				}
 			}
 		}
-		return num;
+		return joinedCount;
 	}
 
 	/// <summary>
@@ -233,23 +233,23 @@ public class AutoJoin
 	{
 		if (onlyOverlaps == false)
 		{
-			List<Solid> list = getSolids(elementA.Element);
-			List<Solid> list2 = getSolids(elementB.Element);
-			foreach (Solid item in list)
+			List<Solid> solidsA = getSolids(elementA.Element);
+			List<Solid> solidsB = getSolids(elementB.Element);
+			foreach (Solid solidA in solidsA)
 			{
-				if (item.Volume == 0.0)
+				if (solidA.Volume == 0.0)
 				{
 					continue;
 				}
-				foreach (Solid item2 in list2)
+				foreach (Solid solidB in solidsB)
 				{
-					if (item2.Volume == 0.0)
+					if (solidB.Volume == 0.0)
 					{
 						continue;
 					}
 					try
 					{
-						if (BooleanOperationsUtils.ExecuteBooleanOperation(item, item2, BooleanOperationsType.Intersect).Volume > 0.0)
+						if (BooleanOperationsUtils.ExecuteBooleanOperation(solidA, solidB, BooleanOperationsType.Intersect).Volume > 0.0)
 						{
 							return true;
 						}
@@ -261,22 +261,22 @@ public class AutoJoin
 			}
 			return boxesMeet(elementA.Element, elementB.Element);
 		}
-		List<Solid> source = getSolids(elementA.Element);
-		foreach (Solid item3 in source)
+		List<Solid> elementASolids = getSolids(elementA.Element);
+		foreach (Solid solidA in elementASolids)
 		{
-			if (item3.Volume == 0.0)
+			if (solidA.Volume == 0.0)
 			{
 				continue;
 			}
-			foreach (Solid item4 in elementB.Solids.Select(SolidUtils.Clone))
+			foreach (Solid solidB in elementB.Solids.Select(SolidUtils.Clone))
 			{
-				if (item4.Volume == 0.0)
+				if (solidB.Volume == 0.0)
 				{
 					continue;
 				}
 				try
 				{
-					if (BooleanOperationsUtils.ExecuteBooleanOperation(item3, item4, BooleanOperationsType.Intersect).Volume > 0.0)
+					if (BooleanOperationsUtils.ExecuteBooleanOperation(solidA, solidB, BooleanOperationsType.Intersect).Volume > 0.0)
 					{
 						return true;
 					}

@@ -66,43 +66,43 @@ namespace RevitTools.PanelOnline.FamilyDownloader
             Xml = new XmlDocument();
             // Builds URL_API with an empty Dateien and an Optionen holding Sprache and
             // ProjektDatei, the element paths Load reads back.
-            XmlElement element1 = Xml.CreateElement("URL_API");
-            element1.AppendChild(Xml.CreateElement("Dateien"));
-            XmlElement element2 = Xml.CreateElement("Optionen");
-            element2.AppendChild(Xml.CreateTextNode("Options"));
-            XmlElement element3 = Xml.CreateElement("Sprache");
-            element3.AppendChild(Xml.CreateTextNode(Language));
-            element2.AppendChild(element3);
-            XmlElement element4 = Xml.CreateElement("ProjektDatei");
+            XmlElement rootElement = Xml.CreateElement("URL_API");
+            rootElement.AppendChild(Xml.CreateElement("Dateien"));
+            XmlElement optionsElement = Xml.CreateElement("Optionen");
+            optionsElement.AppendChild(Xml.CreateTextNode("Options"));
+            XmlElement languageElement = Xml.CreateElement("Sprache");
+            languageElement.AppendChild(Xml.CreateTextNode(Language));
+            optionsElement.AppendChild(languageElement);
+            XmlElement projectFileElement = Xml.CreateElement("ProjektDatei");
             string extension = Path.GetExtension(OperationFile);
             // Stores only the file name with its extension, e.g. "C:\p\cat.xml" becomes "cat.xml".
-            element4.AppendChild(Xml.CreateTextNode(Path.GetFileNameWithoutExtension(OperationFile) + extension));
-            element2.AppendChild(element4);
-            element1.AppendChild(element2);
-            Xml.AppendChild(element1);
+            projectFileElement.AppendChild(Xml.CreateTextNode(Path.GetFileNameWithoutExtension(OperationFile) + extension));
+            optionsElement.AppendChild(projectFileElement);
+            rootElement.AppendChild(optionsElement);
+            Xml.AppendChild(rootElement);
         }
 
         public void Load()
         {
-            XmlElement owner = (XmlElement)Xml.SelectSingleNode("URL_API/Optionen/Sprache");
+            XmlElement languageElement = (XmlElement)Xml.SelectSingleNode("URL_API/Optionen/Sprache");
             // Falls back to "DE" when the Sprache element or its text is missing.
-            Language = owner == null || owner.FirstChild == null ? "DE" : owner.FirstChild.Value;
+            Language = languageElement == null || languageElement.FirstChild == null ? "DE" : languageElement.FirstChild.Value;
             Categories = new List<Category>();
-            Dictionary<string, Category> dictionary = new Dictionary<string, Category>();
-            foreach (XmlElement selectNode1 in Xml.SelectNodes("//URL_API/Dateien/GeladeneProjekte/Projekt"))
+            Dictionary<string, Category> categoriesByName = new Dictionary<string, Category>();
+            foreach (XmlElement projektNode in Xml.SelectNodes("//URL_API/Dateien/GeladeneProjekte/Projekt"))
             {
                 // Throws if a Projekt has no Kategorie text.
-                Category category = new Category(selectNode1.SelectSingleNode("Kategorie").FirstChild.Value, managerForm);
+                Category category = new Category(projektNode.SelectSingleNode("Kategorie").FirstChild.Value, managerForm);
                 Categories.Add(category);
                 // A second Projekt with the same category name makes Add throw.
-                dictionary.Add(category.Details.Name, category);
-                foreach (XmlNode selectNode2 in selectNode1.SelectNodes("Familienliste/Familie"))
+                categoriesByName.Add(category.Details.Name, category);
+                foreach (XmlNode familyNode in projektNode.SelectNodes("Familienliste/Familie"))
                 {
-                    RfaFamily rfaFamily = new RfaFamily(selectNode2.SelectSingleNode("ELCOM_Link").FirstChild.Value, selectNode2.SelectSingleNode("Objekt_ID").FirstChild.Value, Language, lazyLoad: true);
+                    RfaFamily rfaFamily = new RfaFamily(familyNode.SelectSingleNode("ELCOM_Link").FirstChild.Value, familyNode.SelectSingleNode("Objekt_ID").FirstChild.Value, Language, lazyLoad: true);
                     // A family goes to the category named by its own details if that category is
                     // already loaded, otherwise to the Projekt it is listed under.
-                    if (dictionary.Keys.Contains(rfaFamily.Details.Category))
-                        dictionary[rfaFamily.Details.Category].Families.Add(rfaFamily);
+                    if (categoriesByName.Keys.Contains(rfaFamily.Details.Category))
+                        categoriesByName[rfaFamily.Details.Category].Families.Add(rfaFamily);
                     else
                         category.Families.Add(rfaFamily);
                 }
@@ -124,7 +124,7 @@ namespace RevitTools.PanelOnline.FamilyDownloader
                 // Only subfolders count, and the name must equal ELCOM exactly, case included.
                 if ((File.GetAttributes(path) & FileAttributes.Directory) == FileAttributes.Directory)
                 {
-                    if (!(Path.GetFileName(path) != family.Details.ELCOM))
+                    if (Path.GetFileName(path) == family.Details.ELCOM)
                     {
                         family.Local = true;
                         break;
@@ -138,22 +138,22 @@ namespace RevitTools.PanelOnline.FamilyDownloader
             RfaFamily rfaFamily = new RfaFamily(file, null, Language, true);
             // Categories starting with "99_" never match directly; families without a category or
             // match go to the first "99_" one.
-            Category category1 = rfaFamily.Details.Category == null ? null : Categories.Where(p => !p.Name.StartsWith("99_")).Where(p => p.Details.Name == rfaFamily.Details.Category).FirstOrDefault();
-            if (category1 != null)
+            Category matchingCategory = rfaFamily.Details.Category == null ? null : Categories.Where(p => !p.Name.StartsWith("99_")).Where(p => p.Details.Name == rfaFamily.Details.Category).FirstOrDefault();
+            if (matchingCategory != null)
             {
-                category1.Families.Add(rfaFamily);
+                matchingCategory.Families.Add(rfaFamily);
             }
             else
             {
-                Category category2 = Categories.Where(p => p.Name.StartsWith("99_")).FirstOrDefault();
-                if (category2 == null)
+                Category surpriseCategory = Categories.Where(p => p.Name.StartsWith("99_")).FirstOrDefault();
+                if (surpriseCategory == null)
                 {
                     // Named from the current count, e.g. three categories give "3.99_Surprise". It
                     // is appended unsorted.
-                    category2 = new Category(Categories.Count + ".99_Surprise", managerForm);
-                    Categories.Add(category2);
+                    surpriseCategory = new Category(Categories.Count + ".99_Surprise", managerForm);
+                    Categories.Add(surpriseCategory);
                 }
-                category2.Families.Add(rfaFamily);
+                surpriseCategory.Families.Add(rfaFamily);
             }
             return rfaFamily;
         }

@@ -151,7 +151,7 @@ namespace RevitTools.PanelOpenings.Openings
     /// </summary>
     public void UpdateListbox()
     {
-      ProstupsList list = new ProstupsList(ProstupyCacheModel.GetProstups(document).Values.ToList());
+      new ProstupsList(ProstupyCacheModel.GetProstups(document).Values.ToList());
       PozadavkyList.list = ProstupsList.list.Where(pd => pd.ProstupStatus == ProstupStatus.Request).ToList();
       this.ucPozadavkyTop.lbRqs.ItemsSource = ProstupsList.list;
       this.ucPozadavkyTop.lbRqs.Items.Refresh();
@@ -319,15 +319,15 @@ namespace RevitTools.PanelOpenings.Openings
 
       Element el = document.GetElement(elIDs[0]);
 
-      ProstupDetail find = ProstupsList.getProstup(el);
+      ProstupDetail existingOpening = ProstupsList.getProstup(el);
 
       // An existing opening is wrapped in a one-item list. Otherwise the category combo box is
       // searched.
-      if (find != null)
+      if (existingOpening != null)
       {
-        List<ProstupDetail> list = new List<ProstupDetail>() {find};
+        List<ProstupDetail> list = new List<ProstupDetail>() {existingOpening};
         
-        ProstupsList list1 = new ProstupsList(list);
+        new ProstupsList(list);
       }
       else
       {

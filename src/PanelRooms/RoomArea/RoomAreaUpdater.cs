@@ -27,16 +27,16 @@ namespace RevitTools.PanelRooms.RoomArea
             foreach (ElementId elementId in data.GetModifiedElementIds())
             {
                 Element element = data.GetDocument().GetElement(elementId);
-                Room a = element as Room;
-                if (a != null)
+                Room room = element as Room;
+                if (room != null)
                 {
-                    IList<XYZ> region = RoomDataHandler.ReadRoom(element as Room);
+                    IList<XYZ> region = RoomDataHandler.ReadRoom(room);
                     // Stored area before recalculation. ReadRoomArea yields 0 when no entity is
                     // found.
-                    double num = RoomDataHandler.ReadRoomArea(element);
+                    double storedArea = RoomDataHandler.ReadRoomArea(element);
                     // The active view's level elevation is passed in; a view without a level (a 3D
                     // view, a sheet) passes the room's own level.
-                    RoomArea.FoundRoomArea(element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve, region, ((element.Document.ActiveView?.GenLevel ?? element.Document.GetElement(element.LevelId)) as Level)?.Elevation ?? 0.0, element.Document, element as Room);
+                    RoomArea.FoundRoomArea(element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) as ModelCurve, region, ((element.Document.ActiveView?.GenLevel ?? element.Document.GetElement(element.LevelId)) as Level)?.Elevation ?? 0.0, element.Document, room);
                     // Only a room whose area was calculated has a model line to lose.
                     if (RoomDataHandler.ReadModelCurve(element) != null && element.Document.GetElement(RoomDataHandler.ReadModelCurve(element)) == null)
                     {
@@ -44,13 +44,13 @@ namespace RevitTools.PanelRooms.RoomArea
                     }
                     else
                     {
-                        double num2 = RoomDataHandler.ReadRoomArea(element);
-                        if (num == num2)
+                        double newArea = RoomDataHandler.ReadRoomArea(element);
+                        if (storedArea == newArea)
                         {
                             continue;
                         }
                         // A non-positive earlier value means no area had been stored for the room.
-                        if (num <= 0.0)
+                        if (storedArea <= 0.0)
                         {
                             TaskDialog.Show("Area of room was not calculated", "Please calculate, or the value in Area will be wrong!");
                         }
@@ -69,14 +69,14 @@ namespace RevitTools.PanelRooms.RoomArea
                     {
                         // Parent area is read before and after TileArea to detect whether retiling
                         // changed it.
-                        double num3 = WorkPlaneHoleArea.ReadHoleArea(document.GetElement(item.Key).LookupParameter("Рабочие отверстия_Площадь Родителя"));
+                        double parentAreaBefore = WorkPlaneHoleArea.ReadHoleArea(document.GetElement(item.Key).LookupParameter("Рабочие отверстия_Площадь Родителя"));
                         holeTile.TileArea(document.GetElement(item.Key).LookupParameter("Рабочие отверстия_Площадь Родителя"), item.Key, item.Value.Area, document);
-                        double num4 = WorkPlaneHoleArea.ReadHoleArea(document.GetElement(item.Key).LookupParameter("Рабочие отверстия_Площадь Родителя"));
-                        if (num3 == num4)
+                        double parentAreaAfter = WorkPlaneHoleArea.ReadHoleArea(document.GetElement(item.Key).LookupParameter("Рабочие отверстия_Площадь Родителя"));
+                        if (parentAreaBefore == parentAreaAfter)
                         {
                             continue;
                         }
-                        if (num3 <= 0.0)
+                        if (parentAreaBefore <= 0.0)
                         {
                             TaskDialog.Show("Area of hole was not calculated", "Please calculate, or the value of base area in parameter will be wrong!");
                         }

@@ -16,34 +16,31 @@ namespace RevitTools.PanelRooms.RoomArea
         {
             // Becomes true when the element has a parameter named "UpdId". Only then is the
             // schema-building branch skipped.
-            bool flag = false;
+            bool hasUpdIdParameter = false;
             // The outer loop runs once per schema in memory, so a matching parameter is handled
             // once for each schema.
-            IList<Schema> list = Schema.ListSchemas();
-            foreach (Schema schema in list)
+            foreach (Schema schema in Schema.ListSchemas())
             {
                 foreach (Parameter parameter in el.Parameters)
                 {
-                    bool flag2 = parameter.Definition.Name.Equals("UpdId");
-                    if (flag2)
+                    if (parameter.Definition.Name.Equals("UpdId"))
                     {
-                        flag = true;
+                        hasUpdIdParameter = true;
                         Entity entity = new Entity(schema);
                         entity.Set<int>("id", id.IntegerValue);
                     }
                 }
             }
 
-            bool flag3 = !flag;
-            if (flag3)
+            if (!hasUpdIdParameter)
             {
                 SchemaBuilder schemaBuilder = new SchemaBuilder(new Guid("431c9b7c-8b2a-4818-95f8-a0d8386e4b21")).SetReadAccessLevel(AccessLevel.Public).SetWriteAccessLevel(AccessLevel.Public).SetSchemaName("UpdId");
                 schemaBuilder.AddSimpleField("Id", typeof(int));
                 // A schema is built once a session; later stores use it.
-                Schema result = Schema.Lookup(new Guid("431c9b7c-8b2a-4818-95f8-a0d8386e4b21")) ?? schemaBuilder.Finish();
-                Entity entity2 = new Entity(result);
-                entity2.Set<int>("Id", id.IntegerValue);
-                el.SetEntity(entity2);
+                Schema idSchema = Schema.Lookup(new Guid("431c9b7c-8b2a-4818-95f8-a0d8386e4b21")) ?? schemaBuilder.Finish();
+                Entity idEntity = new Entity(idSchema);
+                idEntity.Set<int>("Id", id.IntegerValue);
+                el.SetEntity(idEntity);
             }
         }
 
@@ -59,8 +56,7 @@ namespace RevitTools.PanelRooms.RoomArea
                 Entity entity = el.GetEntity(schema);
                 // GetEntity gives an invalid entity when the element holds no data for that
                 // schema.
-                bool flag = !entity.IsValid();
-                if (!flag)
+                if (entity.IsValid())
                 {
                     for (int i = 0; i < entity.Schema.ListFields().Count; i++)
                     {
@@ -75,18 +71,16 @@ namespace RevitTools.PanelRooms.RoomArea
         /// <summary>
         /// Only point[0] to point[3] are read, and fewer than four points throws.
         /// </summary>
-        public static void StoreDataInRoom(IList<XYZ> point, Room g)
+        public static void StoreDataInRoom(IList<XYZ> point, Room room)
         {
-            bool flag = false;
-            IList<Schema> list = Schema.ListSchemas();
-            foreach (Schema schema in list)
+            bool hasUpdPointParameter = false;
+            foreach (Schema schema in Schema.ListSchemas())
             {
-                foreach (Parameter parameter in g.Parameters)
+                foreach (Parameter parameter in room.Parameters)
                 {
-                    bool flag2 = parameter.Definition.Name.Equals("UpdPoint");
-                    if (flag2)
+                    if (parameter.Definition.Name.Equals("UpdPoint"))
                     {
-                        flag = true;
+                        hasUpdPointParameter = true;
                         Entity entity = new Entity(schema);
                         entity.Set<double>("x1", point[0].X, UnitTypeId.Meters);
                         entity.Set<double>("y1", point[0].Y, UnitTypeId.Meters);
@@ -104,8 +98,7 @@ namespace RevitTools.PanelRooms.RoomArea
                 }
             }
 
-            bool flag3 = !flag;
-            if (flag3)
+            if (!hasUpdPointParameter)
             {
                 SchemaBuilder schemaBuilder = new SchemaBuilder(new Guid("f0c9c326-bd44-41a7-9ea6-c50f4758d9c8")).SetReadAccessLevel(AccessLevel.Public).SetWriteAccessLevel(AccessLevel.Public).SetSchemaName("UpdPoint");
                 // Twelve fields ordered X, Y, Z per point for points 1 to 4. ReadRoom depends on
@@ -123,21 +116,21 @@ namespace RevitTools.PanelRooms.RoomArea
                 schemaBuilder.AddSimpleField("Point4Y", typeof(double)).SetUnitType(UnitType.UT_Length);
                 schemaBuilder.AddSimpleField("Point4Z", typeof(double)).SetUnitType(UnitType.UT_Length);
                 // A schema is built once a session; later stores use it.
-                Schema result = Schema.Lookup(new Guid("f0c9c326-bd44-41a7-9ea6-c50f4758d9c8")) ?? schemaBuilder.Finish();
-                Entity entity2 = new Entity(result);
-                entity2.Set<double>("Point1X", point[0].X);
-                entity2.Set<double>("Point1Y", point[0].Y);
-                entity2.Set<double>("Point1Z", point[0].Z);
-                entity2.Set<double>("Point2X", point[1].X);
-                entity2.Set<double>("Point2Y", point[1].Y);
-                entity2.Set<double>("Point2Z", point[1].Z);
-                entity2.Set<double>("Point3X", point[2].X);
-                entity2.Set<double>("Point3Y", point[2].Y);
-                entity2.Set<double>("Point3Z", point[2].Z);
-                entity2.Set<double>("Point4X", point[3].X);
-                entity2.Set<double>("Point4Y", point[3].Y);
-                entity2.Set<double>("Point4Z", point[3].Z);
-                g.SetEntity(entity2);
+                Schema pointSchema = Schema.Lookup(new Guid("f0c9c326-bd44-41a7-9ea6-c50f4758d9c8")) ?? schemaBuilder.Finish();
+                Entity pointEntity = new Entity(pointSchema);
+                pointEntity.Set<double>("Point1X", point[0].X);
+                pointEntity.Set<double>("Point1Y", point[0].Y);
+                pointEntity.Set<double>("Point1Z", point[0].Z);
+                pointEntity.Set<double>("Point2X", point[1].X);
+                pointEntity.Set<double>("Point2Y", point[1].Y);
+                pointEntity.Set<double>("Point2Z", point[1].Z);
+                pointEntity.Set<double>("Point3X", point[2].X);
+                pointEntity.Set<double>("Point3Y", point[2].Y);
+                pointEntity.Set<double>("Point3Z", point[2].Z);
+                pointEntity.Set<double>("Point4X", point[3].X);
+                pointEntity.Set<double>("Point4Y", point[3].Y);
+                pointEntity.Set<double>("Point4Z", point[3].Z);
+                room.SetEntity(pointEntity);
             }
         }
 
@@ -146,56 +139,52 @@ namespace RevitTools.PanelRooms.RoomArea
         /// the room. Example: 12 fields give four points from fields 0–2, 3–5, 6–8 and 9–11. A
         /// field count not divisible by three throws on the missing index.
         /// </summary>
-        public static List<XYZ> ReadRoom(Room g)
+        public static List<XYZ> ReadRoom(Room room)
         {
-            List<XYZ> list = new List<XYZ>();
+            List<XYZ> points = new List<XYZ>();
             foreach (Schema schema in Schema.ListSchemas().Where(s => s.SchemaName == "UpdPoint"))
             {
-                Entity entity = g.GetEntity(schema);
-                bool flag = !entity.IsValid();
-                if (!flag)
+                Entity entity = room.GetEntity(schema);
+                if (entity.IsValid())
                 {
                     for (int i = 0; i < entity.Schema.ListFields().Count; i += 3)
                     {
-                        list.Add(new XYZ(entity.Get<double>(schema.ListFields()[i]), entity.Get<double>(schema.ListFields()[i + 1]), entity.Get<double>(schema.ListFields()[i + 2])));
+                        points.Add(new XYZ(entity.Get<double>(schema.ListFields()[i]), entity.Get<double>(schema.ListFields()[i + 1]), entity.Get<double>(schema.ListFields()[i + 2])));
                     }
                 }
             }
 
-            return list;
+            return points;
         }
 
         /// <summary>
         /// Follows the same pattern as StoreDataInModelCurve, keyed on a parameter named "UpdArea".
         /// </summary>
-        public static void StoreAreaInRoom(double area, Room g)
+        public static void StoreAreaInRoom(double area, Room room)
         {
-            bool flag = false;
-            IList<Schema> list = Schema.ListSchemas();
-            foreach (Schema schema in list)
+            bool hasUpdAreaParameter = false;
+            foreach (Schema schema in Schema.ListSchemas())
             {
-                foreach (Parameter parameter in g.Parameters)
+                foreach (Parameter parameter in room.Parameters)
                 {
-                    bool flag2 = parameter.Definition.Name.Equals("UpdArea");
-                    if (flag2)
+                    if (parameter.Definition.Name.Equals("UpdArea"))
                     {
-                        flag = true;
+                        hasUpdAreaParameter = true;
                         Entity entity = new Entity(schema);
                         entity.Set<double>("Area", area, UnitTypeId.SquareMeters);
                     }
                 }
             }
 
-            bool flag3 = !flag;
-            if (flag3)
+            if (!hasUpdAreaParameter)
             {
                 SchemaBuilder schemaBuilder = new SchemaBuilder(new Guid("98210fdc-0e43-4b84-88c1-22324f22c520")).SetReadAccessLevel(AccessLevel.Public).SetWriteAccessLevel(AccessLevel.Public).SetSchemaName("UpdArea");
                 schemaBuilder.AddSimpleField("Area", typeof(double)).SetUnitType(UnitType.UT_Area);
                 // A schema is built once a session; later stores use it.
-                Schema result = Schema.Lookup(new Guid("98210fdc-0e43-4b84-88c1-22324f22c520")) ?? schemaBuilder.Finish();
-                Entity entity2 = new Entity(result);
-                entity2.Set<double>("Area", area);
-                g.SetEntity(entity2);
+                Schema areaSchema = Schema.Lookup(new Guid("98210fdc-0e43-4b84-88c1-22324f22c520")) ?? schemaBuilder.Finish();
+                Entity areaEntity = new Entity(areaSchema);
+                areaEntity.Set<double>("Area", area);
+                room.SetEntity(areaEntity);
             }
         }
 
@@ -209,8 +198,7 @@ namespace RevitTools.PanelRooms.RoomArea
             foreach (Schema schema in Schema.ListSchemas().Where(s => s.SchemaName == "UpdArea"))
             {
                 Entity entity = el.GetEntity(schema);
-                bool flag = !entity.IsValid();
-                if (!flag)
+                if (entity.IsValid())
                 {
                     for (int i = 0; i < entity.Schema.ListFields().Count; i++)
                     {

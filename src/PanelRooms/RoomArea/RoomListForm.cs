@@ -143,12 +143,10 @@ namespace RevitTools.PanelRooms.RoomArea
         {
             this.dg_Rooms.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
             this.dg_Rooms.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.LightYellow;
-            bool flag = !(this.dg_Rooms.SelectedRows[0].Cells[2].Value is string);
-            if (!flag)
+            if (this.dg_Rooms.SelectedRows[0].Cells[2].Value is string)
             {
                 this.dg_Rooms.Rows[0].Selected = false;
-                bool flag2 = this.asc;
-                if (flag2)
+                if (this.asc)
                 {
                     // double.Parse follows the current culture, so the decimal separator must
                     // match it.
@@ -163,13 +161,13 @@ namespace RevitTools.PanelRooms.RoomArea
                 }
                 else
                 {
-                    List<DataGridViewRow> ordered2 = (from DataGridViewRow n in this.dg_Rooms.Rows
+                    List<DataGridViewRow> ordered = (from DataGridViewRow n in this.dg_Rooms.Rows
                                                       orderby double.Parse(n.Cells[e.ColumnIndex].Value.ToString()) descending
                                                       select n).ToList<DataGridViewRow>();
                     this.dg_Rooms.Rows.Clear();
-                    foreach (DataGridViewRow dataGridViewRow2 in ordered2)
+                    foreach (DataGridViewRow dataGridViewRow in ordered)
                     {
-                        this.dg_Rooms.Rows.Add(dataGridViewRow2);
+                        this.dg_Rooms.Rows.Add(dataGridViewRow);
                     }
                 }
 

@@ -40,18 +40,18 @@ namespace RevitTools.PanelSheets.SheetFormats
                     if (!viewSheetsDict.ContainsKey(sheetIndex))
                         continue;
 
-                    int num2;
-                    string name = document.GetTitleBlockFamilyName(sheetIndex, setting, out num2);
+                    int titleBlockCount;
+                    string name = document.GetTitleBlockFamilyName(sheetIndex, setting, out titleBlockCount);
 
-                    var list = document.QueryViewports(sheetIndex, setting, format, name, num2);
+                    var viewports = document.QueryViewports(sheetIndex, setting, format, name, titleBlockCount);
                     // Sheets with no viewport list are skipped without touching their tables or
                     // title block.
-                    if (list == null)
+                    if (viewports == null)
                         continue;
 
-                    document.TableUpdater(sheetIndex, format, viewSheetsDict, list, setting);
+                    document.TableUpdater(sheetIndex, format, viewSheetsDict, viewports, setting);
 
-                    document.SetParameterValue(document.QueryTitleBlock(sheetIndex, setting), sheetIndex, setting, format, viewSheetsDict, list);
+                    document.SetParameterValue(document.QueryTitleBlock(sheetIndex, setting), sheetIndex, setting, format, viewSheetsDict, viewports);
                 }
 
                 // Redraws so the changed sheets show at once; from now on title block changes keep them in step.

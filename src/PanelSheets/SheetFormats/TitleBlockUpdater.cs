@@ -59,19 +59,19 @@ namespace RevitTools.PanelSheets.SheetFormats
                 if (!viewSheetsDict.ContainsKey(sheetIndex))
                     continue;
 
-                int num2;
-                string name = document.GetTitleBlockFamilyName(sheetIndex, setting, out num2);
+                int titleBlockCount;
+                string name = document.GetTitleBlockFamilyName(sheetIndex, setting, out titleBlockCount);
 
                 // ToList evaluates the viewport query once, so the table and title-block steps see
                 // the same list. Sheets with no viewport list are skipped, as the command does.
-                List<Tuple<int, Element[]>> list =
-                    document.QueryViewports(sheetIndex, setting, format, name, num2)?.ToList();
-                if (list == null)
+                List<Tuple<int, Element[]>> viewports =
+                    document.QueryViewports(sheetIndex, setting, format, name, titleBlockCount)?.ToList();
+                if (viewports == null)
                     continue;
 
-                document.TableUpdater(sheetIndex, format, viewSheetsDict, list, setting);
+                document.TableUpdater(sheetIndex, format, viewSheetsDict, viewports, setting);
 
-                document.SetParameterValue(document.QueryTitleBlock(sheetIndex, setting), sheetIndex, setting, format, viewSheetsDict, list);
+                document.SetParameterValue(document.QueryTitleBlock(sheetIndex, setting), sheetIndex, setting, format, viewSheetsDict, viewports);
             }
         }
 

@@ -24,8 +24,8 @@ namespace RevitTools.PanelRooms.RoomArea
             double y2 = endPoint3.Y - endPoint4.Y;
             // Cross product of the two plan directions. It is 0 for parallel lines, which have
             // no single intersection point.
-            double num = x * y2 - y * x2;
-            if (num == 0.0)
+            double denominator = x * y2 - y * x2;
+            if (denominator == 0.0)
             {
                 interesctionPoint = new XYZ(0.0, 0.0, 0.0);
                 return false;
@@ -33,11 +33,11 @@ namespace RevitTools.PanelRooms.RoomArea
             // Scratch vector holding each segment's endpoint cross product in X and Y. Z is
             // unused.
             XYZ xyz = new XYZ(endPoint.X * endPoint2.Y - endPoint.Y * endPoint2.X, endPoint3.X * endPoint4.Y - endPoint3.Y * endPoint4.X, 0.0);
-            interesctionPoint = new XYZ((xyz.X * x2 - x * xyz.Y) / num, (xyz.X * y2 - y * xyz.Y) / num, 0.0);
-            double num3 = 0.0001;
+            interesctionPoint = new XYZ((xyz.X * x2 - x * xyz.Y) / denominator, (xyz.X * y2 - y * xyz.Y) / denominator, 0.0);
+            double tolerance = 0.0001;
             // Each segment, pushed out by 1e-4 at both ends, must touch a short diagonal line
             // centred on the point.
-            return Line.CreateBound(new XYZ(endPoint.X - num3, endPoint.Y - num3, 0.0), new XYZ(endPoint2.X + num3, endPoint2.Y + num3, 0.0)).Intersect(Line.CreateBound(new XYZ(interesctionPoint.X - num3, interesctionPoint.Y - num3, 0.0), new XYZ(interesctionPoint.X + num3, interesctionPoint.Y + num3, 0.0)), out IntersectionResultArray _) != SetComparisonResult.Disjoint && Line.CreateBound(new XYZ(endPoint3.X - num3, endPoint3.Y - num3, 0.0), new XYZ(endPoint4.X + num3, endPoint4.Y + num3, 0.0)).Intersect(Line.CreateBound(new XYZ(interesctionPoint.X - num3, interesctionPoint.Y - num3, 0.0), new XYZ(interesctionPoint.X + num3, interesctionPoint.Y + num3, 0.0)), out IntersectionResultArray _) != SetComparisonResult.Disjoint;
+            return Line.CreateBound(new XYZ(endPoint.X - tolerance, endPoint.Y - tolerance, 0.0), new XYZ(endPoint2.X + tolerance, endPoint2.Y + tolerance, 0.0)).Intersect(Line.CreateBound(new XYZ(interesctionPoint.X - tolerance, interesctionPoint.Y - tolerance, 0.0), new XYZ(interesctionPoint.X + tolerance, interesctionPoint.Y + tolerance, 0.0)), out IntersectionResultArray _) != SetComparisonResult.Disjoint && Line.CreateBound(new XYZ(endPoint3.X - tolerance, endPoint3.Y - tolerance, 0.0), new XYZ(endPoint4.X + tolerance, endPoint4.Y + tolerance, 0.0)).Intersect(Line.CreateBound(new XYZ(interesctionPoint.X - tolerance, interesctionPoint.Y - tolerance, 0.0), new XYZ(interesctionPoint.X + tolerance, interesctionPoint.Y + tolerance, 0.0)), out IntersectionResultArray _) != SetComparisonResult.Disjoint;
         }
 
         /// <summary>
@@ -50,30 +50,28 @@ namespace RevitTools.PanelRooms.RoomArea
             // intersection computed, even when false is returned.
             intersectionPoint = new XYZ(0.0, 0.0, 0.0);
             ReferenceArray referenceArray = new ReferenceArray();
-            IList<IList<BoundarySegment>> list = room.GetBoundarySegments(new SpatialElementBoundaryOptions());
+            IList<IList<BoundarySegment>> loops = room.GetBoundarySegments(new SpatialElementBoundaryOptions());
             bool result;
-            if (list == null || list.Count == 0)
+            if (loops == null || loops.Count == 0)
             {
                 result = false;
             }
             else
             {
-                foreach (IList<BoundarySegment> list2 in list)
+                foreach (IList<BoundarySegment> loop in loops)
                 {
-                    foreach (BoundarySegment boundarySegment in list2)
+                    foreach (BoundarySegment boundarySegment in loop)
                     {
                         ElementId elementId = boundarySegment.ElementId;
                         Element element = document.GetElement(elementId);
-                        bool flag = element is Wall;
-                        if (flag)
+                        if (element is Wall)
                         {
                             Wall wall = element as Wall;
                             referenceArray.Append(new Reference(wall));
                         }
                         else
                         {
-                            bool flag2 = element is ModelCurve;
-                            if (flag2)
+                            if (element is ModelCurve)
                             {
                                 referenceArray.Append(new Reference(element));
                             }
@@ -82,15 +80,13 @@ namespace RevitTools.PanelRooms.RoomArea
                                 // A boundary element in the "Линии суперфасада" category pulls in
                                 // every curve element of that category in the document, not only
                                 // itself.
-                                bool flag3 = element != null && element.Category.Name == "Линии суперфасада";
-                                if (flag3)
+                                if (element != null && element.Category.Name == "Линии суперфасада")
                                 {
-                                    foreach (Element element2 in new FilteredElementCollector(document).OfClass(typeof(CurveElement)).ToElements())
+                                    foreach (Element curveElement in new FilteredElementCollector(document).OfClass(typeof(CurveElement)).ToElements())
                                     {
-                                        bool flag4 = element2.Category.Name == "Линии суперфасада";
-                                        if (flag4)
+                                        if (curveElement.Category.Name == "Линии суперфасада")
                                         {
-                                            referenceArray.Append(new Reference(element2));
+                                            referenceArray.Append(new Reference(curveElement));
                                         }
                                     }
                                 }
@@ -99,9 +95,8 @@ namespace RevitTools.PanelRooms.RoomArea
                     }
                 }
 
-                foreach (object obj in referenceArray)
+                foreach (Reference reference in referenceArray)
                 {
-                    Reference reference = (Reference)obj;
                     ModelCurve modelCurve = document.GetElement(reference) as ModelCurve;
                     if (modelCurve == null)
                     {
@@ -112,21 +107,19 @@ namespace RevitTools.PanelRooms.RoomArea
                     XYZ endPoint2 = curve.GetEndPoint(1);
                     XYZ endPoint3 = geometryCurve.GetEndPoint(0);
                     XYZ endPoint4 = geometryCurve.GetEndPoint(1);
-                    bool flag5 = RoomUtils.LineIntersection(curve, geometryCurve, out intersectionPoint);
-                    if (flag5)
+                    if (RoomUtils.LineIntersection(curve, geometryCurve, out intersectionPoint))
                     {
                         // Lower Z goes to the first endpoint and higher Z to the second, so the
                         // lengthened line spans the full height range.
-                        XYZ xyz3 = new XYZ(endPoint.X, endPoint.Y, Math.Min(endPoint.Z, endPoint2.Z));
-                        XYZ xyz4 = new XYZ(endPoint2.X, endPoint2.Y, Math.Max(endPoint.Z, endPoint2.Z));
-                        Transform transform = Transform.CreateTranslation(new XYZ(0.0, 0.0, 0.1));
-                        Line line = Line.CreateBound(xyz3.Subtract(xyz4.Subtract(xyz3).Normalize().Multiply(transform.Origin.Z)), xyz4.Add(xyz4.Subtract(xyz3).Normalize().Multiply(transform.Origin.Z)));
-                        XYZ xyz5 = new XYZ(endPoint3.X, endPoint3.Y, Math.Min(endPoint3.Z, endPoint4.Z));
-                        XYZ xyz6 = new XYZ(endPoint4.X, endPoint4.Y, Math.Max(endPoint3.Z, endPoint4.Z));
-                        Transform transform2 = Transform.CreateTranslation(new XYZ(0.0, 0.0, 0.1));
-                        Line line2 = Line.CreateBound(xyz5.Subtract(xyz6.Subtract(xyz5).Normalize().Multiply(transform2.Origin.Z)), xyz6.Add(xyz6.Subtract(xyz5).Normalize().Multiply(transform2.Origin.Z)));
-                        bool flag6 = line.Intersect(line2, out IntersectionResultArray _) != SetComparisonResult.Disjoint;
-                        if (flag6)
+                        XYZ curveLow = new XYZ(endPoint.X, endPoint.Y, Math.Min(endPoint.Z, endPoint2.Z));
+                        XYZ curveHigh = new XYZ(endPoint2.X, endPoint2.Y, Math.Max(endPoint.Z, endPoint2.Z));
+                        Transform curveExtension = Transform.CreateTranslation(new XYZ(0.0, 0.0, 0.1));
+                        Line lengthenedCurve = Line.CreateBound(curveLow.Subtract(curveHigh.Subtract(curveLow).Normalize().Multiply(curveExtension.Origin.Z)), curveHigh.Add(curveHigh.Subtract(curveLow).Normalize().Multiply(curveExtension.Origin.Z)));
+                        XYZ boundaryLow = new XYZ(endPoint3.X, endPoint3.Y, Math.Min(endPoint3.Z, endPoint4.Z));
+                        XYZ boundaryHigh = new XYZ(endPoint4.X, endPoint4.Y, Math.Max(endPoint3.Z, endPoint4.Z));
+                        Transform boundaryExtension = Transform.CreateTranslation(new XYZ(0.0, 0.0, 0.1));
+                        Line lengthenedBoundary = Line.CreateBound(boundaryLow.Subtract(boundaryHigh.Subtract(boundaryLow).Normalize().Multiply(boundaryExtension.Origin.Z)), boundaryHigh.Add(boundaryHigh.Subtract(boundaryLow).Normalize().Multiply(boundaryExtension.Origin.Z)));
+                        if (lengthenedCurve.Intersect(lengthenedBoundary, out IntersectionResultArray _) != SetComparisonResult.Disjoint)
                         {
                             return true;
                         }

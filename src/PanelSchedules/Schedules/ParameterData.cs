@@ -168,15 +168,15 @@ namespace RevitTools.PanelSchedules.Schedules
         private ImportResultItem SetAsDouble(object value)
         {
             if (value == null) value = "0";
-            double num = value.ToString().GetADouble();
+            double number = value.ToString().GetADouble();
             // Text that does not parse (NaN) is reported as NotValid, and the parameter is left
             // untouched.
-            if (double.IsNaN(num)) return new ImportResultItem()
+            if (double.IsNaN(number)) return new ImportResultItem()
                             {
                                 Result = $"{Settings.Default.KeyNotValidNumber}: {value}",
                                 ResultType = ImportResultType.NotValid
             };
-            Parameter.Set(num);
+            Parameter.Set(number);
 
             return new ImportResultItem() { ResultType = ImportResultType.NoData};
         }
@@ -188,19 +188,18 @@ namespace RevitTools.PanelSchedules.Schedules
         private ImportResultItem SetAsInteger(object value)
         {
             if (value == null) value = "0";
-            bool flag = value is int;
-            int num1;
-            int num2;
-            if (flag) num2 = (int) value;
-            else if (int.TryParse(value.ToString(), out num1))
-                num2 = num1;
+            int parsedInt;
+            int intValue;
+            if (value is int) intValue = (int) value;
+            else if (int.TryParse(value.ToString(), out parsedInt))
+                intValue = parsedInt;
             else
             {
-                bool.TryParse(value.ToString(), out flag);
-                num2 = flag ? 1 : 0;
+                bool.TryParse(value.ToString(), out bool boolValue);
+                intValue = boolValue ? 1 : 0;
             }
 
-            Parameter.Set(num2);
+            Parameter.Set(intValue);
 
             return new ImportResultItem() {ResultType = ImportResultType.NoData};
 
@@ -212,26 +211,26 @@ namespace RevitTools.PanelSchedules.Schedules
         private ImportResultItem SetAsBoolean(object value)
         {
             if (value == null) value = 0;
-            bool flag;
+            bool yes;
             switch (value)
             {
-                case bool flag1:
-                    flag = flag1;
+                case bool boolValue:
+                    yes = boolValue;
                     break;
                 // Only 0 and 1 map directly. Other ints, such as 2, go to the string conversion
                 // below.
                 case int num when num == 0:
-                    flag = false;
+                    yes = false;
                     break;
                 case int num when num == 1:
-                    flag = true;
+                    yes = true;
                     break;
                 default:
-                    flag = value.ToString().ConvertStringToYesNo();
+                    yes = value.ToString().ConvertStringToYesNo();
                     break;
             }
 
-            Parameter.Set(flag ? 1 : 0);
+            Parameter.Set(yes ? 1 : 0);
 
             return new ImportResultItem() { ResultType = ImportResultType.NoData };
         }

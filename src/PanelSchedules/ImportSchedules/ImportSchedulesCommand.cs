@@ -24,8 +24,8 @@ namespace RevitTools.PanelSchedules.ImportSchedules
         public Autodesk.Revit.UI.Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
             UIApplication uiApplication = commandData.Application;
-            Document document1 = uiApplication.ActiveUIDocument.Document;
-            this.Document = document1;
+            Document document = uiApplication.ActiveUIDocument.Document;
+            this.Document = document;
             if (new ImportSchedulesForm().ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 return Autodesk.Revit.UI.Result.Cancelled;
             return Autodesk.Revit.UI.Result.Succeeded;
@@ -52,18 +52,18 @@ namespace RevitTools.PanelSchedules.ImportSchedules
             void Apply(Func<bool> set)
             {
                 transaction.Start();
-                bool flag = false;
+                bool succeeded = false;
                 // Exceptions from Set are swallowed and treated as failure. A bad value only rolls
                 // back, and the caller gets no signal.
                 try
                 {
-                    flag = set();
+                    succeeded = set();
                 }
                 catch (Exception)
                 {
-                    flag = false;
+                    succeeded = false;
                 }
-                if (!flag)
+                if (!succeeded)
                     transaction.RollBack();
                 else
                     transaction.Commit();
@@ -73,23 +73,23 @@ namespace RevitTools.PanelSchedules.ImportSchedules
             switch (p.StorageType)
             {
                 case StorageType.Integer:
-                    int result;
+                    int intValue;
                     // Text that does not parse leaves the parameter unchanged without starting the
                     // transaction. For example, "12.0" fails integer parsing.
-                    if (!int.TryParse(newValue, out result))
+                    if (!int.TryParse(newValue, out intValue))
                         break;
-                    Apply(() => p.Set(result));
+                    Apply(() => p.Set(intValue));
                     break;
                 case StorageType.Double:
-                    double result1;
-                    if (!double.TryParse(newValue, out result1))
+                    double doubleValue;
+                    if (!double.TryParse(newValue, out doubleValue))
                         break;
                     // Measurable values are taken in the parameter's display unit and converted to
                     // internal units. For example, 1000 with millimetres becomes about 3.28 feet.
                     // Parsing uses the current culture.
                     Apply(() => p.Set(UnitUtils.IsMeasurableSpec(p.Definition.GetDataType())
-                        ? UnitUtils.ConvertToInternalUnits(result1, p.GetUnitTypeId())
-                        : result1));
+                        ? UnitUtils.ConvertToInternalUnits(doubleValue, p.GetUnitTypeId())
+                        : doubleValue));
                     break;
                 case StorageType.String:
                     Apply(() => p.Set(newValue));
@@ -126,19 +126,19 @@ namespace RevitTools.PanelSchedules.ImportSchedules
             string name = doc.GetElement(paramID).Name;
             // Unlike GetParameter, this also tries a name match on the instance before falling
             // back to the type. The first same-named instance parameter is returned.
-            foreach (Parameter parameter1 in el.Parameters.Cast<Parameter>().Where<Parameter>((Func<Parameter, bool>)(o => o.Definition.Name.Equals(name))))
-                return parameter1;
+            foreach (Parameter namedParameter in el.Parameters.Cast<Parameter>().Where<Parameter>(o => o.Definition.Name.Equals(name)))
+                return namedParameter;
             ElementType elementType = doc.GetElement(el.GetTypeId()) as ElementType;
-            Parameter parameter2;
+            Parameter typeParameter;
             if (elementType == null)
             {
-                parameter2 = parameter;
+                typeParameter = parameter;
             }
             else
             {
-                parameter2 = elementType.Parameters.Cast<Parameter>().FirstOrDefault<Parameter>(o => o.Definition.Name == name);
+                typeParameter = elementType.Parameters.Cast<Parameter>().FirstOrDefault<Parameter>(o => o.Definition.Name == name);
             }
-            return parameter2;
+            return typeParameter;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

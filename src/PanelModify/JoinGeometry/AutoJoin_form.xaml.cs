@@ -150,7 +150,7 @@ public partial class AutoJoin_Form : Window
 	private void joinCategory(AutoJoinItem cats)
 	{
 		AutoJoin autoJoin = new AutoJoin(document);
-		ElementMulticategoryFilter elementType = new ElementMulticategoryFilter(new List<BuiltInCategory>
+		ElementMulticategoryFilter categoryFilter = new ElementMulticategoryFilter(new List<BuiltInCategory>
 		{
 			(BuiltInCategory)cats.cat1ID,
 			(BuiltInCategory)cats.cat2ID
@@ -158,25 +158,24 @@ public partial class AutoJoin_Form : Window
 		pgProgress.Minimum = 0.0;
 		pgProgress.Value = 0.0;
 		Dispatcher.Invoke(new Action(UpdateLayout));
-		Func<double> func = delegate
+		Func<double> setProgressMaximum = delegate
 		{
-			pgProgress.Maximum = new FilteredElementCollector(document, document.ActiveView.Id).WhereElementIsNotElementType().WhereElementIsViewIndependent().WherePasses(elementType)
+			pgProgress.Maximum = new FilteredElementCollector(document, document.ActiveView.Id).WhereElementIsNotElementType().WhereElementIsViewIndependent().WherePasses(categoryFilter)
 				.GetElementCount();
 			pgProgress.Dispatcher.Invoke(new Action(UpdateLayout));
 			return pgProgress.Maximum;
 		};
-		Func<double> func2 = func;
 		autoJoin.Progress = delegate
 		{
 			pgProgress.Value += 1.0;
 			pgProgress.Dispatcher.Invoke(new Action(UpdateLayout));
 		};
-		List<ElementPair> list = autoJoin.FindPairs(cats, elementType, (bool)cbOnlyOverLaps.IsChecked);
+		List<ElementPair> pairs = autoJoin.FindPairs(cats, categoryFilter, (bool)cbOnlyOverLaps.IsChecked);
 		if (document != null && !document.IsReadOnly && !document.IsModifiable)
 		{
-			func2();
+			setProgressMaximum();
 		}
-		autoJoin.Join(list, cats, (bool)cbOverWrite.IsChecked);
+		autoJoin.Join(pairs, cats, (bool)cbOverWrite.IsChecked);
 		Dispatcher.Invoke(new Action(UpdateLayout));
 		if (++step < autoJoinItems.Count)
 		{
@@ -229,18 +228,18 @@ public partial class AutoJoin_Form : Window
 	/// </summary>
 	private string LoadXMLFile()
 	{
-		string text = AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings.ax";
-		JoinItemSetting joinItemSetting = new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).get<JoinItemSetting>(text);
+		string settingsPath = AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings.ax";
+		JoinItemSetting joinItemSetting = new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).get<JoinItemSetting>(settingsPath);
 		if (joinItemSetting != null && joinItemSetting.autoJoinAllAttached == "False")
 		{
-			JoinItemSetting joinItemSetting2 = new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).get<JoinItemSetting>(AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings_Basic_2021.ax");
-			if (joinItemSetting2 == null || joinItemSetting2.autoJoinAllAttached != "False")
+			JoinItemSetting basicSetting = new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).get<JoinItemSetting>(AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings_Basic_2021.ax");
+			if (basicSetting == null || basicSetting.autoJoinAllAttached != "False")
 			{
 				new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).set(File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings_Basic_2021.ax"));
-				text = AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings_Basic_2021.ax";
+				settingsPath = AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\JoinGeometrySettings_Basic_2021.ax";
 			}
 		}
-		return text;
+		return settingsPath;
 	}
 
 	/// <summary>
@@ -250,8 +249,8 @@ public partial class AutoJoin_Form : Window
 	/// </summary>
 	private void setItemsCount(bool convertName)
 	{
-		SaveItems val = new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).get<SaveItems>();
-		foreach (AutoJoinItem autojoinItem in val.autojoinItems)
+		SaveItems saveItems = new XmlHelper(AppDomain.CurrentDomain.BaseDirectory).get<SaveItems>();
+		foreach (AutoJoinItem autojoinItem in saveItems.autojoinItems)
 		{
 			autojoinItem.cat1Count = getCategoryCount(autojoinItem.cat1ID);
 			autojoinItem.cat2Count = getCategoryCount(autojoinItem.cat2ID);
@@ -261,10 +260,10 @@ public partial class AutoJoin_Form : Window
 				autojoinItem.cat2Nazev = JoinItemSetting.convertName_2021_2024(autojoinItem.cat2Nazev);
 			}
 		}
-		autoJoinItems = new ObservableCollection<AutoJoinItem>(val.autojoinItems);
+		autoJoinItems = new ObservableCollection<AutoJoinItem>(saveItems.autojoinItems);
 		DataContext = autoJoinItems;
-		cbOnlyOverLaps.IsChecked = val.onlyOverLaps;
-		cbOverWrite.IsChecked = val.rewriteJoins;
+		cbOnlyOverLaps.IsChecked = saveItems.onlyOverLaps;
+		cbOverWrite.IsChecked = saveItems.rewriteJoins;
 	}
 
 	private int getCategoryCount(int catID)
@@ -275,13 +274,13 @@ public partial class AutoJoin_Form : Window
 	private void btnSave_Click(object sender, RoutedEventArgs e)
 	{
 		XmlHelper xmlHelper = new XmlHelper(AppDomain.CurrentDomain.BaseDirectory);
-		SaveFileDialog val = new SaveFileDialog
+		SaveFileDialog saveFileDialog = new SaveFileDialog
 		{
 			InitialDirectory = AppDomain.CurrentDomain.BaseDirectory + "JoinGeometrySettings\\"
 		};
-		if (val.ShowDialog() == true)
+		if (saveFileDialog.ShowDialog() == true)
 		{
-			xmlHelper.save(val.FileName, new SaveItems
+			xmlHelper.save(saveFileDialog.FileName, new SaveItems
 			{
 				autojoinItems = autoJoinItems,
 				onlyOverLaps = (bool)cbOnlyOverLaps.IsChecked,
@@ -295,14 +294,14 @@ public partial class AutoJoin_Form : Window
 		int selectedIndex = dgItems.SelectedIndex;
 		if (selectedIndex != -1 && selectedIndex != autoJoinItems.Count - 1)
 		{
-			int num = selectedIndex + 1;
+			int targetIndex = selectedIndex + 1;
 			AutoJoinItem item = autoJoinItems[selectedIndex];
-			AutoJoinItem value = autoJoinItems[num];
+			AutoJoinItem value = autoJoinItems[targetIndex];
 			// Swapping through the indexer raises Replace, so the grid updates. Reselecting keeps
 			// the moved row selected for repeated clicks.
-			autoJoinItems[num] = item;
+			autoJoinItems[targetIndex] = item;
 			autoJoinItems[selectedIndex] = value;
-			dgItems.SelectedIndex = num;
+			dgItems.SelectedIndex = targetIndex;
 		}
 	}
 
@@ -311,12 +310,12 @@ public partial class AutoJoin_Form : Window
 		int selectedIndex = dgItems.SelectedIndex;
 		if (selectedIndex != -1 && selectedIndex != 0)
 		{
-			int num = selectedIndex - 1;
+			int targetIndex = selectedIndex - 1;
 			AutoJoinItem item = autoJoinItems[selectedIndex];
-			AutoJoinItem value = autoJoinItems[num];
-			autoJoinItems[num] = item;
+			AutoJoinItem value = autoJoinItems[targetIndex];
+			autoJoinItems[targetIndex] = item;
 			autoJoinItems[selectedIndex] = value;
-			dgItems.SelectedIndex = num;
+			dgItems.SelectedIndex = targetIndex;
 		}
 	}
 

@@ -230,7 +230,7 @@ namespace RevitTools.PanelManage.ParameterManager
     {
             BuiltInParameterGroup = Definition.ParameterGroup;
             BindingMap parameterBindings = SharedParameterServices.Instance.Document.ParameterBindings;
-            bool flag = false;
+            bool found = false;
             DefinitionBindingMapIterator definitionBindingMapIterator = parameterBindings.ForwardIterator();
             // Puts the iterator before the first entry, so the first MoveNext lands on the first
             // binding.
@@ -254,13 +254,13 @@ namespace RevitTools.PanelManage.ParameterManager
                     // InstanceBinding and TypeBinding both derive from ElementBinding. Any other
                     // binding type throws on this cast, and the constructor catches it.
                     ElementBinding = (ElementBinding)definitionBindingMapIterator.Current;
-                    flag = true;
+                    found = true;
                     break;
                 }
             }
             // With no entry of this name the definition counts as unbound. BindingOption becomes
             // None and ElementBinding keeps its previous value.
-            if (flag)
+            if (found)
                 return;
             BindingOption = BindingOptionEnum.None;
         }

@@ -108,7 +108,7 @@ namespace RevitTools.PanelManage.ParameterManager
     /// </summary>
     public static bool RemoveParameter(string definitionName)
     {
-      Document document1 = SharedParameterServices.Instance.Document;
+      Document document = SharedParameterServices.Instance.Document;
       if (string.IsNullOrEmpty(definitionName))
         return false;
         for (int index = 0; index < SharedParameterServices.Instance.Application.GetSharedDefinitions().Count; ++index)
@@ -116,10 +116,10 @@ namespace RevitTools.PanelManage.ParameterManager
             if (definitionName == SharedParameterServices.Instance.Application.GetSharedDefinitions().ElementAt(index).Definition.Name)
             {
                 DefinitionAndVisible definitionAndVisible = SharedParameterServices.Instance.Application.GetSharedDefinitions().ElementAt(index);
-                using (Transaction transaction = new Transaction(document1, "Delete profile parameter"))
+                using (Transaction transaction = new Transaction(document, "Delete profile parameter"))
                 {
                     TransactionStatus transactionStatus = transaction.Start();
-                    document1.ParameterBindings.Remove(definitionAndVisible.Definition);
+                    document.ParameterBindings.Remove(definitionAndVisible.Definition);
                     transaction.Commit();
                 }
             }

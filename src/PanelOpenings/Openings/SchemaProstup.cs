@@ -40,15 +40,15 @@ namespace RevitTools.PanelOpenings.Openings
 
         public void updateInformation(ProstupDetail pd, Document doc)
         {
-            SchemaProstup s = new SchemaProstup();
+            SchemaProstup reader = new SchemaProstup();
 
             // A null read throws here, and no match removes nothing before pd is added.
-            var p = (ObservableCollectionBase<ProstupDetail>)s.readInformation(doc.ActiveView);
-            var prostup = p.FirstOrDefault(pp => pp.ConstructionElementGuidId == pd.ConstructionElementGuidId);
-            p.Remove(prostup);
-            p.Add(pd);
-            SchemaProstup s1 = new SchemaProstup();
-            s1.addInformation(doc.ActiveView, p);
+            var details = (ObservableCollectionBase<ProstupDetail>)reader.readInformation(doc.ActiveView);
+            var prostup = details.FirstOrDefault(pp => pp.ConstructionElementGuidId == pd.ConstructionElementGuidId);
+            details.Remove(prostup);
+            details.Add(pd);
+            SchemaProstup writer = new SchemaProstup();
+            writer.addInformation(doc.ActiveView, details);
 
         }
 
@@ -58,7 +58,7 @@ namespace RevitTools.PanelOpenings.Openings
         /// </summary>
         public object readInformation(Element el)
         {
-            object tt = null;
+            object information = null;
 
             try
             {
@@ -69,7 +69,7 @@ namespace RevitTools.PanelOpenings.Openings
                     if (field != null)
                     {
                         Entity entity = el.GetEntity(schema);
-                        tt = entity.Get<object>("ProstupInformation", UnitTypeId.Custom);
+                        information = entity.Get<object>("ProstupInformation", UnitTypeId.Custom);
                     }
                 }
             }
@@ -77,7 +77,7 @@ namespace RevitTools.PanelOpenings.Openings
             {
 
             }
-            return tt;
+            return information;
         }
 
         private Schema createSchema()
@@ -101,24 +101,24 @@ namespace RevitTools.PanelOpenings.Openings
         private Schema getSchema(Element fi)
         {
             IList<Schema> schemas = Schema.ListSchemas();
-            Schema schema1 = null;
+            Schema foundSchema = null;
             foreach (Schema schema in schemas)
             {
                 if (schema.GUID == new Guid(schemaGuid))
                 {
-                    schema1 = schema;
+                    foundSchema = schema;
                     break;
                 }
             }
 
-            if (schema1 == null)
+            if (foundSchema == null)
             {
-                schema1 = createSchema();
-                return schema1;
+                foundSchema = createSchema();
+                return foundSchema;
             }
             else
             {
-                return schema1;
+                return foundSchema;
             }
 
         }

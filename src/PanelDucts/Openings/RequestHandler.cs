@@ -289,16 +289,16 @@ namespace RevitTools.PanelDucts.Openings
 
                 case ActionID.showOpeningsToExcel:
 
-                    SchemaProstup s1 = new SchemaProstup();
-                    var lpdee = s1.readInformation(uidoc.Document.ActiveView);
+                    SchemaProstup excelSchema = new SchemaProstup();
+                    var lpdee = excelSchema.readInformation(uidoc.Document.ActiveView);
                     // The cast throws if the view has no stored data, because readInformation then
                     // returns null.
                     ProstupExcel.UpdateProstupExcel(Data.ToString(), (ObservableCollectionBase<Comments>)lpdee);
                     break;
 
                 case ActionID.makeReport:
-                    SchemaProstup s3 = new SchemaProstup();
-                    var v = s3.readInformation(uidoc.Document.ActiveView);
+                    SchemaProstup reportSchema = new SchemaProstup();
+                    var v = reportSchema.readInformation(uidoc.Document.ActiveView);
                     if (v is ObservableCollectionBase<Comments>)
                     {
                         TextInHTML h = new TextInHTML();
@@ -309,8 +309,8 @@ namespace RevitTools.PanelDucts.Openings
 
                 case ActionID.makeProtocolHtml:
 
-                    SchemaProstup s2 = new SchemaProstup();
-                    var lpdP = s2.readInformation(uidoc.Document.ActiveView);
+                    SchemaProstup protocolSchema = new SchemaProstup();
+                    var lpdP = protocolSchema.readInformation(uidoc.Document.ActiveView);
                     if (lpdP is ObservableCollectionBase<Comments>)
                     {
                         Transaction outerTrans = trans;
@@ -330,7 +330,7 @@ namespace RevitTools.PanelDucts.Openings
                         trans = new Transaction(docRTE, "Adding Project Information");
                         trans.Start();
 
-                        s2.addInformation(docRTE.ActiveView, lpdP);
+                        protocolSchema.addInformation(docRTE.ActiveView, lpdP);
 
                         trans.Commit();
 

@@ -49,13 +49,13 @@ namespace RevitTools.PanelOnline.FamilyDownloader
             Application.DoEvents();
             if (ID == ElementId.InvalidElementId)
                 return null;
-            Document doc1 = Family.Doc;
+            Document familyDocument = Family.Doc;
             CopyPasteOptions options = new CopyPasteOptions();
             // Types with the same name in the target are overwritten instead of duplicated.
             options.SetDuplicateTypeNamesHandler(new OverwriteTypeHandler());
             // Modifies doc, so the caller must have a transaction open on it. The copy has an id of
             // its own in doc.
-            ICollection<ElementId> copied = ElementTransformUtils.CopyElements(doc1, new List<ElementId> { ID }, doc, Transform.Identity, options);
+            ICollection<ElementId> copied = ElementTransformUtils.CopyElements(familyDocument, new List<ElementId> { ID }, doc, Transform.Identity, options);
             Application.DoEvents();
             return Handler.GetSymbols(doc, Family.Info, e => copied.Contains(e.Id)).Last();
         }

@@ -48,7 +48,7 @@ public class MemoryCube
     /// Offers the parameters of the walls, floors and ceilings of the document and their types:
     /// the text ones as values, the element id ones as materials.
     /// </summary>
-    public MemoryCube(string name, string commandPath, UIApplication uiApplication, bool debug, MemorySettings parameter1, MemorySettings parameter2)
+    public MemoryCube(string name, string commandPath, UIApplication uiApplication, bool debug, MemorySettings valueParameterSetting, MemorySettings materialParameterSetting)
     {
         Name = name;
         CommandPath = commandPath;

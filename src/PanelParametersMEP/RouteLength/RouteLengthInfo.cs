@@ -115,12 +115,12 @@ namespace RevitTools.PanelParametersMEP.RouteLength
                 ElementsProperties.SetConnectorsByMepModel(
                     (element as FamilyInstance)?.MEPModel,
                     out connectorSet,
-                    out Exception ex1);
+                    out Exception _);
 
                 isValidMepcurve = ElementsProperties.SetMepCurve(
                     element,
                     out mepCurve,
-                    out Exception ex2);
+                    out Exception _);
 
                 // A curve gives its system from the curve; otherwise the connector list is used.
                 switch (isValidMepcurve)
@@ -129,13 +129,13 @@ namespace RevitTools.PanelParametersMEP.RouteLength
                         ElementsProperties.SetMepSystemByMepCurve(
                             mepCurve,
                             out mepSystem,
-                            out Exception ex3);
+                            out Exception _);
                         break;
                     case false:
                         ElementsProperties.SetMepSystem(
                             out mepSystem,
                             connectorSet,
-                            out Exception ex4);
+                            out Exception _);
                         break;
                     default:
                         break;

@@ -138,7 +138,7 @@ namespace RevitTools.PanelParametersMEP.Units
             //kdyz nexistuje, tak udelat novej
             if(param == null)
             {
-                FamilyParameter param2 = Service.Document.FamilyManager.AddParameter(parameterName, BuiltInParameterGroup.PG_MECHANICAL_AIRFLOW, ParameterType.Number, false);
+                Service.Document.FamilyManager.AddParameter(parameterName, BuiltInParameterGroup.PG_MECHANICAL_AIRFLOW, ParameterType.Number, false);
             }
         }
 

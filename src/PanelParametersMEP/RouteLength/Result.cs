@@ -215,25 +215,25 @@ namespace RevitTools.PanelParametersMEP.RouteLength
         private string GetVal(double value)
         {
             // https://forums.autodesk.com/t5/revit-api-forum/wrong-api-value-for-height-offset-parameter/td-p/6828093
-            var val = Math.Round(value * 304.8, 0).ToString();
+            var millimetres = Math.Round(value * 304.8, 0).ToString();
             // With more than one system each value gets a "# " prefix so the lines read as
             // separate entries.
             if (RouteLengthInfo.MEPSystems.Count > 1)
-                val = $"# {val}";
+                millimetres = $"# {millimetres}";
 
-            return val;
+            return millimetres;
         }
 
         /// <summary>
         /// Retunr result with prefix and millimeter value
         /// </summary>
-        /// <param name="val"></param>
+        /// <param name="millimetres"></param>
         /// <param name="prefix"></param>
         /// <returns></returns>
-        private string GetLine(double val, string prefix)
+        private string GetLine(double millimetres, string prefix)
         {
             // For example "# Pipe: 1524".
-            string result =  $"# {prefix}{val}";
+            string result =  $"# {prefix}{millimetres}";
             return result + "\n";
         }
     }

@@ -1582,7 +1582,7 @@ namespace RevitTools.PanelLegends.TypeLegend
                         bool test = true;
                         Element e = p as Element;
                         Parameter par = null;
-                        string val = "";
+                        string typeName = "";
                         if (subcategory == null)
                         {
                             test = true;
@@ -1590,8 +1590,8 @@ namespace RevitTools.PanelLegends.TypeLegend
                         else
                         {
                             par = e.get_Parameter(BuiltInParameter.ELEM_TYPE_PARAM);
-                            val = par.AsValueString();
-                            test = subcategory.CategoryName.Equals(val);
+                            typeName = par.AsValueString();
+                            test = subcategory.CategoryName.Equals(typeName);
                         }
                         return test;
                     })

@@ -394,9 +394,9 @@ public partial class FilterForm : System.Windows.Forms.Form
             }
             else
             {
-                TaskDialog taskDialog2 = new TaskDialog(Localization.filter_retezec);
-                taskDialog2.MainContent = Localization.filter_msg2 + "\r\n" + ModuleSelector.panelModuleNameByDefault;
-                taskDialog2.Show();
+                TaskDialog defaultModuleDialog = new TaskDialog(Localization.filter_retezec);
+                defaultModuleDialog.MainContent = Localization.filter_msg2 + "\r\n" + ModuleSelector.panelModuleNameByDefault;
+                defaultModuleDialog.Show();
                 return;
             }
         }
@@ -414,17 +414,17 @@ public partial class FilterForm : System.Windows.Forms.Form
             // any node is added.
             if (worker.CheckFormatPreviewNode(previewNodeList) == false)
             {
-                TaskDialog taskDialog2 = new TaskDialog(Localization.filter_retezec);
-                taskDialog2.MainContent = Localization.filter_msg3;
-                taskDialog2.Show();
+                TaskDialog formatErrorDialog = new TaskDialog(Localization.filter_retezec);
+                formatErrorDialog.MainContent = Localization.filter_msg3;
+                formatErrorDialog.Show();
                 return;
             }
         }
         else
         {
-            TaskDialog taskDialog2 = new TaskDialog(Localization.filter_retezec);
-            taskDialog2.MainContent = Localization.filter_msg2 + "\r\n" + ModuleSelector.panelModuleNameByDefault;
-            taskDialog2.Show();
+            TaskDialog defaultModuleDialog = new TaskDialog(Localization.filter_retezec);
+            defaultModuleDialog.MainContent = Localization.filter_msg2 + "\r\n" + ModuleSelector.panelModuleNameByDefault;
+            defaultModuleDialog.Show();
             return;
         }
 

@@ -360,20 +360,20 @@ namespace RevitTools.PanelDucts.DuctRenumber
 
             }
 
-            FilterRule fRule2;
+            FilterRule markRule;
 
             // Whether any connected curves were found decides if sections with a non-empty mark or
             // an empty mark are gathered.
             if (connectendMepCurve.Count >= 1)
-                fRule2 = ParameterFilterRuleFactory.CreateNotEqualsRule(new ElementId(BuiltInParameter.ALL_MODEL_MARK), "", false);
+                markRule = ParameterFilterRuleFactory.CreateNotEqualsRule(new ElementId(BuiltInParameter.ALL_MODEL_MARK), "", false);
             else
-                fRule2 = ParameterFilterRuleFactory.CreateEqualsRule(new ElementId(BuiltInParameter.ALL_MODEL_MARK), "", false);
+                markRule = ParameterFilterRuleFactory.CreateEqualsRule(new ElementId(BuiltInParameter.ALL_MODEL_MARK), "", false);
 
-            ElementParameterFilter fFilter2 = new ElementParameterFilter(fRule2);
+            ElementParameterFilter markFilter = new ElementParameterFilter(markRule);
 
             ICollection<Types> markedMepcurves = new List<Types>();
 
-            foreach (Element section in new FilteredElementCollector(GenerateSheet.Document, GenerateSheet.ActiveView.Id).OfCategory(BuiltInCategory.OST_Sections).WherePasses(fFilter2))
+            foreach (Element section in new FilteredElementCollector(GenerateSheet.Document, GenerateSheet.ActiveView.Id).OfCategory(BuiltInCategory.OST_Sections).WherePasses(markFilter))
                 markedMepcurves.Add(new ElementContainer(section, 0).Type);
 
             markedMepcurves = markedMepcurves.OrderBy(p => p.markID).ToList();                      

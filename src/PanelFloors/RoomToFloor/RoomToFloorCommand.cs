@@ -51,7 +51,7 @@ namespace RevitTools.PanelFloors.RoomToFloor
                 if (vse == 0 || vse == 3) return Result.Cancelled;
                 System.Collections.Generic.List<Room> selectedRoomsPr = new System.Collections.Generic.List<Room>();
                 List<string> pnotana = new List<string>();
-                List<ListOfAll> selectedRooms3 = CreateFloors(doc, view, roomToFloorForm.ListOfAll, selectedRoomsPr, pnotana);
+                List<ListOfAll> rowsNotFitting = CreateFloors(doc, view, roomToFloorForm.ListOfAll, selectedRoomsPr, pnotana);
 
                 // The count shown is the number of distinct checked rooms, not the number of slabs
                 // actually created.
@@ -60,7 +60,7 @@ namespace RevitTools.PanelFloors.RoomToFloor
                                         "(obsah " + pnotana.Count.ToString() + "x ERROR)" + Environment.NewLine
                                         + Environment.NewLine +
                 "FloorSlab which don't fit" + Environment.NewLine
-                                       + "(will be deleted " + selectedRooms3.Count + "x):",
+                                       + "(will be deleted " + rowsNotFitting.Count + "x):",
                                        "Reconstruct Rooms To Floor result",
                 MessageBoxButton.OK,
                 MessageBoxImage.Asterisk);
@@ -87,7 +87,7 @@ namespace RevitTools.PanelFloors.RoomToFloor
 
                     ListOfAll.Add(data);
 
-                    foreach (ListOfAll dd in selectedRooms3)
+                    foreach (ListOfAll dd in rowsNotFitting)
                     {
                         data = new ListOfAll()
                         {
@@ -133,7 +133,7 @@ namespace RevitTools.PanelFloors.RoomToFloor
 
                     // Runs before the report window opens, so the grid lists the floors being
                     // removed; it offers no choice.
-                    M_AndFloorDeleteFor1FubFloor(selectedRooms3, doc);
+                    M_AndFloorDeleteFor1FubFloor(rowsNotFitting, doc);
                     
 
                     window.Content = s;
@@ -157,11 +157,11 @@ namespace RevitTools.PanelFloors.RoomToFloor
         /// </summary>
         public static List<ListOfAll> CreateFloors(Document doc, View view, IList<ListOfAll> rows, List<Room> selectedRoomsPr, List<string> pnotana)
         {
-            System.Collections.Generic.List<ListOfAll> selectedRoomsPr1 = new System.Collections.Generic.List<ListOfAll>();
-            System.Collections.Generic.List<ListOfAll> selectedRooms1 = new System.Collections.Generic.List<ListOfAll>();
+            System.Collections.Generic.List<ListOfAll> checkedRows = new System.Collections.Generic.List<ListOfAll>();
+            System.Collections.Generic.List<ListOfAll> floorRows = new System.Collections.Generic.List<ListOfAll>();
 
             // Collects the checked rows, one per room by UniqueId. For duplicates, the first
-            // row's type and offset win. selectedRoomsPr and selectedRoomsPr1 stay
+            // row's type and offset win. selectedRoomsPr and checkedRows stay
             // index-aligned.
             foreach (ListOfAll floor in rows)
             {
@@ -170,22 +170,22 @@ namespace RevitTools.PanelFloors.RoomToFloor
                     if (selectedRoomsPr.Count == 0)
                     {
                         selectedRoomsPr.Add(doc.GetElement(new ElementId(floor.ID)) as Room);
-                        selectedRoomsPr1.Add(floor);
+                        checkedRows.Add(floor);
                     }
                     else
                     {
-                        bool te = true;
-                        foreach (Room floor1 in selectedRoomsPr)
+                        bool isNew = true;
+                        foreach (Room checkedRoom in selectedRoomsPr)
                         {
-                            if (floor1.UniqueId == Func.GetRoomBack(floor.ID, doc).UniqueId)
+                            if (checkedRoom.UniqueId == Func.GetRoomBack(floor.ID, doc).UniqueId)
                             {
-                                te = false;
+                                isNew = false;
                             }
                         }
-                        if (te == true)
+                        if (isNew == true)
                         {
                             selectedRoomsPr.Add(doc.GetElement(new ElementId(floor.ID)) as Room);
-                            selectedRoomsPr1.Add(floor);
+                            checkedRows.Add(floor);
                         }
                     }
 
@@ -212,16 +212,16 @@ namespace RevitTools.PanelFloors.RoomToFloor
             List<string> ceilingRoomIds = new List<string>();
 
             List<string> uniqueIds = new List<string>();
-            System.Collections.Generic.List<Room> selectedRooms5 = new System.Collections.Generic.List<Room>();
-            System.Collections.Generic.List<ListOfAll> selectedRooms12 = new System.Collections.Generic.List<ListOfAll>();
+            System.Collections.Generic.List<Room> lastRooms = new System.Collections.Generic.List<Room>();
+            System.Collections.Generic.List<ListOfAll> lastRows = new System.Collections.Generic.List<ListOfAll>();
             // Up to 31 passes (ouk 0 to 30). Each pass feeds the rooms returned by
             // GetFloorRoom1 into the next pass and stops early when a pass returns none.
             // The rows of the pass: the checked rows first, then the rows the last pass gave.
-            List<ListOfAll> passRows = selectedRoomsPr1;
+            List<ListOfAll> passRows = checkedRows;
             int ouk = 0;
             while (ouk <= 30)
             {
-                System.Collections.Generic.List<ListOfAll> selectedRooms2 = new System.Collections.Generic.List<ListOfAll>();
+                System.Collections.Generic.List<ListOfAll> passResults = new System.Collections.Generic.List<ListOfAll>();
 
                 int ppu = 0;
                 foreach (Room room in rooms)
@@ -255,26 +255,26 @@ namespace RevitTools.PanelFloors.RoomToFloor
                         // nothing matches, and the catch below skips that room.
                         FloorType fltpe = Func.GetFloorType(doc, passRows[ppu].FloorType);
 
-                        List<ListOfAll> rez1 = Func.GetFloorRoom1(doc, room, (ceilingRoomIds.Contains(room.Id.ToString()) == false), fltpe, true, ref pnotana, floorsas, first);
-                        if (rez1 == null)
+                        List<ListOfAll> results = Func.GetFloorRoom1(doc, room, (ceilingRoomIds.Contains(room.Id.ToString()) == false), fltpe, true, ref pnotana, floorsas, first);
+                        if (results == null)
                         {
-                            using (Transaction flag = new Transaction(doc, "CHYBA_P"))
+                            using (Transaction transaction = new Transaction(doc, "CHYBA_P"))
                             {
-                                flag.Start();
+                                transaction.Start();
                                 room.LookupParameter("KCV_Skladba_Podlahy").Set("CHYBA_P");
-                                flag.Commit();
+                                transaction.Commit();
                             }
                         }
                         else
                         {
-                            foreach (ListOfAll rex in rez1)
+                            foreach (ListOfAll rex in results)
                             {
                                 // Keeps only results that have a floor type and a closed room.
                                 // Offsets accumulate: result 0.2 plus row 0.5 gives 0.7.
                                 if ((!doneRooms.Contains(Func.GetRoomBack(room.Id.GetIdValue(), doc))) && String.IsNullOrEmpty(rex.FloorType) == false && Func.GetRoomBack(rex.ID, doc).isClosed())
                                 {
                                     rex.Offset = rex.Offset + passRows[ppu].Offset;
-                                    selectedRooms2.Add(rex);
+                                    passResults.Add(rex);
                                 }
                             }
                         }
@@ -288,18 +288,18 @@ namespace RevitTools.PanelFloors.RoomToFloor
                         ppu++;
                     }
                 }
-                // The next pass works on the rooms just returned. selectedRooms5 and
-                // selectedRooms12 keep the output of the last pass that gave any.
-                rooms = selectedRooms2.Select(item => doc.GetElement(new ElementId(item.ID)) as Room).ToList();
+                // The next pass works on the rooms just returned. lastRooms and
+                // lastRows keep the output of the last pass that gave any.
+                rooms = passResults.Select(item => doc.GetElement(new ElementId(item.ID)) as Room).ToList();
                 if (rooms.Count == 0) break;
-                selectedRooms5 = rooms;
-                selectedRooms12 = selectedRooms2;
-                passRows = selectedRooms2;
+                lastRooms = rooms;
+                lastRows = passResults;
+                passRows = passResults;
                 ouk++;
             }
             try
             {
-                foreach (Room rooma in selectedRooms5)
+                foreach (Room rooma in lastRooms)
                 {
                     jsefloor.Add(rooma);
                     // Rooms flagged "CHYBA_P" are added to pnotana, which sets the error count
@@ -309,7 +309,7 @@ namespace RevitTools.PanelFloors.RoomToFloor
                 }
             }
             catch { }
-            List<ListOfAll> selectedRooms3 = new List<ListOfAll>();
+            List<ListOfAll> rowsNotFitting = new List<ListOfAll>();
 
             // Checked rooms missing from the final result go to the "don't fit" list with
             // their row's type and offset.
@@ -317,15 +317,15 @@ namespace RevitTools.PanelFloors.RoomToFloor
             {
                 foreach (Room floor in selectedRoomsPr)
                 {
-                    if (selectedRooms5.Contains(floor) == false)
+                    if (lastRooms.Contains(floor) == false)
                     {
                         ListOfAll bb = new ListOfAll();
                         bb.ID = floor.Id.IntegerValue;
                         bb.Name = floor.Name;
-                        bb.Offset = selectedRoomsPr1[selectedRoomsPr.IndexOf(floor)].Offset;
-                        bb.FloorType = selectedRoomsPr1[selectedRoomsPr.IndexOf(floor)].FloorType;
+                        bb.Offset = checkedRows[selectedRoomsPr.IndexOf(floor)].Offset;
+                        bb.FloorType = checkedRows[selectedRoomsPr.IndexOf(floor)].FloorType;
                         bb.LevelName = doc.GetElement(floor.LevelId).Name;
-                        selectedRooms3.Add(bb);
+                        rowsNotFitting.Add(bb);
                     }
                 }
 
@@ -333,29 +333,29 @@ namespace RevitTools.PanelFloors.RoomToFloor
 
             // Skips rooms flagged CHYBA_P. Results whose id and type already appear in the dialog
             // get their floor but are not listed as don't fit.
-            foreach (ListOfAll rez1 in selectedRooms12)
+            foreach (ListOfAll result in lastRows)
             {
-                Room rm2 = Func.GetRoomBack(rez1.ID, doc);
+                Room resultRoom = Func.GetRoomBack(result.ID, doc);
 
-                if (rm2.LookupParameter("KCV_Skladba_Podlahy").AsString() != "CHYBA_P")
+                if (resultRoom.LookupParameter("KCV_Skladba_Podlahy").AsString() != "CHYBA_P")
                 {
-                    bool b = true;
-                    foreach (ListOfAll rez2 in rows)
+                    bool notInDialog = true;
+                    foreach (ListOfAll row in rows)
                     {
-                        if (rez1.ID == rez2.ID && rez1.FloorType == rez2.FloorType) b = false;
+                        if (result.ID == row.ID && result.FloorType == row.FloorType) notInDialog = false;
                     }
-                    selectedRooms1.Add(rez1);
-                    if (b == true)
+                    floorRows.Add(result);
+                    if (notInDialog == true)
                     {
-                        SelectedElems.Add(doc.GetElement(new ElementId(rez1.ID)));
-                        jsefloor.Add(rm2);
+                        SelectedElems.Add(doc.GetElement(new ElementId(result.ID)));
+                        jsefloor.Add(resultRoom);
                         ListOfAll bb = new ListOfAll();
-                        bb.ID = rm2.Id.IntegerValue;
-                        bb.Name = rm2.Name;
-                        bb.Offset = rez1.Offset;
-                        bb.FloorType = rez1.FloorType;
-                        bb.LevelName = doc.GetElement(rm2.LevelId).Name;
-                        selectedRooms3.Add(bb);
+                        bb.ID = resultRoom.Id.IntegerValue;
+                        bb.Name = resultRoom.Name;
+                        bb.Offset = result.Offset;
+                        bb.FloorType = result.FloorType;
+                        bb.LevelName = doc.GetElement(resultRoom.LevelId).Name;
+                        rowsNotFitting.Add(bb);
                     }
                 }
             }
@@ -369,19 +369,19 @@ namespace RevitTools.PanelFloors.RoomToFloor
                 t.Start();
                 doc.Regenerate();
 
-                foreach (ListOfAll floor in selectedRooms1)
+                foreach (ListOfAll floor in floorRows)
                 {
-                    Room floor1 = Func.GetRoomBack(floor.ID, doc);
-                    floor.Name = floor1.Name;
+                    Room room = Func.GetRoomBack(floor.ID, doc);
+                    floor.Name = room.Name;
                     // Final offset is row offset + room BaseOffset + Func.HeightMin + 0.01.
                     // Example: 0.5 and 1.0 give 1.51 + HeightMin.
-                    floor.Offset = floor.Offset + (floor1.BaseOffset + Func.HeightMin) + 0.01;
+                    floor.Offset = floor.Offset + (room.BaseOffset + Func.HeightMin) + 0.01;
 
-                    List<CurveLoop> hlarectangle = Func.GetBoundarySegment1(floor1 as Room);
+                    List<CurveLoop> hlarectangle = Func.GetBoundarySegment1(room);
 
                     // The rows here carry the type's "FamilyName\Name".
                     FloorType temptypeslab = Func.GetFloorType(doc, floor.FloorType);
-                    double elevation = (doc.GetElement(floor1.LevelId) as Level).Elevation + floor.Offset;
+                    double elevation = (doc.GetElement(room.LevelId) as Level).Elevation + floor.Offset;
 
                     // A slab that fails is skipped; the others are still committed.
                     try
@@ -398,7 +398,7 @@ namespace RevitTools.PanelFloors.RoomToFloor
                 t.Commit();
             }
 
-            return selectedRooms3;
+            return rowsNotFitting;
         }
 
         /// <summary>

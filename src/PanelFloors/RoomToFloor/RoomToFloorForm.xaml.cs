@@ -89,9 +89,6 @@ namespace RevitTools.PanelFloors.RoomToFloor
                 return;
             }
 
-            List<ListOfAll> newList = new List<ListOfAll>();
-            List<ListOfAll> newList2 = new List<ListOfAll>();
-
             // One row a placed room, offering every floor type by "FamilyName\Name".
             floorfamily.Clear();
             levels.Clear();
@@ -244,11 +241,11 @@ namespace RevitTools.PanelFloors.RoomToFloor
             IEnumerable listt = lstview_Alldata.ItemsSource;
 
             ObservableCollection<ListOfAll> ListOfAll1 = new ObservableCollection<ListOfAll>();
-            foreach (ListOfAll e1 in listt)
+            foreach (ListOfAll row in listt)
             {
-                if (e1.FloorType == item.FloorType)
+                if (row.FloorType == item.FloorType)
                 {
-                    e1.IsCheckedDoors = item.IsCheckedDoors;
+                    row.IsCheckedDoors = item.IsCheckedDoors;
                 }
             }
 

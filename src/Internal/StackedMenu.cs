@@ -69,8 +69,8 @@ namespace RevitTools.Internal
 
 		public void UpdateImage(IconSet iconSet)
 		{
-			int num = Features.TripleMenu ? 3 : 2;
-			for (int i = 0; i < num; i++)
+			int buttonCount = Features.TripleMenu ? 3 : 2;
+			for (int i = 0; i < buttonCount; i++)
 			{
 				StackedButton stackedButton = Buttons[i];
 				if (stackedButton.Button != null)
@@ -82,9 +82,9 @@ namespace RevitTools.Internal
 #endif
         public void UpdateLocalization()
         {
-            int num = Features.TripleMenu ? 3 : 2;
+            int buttonCount = Features.TripleMenu ? 3 : 2;
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < buttonCount; i++)
             {
                 StackedButton stackedButton = Buttons[i];
 

@@ -124,7 +124,6 @@ namespace RevitTools.PanelDucts.DuctSplitter
                         Line line = location1.Curve as Line;
                         // Lengths from the dialog are in millimetres, and dividing by 304.8 gives
                         // feet; for example, 1000 mm / 304.8 = 3.28 ft.
-                        double length = line.Length + UnitUtils.ConvertToInternalUnits(((CommandProxy.revitVersion >= 2016 && el is Pipe && Document.GetElement(el.GetTypeId()) is PipeType ? delkaPipe : delkaRect) / 304.8) + (el is FlexDuct ? delkaRound / 304.8 : 0), UnitTypeId.Feet);
                         // With zleva set, the original element is shifted along the line by the
                         // split length before the curves are reset.
                         if (zleva)

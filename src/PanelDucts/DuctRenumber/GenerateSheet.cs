@@ -170,8 +170,8 @@ namespace RevitTools.PanelDucts.DuctRenumber
         }
 
         /// <summary>
-        /// The conType and startPoint arguments are not read; the list is the owners of this
-        /// curve's connectors.
+        /// The conType and startPoint arguments are not read; the list is the owners of the
+        /// connectors joined to this curve's connectors.
         /// </summary>
         private static List<ElementId> GetConnectedElements(Element el, ConnectorType conType, XYZ startPoint)
         {
@@ -185,7 +185,8 @@ namespace RevitTools.PanelDucts.DuctRenumber
                 if (((Connector)c).AllRefs.Size >= 1 && SelectedElements.Contains(el.Id))
                     break;
 
-                idset.Add(((Connector)c).Owner.Id);
+                foreach (Connector joined in ((Connector)c).AllRefs)
+                    idset.Add(joined.Owner.Id);
             }
 
             return idset;

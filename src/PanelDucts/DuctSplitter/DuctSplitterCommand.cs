@@ -81,6 +81,7 @@ namespace RevitTools.PanelDucts.DuctSplitter
                         // The dialog is built and shown for every element in turn; the lengths it
                         // reports reach this class only through OnDuctSettingsFormSplit.
                         DuctSplitterForm DuctSplitterForm = new DuctSplitterForm(startIsDuct, endIsDuct, el is FlexDuct, NCHM_Number, zleva);
+                        DuctSplitterForm.split += OnDuctSettingsFormSplit;
                         // The element type picks the dialog tab: 0 for ducts, 2 for pipes, 1 for
                         // flex ducts.
                         if (Document.GetElement(el.GetTypeId()) is DuctType)

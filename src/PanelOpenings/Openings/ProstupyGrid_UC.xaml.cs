@@ -111,6 +111,10 @@ namespace RevitTools.PanelOpenings.Openings
                           System.Math.Sin(System.Math.PI * 2 / 3),
                           0,
                           10);
+                    // The camera looks from the target down to the point; the up direction is
+                    // square to that.
+                    XYZ forward = (cameraPosition - cameraTarget).Normalize();
+                    XYZ up = XYZ.BasisY.CrossProduct(forward);
                     // The section box corners lie three internal units (feet) either side of the
                     // point: a point at (10, 20, 5) gives a box from (7, 17, 2) to (13, 23, 8).
                     IList<XYZ> corners = new List<XYZ>();
@@ -150,10 +154,12 @@ namespace RevitTools.PanelOpenings.Openings
 
                         }
                         // Orientation and section box go to whichever view is active, provided it
-                        // is 3D.
+                        // is 3D. Both change the document, so they run in a transaction.
                         if (document.ActiveView is View3D v3d)
                         {
-                            v3d.SetOrientation(new ViewOrientation3D(cameraPosition, XYZ.Zero, XYZ.BasisZ));
+                            Transaction zoom = new Transaction(document, "Zoom to element");
+                            zoom.Start();
+                            v3d.SetOrientation(new ViewOrientation3D(cameraTarget, up, forward));
                             // Min and max are taken per axis over both corners, so the box stays
                             // valid whatever order the corners are listed in.
                             v3d.SetSectionBox(new BoundingBoxXYZ()
@@ -161,6 +167,7 @@ namespace RevitTools.PanelOpenings.Openings
                                 Min = corners.Aggregate((p, q) => new XYZ(System.Math.Min(p.X, q.X), System.Math.Min(p.Y, q.Y), System.Math.Min(p.Z, q.Z))),
                                 Max = corners.Aggregate((p, q) => new XYZ(System.Math.Max(p.X, q.X), System.Math.Max(p.Y, q.Y), System.Math.Max(p.Z, q.Z)))
                             });
+                            zoom.Commit();
 
                             UIDocument.ActiveView = view;
                             view = v3d;
@@ -172,12 +179,15 @@ namespace RevitTools.PanelOpenings.Openings
                         // For a cached view the same camera and box are applied again before it is
                         // shown.
                         view = elementViews.First(x => x.ElementId.ToString() == (string)((Button)sender).CommandParameter).View;
-                        (view as View3D).SetOrientation(new ViewOrientation3D(cameraPosition, XYZ.Zero, XYZ.BasisZ));
+                        Transaction zoom = new Transaction(document, "Zoom to element");
+                        zoom.Start();
+                        (view as View3D).SetOrientation(new ViewOrientation3D(cameraTarget, up, forward));
                         (view as View3D).SetSectionBox(new BoundingBoxXYZ()
                         {
                             Min = corners.Aggregate((p, q) => new XYZ(System.Math.Min(p.X, q.X), System.Math.Min(p.Y, q.Y), System.Math.Min(p.Z, q.Z))),
                             Max = corners.Aggregate((p, q) => new XYZ(System.Math.Max(p.X, q.X), System.Math.Max(p.Y, q.Y), System.Math.Max(p.Z, q.Z)))
                         });
+                        zoom.Commit();
                         UIDocument.ActiveView = view;
 
                     }

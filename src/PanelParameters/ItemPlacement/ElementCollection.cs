@@ -7,15 +7,13 @@ using System.Windows;
 namespace RevitTools.PanelParameters.ItemPlacement
 {
     /// <summary>
-    /// Creating the collection ungroups its members at once, without asking. AskUngroup asks and
-    /// then ungroups again.
+    /// Creating the collection leaves its members' groups alone; AskUngroup asks and then ungroups.
     /// </summary>
     public class ElementCollection : List<ElementId>
     {
         public ElementCollection(List<ElementId> elements)
         {
             this.AddRange(elements);
-            UngroupElements();
         }
 
         private void UngroupElements()

@@ -160,9 +160,8 @@ namespace RevitTools.PanelOpenings.Openings
                 return;
 
             writeChanges();
-            // Flips rather than following the box, so this relies on the enabled state set by
-            // SetData matching the checkbox.
-            txtPozarniUcpavkaName.IsEnabled = !txtPozarniUcpavkaName.IsEnabled;
+            // Follows the box: the name is editable only while the seal is ticked.
+            txtPozarniUcpavkaName.IsEnabled = cbPozarniUcpavka.IsChecked == true;
 
         }
         /// <summary>

@@ -242,8 +242,8 @@ namespace RevitTools.PanelParameters.Doors
                 XYZ referencePoint   = reference.ToXYZ(uv.U);
                 XYZ handOrienation   = door.HandOrientation;
 
-                // Draws markers in the base view's document: red for the reference point, green
-                // for the left-side point and its line.
+                // Traces markers for the base view's document (nothing is drawn in the model): red
+                // for the reference point, green for the left-side point and its line.
                 referencePoint.ToPoint(baseView.Document, new Color(255, 0, 0));
                 handOrienation.ToVector(referencePoint, baseView);
 

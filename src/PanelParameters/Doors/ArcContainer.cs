@@ -6,7 +6,7 @@ namespace RevitTools.PanelParameters.Doors
 {
     /// <summary>
     /// Holds an arc's end points, its radius and a copy of its centre with the minus sign taken off
-    /// every coordinate.
+    /// every coordinate (the absolute values).
     /// </summary>
     public class ArcContainer
     {
@@ -38,28 +38,19 @@ namespace RevitTools.PanelParameters.Doors
             double yData = center.Y;
             double zData = center.Z;
 
-            // Each negative coordinate is turned into text, loses its minus sign and is parsed
-            // back, so (-3.5, 2, -1) is stored as (3.5, 2, 1).
+            // Each negative coordinate loses its minus sign, so (-3.5, 2, -1) is stored as
+            // (3.5, 2, 1); a tiny value such as -1E-07 stays tiny.
             if (center.X < 0)
             {
-                xData = center.X.
-                        ToString().
-                        Replace("-", string.Empty).
-                        ToDouble();
+                xData = Math.Abs(center.X);
             }
             if (center.Y < 0)
             {
-                yData = center.Y.
-                        ToString().
-                        Replace("-", string.Empty).
-                        ToDouble();
+                yData = Math.Abs(center.Y);
             }
             if (center.Z < 0)
             {
-                zData = center.Z.
-                        ToString().
-                        Replace("-", string.Empty).
-                        ToDouble();
+                zData = Math.Abs(center.Z);
             }
 
             StartEndCenter = new XYZ(xData, yData, zData);

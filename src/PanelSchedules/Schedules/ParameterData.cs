@@ -115,7 +115,9 @@ namespace RevitTools.PanelSchedules.Schedules
 
         private string GetAsString(object value)
         {
-            switch (TypeParameter ? ElementType.LookupParameter(Parameter.Definition.Name)?.AsDouble() : Parameter.AsDouble())
+            // A type parameter has no parameter of its own to read (nor a name to look up on the
+            // type), so its value stays as it is.
+            switch (TypeParameter ? (double?)null : Parameter.AsDouble())
             {
                 case double d when Parameter.Definition.ParameterType == ParameterType.Number ||
                                    Parameter.Definition.ParameterType == ParameterType.Length ||

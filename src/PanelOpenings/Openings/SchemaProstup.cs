@@ -42,8 +42,12 @@ namespace RevitTools.PanelOpenings.Openings
         {
             SchemaProstup reader = new SchemaProstup();
 
-            // A null read throws here, and no match removes nothing before pd is added.
-            var details = (ObservableCollectionBase<ProstupDetail>)reader.readInformation(doc.ActiveView);
+            // A view with nothing stored starts a new list; one holding notes (another item type)
+            // keeps them and gets no detail. No match removes nothing before pd is added.
+            var stored = reader.readInformation(doc.ActiveView);
+            if (stored != null && !(stored is ObservableCollectionBase<ProstupDetail>))
+                return;
+            var details = (ObservableCollectionBase<ProstupDetail>)stored ?? new ObservableCollectionBase<ProstupDetail>();
             var prostup = details.FirstOrDefault(pp => pp.ConstructionElementGuidId == pd.ConstructionElementGuidId);
             details.Remove(prostup);
             details.Add(pd);

@@ -344,7 +344,7 @@ namespace RevitTools.PanelParameters.ElementLevel
                 // With RoomingPlus set and "<name> Suffix" empty, the Suffix parameter is
                 // recreated. The exception is an updater call on a sign-free name, which reads
                 // suffix from the text target instead.
-                if (!Element.LookupParameter(parameterNameText + " Suffix").HasValue)
+                if (Element.LookupParameter(parameterNameText + " Suffix")?.HasValue != true)
                 {
                     if (numOnly1.Contains(p) && count == 0)
                     {

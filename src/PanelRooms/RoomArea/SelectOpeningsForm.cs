@@ -152,9 +152,9 @@ namespace RevitTools.PanelRooms.RoomArea
                     {
                         // Compares the picked element's location point with the hole's point.
                         // Without a location point, it uses the midpoint of the transformed
-                        // bounding box corners of found.Element. For example, Min (0,0,0) and Max
-                        // (2,4,0) give (1,2,0).
-                        XYZ foundHolepoint = hostOpening.Location as LocationPoint != null ? (hostOpening.Location as LocationPoint).Point : (found.Element.GetTransform().OfPoint(found.Element.get_BoundingBox((Autodesk.Revit.DB.View)null).Min) + found.Element.GetTransform().OfPoint(found.Element.get_BoundingBox((Autodesk.Revit.DB.View)null).Max)) / 2;
+                        // bounding box corners of the picked element. For example, Min (0,0,0)
+                        // and Max (2,4,0) give (1,2,0).
+                        XYZ foundHolepoint = hostOpening.Location as LocationPoint != null ? (hostOpening.Location as LocationPoint).Point : (hostOpening.GetTransform().OfPoint(hostOpening.get_BoundingBox((Autodesk.Revit.DB.View)null).Min) + hostOpening.GetTransform().OfPoint(hostOpening.get_BoundingBox((Autodesk.Revit.DB.View)null).Max)) / 2;
 
                         // Soffits match on DisplayPoint, other holes on LocationPoint. A distance
                         // of 0.001 means the same position.
@@ -168,7 +168,7 @@ namespace RevitTools.PanelRooms.RoomArea
                     }
                     else
                     {
-                        XYZ foundHolepoint = hostOpening.Location as LocationPoint != null ? (hostOpening.Location as LocationPoint).Point : (found.Element.GetTransform().OfPoint(found.Element.get_BoundingBox((Autodesk.Revit.DB.View)null).Min) + found.Element.GetTransform().OfPoint(found.Element.get_BoundingBox((Autodesk.Revit.DB.View)null).Max)) / 2;
+                        XYZ foundHolepoint = hostOpening.Location as LocationPoint != null ? (hostOpening.Location as LocationPoint).Point : (hostOpening.GetTransform().OfPoint(hostOpening.get_BoundingBox((Autodesk.Revit.DB.View)null).Min) + hostOpening.GetTransform().OfPoint(hostOpening.get_BoundingBox((Autodesk.Revit.DB.View)null).Max)) / 2;
 
                         double dist2 = (found.LocationPoint - foundHolepoint).GetLength();
                         if (dist2 < 0.001 )

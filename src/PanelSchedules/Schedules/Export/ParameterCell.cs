@@ -119,11 +119,12 @@ namespace RevitTools.PanelSchedules.Schedules.Export
             bool importExpected = CellData.ScheduleData.ImportExpected;
 
             // For re-import, data rows get a formula on column A at rowNumber, e.g. 5 gives A5,
-            // and the literal is cleared. Row 0 and existing formulas are left alone.
+            // and the literal is cleared first (setting a value clears a formula). Row 0 and
+            // existing formulas are left alone.
             if (importExpected && string.IsNullOrEmpty(excelCell.Formula) && rowNumber > 0)
             {
-                excelCell.Formula = "A" + (rowNumber) + "";
                 excelCell.Value = null;
+                excelCell.Formula = "A" + (rowNumber) + "";
             }
 
 

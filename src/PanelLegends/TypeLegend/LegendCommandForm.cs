@@ -305,7 +305,13 @@ namespace RevitTools.PanelLegends.TypeLegend
                 return;
 
             bool refresh = !Loading;
-            RefreshInstanceParameter(SelectedTypeCategory.CategoryID);
+            // Binding the category changes the document, so it runs in its own transaction here.
+            using (Transaction t = new Transaction(Document))
+            {
+                t.Start("Legende: Instanzparameter");
+                RefreshInstanceParameter(SelectedTypeCategory.CategoryID);
+                t.Commit();
+            }
             if (refresh)
             {
                 RaiseScheduleBuildingDataChanged();

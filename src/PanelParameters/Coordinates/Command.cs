@@ -72,8 +72,11 @@ public class Command : CommandProxy, IExternalCommand
         if (!pickedRefs.Any())
             dialog.btnSelectFromView.IsEnabled = false;
 
-        // Only the Bestätigen button sets true.
+        // Only the Bestätigen button and a pick from the view set true; the picked elements then
+        // replace the ones picked before.
         bool? emptyReference = dialog.ShowDialog();
+        if (dialog.SelectedElements != null)
+            pickedRefs = dialog.SelectedElements.Select(id => new Reference(ActiveDocument.GetElement(id))).ToList();
 
         UpdaterProperties updaterProperties = new UpdaterProperties();
         updaterProperties.DefaultPoint = dialog.VM_Coordinates.DefaultPoint;

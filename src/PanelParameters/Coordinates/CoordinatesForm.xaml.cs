@@ -14,6 +14,11 @@ public partial class CoordinatesForm
     /// </summary>
     public VM_Coordinates VM_Coordinates;
 
+    /// <summary>
+    /// The elements picked with the select-from-view button; null until a pick succeeds.
+    /// </summary>
+    public ElementCollection SelectedElements;
+
     static CoordinatesForm()
     {
         LicenseManager.Validate(typeof(CoordinatesForm));
@@ -44,8 +49,8 @@ public partial class CoordinatesForm
     }
 
     /// <summary>
-    /// A successful pick becomes the active Revit selection and the dialog closes without setting
-    /// DialogResult; a cancelled or empty pick sets it to false.
+    /// A successful pick becomes the active Revit selection and the elements the command works on,
+    /// and confirms the dialog; a cancelled or empty pick sets DialogResult to false.
     /// </summary>
     void btnSelectFromView_Click(object sender, RoutedEventArgs e)
     {
@@ -58,6 +63,8 @@ public partial class CoordinatesForm
 
             // Highlight selected elements
             ActiveUIDocument.Selection.SetElementIds(elementCollection);
+            SelectedElements = elementCollection;
+            DialogResult = true;
         }
         else DialogResult = false;
 

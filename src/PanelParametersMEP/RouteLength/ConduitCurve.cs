@@ -15,14 +15,15 @@ namespace RevitTools.PanelParametersMEP.RouteLength
 
         public bool IsValidElement()
         {
-            if (!GetMepModel())
+            // A conduit is an MEP curve, which has no MEP model, so it is read through the curve.
+            if (!GetMEPCurve())
                 return false;
 
-            // The length is read from the model before connectors are gathered, so Length may be
+            // The length is read from the curve before connectors are gathered, so Length may be
             // set even when the element is then rejected.
-            Length = MepModel.GetDimensionValue("RBS_CURVE_LENGTH");
+            Length = MEPCurve.get_Parameter(BuiltInParameter.CURVE_ELEM_LENGTH)?.AsDouble() ?? 0;
             // A zero or negative length rejects the conduit even when its connectors are found.
-            return GetConnectorsByMepModel() && Length > 0;
+            return GetConnectorsByMepCurve() && Length > 0;
 
         }
     }

@@ -50,19 +50,21 @@ namespace RevitTools.PanelSchedules.Schedules.Export
                             continue;
                         }
 
-                        if (item.GetString(fieldIndex) == ScheduleData.GetCellText(row, fieldIndex))
+                        // The item's own value in the field (on its element or type) is matched
+                        // against the row's cell.
+                        if (item.Element.GetParameter(ScheduleData.GetCellParameter(row, fieldIndex)).FormatedValue?.ToString() == ScheduleData.GetCellText(row, fieldIndex))
                         {
                             // Guarda los datos de ordenación en cada posición
                             int groupNumber = item.GroupNumber;
                             // SetSort sets GroupNumber, which picks the slot SetString writes
-                            // into, so the pair fills slots 1 to 4 with the values of the 4 fields
-                            // to the left of the match; GroupNumber is then restored.
+                            // into, so the pair fills slots 1 to 4 with the row's texts of the 4
+                            // fields to the left of the match; GroupNumber is then restored.
                             for (int indexSort = 1; indexSort <= 4; indexSort++)
                             {
                                 item.SetSort(indexSort);
-                                // fieldIndex minus indexSort can go below zero; GetString then
-                                // returns null for any slot index outside 1 to 4.
-                                item.SetString(item.GetString(fieldIndex - indexSort));
+                                // fieldIndex minus indexSort can go below zero; that slot then
+                                // gets no text.
+                                item.SetString(fieldIndex - indexSort >= 0 ? ScheduleData.GetCellText(row, fieldIndex - indexSort) : null);
                             }
                             item.SetSort(groupNumber);
                         }

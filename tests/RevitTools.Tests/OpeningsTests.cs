@@ -74,6 +74,24 @@ namespace RevitTools.Tests
             Assert.Equal(9.9, ((LocationPoint)floor.Location).Point.Z, 6);
         }
 
+        /// <summary>A view with nothing stored starts its list of details; notes stored on a view are kept.</summary>
+        [Fact]
+        public void UpdatingADetailOnAViewStartsItsListAndKeepsItsNotes()
+        {
+            var schema = new SchemaProstup();
+            var pd = new ProstupDetail { ConstructionElementGuidId = "wall" };
+            var empty = new Openings().Document;
+            var withNotes = new Openings().Document;
+            var notes = new ObservableCollectionBase<Comments> { new Comments() };
+            Model.Change(withNotes, () => schema.addInformation(withNotes.ActiveView, notes));
+
+            Model.Change(empty, () => schema.updateInformation(pd, empty));
+            Model.Change(withNotes, () => schema.updateInformation(pd, withNotes));
+
+            Assert.Same(pd, ((ObservableCollectionBase<ProstupDetail>)schema.readInformation(empty.ActiveView)).Single());
+            Assert.Same(notes, schema.readInformation(withNotes.ActiveView));
+        }
+
         [Fact]
         public void SearchSkipsCrossingsWithAnOpeningAndKeepsToTheCategory()
         {

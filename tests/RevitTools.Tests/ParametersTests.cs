@@ -263,6 +263,29 @@ namespace RevitTools.Tests
             Assert.False(UpdaterRegistry.IsUpdaterRegistered(updater.GetUpdaterId(), model.Document));
         });
 
+        /// <summary>With RoomingPlus set, the first run on an element without a Suffix parameter still writes the level.</summary>
+        [Fact]
+        public void TheFirstRunWithRoomingPlusWritesTheLevel() => WithLevelNames(() =>
+        {
+            UpdaterRegistry.Reset();
+            var model = new ParametersModel();
+            var fixture = Fixture(model, out _);
+            var updater = new PanelParameters.ElementLevel.Updater(model.App.ActiveAddInId, model.Document);
+            Properties.Settings.Default.RoomingPlus = "#";
+            try
+            {
+                updater.EnableUpdater(new PanelParameters.ElementLevel.ParameterProperties("Level Name"));
+                UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { fixture.Id });
+            }
+            finally
+            {
+                Properties.Settings.Default.RoomingPlus = "";
+                updater.DisableUpdater();
+            }
+
+            Assert.Equal("PLANTA2", fixture.LookupParameter("Level Name").AsString());
+        });
+
         /// <summary>
         /// What the dialog (WPF) runs on confirm, for the selection and an existing parameter; and a
         /// new parameter, which the project gets bound from the shared parameter file.
@@ -292,20 +315,20 @@ namespace RevitTools.Tests
 
     public class DoorsTests
     {
-        /// <summary>A single door at (5,5) whose leaf swings about a hinge at the given x.</summary>
-        static FamilyInstance Door(Document document, Level level, double hingeX)
+        /// <summary>A single door at (x,5) whose leaf swings about a hinge at the given x.</summary>
+        static FamilyInstance Door(Document document, Level level, double hingeX, double x = 5)
         {
             var doors = new Category(BuiltInCategory.OST_Doors, "Doors");
             var swing = Arc.Create(new XYZ(hingeX, 5, 0), 1, 0, Math.PI / 2, XYZ.BasisX, XYZ.BasisY);
-            var leaf = new FamilyInstance { Category = doors, Location = new LocationPoint(new XYZ(5, 5, 0)) };
+            var leaf = new FamilyInstance { Category = doors, Location = new LocationPoint(new XYZ(x, 5, 0)) };
             leaf.Geometry.Add(swing);
             document.AddElement(leaf);
             var door = new FamilyInstance
             {
                 Category = doors,
-                Location = new LocationPoint(new XYZ(5, 5, 0)),
+                Location = new LocationPoint(new XYZ(x, 5, 0)),
                 LevelId = level.Id,
-                BoundingBox = new BoundingBoxXYZ { Min = new XYZ(4, 4, 0), Max = new XYZ(6, 6, 2) }
+                BoundingBox = new BoundingBoxXYZ { Min = new XYZ(x - 1, 4, 0), Max = new XYZ(x + 1, 6, 2) }
             };
             door.Geometry.Add(swing);
             door.SubComponentIds.Add(leaf.Id);
@@ -346,6 +369,22 @@ namespace RevitTools.Tests
 
             Assert.Equal("", right.LookupParameter("Comments").AsString());
             Assert.False(storage.GetEntity(PanelParameters.Doors.SchemaProxy.DatasetDoors).Get<bool>("Activity", null));
+        }
+
+        /// <summary>A hinge a hair left of x = 0 (its text is -1E-07) is still on the right of a door at 0.5.</summary>
+        [Fact]
+        public void AHingeJustBelowZeroKeepsItsSide()
+        {
+            UpdaterRegistry.Reset();
+            var model = new ParametersModel();
+            var level = model.Document.AddElement(new Level { Name = "00", Category = new Category(BuiltInCategory.OST_Levels, "Levels") });
+            level.AddParameter(new Parameter(new Definition("Name", BuiltInParameter.DATUM_TEXT), StorageType.String, "00"));
+            var door = Door(model.Document, level, -1e-7, 0.5);
+
+            Model.Run(new PanelParameters.Doors.Command(), model.App);
+            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { door.Id });
+
+            Assert.Equal("--------->", door.LookupParameter("Comments").AsString());
         }
     }
 }

@@ -19,9 +19,9 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             if (!GetMEPCurve())
                 return false;
 
-            // The length is read from the curve before connectors are gathered, so Length may be
-            // set even when the element is then rejected.
-            Length = MEPCurve.get_Parameter(BuiltInParameter.CURVE_ELEM_LENGTH)?.AsDouble() ?? 0;
+            // The length is read from the curve's length parameter before connectors are gathered,
+            // so Length may be set even when the element is then rejected.
+            GetLengthFromParameter();
             // A zero or negative length rejects the conduit even when its connectors are found.
             return GetConnectorsByMepCurve() && Length > 0;
 

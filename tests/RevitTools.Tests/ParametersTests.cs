@@ -287,6 +287,34 @@ namespace RevitTools.Tests
         });
 
         /// <summary>
+        /// Equipment placed without a host takes its own level; an electrical fixture without the
+        /// reference level parameter reads the LEVEL text; an empty LEVEL gives no level. None stops the run.
+        /// </summary>
+        [Fact]
+        public void ElementsWithoutAHostAReferenceLevelOrALevelTextAreWritten() => WithLevelNames(() =>
+        {
+            var model = new ParametersModel();
+            Fixture(model, out Level level);
+            FamilyInstance Instance(BuiltInCategory category, string levelText)
+            {
+                var instance = new FamilyInstance { Category = new Category(category, category.ToString()), LevelId = level.Id, BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, 0, 3), Max = new XYZ(1, 1, 4) } };
+                instance.AddParameter(new Parameter(new Definition("LEVEL"), StorageType.String, levelText));
+                instance.AddParameter(new Parameter(new Definition("Level Name"), StorageType.String));
+                return model.Document.AddElement(instance);
+            }
+            var equipment = Instance(BuiltInCategory.OST_MechanicalEquipment, null);
+            var fixture = Instance(BuiltInCategory.OST_ElectricalFixtures, "Planta 2");
+            var generic = Instance(BuiltInCategory.OST_GenericModel, null);
+            PanelParameters.ElementLevel.Database.Semantic.Document.Active = model.Document;
+            var properties = new PanelParameters.ElementLevel.ParameterProperties { Definition = equipment.LookupParameter("Level Name").Definition };
+            var selection = new PanelParameters.ElementLevel.ElementCollection { Elements = new List<Element> { equipment, fixture, generic }, CollectorType = PanelParameters.ElementLevel.CollectorType.SelectedElements };
+
+            PanelParameters.Project.ParameterProcess.SetParameter(properties, selection, new TransactionGroup(model.Document));
+
+            Assert.Equal(new[] { "PLANTA2", "Planta 2", "GN" }, new[] { equipment, fixture, generic }.Select(e => e.LookupParameter("Level Name").AsString()));
+        });
+
+        /// <summary>
         /// What the dialog (WPF) runs on confirm, for the selection and an existing parameter; and a
         /// new parameter, which the project gets bound from the shared parameter file.
         /// </summary>

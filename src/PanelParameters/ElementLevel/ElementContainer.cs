@@ -207,19 +207,20 @@ namespace RevitTools.PanelParameters.ElementLevel
             }
             else
             {
-                // Needs a non-null Host. Its level is resolved through the GetHostLevel extension.
-                Level = Element.Document.GetElement(((Element as FamilyInstance).Host.Id.GetHostLevel())) as Level;
+                // The host's level, resolved through the GetHostLevel extension; an instance
+                // placed without a host takes its own level.
+                Level = Element.Document.GetElement((((Element as FamilyInstance).Host ?? Element).Id.GetHostLevel())) as Level;
             }
         }
 
         /// <summary>
-        /// Reads the level id stored in the given built-in parameter. If that id is not
-        /// a Level, it falls back to the LEVEL text parameter.
+        /// Reads the level id stored in the given built-in parameter. If the element lacks that
+        /// parameter or its id is not a Level, it falls back to the LEVEL text parameter.
         /// </summary>
         private void GetParameterLevel(BuiltInParameter builtInParameter)
         {
             Parameter pLevel = Element.get_Parameter(builtInParameter);
-            Level = Element.Document.GetElement(pLevel.AsElementId()) as Level;
+            Level = pLevel == null ? null : Element.Document.GetElement(pLevel.AsElementId()) as Level;
 
             if(Level == null)
             {
@@ -244,7 +245,7 @@ namespace RevitTools.PanelParameters.ElementLevel
         }
 
         /// <summary>
-        /// Leaves Level null when LEVEL is missing or no project level name matches. Names compare
+        /// Leaves Level null when LEVEL is missing or empty or no project level name matches. Names compare
         /// without spaces and case-sensitively, so "Nivel 1" matches a level named "Nivel1".
         /// </summary>
         private void GetLevelFromParameter()
@@ -257,7 +258,7 @@ namespace RevitTools.PanelParameters.ElementLevel
             }
 
             List<Level> levels = Utils.GetProjectLevels();
-            Level = levels.Find(level => level.Name.Replace(" ", string.Empty) == parameter.AsString().Replace(" ", string.Empty));
+            Level = levels.Find(level => level.Name.Replace(" ", string.Empty) == parameter.AsString()?.Replace(" ", string.Empty));
         }
 
         /// <summary>

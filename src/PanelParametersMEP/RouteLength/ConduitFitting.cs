@@ -23,8 +23,9 @@ namespace RevitTools.PanelParametersMEP.RouteLength
             // and location.Point would throw.
             var location = Element.Location as LocationPoint;
             // The assignment inside the condition stores the location point as StartPoint,
-            // overwriting whatever GetPoints set.
-            return GetPoints() &&
+            // overwriting whatever GetPoints set from the model's connectors.
+            return GetConnectorsByMepModel() &&
+                   GetPoints() &&
                    Length > 0 &&
                    (StartPoint = location.Point) != null;
         }

@@ -682,5 +682,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public Entity(Guid schemaGuid) : this(Schema.Lookup(schemaGuid)) { }
         public void Set<T>(Field field, T value) => Set(field.FieldName, value);
         public T Get<T>(Field field) => Get<T>(field.FieldName, null);
+        public T Get<T>(Field field, ForgeTypeId unitTypeId) => Get<T>(field.FieldName, unitTypeId);
     }
 }

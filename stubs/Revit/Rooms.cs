@@ -283,6 +283,7 @@ namespace Autodesk.Revit.DB
     public static partial class UnitTypeId
     {
         public static ForgeTypeId SquareMeters { get; } = new ForgeTypeId("autodesk.unit.unit:squareMeters-1.0.1");
+        public static ForgeTypeId SquareFeet { get; } = new ForgeTypeId("autodesk.unit.unit:squareFeet-1.0.1");
     }
 
     /// <summary>Converts between feet (square feet for areas) and the units named.</summary>

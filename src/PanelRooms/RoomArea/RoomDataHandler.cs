@@ -118,18 +118,18 @@ namespace RevitTools.PanelRooms.RoomArea
                 // A schema is built once a session; later stores use it.
                 Schema pointSchema = Schema.Lookup(new Guid("f0c9c326-bd44-41a7-9ea6-c50f4758d9c8")) ?? schemaBuilder.Finish();
                 Entity pointEntity = new Entity(pointSchema);
-                pointEntity.Set<double>("Point1X", point[0].X);
-                pointEntity.Set<double>("Point1Y", point[0].Y);
-                pointEntity.Set<double>("Point1Z", point[0].Z);
-                pointEntity.Set<double>("Point2X", point[1].X);
-                pointEntity.Set<double>("Point2Y", point[1].Y);
-                pointEntity.Set<double>("Point2Z", point[1].Z);
-                pointEntity.Set<double>("Point3X", point[2].X);
-                pointEntity.Set<double>("Point3Y", point[2].Y);
-                pointEntity.Set<double>("Point3Z", point[2].Z);
-                pointEntity.Set<double>("Point4X", point[3].X);
-                pointEntity.Set<double>("Point4Y", point[3].Y);
-                pointEntity.Set<double>("Point4Z", point[3].Z);
+                pointEntity.Set<double>("Point1X", point[0].X, UnitTypeId.Feet);
+                pointEntity.Set<double>("Point1Y", point[0].Y, UnitTypeId.Feet);
+                pointEntity.Set<double>("Point1Z", point[0].Z, UnitTypeId.Feet);
+                pointEntity.Set<double>("Point2X", point[1].X, UnitTypeId.Feet);
+                pointEntity.Set<double>("Point2Y", point[1].Y, UnitTypeId.Feet);
+                pointEntity.Set<double>("Point2Z", point[1].Z, UnitTypeId.Feet);
+                pointEntity.Set<double>("Point3X", point[2].X, UnitTypeId.Feet);
+                pointEntity.Set<double>("Point3Y", point[2].Y, UnitTypeId.Feet);
+                pointEntity.Set<double>("Point3Z", point[2].Z, UnitTypeId.Feet);
+                pointEntity.Set<double>("Point4X", point[3].X, UnitTypeId.Feet);
+                pointEntity.Set<double>("Point4Y", point[3].Y, UnitTypeId.Feet);
+                pointEntity.Set<double>("Point4Z", point[3].Z, UnitTypeId.Feet);
                 room.SetEntity(pointEntity);
             }
         }
@@ -149,7 +149,7 @@ namespace RevitTools.PanelRooms.RoomArea
                 {
                     for (int i = 0; i < entity.Schema.ListFields().Count; i += 3)
                     {
-                        points.Add(new XYZ(entity.Get<double>(schema.ListFields()[i]), entity.Get<double>(schema.ListFields()[i + 1]), entity.Get<double>(schema.ListFields()[i + 2])));
+                        points.Add(new XYZ(entity.Get<double>(schema.ListFields()[i], UnitTypeId.Feet), entity.Get<double>(schema.ListFields()[i + 1], UnitTypeId.Feet), entity.Get<double>(schema.ListFields()[i + 2], UnitTypeId.Feet)));
                     }
                 }
             }
@@ -183,7 +183,7 @@ namespace RevitTools.PanelRooms.RoomArea
                 // A schema is built once a session; later stores use it.
                 Schema areaSchema = Schema.Lookup(new Guid("98210fdc-0e43-4b84-88c1-22324f22c520")) ?? schemaBuilder.Finish();
                 Entity areaEntity = new Entity(areaSchema);
-                areaEntity.Set<double>("Area", area);
+                areaEntity.Set<double>("Area", area, UnitTypeId.SquareFeet);
                 room.SetEntity(areaEntity);
             }
         }
@@ -202,7 +202,7 @@ namespace RevitTools.PanelRooms.RoomArea
                 {
                     for (int i = 0; i < entity.Schema.ListFields().Count; i++)
                     {
-                        result = entity.Get<double>(schema.ListFields()[i]);
+                        result = entity.Get<double>(schema.ListFields()[i], UnitTypeId.SquareFeet);
                     }
                 }
             }

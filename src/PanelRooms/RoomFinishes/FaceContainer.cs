@@ -107,14 +107,14 @@ namespace RevitTools.PanelRooms.RoomFinishes
             }
             else
             {
-                // Reverse works in place on Regions, so each call on such a face flips the stored
-                // order again.
+                // A copy is reversed, so the stored order and every later call stay the same.
+                var regions = new List<FaceContainer>(Regions);
                 if(Face is PlanarFace && Math.Abs((Face as PlanarFace).FaceNormal.AngleTo(XYZ.BasisX)) > Math.PI / 4)
-                        Regions.Reverse();
+                        regions.Reverse();
 
 
                 // Takes only the first material of each region and throws if a region yields none.
-                foreach (FaceContainer region in Regions) materails.Add(region.GetMaterials()[0]);
+                foreach (FaceContainer region in regions) materails.Add(region.GetMaterials()[0]);
             }
 
             return materails;

@@ -80,7 +80,7 @@ namespace RevitTools.PanelSchedules.CopyColumns
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetIdentity()
             {
-                this.Element.LookParameter(Execute.AddinParameters.Identity).Set(this.IdText);
+                this.Element.LookParameter(Execute.AddinParameters.Identity).Set(this.Element.Id.IntegerValue.ToString());
             }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -87,6 +87,24 @@ namespace RevitTools.Tests
             Assert.IsType<LicenseException>(memory.InnerException);
             Assert.IsType<LicenseException>(lookup.InnerException);
         }
+
+        /// <summary>The labelling updater is active only when its registration and trigger took.</summary>
+        [Fact]
+        public void AnUpdaterWhoseRegistrationFailsIsNotActive()
+        {
+            UpdaterRegistry.Reset();
+            var model = new ParametersModel();
+            var first = new PanelParameters.ItemPlacement.ParameterUpdater(model.App.ActiveAddInId, model.Document);
+            var second = new PanelParameters.ItemPlacement.ParameterUpdater(model.App.ActiveAddInId, model.Document);
+            first.ElementsToWatch.Add(model.Chair.Id);
+
+            first.EnableUpdater();
+            second.EnableUpdater();
+            UpdaterRegistry.Reset();
+
+            Assert.True(first.IsActive);
+            Assert.False(second.IsActive);
+        }
     }
 
     public class FloorPerimeterTests

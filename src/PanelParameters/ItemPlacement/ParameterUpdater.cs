@@ -102,13 +102,12 @@ namespace RevitTools.PanelParameters.ItemPlacement
 
                 // The trigger covers additions in the categories of all watched elements.
                 // Any failure, such as an empty ElementsToWatch or an updater that is already
-                // registered, is swallowed, and IsActive is still set.
+                // registered, is swallowed, and IsActive is then left unset.
                 UpdaterRegistry.AddTrigger(_uid, Document, new ElementMulticategoryFilter(ElementsToWatch.Select(id => Document.GetElement(id).Category.Id).Distinct().ToList()), Element.GetChangeTypeElementAddition());
 
-
+                IsActive = true;
             }
             catch { }
-            IsActive = true;
 
         }
 

@@ -94,12 +94,17 @@ namespace RevitTools.Tests
         }
 
         [Fact]
-        public void TypeLegend_takes_the_legend_and_not_a_3D_view_of_larger_scale()
+        public void TypeLegend_takes_the_legend_and_not_a_3D_view_of_larger_scale_also_after_a_reset()
         {
             var (document, legend) = LegendModel();
             document.AddElement(new View3D { ViewType = ViewType.ThreeD, Name = "{3D}", Scale = 100, Category = legend.Category });
 
-            RunWithForm(document, form => Assert.Same(legend, form.SourceView));
+            RunWithForm(document, form =>
+            {
+                Assert.Same(legend, form.SourceView);
+                form.FactorySettings();
+                Assert.Same(legend, form.SourceView);
+            });
         }
 
         [Fact]

@@ -691,7 +691,8 @@ namespace RevitTools.PanelLegends.TypeLegend
             TypeCategories.Clear();
             TypeSubCategories.Clear();
             TypeParameters.Clear();
-            SourceView = null;
+            // The source legend is picked again as the command picked it at the start.
+            SourceView = Service.GetApropriateLegendView();
 
             // The lists were only cleared, not set to null, so LoadPreferences does not refill
             // them from the XML. The reload below therefore works on empty lists unless the

@@ -137,14 +137,14 @@ namespace RevitTools.PanelDucts.DuctSplitter
                         // before the end of the original line.
                         location1.Curve = Line.CreateBound(line.Evaluate(line.Length - (zleva ? delkaRound / 304.8 : (CommandProxy.revitVersion >= 2016 && el is Pipe && Document.GetElement(el.GetTypeId()) is PipeType ? delkaPipe / 304.8 : delkaRect / 304.8)), false), location1.Curve.GetEndPoint(1));
 
-                        // The start neighbour is joined to the duplicate's first connector, and
-                        // the same connector is then offered to the end neighbour only if it is
-                        // still free.
+                        // The start neighbour is joined to the original's connector at the start
+                        // point, and the end neighbour to the duplicate's connector at the far end,
+                        // if that one is still free.
                         if (jstart.Connectors.Owner is Not_Connected == false)
                         {
-                            Document.Create.NewConnectorJoin(((Connector)jstart.Connectors), ((Connector)((MEPCurve)duplicat).ConnectorManager.Connectors.Cast<Connector>().Where(x => true).FirstOrDefault()));
+                            Document.Create.NewConnectorJoin(((Connector)jstart.Connectors), el.ConnectorManager.Connectors.Cast<Connector>().OrderBy(x => x.Origin.DistanceTo(line.Origin)).FirstOrDefault());
                         }
-                        Connector conn = ((MEPCurve)duplicat).ConnectorManager.Connectors.Cast<Connector>().Where(x => true).FirstOrDefault();
+                        Connector conn = ((MEPCurve)duplicat).ConnectorManager.Connectors.Cast<Connector>().OrderBy(x => x.Origin.DistanceTo(location1.Curve.GetEndPoint(1))).FirstOrDefault();
                         if (jend.Connectors.Owner is Not_Connected == false && conn.IsConnected == false)
                             Document.Create.NewConnectorJoin(((Connector)jend.Connectors), conn);
                         // The start level is restored from the picked element, which the earlier

@@ -204,15 +204,19 @@ namespace RevitTools.Tests
             var view = new View3D { ViewType = ViewType.ThreeD };
             var document = Model.Document(view, duct, pipe, type);
             var form = new PanelDucts.DuctInsulation.DuctTypesForm { document = document };
+            var ductLook = new OverrideGraphicSettings();
+            duct.TypeId = document.AddElement(new DuctType { Name = "Round" }).Id;
 
             Model.Change(document, () =>
             {
+                view.SetElementOverrides(duct.Id, ductLook);
                 form.createDuctInsulation(duct.Id, type.Id, 25 / 304.8);
                 form.createPipeInsulation(pipe.Id, type.Id, 0);
             });
             var insulations = new FilteredElementCollector(document).OfClass(typeof(InsulationLiningBase)).Cast<InsulationLiningBase>().ToList();
             Assert.Equal(25.0, ((DuctInsulation)insulations.Single(i => i.HostElementId == duct.Id)).Thickness * 304.8, 6);
             Assert.Equal(13.0, ((PipeInsulation)insulations.Single(i => i.HostElementId == pipe.Id)).Thickness * 304.8, 6);
+            Assert.Same(ductLook, view.GetElementOverrides(insulations.Single(i => i.HostElementId == duct.Id).Id));
 
             Model.Change(document, () => form.removeInsulation(duct.Id));
 

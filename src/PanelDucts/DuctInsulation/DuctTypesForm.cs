@@ -116,6 +116,7 @@ namespace RevitTools.PanelDucts.DuctInsulation
         public void createDuctInsulation(ElementId toTagId, ElementId selectedInsulationId, double tloustka)
         {
             ElementId elemTypeId = document.GetElement(toTagId).GetTypeId();
+            OverrideGraphicSettings overrides = null;
             
             // An element whose type id is -1 has no own type, so the type and the view overrides
             // are taken from the DividedSurface hosted on it; if none is hosted, neither is set.
@@ -129,27 +130,29 @@ namespace RevitTools.PanelDucts.DuctInsulation
                     if (dividedElementType.HostId == toTagId)
                     {
                         elemTypeId = dividedElementType.GetElementType().Id;
-                        document.ActiveView.SetElementOverrides(selectedInsulationId, document.ActiveView.GetElementOverrides(e.Id));
+                        overrides = document.ActiveView.GetElementOverrides(e.Id);
                         break;
                     }
                 }
             }
             else
             {
-                // Copies the element's view graphic overrides onto the insulation type so it is
+                // The element's view graphic overrides go onto the created insulation so it is
                 // drawn like the element it wraps, in the active view only.
-                OverrideGraphicSettings originalSettings = document.ActiveView.GetElementOverrides(toTagId);
-                document.ActiveView.SetElementOverrides(selectedInsulationId, originalSettings);
+                overrides = document.ActiveView.GetElementOverrides(toTagId);
             }
 
             // 13 / 304.8 converts a 13 mm default thickness to Revit's internal feet, about
             // 0.04265 ft; a thickness of exactly 0 falls back to this value.
             Double DefaultTloustka = 13 / 304.8;
 
+            Element insulation;
             if(tloustka==0)
-                Autodesk.Revit.DB.Mechanical.DuctInsulation.Create(document, toTagId, selectedInsulationId, DefaultTloustka);
+                insulation = Autodesk.Revit.DB.Mechanical.DuctInsulation.Create(document, toTagId, selectedInsulationId, DefaultTloustka);
             else
-                Autodesk.Revit.DB.Mechanical.DuctInsulation.Create(document, toTagId, selectedInsulationId, tloustka);
+                insulation = Autodesk.Revit.DB.Mechanical.DuctInsulation.Create(document, toTagId, selectedInsulationId, tloustka);
+            if (overrides != null)
+                document.ActiveView.SetElementOverrides(insulation.Id, overrides);
             // Records the last system handled so the grid headers can be relabelled for ducts or
             // pipes.
             isDuctSystem = true;
@@ -157,6 +160,7 @@ namespace RevitTools.PanelDucts.DuctInsulation
         public void createPipeInsulation(ElementId toTagId, ElementId selectedInsulationId, double tloustka)
         {
             ElementId elemTypeId = document.GetElement(toTagId).GetTypeId();
+            OverrideGraphicSettings overrides = null;
 
             if (elemTypeId.IntegerValue == -1)
             {
@@ -168,24 +172,26 @@ namespace RevitTools.PanelDucts.DuctInsulation
                     if (dividedElementType.HostId == toTagId)
                     {
                         elemTypeId = dividedElementType.GetElementType().Id;
-                        document.ActiveView.SetElementOverrides(selectedInsulationId, document.ActiveView.GetElementOverrides(e.Id));
+                        overrides = document.ActiveView.GetElementOverrides(e.Id);
                         break;
                     }
                 }
             }
             else
             {
-                OverrideGraphicSettings originalSettings = document.ActiveView.GetElementOverrides(toTagId);
-                document.ActiveView.SetElementOverrides(selectedInsulationId, originalSettings);
+                overrides = document.ActiveView.GetElementOverrides(toTagId);
             }
 
             // Same default as for ducts: 13 mm expressed in feet.
             Double DefaultTloustka = 13 / 304.8;
 
+            Element insulation;
             if (tloustka == 0)
-                Autodesk.Revit.DB.Plumbing.PipeInsulation.Create(document, toTagId, selectedInsulationId, DefaultTloustka);
+                insulation = Autodesk.Revit.DB.Plumbing.PipeInsulation.Create(document, toTagId, selectedInsulationId, DefaultTloustka);
             else
-                Autodesk.Revit.DB.Plumbing.PipeInsulation.Create(document, toTagId, selectedInsulationId, tloustka);
+                insulation = Autodesk.Revit.DB.Plumbing.PipeInsulation.Create(document, toTagId, selectedInsulationId, tloustka);
+            if (overrides != null)
+                document.ActiveView.SetElementOverrides(insulation.Id, overrides);
             // False marks the pipe case for the header relabelling.
             isDuctSystem = false;
         }

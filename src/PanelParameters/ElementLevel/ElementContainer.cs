@@ -245,8 +245,8 @@ namespace RevitTools.PanelParameters.ElementLevel
         }
 
         /// <summary>
-        /// Leaves Level null when LEVEL is missing or empty or no project level name matches. Names compare
-        /// without spaces and case-sensitively, so "Nivel 1" matches a level named "Nivel1".
+        /// Leaves Level null when LEVEL is missing or empty, or no project level name matches. Names
+        /// compare without spaces and case-sensitively, so "Nivel 1" matches a level named "Nivel1".
         /// </summary>
         private void GetLevelFromParameter()
         {

@@ -33,12 +33,13 @@ namespace RevitTools.Tests
             App = Model.App(Document);
         }
 
-        static FloorType FloorType(string name, string mark, string comments, string code)
+        public static FloorType FloorType(string name, string mark, string comments, string code)
         {
             var type = new FloorType { Name = name, Category = new Category(BuiltInCategory.OST_Floors, "Floors") };
             type.AddParameter(new Parameter(new Definition("Mark"), StorageType.String, mark));
             type.AddParameter(new Parameter(new Definition("Comments"), StorageType.String, comments));
-            type.AddParameter(new Parameter(new Definition("Kód"), StorageType.String, code));
+            if (code != null)
+                type.AddParameter(new Parameter(new Definition("Kód"), StorageType.String, code));
             return type;
         }
 
@@ -125,8 +126,9 @@ namespace RevitTools.Tests
         {
             var model = new LegendsModel();
             model.RunFloorLegend(form => { });
+            model.Document.AddElement(LegendsModel.FloorType("Screed", "F3", "Screed", null));
 
-            // "Kód" gives the code and mark; two columns with the first rows item (one row each).
+            // "Kód" gives the code and mark, a type without it the mark alone; two columns with the first rows item (one row each).
             model.RunFloorLegend(form =>
             {
                 form.ComboBoxMaterials.SelectedIndex = 1;
@@ -137,7 +139,7 @@ namespace RevitTools.Tests
             var view = model.Document.ActiveView;
             Assert.Equal("FloorLegend 2", view.Name);
             var notes = model.Notes(view);
-            Assert.Equal(new[] { "K1 F1", "K2 F2" }, notes.Select(n => n.Text));
+            Assert.Equal(new[] { "K1 F1", "K2 F2", " F3" }, notes.Select(n => n.Text));
             Assert.NotEqual(notes[0].Coord.X, notes[1].Coord.X);
         }
 

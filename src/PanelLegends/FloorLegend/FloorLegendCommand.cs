@@ -295,16 +295,16 @@ namespace RevitTools.PanelLegends.FloorLegend
                         text = description.Substring(0, 25) + "..." + "\n" + el.Id;
                         break;
                     case "C":
-                        text = el.LookupParameter("Kód").AsString() + " " + mark;
+                        text = el.LookupParameter("Kód")?.AsString() + " " + mark;
                         break;
                     case "M":
-                        text = el.LookupParameter("Mark").AsString();
+                        text = el.LookupParameter("Mark")?.AsString();
                         break;
                     case "N":
-                        text = el.LookupParameter("Name").AsString();
+                        text = el.LookupParameter("Name")?.AsString();
                         break;
                     case "O":
-                        text = el.LookupParameter("Comments").AsString();
+                        text = el.LookupParameter("Comments")?.AsString();
                         break;
                 }
             }
@@ -316,16 +316,16 @@ namespace RevitTools.PanelLegends.FloorLegend
                         text = description + "\n" + el.Id;
                         break;
                     case "C":
-                        text = el.LookupParameter("Kód").AsString() + " " + mark;
+                        text = el.LookupParameter("Kód")?.AsString() + " " + mark;
                         break;
                     case "M":
-                        text = el.LookupParameter("Mark").AsString();
+                        text = el.LookupParameter("Mark")?.AsString();
                         break;
                     case "N":
-                        text = el.LookupParameter("Name").AsString();
+                        text = el.LookupParameter("Name")?.AsString();
                         break;
                     case "O":
-                        text = el.LookupParameter("Comments").AsString();
+                        text = el.LookupParameter("Comments")?.AsString();
                         break;
                 }
             }

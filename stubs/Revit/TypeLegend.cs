@@ -21,6 +21,7 @@ namespace Autodesk.Revit.DB
         }
         public ScheduleFilter(ScheduleFieldId fieldId, ScheduleFilterType filterType, string value) : this(fieldId, filterType) { Value = value; }
         public ScheduleFilter(ScheduleFieldId fieldId, ScheduleFilterType filterType, double value) : this(fieldId, filterType) { Value = value; }
+        public ScheduleFilter(ScheduleFieldId fieldId, ScheduleFilterType filterType, int value) : this(fieldId, filterType) { Value = value; }
         public ScheduleFieldId FieldId { get; set; }
         public ScheduleFilterType FilterType { get; set; }
         public object Value { get; }

@@ -460,7 +460,7 @@ namespace RevitTools.PanelLegends.TypeLegend
             {
                 string group = dg_Parameters[e.ColumnIndex, e.RowIndex].Value as string;
                 Int32 id = TypeParameter.UidToId(dg_Parameters[(int)DgParametersColumnHeaders.ID, e.RowIndex].Value as string);
-                var tp = TypeParameters.Where(p => p.CategoryID == id).FirstOrDefault();
+                var tp = TypeParameters.Where(p => p.Id == id).FirstOrDefault();
                 tp.Grouping = group;
             }
 
@@ -500,7 +500,7 @@ namespace RevitTools.PanelLegends.TypeLegend
             {
                 double width = (double)dg_Parameters[e.ColumnIndex, e.RowIndex].Value;
                 Int32 id = TypeParameter.UidToId(dg_Parameters[(int)DgParametersColumnHeaders.ID, e.RowIndex].Value as string);
-                var tp = TypeParameters.Where(p => p.CategoryID == id).FirstOrDefault();
+                var tp = TypeParameters.Where(p => p.Id == id).FirstOrDefault();
                 if (tp.Width != width)
                 {
                     tp.Width = (double)width;
@@ -2320,10 +2320,10 @@ namespace RevitTools.PanelLegends.TypeLegend
                 if (typeparam.StorageType == StorageType.Integer ||
                     typeparam.StorageType == StorageType.Double)
                 {
-                    if (scheduleoperator.type == ScheduleFilterType.GreaterThanOrEqual)
+                    if (typeparam.StorageType == StorageType.Double)
                         filter = new ScheduleFilter(filterfield.FieldId, scheduleoperator.type, Convert.ToDouble(tb_FilterValue.Text));
                     else
-                        filter = new ScheduleFilter(filterfield.FieldId, scheduleoperator.type, tb_FilterValue.Text);
+                        filter = new ScheduleFilter(filterfield.FieldId, scheduleoperator.type, Convert.ToInt32(tb_FilterValue.Text));
                 }
                 else if (typeparam.StorageType == StorageType.String)
                 {

@@ -40,8 +40,8 @@ namespace RevitTools.PanelOpenings.Openings
 
         /// <summary>
         /// The control's DataContext is itself, but lvMaterialsAll gets the materials collection.
-        /// This lets its ItemsSource="{Binding}" show that collection directly. The list starts
-        /// disabled because isLeftMenuExpanded starts false.
+        /// This lets its ItemsSource="{Binding}" show that collection directly; cbMaterialy shows
+        /// materialsSelected. The list starts disabled because isLeftMenuExpanded starts false.
         /// </summary>
         public Filtr_UC()
         {
@@ -52,6 +52,7 @@ namespace RevitTools.PanelOpenings.Openings
             this.DataContext = this;
 
             this.lvMaterialsAll.DataContext = materials;
+            this.cbMaterialy.ItemsSource = materialsSelected;
             this.lvMaterialsAll.IsEnabled = isLeftMenuExpanded;
         }
         public void initFiltr()
@@ -155,7 +156,7 @@ namespace RevitTools.PanelOpenings.Openings
         /// </summary>
         private void btnRemoveMaterial_Click(object sender, RoutedEventArgs e)
         {
-            foreach (ElementMaterial em in this.lvMaterialsAll.SelectedItems.OfType<ElementMaterial>().ToList())
+            foreach (ElementMaterial em in this.cbMaterialy.SelectedItems.OfType<ElementMaterial>().ToList())
             {
                 this.materialsSelected.Remove(em);
             }

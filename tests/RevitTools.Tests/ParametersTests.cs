@@ -361,8 +361,9 @@ namespace RevitTools.Tests
 
     public class DoorsTests
     {
-        /// <summary>A single door at (x,5) whose leaf swings about a hinge at the given x.</summary>
-        static FamilyInstance Door(Document document, Level level, double hingeX, double x = 5)
+        /// <summary>A single door at (x,5) whose leaf swings about a hinge at the given x, its swing
+        /// drawn in the door's own geometry or inside its family's instance geometry.</summary>
+        static FamilyInstance Door(Document document, Level level, double hingeX, double x = 5, bool wrapped = false)
         {
             var doors = new Category(BuiltInCategory.OST_Doors, "Doors");
             var swing = Arc.Create(new XYZ(hingeX, 5, 0), 1, 0, Math.PI / 2, XYZ.BasisX, XYZ.BasisY);
@@ -376,7 +377,7 @@ namespace RevitTools.Tests
                 LevelId = level.Id,
                 BoundingBox = new BoundingBoxXYZ { Min = new XYZ(x - 1, 4, 0), Max = new XYZ(x + 1, 6, 2) }
             };
-            door.Geometry.Add(swing);
+            door.Geometry.Add(wrapped ? new GeometryInstance { Geometry = { swing } } : swing);
             door.SubComponentIds.Add(leaf.Id);
             door.AddParameter(new Parameter(new Definition("Comments", BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS), StorageType.String));
             return document.AddElement(door);
@@ -398,7 +399,7 @@ namespace RevitTools.Tests
             level.AddParameter(new Parameter(new Definition("Name", BuiltInParameter.DATUM_TEXT), StorageType.String, levelOfDefaultName ? PanelParameters.Doors.DatasetDoors.DefaultActiveViewLevelName : "00"));
             model.Document.AddElement(level);
             var right = Door(model.Document, level, 4.5);
-            var left = Door(model.Document, level, 5.5);
+            var left = Door(model.Document, level, 5.5, wrapped: true);
 
             var (result, _) = Model.Run(new PanelParameters.Doors.Command(), model.App);
             UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { right.Id, left.Id });

@@ -43,8 +43,8 @@ namespace RevitTools.PanelParameters.Doors
         #region Instances
 
         /// <summary>
-        /// Only top-level arcs of the instance geometry are returned, using an exact type match;
-        /// arcs nested inside GeometryInstance objects are not searched.
+        /// The arcs of the instance geometry, top-level or one GeometryInstance deep, using an exact
+        /// type match.
         /// </summary>
         public static List<Arc> GetArcs(this FamilyInstance instance, View view)
         {
@@ -57,7 +57,7 @@ namespace RevitTools.PanelParameters.Doors
 
             #endregion
 
-            IEnumerable<Arc> arcs = geomElem.Where(_ => _.GetType() == typeof(Arc)).Cast<Arc>();
+            IEnumerable<Arc> arcs = geomElem.SelectMany(_ => _ is GeometryInstance instanceGeometry ? instanceGeometry.GetInstanceGeometry() : Enumerable.Repeat(_, 1)).Where(_ => _.GetType() == typeof(Arc)).Cast<Arc>();
             return arcs.Where(_ => _.Radius > 0).ToList();
         }
 

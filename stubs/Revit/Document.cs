@@ -474,6 +474,18 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A part of the open transaction; it can be started only while one is open.</summary>
+    public partial class SubTransaction : IDisposable
+    {
+        readonly Document document;
+        public SubTransaction(Document document) { this.document = document; }
+
+        public TransactionStatus Start() => document.IsModifiable ? TransactionStatus.Started
+            : throw new Exceptions.InvalidOperationException("No transaction is open in the document.");
+        public TransactionStatus Commit() => TransactionStatus.Committed;
+        public void Dispose() { }
+    }
+
     /// <summary>Filters the document's elements with the filters that are called.</summary>
     public partial class FilteredElementCollector : IEnumerable<Element>
     {

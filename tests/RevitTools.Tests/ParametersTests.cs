@@ -238,8 +238,9 @@ namespace RevitTools.Tests
 
     public class ElementLevelTests
     {
-        /// <summary>A plumbing fixture on level "Planta 2", with an empty LEVEL text and a "Level Name" target.</summary>
-        static FamilyInstance Fixture(ParametersModel model, out Level level)
+        /// <summary>A plumbing fixture on level "Planta 2", with an empty LEVEL text and a "Level Name"
+        /// target, or a numeric one beside a LEVEL_ELEVATION parameter.</summary>
+        static FamilyInstance Fixture(ParametersModel model, out Level level, bool numeric = false)
         {
             level = model.Document.AddElement(new Level { Name = "Planta 2", Elevation = 3, Category = new Category(BuiltInCategory.OST_Levels, "Levels") });
             var fixture = new FamilyInstance
@@ -249,7 +250,9 @@ namespace RevitTools.Tests
             };
             fixture.AddParameter(new Parameter(new Definition("Level", BuiltInParameter.FAMILY_LEVEL_PARAM), StorageType.ElementId, level.Id));
             fixture.AddParameter(new Parameter(new Definition("LEVEL"), StorageType.String));
-            fixture.AddParameter(new Parameter(new Definition("Level Name"), StorageType.String));
+            fixture.AddParameter(new Parameter(new Definition("Level Name"), numeric ? StorageType.Double : StorageType.String));
+            if (numeric)
+                fixture.AddParameter(new Parameter(new Definition("LEVEL_ELEVATION"), StorageType.Double));
             return model.Document.AddElement(fixture);
         }
 
@@ -281,19 +284,29 @@ namespace RevitTools.Tests
             Assert.False(UpdaterRegistry.IsUpdaterRegistered(updater.GetUpdaterId(), model.Document));
         });
 
-        /// <summary>With RoomingPlus set, the first run on an element without a Suffix parameter still writes the level.</summary>
+        /// <summary>
+        /// With RoomingPlus set, the updater writes the level of an element without a Suffix
+        /// parameter, also over an older level name; the dialog's run recreates the Suffix parameter
+        /// within its own transaction.
+        /// </summary>
         [Fact]
-        public void TheFirstRunWithRoomingPlusWritesTheLevel() => WithLevelNames(() =>
+        public void RunsWithRoomingPlusWriteTheLevel() => WithLevelNames(() =>
         {
             UpdaterRegistry.Reset();
             var model = new ParametersModel();
             var fixture = Fixture(model, out _);
+            var moved = Fixture(model, out _);
+            Model.Change(model.Document, () => moved.LookupParameter("Level Name").Set("PLANTA1"));
             var updater = new PanelParameters.ElementLevel.Updater(model.App.ActiveAddInId, model.Document);
             Properties.Settings.Default.RoomingPlus = "#";
             try
             {
                 updater.EnableUpdater(new PanelParameters.ElementLevel.ParameterProperties("Level Name"));
-                UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { fixture.Id });
+                UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { fixture.Id, moved.Id });
+                updater.DisableUpdater();
+                PanelParameters.ElementLevel.Database.Semantic.Document.Active = model.Document;
+                var selection = new PanelParameters.ElementLevel.ElementCollection { Elements = new List<Element> { fixture }, CollectorType = PanelParameters.ElementLevel.CollectorType.SelectedElements };
+                PanelParameters.Project.ParameterProcess.SetParameter(new PanelParameters.ElementLevel.ParameterProperties("Level Name"), selection, new TransactionGroup(model.Document));
             }
             finally
             {
@@ -301,12 +314,14 @@ namespace RevitTools.Tests
                 updater.DisableUpdater();
             }
 
-            Assert.Equal("PLANTA2", fixture.LookupParameter("Level Name").AsString());
+            Assert.Equal(new[] { "PLANTA2", "PLANTA2" }, new[] { fixture, moved }.Select(e => e.LookupParameter("Level Name").AsString()));
+            Assert.True(PanelParameters.Project.ParameterProcess.CheckIfParameterExistsInProject("Level Name Suffix"));
         });
 
         /// <summary>
         /// Equipment placed without a host takes its own level; an electrical fixture without the
-        /// reference level parameter reads the LEVEL text; an empty LEVEL gives no level. None stops the run.
+        /// reference level parameter reads the LEVEL text, and so does a rotatable terminal with nothing
+        /// below it in a project without a 3D view; an empty LEVEL gives no level. None stops the run.
         /// </summary>
         [Fact]
         public void ElementsWithoutAHostAReferenceLevelOrALevelTextAreWritten() => WithLevelNames(() =>
@@ -323,27 +338,30 @@ namespace RevitTools.Tests
             var equipment = Instance(BuiltInCategory.OST_MechanicalEquipment, null);
             var fixture = Instance(BuiltInCategory.OST_ElectricalFixtures, "Planta 2");
             var generic = Instance(BuiltInCategory.OST_GenericModel, null);
+            var terminal = Instance(BuiltInCategory.OST_DuctTerminal, "Planta 2");
+            terminal.CanRotate = true;
             PanelParameters.ElementLevel.Database.Semantic.Document.Active = model.Document;
             var properties = new PanelParameters.ElementLevel.ParameterProperties { Definition = equipment.LookupParameter("Level Name").Definition };
-            var selection = new PanelParameters.ElementLevel.ElementCollection { Elements = new List<Element> { equipment, fixture, generic }, CollectorType = PanelParameters.ElementLevel.CollectorType.SelectedElements };
+            var selection = new PanelParameters.ElementLevel.ElementCollection { Elements = new List<Element> { equipment, fixture, generic, terminal }, CollectorType = PanelParameters.ElementLevel.CollectorType.SelectedElements };
 
             PanelParameters.Project.ParameterProcess.SetParameter(properties, selection, new TransactionGroup(model.Document));
 
-            Assert.Equal(new[] { "PLANTA2", "Planta 2", "GN" }, new[] { equipment, fixture, generic }.Select(e => e.LookupParameter("Level Name").AsString()));
+            Assert.Equal(new[] { "PLANTA2", "Planta 2", "GN", "Planta 2" }, new[] { equipment, fixture, generic, terminal }.Select(e => e.LookupParameter("Level Name").AsString()));
         });
 
         /// <summary>
-        /// What the dialog (WPF) runs on confirm, for the selection and an existing parameter; and a
-        /// new parameter, which the project gets bound from the shared parameter file.
+        /// What the dialog (WPF) runs on confirm, for the selection and an existing text or numeric
+        /// parameter; and a new parameter, which the project gets bound from the shared parameter file.
         /// </summary>
         [Fact]
         public void TheDialogRunWritesTheSelectionAndCreatesNewParameters() => WithLevelNames(() =>
         {
             var model = new ParametersModel();
             var fixture = Fixture(model, out _);
+            var numeric = Fixture(model, out _, numeric: true);
             PanelParameters.ElementLevel.Database.Semantic.Document.Active = model.Document;
             var properties = new PanelParameters.ElementLevel.ParameterProperties { Definition = fixture.LookupParameter("Level Name").Definition };
-            var selection = new PanelParameters.ElementLevel.ElementCollection { Elements = new List<Element> { fixture, model.Chair }, CollectorType = PanelParameters.ElementLevel.CollectorType.SelectedElements };
+            var selection = new PanelParameters.ElementLevel.ElementCollection { Elements = new List<Element> { fixture, numeric, model.Chair }, CollectorType = PanelParameters.ElementLevel.CollectorType.SelectedElements };
 
             PanelParameters.Project.ParameterProcess.SetParameter(properties, selection, new TransactionGroup(model.Document));
             var created = new PanelParameters.ElementLevel.ParameterProperties { Name = "Ebene", CreateAsInstance = true };
@@ -352,6 +370,8 @@ namespace RevitTools.Tests
             Assert.True(PanelParameters.Project.ParameterProcess.AddParameterToProject(created, new TransactionGroup(model.Document)));
 
             Assert.Equal("PLANTA2", fixture.LookupParameter("Level Name").AsString());
+            // The number of the level name, 2, in metres.
+            Assert.Equal(2 / 0.3048, numeric.LookupParameter("LEVEL_ELEVATION").AsDouble(), 9);
             Assert.Null(model.Chair.LookupParameter("Level Name"));
             Assert.True(PanelParameters.Project.ParameterProcess.CheckIfParameterExistsInProject("Ebene"));
             var binding = Assert.IsType<InstanceBinding>(model.Document.ParameterBindings.get_Item(created.Definition));

@@ -161,9 +161,9 @@ namespace RevitTools.PanelParameters.ElementLevel
 
         /// <summary>
         /// For rotatable family instances that are not mechanical equipment, a ray is cast down
-        /// from the bounding-box centre. A Level hit is used directly; any other hit falls back to
-        /// INSTANCE_REFERENCE_LEVEL_PARAM. Mechanical equipment and non-rotatable instances take
-        /// their host's level. Elements that are not family instances leave Level null.
+        /// from the bounding-box centre. A Level hit is used directly; any other hit, or none, falls
+        /// back to INSTANCE_REFERENCE_LEVEL_PARAM. Mechanical equipment and non-rotatable instances
+        /// take their host's level. Elements that are not family instances leave Level null.
         /// </summary>
         private void GetLevelBasedOnCategory()
         {
@@ -184,17 +184,17 @@ namespace RevitTools.PanelParameters.ElementLevel
                 XYZ centerPoint = new XYZ((minPoint.X + maxPoint.X) / 2, (minPoint.Y + maxPoint.Y) / 2, (minPoint.Z + maxPoint.Z) / 2);
 
                 // ReferenceIntersector needs a 3D view, and the first non-template one in the
-                // document is used.
+                // document is used. Without one, or when the ray hits nothing, there is no hit.
                 View3D view3D = new FilteredElementCollector(Element.Document)
                     .OfClass(typeof(View3D))
                     .Cast<View3D>()
                     .FirstOrDefault(view => !view.IsTemplate);
 
                 // The search runs straight down (-Z) from the centre.
-                ReferenceWithContext closestReference = new ReferenceIntersector(view3D).FindNearest(centerPoint, -XYZ.BasisZ);
+                ReferenceWithContext closestReference = view3D == null ? null : new ReferenceIntersector(view3D).FindNearest(centerPoint, -XYZ.BasisZ);
 
                 // Get nearby level:
-                level = Element.Document.GetElement(closestReference.GetReference().ElementId) as Level;
+                level = closestReference == null ? null : Element.Document.GetElement(closestReference.GetReference().ElementId) as Level;
 
                 if (level == null)
                 {
@@ -391,11 +391,15 @@ namespace RevitTools.PanelParameters.ElementLevel
                 {
                     number = numOnly;
                 }
+                else if (!int.TryParse(suffix, out sufijo))
+                {
+                    // A suffix that is no integer, such as a level name, steps nothing.
+                    number = numOnly;
+                }
                 else if (numOnly == "+" || numOnly == "-")
                 {
-                    // int.Parse throws on a non-integer suffix, outside the try below. Results
-                    // keep numOnly's sign. For example, "+4" gives "+3", "+5" gives "+4", and "15"
-                    // gives "+4".
+                    // Results keep numOnly's sign. For example, "+4" gives "+3", "+5" gives "+4",
+                    // and "15" gives "+4".
                     sufijo = int.Parse(suffix);
 
                     if (int.Parse(suffix.Remove(0, 1)) % 2 == 0)
@@ -449,7 +453,7 @@ namespace RevitTools.PanelParameters.ElementLevel
                 }
                 else
                 {
-                    parameter.Set(Convert.ToDouble(number) * 0.3048);
+                    parameter.Set(Convert.ToDouble(number) / 0.3048);
                 }
             }
             catch (System.Exception)
@@ -474,15 +478,13 @@ namespace RevitTools.PanelParameters.ElementLevel
         private void SetParameter(string parameterName)
         {
             // Deletes any parameter of this name by GUID, then recreates it as an instance shared
-            // parameter. The recreate runs inside its own transaction.
+            // parameter. The recreate runs inside a sub-transaction of the caller's transaction.
             if (Element.LookupParameter(parameterName) != null)
             {
                 Element.DeleteParameter(Element.LookupParameter(parameterName).GUID);
             }
 
-            string fechaHoraInicio = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
-
-            using (Transaction transaction = new Transaction(Element.Document, $"Parámetros Panel compartido {fechaHoraInicio}"))
+            using (SubTransaction transaction = new SubTransaction(Element.Document))
             {
                 transaction.Start();
 

@@ -132,6 +132,22 @@ namespace RevitTools.Tests
             Assert.Equal(16 - 1.5, RoomDataHandler.ReadRoomArea(model.First), 9);
         }
 
+        /// <summary>A room with parameters named after its stored data (UpdId, UpdPoint, UpdArea) stores the data alike.</summary>
+        [Fact]
+        public void ARoomWithParametersNamedAfterItsDataStoresItAlike()
+        {
+            var model = new RoomsModel();
+            var hole = WorkPlaneHoleArea.FoundWorkPlaneHoleArea(model.View.Id, model.Document).Values.ToList();
+            RoomArea.StoreOpenings(model.Second, hole);
+            foreach (string name in new[] { "UpdId", "UpdPoint", "UpdArea" })
+                model.First.AddParameter(new Parameter(new Definition(name), StorageType.String));
+
+            Assert.Equal(12 - 0.5, RoomArea.StoreOpenings(model.First, hole), 9);
+            Assert.Equal(12 - 0.5, RoomDataHandler.ReadRoomArea(model.First), 9);
+            Assert.Equal(RoomDataHandler.ReadRoom(model.Second).Select(p => p.ToString()), RoomDataHandler.ReadRoom(model.First).Select(p => p.ToString()));
+            Assert.IsType<ModelCurve>(model.Document.GetElement(RoomDataHandler.ReadModelCurve(model.First)));
+        }
+
         [Fact]
         public void UpdaterWarnsWhenTheRoomsModelLineWasDeleted()
         {

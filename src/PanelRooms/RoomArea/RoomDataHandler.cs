@@ -14,12 +14,10 @@ namespace RevitTools.PanelRooms.RoomArea
     {
         public static void StoreDataInModelCurve(ElementId id, Element el)
         {
-            // Becomes true when the element has a parameter named "UpdId". Only then is the
-            // schema-building branch skipped.
+            // Becomes true when the element has a parameter named "UpdId" and the UpdId schema is
+            // in memory. Only then is the schema-building branch skipped.
             bool hasUpdIdParameter = false;
-            // The outer loop runs once per schema in memory, so a matching parameter is handled
-            // once for each schema.
-            foreach (Schema schema in Schema.ListSchemas())
+            foreach (Schema schema in Schema.ListSchemas().Where(s => s.SchemaName == "UpdId"))
             {
                 foreach (Parameter parameter in el.Parameters)
                 {
@@ -27,7 +25,8 @@ namespace RevitTools.PanelRooms.RoomArea
                     {
                         hasUpdIdParameter = true;
                         Entity entity = new Entity(schema);
-                        entity.Set<int>("id", id.IntegerValue);
+                        entity.Set<int>("Id", id.IntegerValue);
+                        el.SetEntity(entity);
                     }
                 }
             }
@@ -74,7 +73,7 @@ namespace RevitTools.PanelRooms.RoomArea
         public static void StoreDataInRoom(IList<XYZ> point, Room room)
         {
             bool hasUpdPointParameter = false;
-            foreach (Schema schema in Schema.ListSchemas())
+            foreach (Schema schema in Schema.ListSchemas().Where(s => s.SchemaName == "UpdPoint"))
             {
                 foreach (Parameter parameter in room.Parameters)
                 {
@@ -82,18 +81,19 @@ namespace RevitTools.PanelRooms.RoomArea
                     {
                         hasUpdPointParameter = true;
                         Entity entity = new Entity(schema);
-                        entity.Set<double>("x1", point[0].X, UnitTypeId.Meters);
-                        entity.Set<double>("y1", point[0].Y, UnitTypeId.Meters);
-                        entity.Set<double>("z1", point[0].Z, UnitTypeId.Centimeters);
-                        entity.Set<double>("x2", point[1].X, UnitTypeId.Meters);
-                        entity.Set<double>("y2", point[1].Y, UnitTypeId.Meters);
-                        entity.Set<double>("z2", point[1].Z, UnitTypeId.Centimeters);
-                        entity.Set<double>("x3", point[2].X, UnitTypeId.Meters);
-                        entity.Set<double>("y3", point[2].Y, UnitTypeId.Meters);
-                        entity.Set<double>("z3", point[2].Z, UnitTypeId.Centimeters);
-                        entity.Set<double>("x4", point[3].X, UnitTypeId.Meters);
-                        entity.Set<double>("y4", point[3].Y, UnitTypeId.Meters);
-                        entity.Set<double>("z4", point[3].Z, UnitTypeId.Centimeters);
+                        entity.Set<double>("Point1X", point[0].X, UnitTypeId.Feet);
+                        entity.Set<double>("Point1Y", point[0].Y, UnitTypeId.Feet);
+                        entity.Set<double>("Point1Z", point[0].Z, UnitTypeId.Feet);
+                        entity.Set<double>("Point2X", point[1].X, UnitTypeId.Feet);
+                        entity.Set<double>("Point2Y", point[1].Y, UnitTypeId.Feet);
+                        entity.Set<double>("Point2Z", point[1].Z, UnitTypeId.Feet);
+                        entity.Set<double>("Point3X", point[2].X, UnitTypeId.Feet);
+                        entity.Set<double>("Point3Y", point[2].Y, UnitTypeId.Feet);
+                        entity.Set<double>("Point3Z", point[2].Z, UnitTypeId.Feet);
+                        entity.Set<double>("Point4X", point[3].X, UnitTypeId.Feet);
+                        entity.Set<double>("Point4Y", point[3].Y, UnitTypeId.Feet);
+                        entity.Set<double>("Point4Z", point[3].Z, UnitTypeId.Feet);
+                        room.SetEntity(entity);
                     }
                 }
             }
@@ -163,7 +163,7 @@ namespace RevitTools.PanelRooms.RoomArea
         public static void StoreAreaInRoom(double area, Room room)
         {
             bool hasUpdAreaParameter = false;
-            foreach (Schema schema in Schema.ListSchemas())
+            foreach (Schema schema in Schema.ListSchemas().Where(s => s.SchemaName == "UpdArea"))
             {
                 foreach (Parameter parameter in room.Parameters)
                 {
@@ -171,7 +171,8 @@ namespace RevitTools.PanelRooms.RoomArea
                     {
                         hasUpdAreaParameter = true;
                         Entity entity = new Entity(schema);
-                        entity.Set<double>("Area", area, UnitTypeId.SquareMeters);
+                        entity.Set<double>("Area", area, UnitTypeId.SquareFeet);
+                        room.SetEntity(entity);
                     }
                 }
             }

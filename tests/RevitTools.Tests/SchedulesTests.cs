@@ -230,6 +230,28 @@ namespace RevitTools.Tests
         }
 
         [Fact]
+        public void ATypeParameterSharedByTwoRowsIsWrittenThroughTheFirstRowOnly()
+        {
+            var model = new WallSchedule(group: false);
+            var type = model.Document.AddElement(new ElementType { Name = "Wall type" });
+            type.AddParameter(new Parameter(new Definition("Fire Rating"), StorageType.String, ""));
+            foreach (var wall in model.Walls)
+                wall.TypeId = type.Id;
+            var manager = new ImportManager(model.Document);
+            using (var package = new ExcelPackage())
+            {
+                WallSchedule.AddSheet(package, "Walls",
+                    new object[] { null, model.Walls[0].Id.IntegerValue, "", "N1", "new 1", "EI 30" },
+                    new object[] { null, model.Walls[1].Id.IntegerValue, "", "N2", "new 2", "EI 60" });
+                package.Workbook.Worksheets["Walls"].Cells[1, 6].Value = "Fire Rating";
+                Model.Change(model.Document, () => manager.Import(package));
+            }
+
+            Assert.Contains("EI 30", manager.ImportResults[0].GetFormated());
+            Assert.DoesNotContain("EI 60", manager.ImportResults[0].GetFormated());
+        }
+
+        [Fact]
         public void ReadOnlyParameterUnknownElementAndUnknownScheduleAreReported()
         {
             var model = new WallSchedule();

@@ -67,6 +67,9 @@ namespace RevitTools.PanelSchedules.Schedules.Import
 
                 // Get excel data
                 int importedRows = 0;
+                // One watcher for the sheet, so a type parameter is written through the first row
+                // of its type only.
+                var watcher = new OverrideWatcher();
                 foreach (var r in excelData.ExcelRows)
                 {
                     // Rows without a matching element are skipped; a row whose element id is not in the
@@ -80,9 +83,7 @@ namespace RevitTools.PanelSchedules.Schedules.Import
 
                     importedRows++;
 
-                    // A new watcher per row, so repeated type writes are only tracked within one
-                    // row.
-                    var importResultItems = r.Import(new OverrideWatcher());
+                    var importResultItems = r.Import(watcher);
                     if (importResultItems.Count == 0)
                         continue;
 

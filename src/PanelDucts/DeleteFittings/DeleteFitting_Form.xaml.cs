@@ -158,9 +158,9 @@ namespace RevitTools.PanelDucts.DeleteFittings
 
                 if (fi.Category.BuiltInCategory == BuiltInCategory.OST_DuctFitting)
                 {
-                    // All duct fittings use the family id stored under "Round". The stored text
-                    // must parse as an integer or int.Parse throws.
-                    familyType = document.GetElement(new ElementId(int.Parse(SettingsIni.GetIni("DeleteFitting", "Round")))) as Family;
+                    // Round duct fittings use the family id stored under "Round", the others the one
+                    // under "Square". The stored text must parse as an integer or int.Parse throws.
+                    familyType = document.GetElement(new ElementId(int.Parse(SettingsIni.GetIni("DeleteFitting", IsSquareOrRound(document, fi.Symbol.Family) == ConnectorProfileType.Round ? "Round" : "Square")))) as Family;
                 }
                 else if (fi.Category.BuiltInCategory == BuiltInCategory.OST_PipeFitting)
                 {
@@ -185,9 +185,9 @@ namespace RevitTools.PanelDucts.DeleteFittings
                     && fi.Symbol != familySymbol)
                 {
                     // Reached only when the family's category matches the fitting and the fitting
-                    // is not already of that symbol. A family that is not round shows the message,
-                    // and break stops the loop for every remaining fitting.
-                    if (IsSquareOrRound(document, familyType) == ConnectorProfileType.Round)
+                    // is not already of that symbol. A family of another profile than the fitting's
+                    // shows the message, and break stops the loop for every remaining fitting.
+                    if (IsSquareOrRound(document, familyType) == IsSquareOrRound(document, fi.Symbol.Family))
                     {
                         // Location
                         // A fitting stands at a point.

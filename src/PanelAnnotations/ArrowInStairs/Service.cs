@@ -682,6 +682,9 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
                 }
 
                 Tr.Commit();
+                // As for the other runs, the labels are moved inside a StairsEditScope.
+                StairsEditScope stairsEditScope = new StairsEditScope(Document, "DRAVODEX");
+                stairsEditScope.Start(Sr.ParentStairsId);
                 using (Transaction transaction = new Transaction(Document, "DRAVODEX"))
                 {
                     transaction.Start("Renewing the label");
@@ -695,6 +698,7 @@ namespace RevitTools.PanelAnnotations.ArrowInStairs
                     (Document.GetElement(ReferenceOfLabelDelka) as StairsRunLabel).LabelLocation = new XYZ((BaseMin.X + EndMin.X) / 2, (BaseMin.Y + EndMin.Y) / 2, 0);
                     transaction.Commit();
                 }
+                stairsEditScope.Commit(new DravodexFailureTrigger());
             
         }
 

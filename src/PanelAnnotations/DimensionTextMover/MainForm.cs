@@ -43,15 +43,14 @@ namespace RevitTools.PanelAnnotations.DimensionTextMover
         }
 
         /// <summary>
-        /// Every button ends here. The request is recorded first, then setting DialogResult closes
-        /// the dialog. DialogResult is always true, so the caller tells the buttons apart only by
-        /// the request.
+        /// Every button ends here. The request is recorded first, then the external event is raised,
+        /// so Revit hands the request to the handler while the modeless window stays open.
         /// </summary>
         private void MakeRequest(RequestId request)
         {
             VM_DimensionTextMover.Request.Make(request);
 
-            this.DialogResult = true;
+            Service.ExternalEvent.Raise();
         }
     }
 }

@@ -168,8 +168,8 @@ namespace RevitTools.PanelDucts.DuctSplitter
 
 
         /// <summary>
-        /// Returns the largest neighbour length in millimetres, where the length value is in feet
-        /// and 1 ft equals 304.8 mm.
+        /// Returns the largest length of the connectors' owners, the curve itself, in millimetres,
+        /// where the length value is in feet and 1 ft equals 304.8 mm. Pipes and ducts alike.
         /// </summary>
         public double GetJunction(MEPCurve c)
         {
@@ -186,7 +186,7 @@ namespace RevitTools.PanelDucts.DuctSplitter
                 }
 
                 Types type;
-                ElementContainer elementContainer = new ElementContainer(d.Owner as Duct, 0);
+                ElementContainer elementContainer = new ElementContainer(d.Owner, 0);
                 type = elementContainer.Type;
                 if (type.length * 304.8 > value)
                     value = type.length * 304.8;

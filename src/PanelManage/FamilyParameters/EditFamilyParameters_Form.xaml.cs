@@ -166,8 +166,9 @@ namespace RevitTools.PanelManage.FamilyParameters
                             MaximumBackups = 0,
                             OverwriteExistingFile = true
                         };
-                        // The family is saved over its own file, and no backup copies are kept.
-                        doc.SaveAs(doc.PathName, options);
+                        // The family is saved into the chosen save folder, or over its own file when
+                        // none is chosen; no backup copies are kept.
+                        doc.SaveAs(string.IsNullOrWhiteSpace(saveFolder) ? doc.PathName : Path.Combine(saveFolder, Path.GetFileName(doc.PathName)), options);
                         // Assimilate merges the group into one undo step.
                         group.Assimilate();
                         }

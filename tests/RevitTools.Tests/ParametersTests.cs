@@ -321,17 +321,20 @@ namespace RevitTools.Tests
         /// <summary>
         /// Equipment placed without a host takes its own level; an electrical fixture without the
         /// reference level parameter reads the LEVEL text, and so does a rotatable terminal with nothing
-        /// below it in a project without a 3D view; an empty LEVEL gives no level. None stops the run.
+        /// below it in a project without a 3D view; an empty LEVEL gives no level. Equipment without
+        /// LEVEL takes its level's name, or, with level names off, nothing; a room without the target
+        /// gets its LEVEL text. None stops the run.
         /// </summary>
         [Fact]
         public void ElementsWithoutAHostAReferenceLevelOrALevelTextAreWritten() => WithLevelNames(() =>
         {
             var model = new ParametersModel();
             Fixture(model, out Level level);
-            FamilyInstance Instance(BuiltInCategory category, string levelText)
+            FamilyInstance Instance(BuiltInCategory category, string levelText, bool withLevel = true)
             {
                 var instance = new FamilyInstance { Category = new Category(category, category.ToString()), LevelId = level.Id, BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, 0, 3), Max = new XYZ(1, 1, 4) } };
-                instance.AddParameter(new Parameter(new Definition("LEVEL"), StorageType.String, levelText));
+                if (withLevel)
+                    instance.AddParameter(new Parameter(new Definition("LEVEL"), StorageType.String, levelText));
                 instance.AddParameter(new Parameter(new Definition("Level Name"), StorageType.String));
                 return model.Document.AddElement(instance);
             }
@@ -340,13 +343,22 @@ namespace RevitTools.Tests
             var generic = Instance(BuiltInCategory.OST_GenericModel, null);
             var terminal = Instance(BuiltInCategory.OST_DuctTerminal, "Planta 2");
             terminal.CanRotate = true;
+            var bare = Instance(BuiltInCategory.OST_MechanicalEquipment, null, withLevel: false);
+            var room = model.Document.AddElement(new Room { Category = new Category(BuiltInCategory.OST_Rooms, "Rooms"), BoundingBox = bare.BoundingBox });
+            room.AddParameter(new Parameter(new Definition("LEVEL"), StorageType.String, "Planta 2"));
+            room.AddParameter(new Parameter(new Definition("LEVEL_ROOM"), StorageType.String));
             PanelParameters.ElementLevel.Database.Semantic.Document.Active = model.Document;
             var properties = new PanelParameters.ElementLevel.ParameterProperties { Definition = equipment.LookupParameter("Level Name").Definition };
-            var selection = new PanelParameters.ElementLevel.ElementCollection { Elements = new List<Element> { equipment, fixture, generic, terminal }, CollectorType = PanelParameters.ElementLevel.CollectorType.SelectedElements };
+            var selection = new PanelParameters.ElementLevel.ElementCollection { Elements = new List<Element> { equipment, fixture, generic, terminal, bare, room }, CollectorType = PanelParameters.ElementLevel.CollectorType.SelectedElements };
 
             PanelParameters.Project.ParameterProcess.SetParameter(properties, selection, new TransactionGroup(model.Document));
 
-            Assert.Equal(new[] { "PLANTA2", "Planta 2", "GN", "Planta 2" }, new[] { equipment, fixture, generic, terminal }.Select(e => e.LookupParameter("Level Name").AsString()));
+            Assert.Equal(new[] { "PLANTA2", "Planta 2", "GN", "Planta 2", "PLANTA2" }, new[] { equipment, fixture, generic, terminal, bare }.Select(e => e.LookupParameter("Level Name").AsString()));
+            Assert.Equal("Planta 2", room.LookupParameter("LEVEL_ROOM").AsString());
+            Properties.Settings.Default.ParameterLevel = false;
+            selection.Elements = new List<Element> { bare };
+            PanelParameters.Project.ParameterProcess.SetParameter(properties, selection, new TransactionGroup(model.Document));
+            Assert.Equal("", bare.LookupParameter("Level Name").AsString());
         });
 
         /// <summary>

@@ -56,13 +56,12 @@ namespace RevitTools.PanelParameters.ElementLevel
                 // With ParameterLevel on, the extracted name is used only while the element's
                 // LEVEL parameter is empty. With it off, the extracted name is used only when
                 // LEVEL is empty and the extraction gave "GN". Every other case returns the LEVEL
-                // value. The element must carry LEVEL, because HasValue is read on the lookup
-                // result.
+                // value. An element without LEVEL counts as having it empty.
                 return Properties.Settings.Default.ParameterLevel
-                    ? !Element.LookupParameter(Constants.ParametersNames.LEVEL).HasValue
+                    ? Element.LookupParameter(Constants.ParametersNames.LEVEL)?.HasValue != true
                         ? levelExtractedFromReference
                         : Element.GetParameterAsString(Element.LookupParameter(Constants.ParametersNames.LEVEL))
-                    : (!Element.LookupParameter(Constants.ParametersNames.LEVEL).HasValue && levelExtractedFromReference == "GN")
+                    : (Element.LookupParameter(Constants.ParametersNames.LEVEL)?.HasValue != true && levelExtractedFromReference == "GN")
                     ? levelExtractedFromReference
                     : Element.GetParameterAsString(Element.LookupParameter(Constants.ParametersNames.LEVEL));
             }
@@ -333,10 +332,10 @@ namespace RevitTools.PanelParameters.ElementLevel
             int count = numOnly.Count(f => f == '+' || f == '-');
 
             // With RoomingPlus empty, suffix is the text target's current value, or numOnly when
-            // that value is empty.
+            // that value is empty or, as on a room, the target is missing.
             if (p == "")
             {
-                suffix = suffix = Element.LookupParameter(parameterNameText).HasValue
+                suffix = suffix = Element.LookupParameter(parameterNameText)?.HasValue == true
                     ? Element.GetParameterAsString(Element.LookupParameter(parameterNameText))
                     : numOnly;
             }

@@ -57,11 +57,11 @@ namespace RevitTools.PanelParameters.ElementLevel
         }
 
         /// <summary>
-        /// The text of a parameter, or the value it shows.
+        /// The text of a parameter, or the value it shows; a missing parameter is empty.
         /// </summary>
         public static string GetParameterAsString(this Element element, Parameter parameter)
         {
-            return parameter.StorageType == StorageType.String ? parameter.AsString() ?? string.Empty : parameter.AsValueString();
+            return parameter == null ? string.Empty : parameter.StorageType == StorageType.String ? parameter.AsString() ?? string.Empty : parameter.AsValueString();
         }
 
         /// <summary>

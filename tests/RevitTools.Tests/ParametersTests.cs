@@ -417,8 +417,8 @@ namespace RevitTools.Tests
 
         /// <summary>
         /// The command switches the updater on (and keeps the switch in the document); a changed door
-        /// then gets the marker of the side its hinge is on, also in a project without a level of the
-        /// default name; a second click switches it off.
+        /// then gets the marker of the side its hinge is on, with no dialog, also in a project without
+        /// a level of the default name; a second click switches it off.
         /// </summary>
         [Theory]
         [InlineData(true)]
@@ -434,9 +434,14 @@ namespace RevitTools.Tests
             var left = Door(model.Document, level, 5.5, wrapped: true);
 
             var (result, _) = Model.Run(new PanelParameters.Doors.Command(), model.App);
-            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { right.Id, left.Id });
+            var shown = new System.IO.StringWriter();
+            var output = Console.Out;
+            Console.SetOut(shown);
+            try { UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { right.Id, left.Id }); }
+            finally { Console.SetOut(output); }
 
             Assert.Equal(Result.Succeeded, result);
+            Assert.DoesNotContain($"[TaskDialog] {PanelParameters.Doors.Updater.Name}:", shown.ToString());
             Assert.Equal("--------->", right.LookupParameter("Comments").AsString());
             Assert.Equal("<---------", left.LookupParameter("Comments").AsString());
             var storage = new FilteredElementCollector(model.Document).OfClass(typeof(Autodesk.Revit.DB.ExtensibleStorage.DataStorage)).Single();

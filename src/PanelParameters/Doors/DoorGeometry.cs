@@ -39,9 +39,7 @@ namespace RevitTools.PanelParameters.Doors
         {
             List<Arc> arcs = Data.Door.GetArcs(Data.ActiveView);
 
-            arcs?.Count
-                 .ToString()
-                 .ToMessageBox();
+            System.Diagnostics.Trace.WriteLine(arcs?.Count.ToString(), Updater.Name);
 
             // GetLongest calls First, so a door that draws no arc in this view throws here.
             Arc arc = Data.Door.GetArcs(Data.ActiveView).GetLongest();

@@ -33,11 +33,11 @@ namespace RevitTools.PanelParameters.Doors
         private void InitializeProperties()
         {
             Updater = new Updater(DocumentData.AddInId, DocumentData.Document);
-            // The saved flag is loaded from the first DataStorage element found in the active
-            // document.
+            // The saved flag is loaded from the doors' DataStorage element of the active document;
+            // without one it is off.
             DatasetDoors.IsEnabled = ActiveDocument.GetDataStorage()
-                                                   .LookForEntity(DatasetDoors.StorageName)
-                                                   .GetBoolProperty(DatasetDoors.Activity);
+                                                   ?.LookForEntity(DatasetDoors.StorageName)
+                                                   ?.GetBoolProperty(DatasetDoors.Activity) == true;
         }
 
         public void UpdateButtonImage(IconSet iconSet)

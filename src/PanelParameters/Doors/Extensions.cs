@@ -189,7 +189,7 @@ namespace RevitTools.PanelParameters.Doors
         }
 
         /// <summary>
-        /// Returns the first DataStorage in the document whatever schemas it holds, or null when
+        /// Returns the DataStorage that SaveStatus writes, named Dataset.StorageName, or null when
         /// there is none.
         /// </summary>
         public static DataStorage GetDataStorage(this Document document)
@@ -197,7 +197,7 @@ namespace RevitTools.PanelParameters.Doors
             FilteredElementCollector storages = new FilteredElementCollector(document);
             ElementClassFilter filter         = new ElementClassFilter(typeof(DataStorage));
             storages.WherePasses(filter);
-            return storages.Cast<DataStorage>().FirstOrDefault();
+            return storages.Cast<DataStorage>().FirstOrDefault(s => s.Name == Dataset.StorageName);
         }
 
         /// <summary>

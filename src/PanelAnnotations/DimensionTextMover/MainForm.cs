@@ -29,17 +29,17 @@ namespace RevitTools.PanelAnnotations.DimensionTextMover
 
         private void btnSelectFromView_Click(object sender, RoutedEventArgs e)
         {
-            this.MakeRequest(RequestId.SelectDimensionsInView);
+            this.MakeRequest(RequestId.UserSelection);
         }
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            this.MakeRequest(RequestId.ChangeTextPosition);
+            this.MakeRequest(RequestId.RunMainProcess);
         }
 
         private void btnStorno_Click(object sender, RoutedEventArgs e)
         {
-            this.MakeRequest(RequestId.Storno);
+            this.MakeRequest(RequestId.None);
         }
 
         /// <summary>

@@ -88,7 +88,7 @@ namespace RevitTools.PanelAnnotations.DimensionTextMover
                 // Handles the pending request once; any exception, including one from Take,
                 // is swallowed.
                 var request = RequestHandler.Request.Take();
-                if (request == RequestId.SetSelectedDimensionContainers)
+                if (request == RequestId.UserSelection)
                     Utils.SetSelectedDimensionContainers();
                 else if (request == RequestId.ResetTextPosition)
                     Utils.ResetTextPosition();

@@ -17,7 +17,7 @@ namespace RevitTools.PanelAnnotations.DimensionTextMover
             return null;
         }
         /// <summary>
-        /// Called from Service.RunMainProcess on the SetSelectedDimensionContainers request.
+        /// Called from Service.RunMainProcess on the UserSelection request.
         /// </summary>
         public static void SetSelectedDimensionContainers()
         {            

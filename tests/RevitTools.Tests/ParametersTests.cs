@@ -455,7 +455,8 @@ namespace RevitTools.Tests
             Assert.False(storage.GetEntity(PanelParameters.Doors.SchemaProxy.DatasetDoors).Get<bool>("Activity", null));
         }
 
-        /// <summary>A hinge a hair left of x = 0 (its text is -1E-07) is still on the right of a door at 0.5.</summary>
+        /// <summary>A hinge a hair left of x = 0 (its text is -1E-07) is still on the right of a door at 0.5,
+        /// and so is a hinge left of a door at negative x.</summary>
         [Fact]
         public void AHingeJustBelowZeroKeepsItsSide()
         {
@@ -464,11 +465,13 @@ namespace RevitTools.Tests
             var level = model.Document.AddElement(new Level { Name = "00", Category = new Category(BuiltInCategory.OST_Levels, "Levels") });
             level.AddParameter(new Parameter(new Definition("Name", BuiltInParameter.DATUM_TEXT), StorageType.String, "00"));
             var door = Door(model.Document, level, -1e-7, 0.5);
+            var west = Door(model.Document, level, -5.5, -5);
 
             Model.Run(new PanelParameters.Doors.Command(), model.App);
-            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { door.Id });
+            UpdaterRegistry.Changed(model.Document, new ElementId[0], new[] { door.Id, west.Id });
 
             Assert.Equal("--------->", door.LookupParameter("Comments").AsString());
+            Assert.Equal("--------->", west.LookupParameter("Comments").AsString());
         }
     }
 }

@@ -5,8 +5,8 @@ using Autodesk.Revit.DB;
 namespace RevitTools.PanelParameters.Doors
 {
     /// <summary>
-    /// Holds an arc's end points, its radius and a copy of its centre with the minus sign taken off
-    /// every coordinate (the absolute values).
+    /// Holds an arc's end points, its radius, its centre and a copy of that centre with the minus
+    /// sign taken off every coordinate (the absolute values).
     /// </summary>
     public class ArcContainer
     {
@@ -17,6 +17,8 @@ namespace RevitTools.PanelParameters.Doors
         private XYZ End;
 
         public XYZ StartEndCenter { get; private set; }
+
+        public XYZ Center         { get; private set; }
 
         public double Radius      { get; private set; }
 
@@ -33,6 +35,7 @@ namespace RevitTools.PanelParameters.Doors
 
 
             XYZ center = Arc.Center;
+            Center     = center;
 
             double xData = center.X;
             double yData = center.Y;

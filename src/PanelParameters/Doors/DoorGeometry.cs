@@ -68,7 +68,7 @@ namespace RevitTools.PanelParameters.Doors
             // Only Single doors get a side, from where the hinge (the arc's centre) lies against the
             // facing; every other type keeps DoorSwing.Unknown.
             DoorSwing = DoorType == DoorType.Single
-                        ? (Arc.StartEndCenter - Data.Door.GetLocationPoint()).DotProduct(DoorFacing) > 0
+                        ? (Arc.Center - Data.Door.GetLocationPoint()).DotProduct(DoorFacing) > 0
                               ? DoorSwing.RightSide
                               : DoorSwing.LeftSide
                         : DoorSwing.Unknown;
